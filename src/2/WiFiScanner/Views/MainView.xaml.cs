@@ -1,0 +1,242 @@
+using System;
+using System.Collections;
+using System.Collections.ObjectModel;
+using System.Linq;
+using Spectrum.Views;
+
+public sealed partial class ElementTreeBuilder {
+
+    public static void BuildHeCapabilityNodes(WinFi.WiFi_Model model, InformationElements.InformationElement element, int level, ref ObservableCollection<TreeNodeViewModel> items, string macDetails, string spareDetails, string phyBit0Details, string channelWidthDetails, string phyBytes1To2Details, string phyBytes3To4Details, string phyBytes5To6Details, string phyBytes7To8Details, string phyBytes9To10Details, string extraDetails) {
+        int[] mcsLabelIds = { 1626755503, 1626752801, 1626756933, 1626757027, 1626752783, 1626750704, 1626757089, 1626754124 };
+        string[] mcsNames = { McsNssLabel2, McsLabel2, McsLabel3, McsLabel4, McsLabel5, McsLabel6, McsLabel7, McsLabel8 };
+
+        string section = StringTable.aca(1626763883);
+        try {
+            var mac = model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_mac_capabilities_information;
+            BitArray macBits = mac.irg;
+            items.Add(CreateGroupNode(0, Text595, macDetails, new ObservableCollection<TreeNodeViewModel> {
+                ValueItem(BitLabel(1626747374, macBits, 0), Text596, LookupTables.dce[mac.iri()]),
+                ValueItem(BitLabel(1626746914, macBits, 1), Text597, LookupTables.dce[mac.irj()]),
+                ValueItem(BitLabel(1626746982, macBits, 2), Text598, LookupTables.dce[mac.irk()]),
+                ValueItem(BitLabel(1626747066, macBits, 4, 3), Text599, IntTable633[mac.jpl()]),
+                ValueItem(BitLabel(1626747120, macBits, 7, 6, 5), Text600, mac.jpm().ToString()),
+                ValueItem(BitLabel(1626748680, macBits, 9, 8), Text601, IntTable634[mac.jpn()]),
+                ValueItem(BitLabel(1626748750, macBits, 11, 10), Text602, mac.irl().ToString()),
+                ValueItem(BitLabel(1626748804, macBits, 14, 13, 12), Text603, mac.irm().ToString()),
+                ValueItem(BitLabel(1626748892, macBits, 16, 15), Text604, IntTable635[mac.irn()]),
+                ValueItem(BitLabel(1626748434, macBits, 17), Text605, LookupTables.dce[mac.jpo()]),
+                ValueItem(BitLabel(1626748502, macBits, 18), Text606, LookupTables.dce[mac.jpp()]),
+                ValueItem(BitLabel(1626748650, macBits, 19), Text607, LookupTables.dce[mac.jpq()]),
+                ValueItem(BitLabel(1626748206, macBits, 20), Text608, LookupTables.dce[mac.iro()]),
+                ValueItem(BitLabel(1626748258, macBits, 21), Text609, LookupTables.dce[mac.irp()]),
+                ValueItem(BitLabel(1626748326, macBits, 22), Text610, LookupTables.dce[mac.irq()]),
+                ValueItem(BitLabel(1626748410, macBits, 23), Text611, LookupTables.dce[mac.irr()]),
+                NoteItem(BitLabel(1626747966, macBits, 24), Text612),
+                ValueItem(BitLabel(1626748018, macBits, 25), Text613, LookupTables.dce[mac.irt()]),
+                ValueItem(BitLabel(1626748086, macBits, 26), Text614, LookupTables.dce[mac.iru()]),
+                ValueItem(BitLabel(1626748106, macBits, 28, 27), Text615, mac.jpr().ToString()),
+                ValueItem(BitLabel(1626749696, macBits, 29), Text616, LookupTables.dce[mac.irv()]),
+                ValueItem(BitLabel(1626749764, macBits, 30), Text617, LookupTables.dce[mac.irw()]),
+                ValueItem(BitLabel(1626749848, macBits, 31), Text618, LookupTables.dce[mac.irx()]),
+                ValueItem(BitLabel(1626749916, macBits, 32), Text619, LookupTables.dce[mac.iry()]),
+                ValueItem(BitLabel(1626749456, macBits, 33), Text620, LookupTables.dce[mac.irz()]),
+                ValueItem(BitLabel(1626749524, macBits, 34), Text621, LookupTables.dce[mac.isa()]),
+                ValueItem(BitLabel(1626749672, macBits, 35), Text622, LookupTables.dce[mac.isb()]),
+                ValueItem(BitLabel(1626749228, macBits, 36), Text623, LookupTables.dce[mac.isc()]),
+                ValueItem(BitLabel(1626749280, macBits, 37), Text624, LookupTables.dce[mac.isd()]),
+                ValueItem(BitLabel(1626749348, macBits, 38), Text625, LookupTables.dce[mac.ise()]),
+                ValueItem(BitLabel(1626749432, macBits, 41, 40, 39), Text626, mac.jps().ToString()),
+                ValueItem(BitLabel(1626748976, macBits, 42), Text627, LookupTables.dce[mac.isf()]),
+                ValueItem(BitLabel(1626749044, macBits, 43), Text628, LookupTables.dce[mac.isg()]),
+                ValueItem(BitLabel(1626749064, macBits, 44), Text629, LookupTables.dce[mac.ish()]),
+                ValueItem(BitLabel(1626749132, macBits, 45), Text630, LookupTables.dce[mac.isi()]),
+                ValueItem(BitLabel(1626750720, macBits, 46), Text631, LookupTables.dce[mac.isj()]),
+                ValueItem(BitLabel(1626750788, macBits, 47), Text632, LookupTables.dce[mac.isk()])
+            }));
+        } catch (Exception ex) {
+            WinFiApp.LogException(string.Empty, string.Format(StringTable.aca(1626750872), WinFiApp.GetCallerName(), section, model.BSSID), ex);
+        }
+
+        section = StringTable.aca(1626750958);
+        try {
+            var phy = model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information;
+            BitArray phyBits = phy.ipe;
+            var phyGroups = new ObservableCollection<TreeNodeViewModel>();
+            TreeNodeViewModel phyNode = CreateGroupNode(1, Text636, BytesToHexString(phy.ipf), phyGroups);
+            phyGroups.Add(CreateGroupNode(2, Text637, phyBit0Details, new ObservableCollection<TreeNodeViewModel> {
+                NoteItem(BitLabel(1626786656, phyBits, 0), Text638)
+            }));
+            phyGroups.Add(CreateGroupNode(3, Text639, channelWidthDetails, new ObservableCollection<TreeNodeViewModel> {
+                ValueItem(BitLabel(1626786674, phyBits, 1), Text640, LookupTables.dce[phy.jov().iqz()]),
+                ValueItem(BitLabel(1626786628, phyBits, 2), Text641, LookupTables.dce[phy.jov().ira()]),
+                ValueItem(BitLabel(1626786646, phyBits, 3), Text642, LookupTables.dce[phy.jov().irb()]),
+                ValueItem(BitLabel(1626755433, phyBits, 4), Text643, LookupTables.dce[phy.jov().irc()]),
+                ValueItem(BitLabel(1626755451, phyBits, 5), Text644, LookupTables.dce[phy.jov().ird()]),
+                ValueItem(BitLabel(1626755405, phyBits, 6), Text645, LookupTables.dce[phy.jov().ire()]),
+                NoteItem(BitLabel(1626758324, phyBits, 7), Text646)
+            }));
+            phyGroups.Add(CreateGroupNode(4, Text647, phyBytes1To2Details, new ObservableCollection<TreeNodeViewModel> {
+                ValueItem(BitLabel(1626756911, phyBits, 11, 10, 9, 8), Text648, phy.jow().ToString()),
+                ValueItem(BitLabel(1626756038, phyBits, 12), Text649, ClassNameById[phy.ipj()]),
+                ValueItem(BitLabel(1626755618, phyBits, 13), Text650, LookupTables.dce[phy.joy()]),
+                ValueItem(BitLabel(1626755598, phyBits, 14), Text651, LookupTables.dce[phy.ipk()]),
+                ValueItem(BitLabel(1626750916, phyBits, 16, 15), Text652, IntTable708[phy.joz()]),
+                ValueItem(BitLabel(1626755469, phyBits, 17), Text653, LookupTables.dce[phy.ipl()]),
+                ValueItem(BitLabel(1626755561, phyBits, 18), Text654, LookupTables.dce[phy.ipm()]),
+                ValueItem(BitLabel(1626755573, phyBits, 19), Text655, LookupTables.dce[phy.ipn()]),
+                ValueItem(BitLabel(1626755537, phyBits, 20), Text656, LookupTables.dce[phy.ipo()]),
+                ValueItem(BitLabel(1626755133, phyBits, 21), Text657, LookupTables.dce[phy.ipp()]),
+                ValueItem(BitLabel(1626755097, phyBits, 22), Text658, LookupTables.dce[phy.ipq()]),
+                ValueItem(BitLabel(1626755173, phyBits, 23), Text659, LookupTables.dce[phy.ipr()])
+            }));
+            phyGroups.Add(CreateGroupNode(5, Text660, phyBytes3To4Details, new ObservableCollection<TreeNodeViewModel> {
+                ValueItem(BitLabel(1626755503, phyBits, 25, 24), Text661, IntTable709[phy.jpa()]),
+                ValueItem(BitLabel(1626755998, phyBits, 26), Text662, CodeNameById[phy.jpb()]),
+                ValueItem(BitLabel(1626750498, phyBits, 28, 27), Text663, IntTable711[phy.jpc()]),
+                ValueItem(BitLabel(1626755618, phyBits, 29), Text664, IntTable712[phy.jpd()]),
+                ValueItem(BitLabel(1626755598, phyBits, 30), Text665, LookupTables.dce[phy.ips()]),
+                ValueItem(BitLabel(1626755690, phyBits, 31), Text666, LookupTables.dce[phy.ipt()]),
+                ValueItem(BitLabel(1626755702, phyBits, 32), Text667, LookupTables.dce[phy.ipu()]),
+                ValueItem(BitLabel(1626755469, phyBits, 33), Text668, LookupTables.dce[phy.ipv()]),
+                NoteItem(BitLabel(1626750464, phyBits, 36, 35, 34), FormatFlagLabel(phy.ipu(), phy.jpe())),
+                NoteItem(BitLabel(1626754025, phyBits, 39, 38, 37), FormatUiLabel(phy.jov(), phy.ipu(), phy.jpf()))
+            }));
+            phyGroups.Add(CreateGroupNode(6, Text671, phyBytes5To6Details, new ObservableCollection<TreeNodeViewModel> {
+                NoteItem(BitLabel(1626750560, phyBits, 42, 41, 40), FormatPpduLabel(phy.ipt(), phy.jpg())),
+                NoteItem(BitLabel(1626750528, phyBits, 45, 44, 43), FormatRuLabel(phy.ipt(), phy.jph())),
+                ValueItem(BitLabel(1626755598, phyBits, 46), Text674, LookupTables.dce[phy.ipw()]),
+                ValueItem(BitLabel(1626755690, phyBits, 47), Text675, LookupTables.dce[phy.ipx()]),
+                ValueItem(BitLabel(1626755702, phyBits, 48), Text676, LookupTables.dce[phy.ipy()]),
+                ValueItem(BitLabel(1626755469, phyBits, 49), Text677, LookupTables.dce[phy.ipz()]),
+                ValueItem(BitLabel(1626755561, phyBits, 50), Text678, LookupTables.dce[phy.iqa()]),
+                ValueItem(BitLabel(1626755573, phyBits, 51), Text679, LookupTables.dce[phy.iqb()]),
+                ValueItem(BitLabel(1626755537, phyBits, 52), Text680, LookupTables.dce[phy.iqc()]),
+                ValueItem(BitLabel(1626755133, phyBits, 53), Text681, LookupTables.dce[phy.iqd()]),
+                ValueItem(BitLabel(1626755097, phyBits, 54), Text682, LookupTables.dce[phy.iqe()]),
+                ValueItem(BitLabel(1626755173, phyBits, 55), Text683, LookupTables.dbx[phy.iqf()])
+            }));
+            phyGroups.Add(CreateGroupNode(7, Text684, phyBytes7To8Details, new ObservableCollection<TreeNodeViewModel> {
+                ValueItem(BitLabel(1626755926, phyBits, 56), Text685, LookupTables.dce[phy.iqg()]),
+                ValueItem(BitLabel(1626756018, phyBits, 57), Text686, LookupTables.dce[phy.iqh()]),
+                ValueItem(BitLabel(1626755998, phyBits, 58), Text687, LookupTables.dce[phy.iqi()]),
+                NoteItem(BitLabel(1626750528, phyBits, 61, 60, 59), FormatBssColorLabel(phy.ipu(), phy.jpi())),
+                ValueItem(BitLabel(1626755598, phyBits, 62), Text689, LookupTables.dce[phy.iqj()]),
+                ValueItem(BitLabel(1626755690, phyBits, 63), Text690, LookupTables.dce[phy.iqk()]),
+                ValueItem(BitLabel(1626755702, phyBits, 64), Text691, LookupTables.dce[phy.iql()]),
+                ValueItem(BitLabel(1626755469, phyBits, 65), Text692, LookupTables.dce[phy.iqm()]),
+                ValueItem(BitLabel(1626755561, phyBits, 66), Text693, LookupTables.dce[phy.iqn()]),
+                ValueItem(BitLabel(1626755573, phyBits, 67), Text694, LookupTables.dce[phy.iqo()]),
+                ValueItem(BitLabel(1626755537, phyBits, 68), Text695, LookupTables.dce[phy.iqp()]),
+                ValueItem(BitLabel(1626755133, phyBits, 69), Text696, LookupTables.dce[phy.iqq()]),
+                ValueItem(BitLabel(1626754124, phyBits, 71, 70), Text697, IntTable714[phy.jpj()])
+            }));
+            phyGroups.Add(CreateGroupNode(8, Text698, phyBytes9To10Details, new ObservableCollection<TreeNodeViewModel> {
+                ValueItem(BitLabel(1626755926, phyBits, 72), Text699, LookupTables.dce[phy.iqr()]),
+                ValueItem(BitLabel(1626756018, phyBits, 73), Text700, LookupTables.dce[phy.iqs()]),
+                ValueItem(BitLabel(1626755998, phyBits, 74), Text701, LookupTables.dce[phy.iqt()]),
+                ValueItem(BitLabel(1626756090, phyBits, 75), Text702, LookupTables.dce[phy.iqu()]),
+                ValueItem(BitLabel(1626756038, phyBits, 76), Text703, LookupTables.dce[phy.iqv()]),
+                ValueItem(BitLabel(1626755618, phyBits, 77), Text704, LookupTables.dce[phy.iqw()]),
+                ValueItem(BitLabel(1626757027, phyBits, 79, 78), Text705, IntTable715[phy.jpk()]),
+                ValueItem(BitLabel(1626750624, phyBits, 87, 86, 85, 84, 83, 82, 81, 80), Text706, WlanHelpers.ToHexString(phy.jox()))
+            }));
+            items.Add(phyNode);
+        } catch (Exception ex) {
+            WinFiApp.LogException(string.Empty, string.Format(StringTable.aca(1626750872), WinFiApp.GetCallerName(), section, model.BSSID), ex);
+        }
+
+        section = StringTable.aca(1626750958);
+        try {
+            TreeNodeViewModel mcsNode = CreateGroupNode(9, Text716, StringTable.aca(1626759826), new ObservableCollection<TreeNodeViewModel>());
+            var mcsSet = model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set;
+            var rx80 = mcsSet.cne();
+            var tx80 = mcsSet.cnf();
+            mcsNode.Children.Add(CreateGroupNode(10, Text717, PairDetails(rx80.bdz, tx80.bdz), new ObservableCollection<TreeNodeViewModel> {
+                CreateMcsMapNode(11, Text718, FormatCapabilitySummary(rx80), rx80.bdy, new MediaTypes.StreamKind?[] { rx80.bek(), rx80.bel(), rx80.bem(), rx80.ben(), rx80.beo(), rx80.bep(), rx80.beq(), rx80.ber() }),
+                CreateMcsMapNode(12, Text719, FormatCapabilitySummary(tx80), tx80.bdy, new MediaTypes.StreamKind?[] { tx80.bek(), tx80.bel(), tx80.bem(), tx80.ben(), tx80.beo(), tx80.bep(), tx80.beq(), tx80.ber() })
+            }));
+            if (mcsSet.cng() != null && mcsSet.cnh() != null) {
+                mcsNode.Details += StringTable.aca(1626750686);
+                var rx160 = mcsSet.cng();
+                var tx160 = mcsSet.cnh();
+                mcsNode.Children.Add(CreateGroupNode(13, Text720, PairDetails(rx160.bdz, tx160.bdz), new ObservableCollection<TreeNodeViewModel> {
+                    CreateMcsMapNode(14, Text721, FormatCapabilitySummary(rx160), rx160.bdy, new MediaTypes.StreamKind?[] { rx160.bek(), rx160.bel(), rx160.bem(), rx160.ben(), rx160.beo(), rx160.bep(), rx160.beq(), rx160.ber() }),
+                    CreateMcsMapNode(15, Text722, FormatCapabilitySummary(tx160), tx160.bdy, new MediaTypes.StreamKind?[] { tx160.bek(), tx160.bel(), tx160.bem(), tx160.ben(), tx160.beo(), tx160.bep(), tx160.beq(), tx160.ber() })
+                }));
+            }
+            if (mcsSet.cni() != null && mcsSet.cnj() != null) {
+                mcsNode.Details += StringTable.aca(1626750262);
+                var rx8080 = mcsSet.cni();
+                var tx8080 = mcsSet.cnj();
+                mcsNode.Children.Add(CreateGroupNode(16, Text723, PairDetails(rx8080.bdz, tx8080.bdz), new ObservableCollection<TreeNodeViewModel> {
+                    CreateMcsMapNode(17, Text724, FormatCapabilitySummary(rx8080), rx8080.bdy, new MediaTypes.StreamKind?[] { rx8080.bek(), rx8080.bel(), rx8080.bem(), rx8080.ben(), rx8080.beo(), rx8080.bep(), rx8080.beq(), rx8080.ber() }),
+                    CreateMcsMapNode(18, Text725, FormatCapabilitySummary(tx8080), tx8080.bdy, new MediaTypes.StreamKind?[] { tx8080.bek(), tx8080.bel(), tx8080.bem(), tx8080.ben(), tx8080.beo(), tx8080.bep(), tx8080.beq(), tx8080.ber() })
+                }));
+            }
+            items.Add(mcsNode);
+        } catch (Exception ex) {
+            WinFiApp.LogException(string.Empty, string.Format(StringTable.aca(1626750872), WinFiApp.GetCallerName(), section, model.BSSID), ex);
+        }
+
+        section = StringTable.aca(1626750306);
+        try {
+            var ppe = model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_ppe_thresholds;
+            string ruIndexHex = WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(ppe.ist, 3, 4));
+            TreeNodeViewModel ppeNode = CreateGroupNode(19, Text726, string.Format(StringTable.aca(1626750282), new object[] { StringTable.aca(1626750290), ppe.jpu().Count.ToString(), StringTable.aca(1626762507), Text728, ruIndexHex }), null);
+            ppeNode.Children = new ObservableCollection<TreeNodeViewModel> {
+                ValueItem(BitLabel(1626753368, ppe.ist, 2, 1, 0), Text729, ppe.isx().ToString()),
+                CreateBitmaskItem(0, BitLabel(1626750370, ppe.ist, 6, 5, 4, 3), string.Format(StringTable.aca(1626752060), Text728, ruIndexHex))
+            };
+            int entryIndex = 0;
+            foreach (var entryList in ppe.jpu()) {
+                string emptyDetails = Text727 + StringTable.aca(1626750346);
+                TreeNodeViewModel nssNode = CreateGroupNode(20 + entryIndex, string.Format(StringTable.aca(1626752060), Text729, entryList.Limit.ToString()), emptyDetails, new ObservableCollection<TreeNodeViewModel>());
+                foreach (var entry in entryList.isn()) {
+                    entryIndex++;
+                    if (nssNode.Details != emptyDetails) {
+                        nssNode.Details += StringTable.aca(1626762507);
+                    }
+                    nssNode.Details += IntTable733[entry.Slot];
+                    string firstThreshold = IntTable732[entry.isr()];
+                    string secondThreshold = IntTable732[entry.iss()];
+                    nssNode.Children.Add(CreateGroupNode(21 + entryIndex, string.Format(StringTable.aca(1626752060), Text727, IntTable733[entry.Slot]), string.Format(StringTable.aca(1626750340), new object[] { Text730, firstThreshold, StringTable.aca(1626762507), Text731, secondThreshold }), new ObservableCollection<TreeNodeViewModel> {
+                        CreateItem(0, Text730, string.Format(StringTable.aca(1626756781), firstThreshold, StringTable.aca(1626845920), WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(entry.EntryBits, 0, 3)))),
+                        CreateItem(0, Text731, string.Format(StringTable.aca(1626756781), secondThreshold, StringTable.aca(1626845920), WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(entry.EntryBits, 3, 3))))
+                    }));
+                }
+                ppeNode.Children.Add(nssNode);
+            }
+            items.Add(ppeNode);
+        } catch (Exception ex) {
+            WinFiApp.LogException(string.Empty, string.Format(StringTable.aca(1626750872), WinFiApp.GetCallerName(), section, model.BSSID), ex);
+        }
+
+        TreeNodeViewModel CreateGroupNode(int offset, string name, string details, ObservableCollection<TreeNodeViewModel> children) {
+            return new TreeNodeViewModel { ID = idBase + Value594 + offset, Name = name, Details = details, Children = children, IENumberVisibility = false, LengthVisibility = false };
+        }
+
+        string BitLabel(int labelId, BitArray bits, params int[] positions) {
+            return string.Format(StringTable.aca(labelId), positions.Select(p => (object)WlanHelpers.FormatYesNo(bits[p])).ToArray());
+        }
+
+        TreeNodeViewModel ValueItem(string label, string name, object value) {
+            return CreateBitmaskItem(0, label, string.Format(StringTable.aca(1626751815), name, value));
+        }
+
+        TreeNodeViewModel NoteItem(string label, object text) {
+            return CreateBitmaskItem(0, label, string.Format(StringTable.aca(1626850415), text));
+        }
+
+        string PairDetails(byte[] rxRaw, byte[] txRaw) {
+            return string.Format(StringTable.aca(1626750618), WlanHelpers.ToHexString(rxRaw), StringTable.aca(1626762507), WlanHelpers.ToHexString(txRaw));
+        }
+
+        TreeNodeViewModel CreateMcsMapNode(int offset, string name, string summary, BitArray bits, MediaTypes.StreamKind?[] maxMcs) {
+            var mapItems = new ObservableCollection<TreeNodeViewModel>();
+            for (int i = 0; i < maxMcs.Length; i++) {
+                mapItems.Add(CreateBitmaskItem(0, BitLabel(mcsLabelIds[i], bits, 2 * i + 1, 2 * i), string.Format(StringTable.aca(1626750688), mcsNames[i], IntTable757[(int)maxMcs[i].Value])));
+            }
+            return CreateGroupNode(offset, name, summary, mapItems);
+        }
+    }
+}

@@ -1,0 +1,258 @@
+using System;
+using System.Collections;
+using System.Collections.ObjectModel;
+using Spectrum.Views;
+using WinFi;
+
+public sealed partial class ElementTreeBuilder
+{
+    #region Internal methods
+
+    public static string ReadElementText(InformationElements.InformationElement informationElement, int byteIndex)
+    {
+        try
+        {
+            return BytesToHexString(informationElement.ItsData);
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+            string result = String.Empty;
+            return result;
+        }
+    }
+
+    public static string ReadBitArrayText(BitArray information, int byteIndex)
+    {
+        try
+        {
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+        return String.Empty;
+    }
+
+    public static void AppendElementItems(InformationElements.InformationElement informationElement, int byteIndex, ref ObservableCollection<TreeNodeViewModel> parentChildren)
+    {
+        try
+        {
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+    }
+
+    public static string ReadElementValue(InformationElements.InformationElement informationElement, int byteIndex)
+    {
+        try
+        {
+            return BytesToHexString(informationElement.ItsData);
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+            string result = String.Empty;
+            return result;
+        }
+    }
+
+    public static string ReadBitArrayValue(BitArray information, int byteIndex)
+    {
+        try
+        {
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+        return String.Empty;
+    }
+
+    public static void AppendElementEntries(InformationElements.InformationElement informationElement, int byteIndex, ref ObservableCollection<TreeNodeViewModel> parentChildren)
+    {
+        try
+        {
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+    }
+
+    public static string ReadElementData(InformationElements.InformationElement informationElement, int byteIndex)
+    {
+        try
+        {
+            return BytesToHexString(informationElement.ItsData);
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+            string result = String.Empty;
+            return result;
+        }
+    }
+
+    private static string FormatFlagLabel(bool isSet, int byteIndex)
+
+    {
+        try
+        {
+            if (isSet)
+            {
+                return String.Format(StringTable.aca(1626747520), Text669, (byteIndex + 1).ToString());
+            }
+            else
+            {
+                return StringTable.aca(1626747622);
+            }
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+            string result = String.Empty;
+            return result;
+        }
+    }
+
+    private static string FormatUiLabel(HeCapabilityTypes.SingleByteBits bits, bool isSet, int byteIndex)
+
+    {
+        try
+        {
+            if (!isSet)
+            {
+                return StringTable.aca(1626747622);
+            }
+            else if (!bits.ira() || !bits.irc() || !bits.irb())
+            {
+                return StringTable.aca(1626747180);
+            }
+            return String.Format(StringTable.aca(1626747520), Text670, (byteIndex + 1).ToString());
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+            string result = String.Empty;
+            return result;
+        }
+    }
+
+    private static string FormatPpduLabel(bool isSet, int byteIndex)
+
+    {
+        try
+        {
+            if (isSet)
+            {
+                return String.Format(StringTable.aca(1626747203), Text672, (byteIndex + 1).ToString());
+            }
+            else
+            {
+                return StringTable.aca(1626747320);
+            }
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+            string result = String.Empty;
+            return result;
+        }
+    }
+
+    private static string FormatRuLabel(bool isSet, int byteIndex)
+
+    {
+        try
+        {
+            if (isSet)
+            {
+                return String.Format(StringTable.aca(1626747203), Text673, (byteIndex + 1).ToString());
+            }
+            else
+            {
+                return StringTable.aca(1626747320);
+            }
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+            string result = String.Empty;
+            return result;
+        }
+    }
+
+    private static string FormatBssColorLabel(bool isSet, int byteIndex)
+
+    {
+        try
+        {
+            if (isSet)
+            {
+                return String.Format(StringTable.aca(1626751815), Text688, (byteIndex + 1).ToString());
+            }
+            else
+            {
+                return StringTable.aca(1626747622);
+            }
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+            string result = String.Empty;
+            return result;
+        }
+    }
+
+    public static TreeNodeViewModel BuildHeCapabilityNode(WiFi_Model model, InformationElements.InformationElement informationData, int idKey)
+    {
+        try
+        {
+            string isHeDataLowerCapable = DescribeFlagSet(model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_mac_capabilities_information);
+            string pcsFields = DescribeEmptyRecord(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string isHeLtf = DescribeFrameFlags(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string doppler = DescribeIdentity(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string rx1024QAM = DescribeSizeAndCodes(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string er242104 = DescribeFeatures(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string b15 = DescribeExtensions(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string b16 = DescribeVariants(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string phyCapacityDetails = JoinEmptyParts(pcsFields, isHeLtf, doppler, rx1024QAM, er242104, b15, b16);
+
+            string flagValue = DescribeSubRecord(model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_ppe_thresholds);
+
+
+            var isUDataCollection = new ObservableCollection<TreeNodeViewModel>();
+            isUDataCollection.Add(CreateNumberItem(informationData));
+            isUDataCollection.Add(CreateIntItem(idKey));
+            isUDataCollection.Add(CreateLengthMinusOneItem(informationData));
+
+            BuildHeCapabilityNodes(model, informationData, idKey, ref isUDataCollection, isHeDataLowerCapable, phyCapacityDetails, pcsFields, isHeLtf, doppler, rx1024QAM, er242104, b15, b16, flagValue);
+
+            isUDataCollection.Add(CreateBytesItem(informationData.ItsData, StringTable.aca(1626755966)));
+
+            var ieData = new TreeNodeViewModel()
+            {
+                ID = idBase + idKey,
+                IENumber = informationData.ItsNumber,
+                Length = informationData.ItsLength,
+                Name = ElementNames2[idKey],
+                Details = JoinNonEmptyParts(isHeDataLowerCapable, phyCapacityDetails, pcsFields, isHeLtf, doppler, rx1024QAM, er242104, b15, b16, flagValue),
+                Children = isUDataCollection,
+                LengthVisibility = true,
+                IENumberVisibility = true
+            };
+            return ieData;
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+            var ieData = CreateErrorElement(informationData, StringTable.aca(1626751671));
+            return ieData;
+        }
+    }
+
+    #endregion
+}

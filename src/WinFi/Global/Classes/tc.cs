@@ -1,0 +1,177 @@
+using System;
+
+public sealed class CaptureFileLoader: ReportLoader{
+	public CaptureFileLoader(string path){
+		this.bqk(path);
+	}
+
+	private static string moduleName=StringTable.aca(1626853225);
+	public override bool CanLoad(){
+		try{
+			return this.jat();
+		} catch(Exception ex){
+			Spectrum.Views.WinFiApp.LogException(CaptureFileLoader.moduleName,Spectrum.Views.WinFiApp.GetCallerName(),ex);
+		}
+
+		return false;
+	}
+
+	public override void __ne331cebc6ec55b5107dd239b(){
+		try{
+			this.jau();
+		} catch(Exception ex){
+			Spectrum.Views.WinFiApp.LogException(CaptureFileLoader.moduleName,Spectrum.Views.WinFiApp.GetCallerName(),ex);
+		}
+	}
+
+	public override void LoadCaptureFile(){
+		bool entriesLoaded=false;
+		long recordCount=0L;
+		long previousRecordCount=0L;
+		try{
+			this.jdj().cix=new System.Collections.Generic.List<PacketIndexEntry>();
+			this.bqk(new System.IO.FileStream(this.jam(),System.IO.FileMode.Open,System.IO.FileAccess.Read));
+			this.bqk(new System.IO.BinaryReader(this.jap()));
+			byte[] headerBytes=this.jao().ReadBytes(CaptureLimits.brg);
+			this.bro(new PcapGlobalHeader(headerBytes));
+			bool isKnownFormat=this.bro().MagicNumber==CaptureLimits.bri;
+			if(isKnownFormat){
+				this.bqk(this.bro().Network);
+				bool isWirelessLink=this.bro().Network==105||this.bro().Network==127;
+				if(isWirelessLink){
+					short radiotapLength=0;
+					int lastChannel=0;
+					DateTime intervalStart=Spectrum.Views.WinFiApp.UnixEpoch;
+					int interval=Spectrum.Views.WinFiApp.GetSettingsHost().bpi().LastFileSettings.Interval;
+					long segmentStart=0L;
+					int segmentLength=0;
+					int seconds=0;
+					int fraction=0;
+					int recordLength=0;
+					int segmentIndex=0;
+					int lastSegmentIndex=0;
+					int recordsInSegment=0;
+					int recordsPerSegment=40;
+					DateTime time;
+					while(true){
+						bool hasMore=this.jao().BaseStream.Position<this.jao().BaseStream.Length;
+						if(!hasMore){
+							break;
+						}
+
+						previousRecordCount=recordCount;
+						recordCount+=1L;
+						long recordStart=this.jao().BaseStream.Position;
+						bool isFirstInSegment=segmentStart==0L;
+						if(isFirstInSegment){
+							segmentStart=recordStart;
+						}
+
+						seconds=this.jao().ReadInt32();
+						fraction=this.jao().ReadInt32();
+						recordLength=this.jao().ReadInt32();
+						this.jao().ReadInt32();
+						bool isRawWireless=this.bro().Network==105;
+						if(isRawWireless){
+							this.jao().BaseStream.Position+=4L;
+						}
+
+						segmentLength+=recordLength;
+						time=Spectrum.Views.WinFiApp.UnixEpoch;
+						time=time.AddSeconds((double)seconds);
+						DateTime recordTime=time.AddMilliseconds((double)fraction);
+						bool isRadiotap=this.bro().Network==127;
+						if(isRadiotap){
+							this.jao().BaseStream.Position+=2L;
+							radiotapLength=this.jao().ReadInt16();
+							this.jao().BaseStream.Position+=radiotapLength-4;
+						}
+
+						bool splitByCount=Spectrum.Views.WinFiApp.GetSettingsHost().bpi().LastFileSettings.Options==StringTable.aca(1626851504);
+						if(splitByCount){
+							recordsInSegment++;
+							bool segmentFull=recordsInSegment==recordsPerSegment;
+							if(segmentFull){
+								segmentIndex++;
+								recordsInSegment=0;
+							}
+						}
+
+						bool splitByChannel=Spectrum.Views.WinFiApp.GetSettingsHost().bpi().LastFileSettings.Options==StringTable.aca(1626851459);
+						if(splitByChannel){
+							this.jao().BaseStream.Position+=22L;
+							short channel=this.jao().ReadInt16();
+							this.jao().BaseStream.Position-=24L;
+							bool channelChanged=channel!=lastChannel;
+							if(channelChanged){
+								segmentIndex++;
+								lastChannel=channel;
+							}
+						}
+
+						bool splitByInterval=Spectrum.Views.WinFiApp.GetSettingsHost().bpi().LastFileSettings.Options==StringTable.aca(1626851472);
+						if(splitByInterval){
+							bool isFirstRecord=recordCount==1L;
+							if(isFirstRecord){
+								intervalStart=recordTime;
+							}
+
+							bool intervalElapsed=recordTime.Subtract(intervalStart).TotalSeconds>=interval;
+							if(intervalElapsed){
+								segmentIndex++;
+								intervalStart=recordTime;
+							}
+						}
+
+						bool segmentChanged=segmentIndex!=lastSegmentIndex;
+						if(segmentChanged){
+							this.jdj().cix.Add(new PacketIndexEntry{Timestamp=recordTime.ToLocalTime()});
+							System.Collections.Generic.List<FileSegment> segments=this.jas();
+							FileSegment segment=new FileSegment();
+							segment.SetStartOffset(segmentStart);
+							segment.Length=segmentLength-recordLength;
+							segments.Add(segment);
+							lastSegmentIndex=segmentIndex;
+							segmentLength=recordLength;
+							segmentStart=recordStart;
+						}
+
+						bool loadFirstEntries=!entriesLoaded&&segmentIndex==1;
+						if(loadFirstEntries){
+							entriesLoaded=true;
+							long position=this.jao().BaseStream.Position;
+							this.bqk(this.LoadEntries(0));
+							this.jao().BaseStream.Position=position;
+						}
+
+						this.jao().BaseStream.Position+=recordLength-radiotapLength;
+					}
+
+					bool noEntries=this.jdj().cix.Count<1;
+					if(noEntries){
+						System.Collections.Generic.List<PacketIndexEntry> entries=this.jdj().cix;
+						PacketIndexEntry entry=new PacketIndexEntry();
+						time=Spectrum.Views.WinFiApp.UnixEpoch;
+						time=time.AddSeconds(0.0);
+						time=time.AddMilliseconds(0.0);
+						entry.Timestamp=time.ToLocalTime();
+						entries.Add(entry);
+						System.Collections.Generic.List<FileSegment> segments=this.jas();
+						FileSegment segment=new FileSegment();
+						segment.SetStartOffset(segmentStart);
+						segment.Length=segmentLength+CaptureLimits.brh;
+						segments.Add(segment);
+					}
+				}
+			}
+		} catch{
+		}
+
+		bool loadRemaining=!entriesLoaded&&recordCount>0L;
+		if(loadRemaining){
+			this.bqk(this.LoadEntries(0));
+		}
+
+		this.bqk(previousRecordCount);
+	}
+}

@@ -1,0 +1,615 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading.Tasks;
+
+using System.Collections.ObjectModel;
+
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Documents;
+using System.Windows.Media;
+
+using System.Timers;
+
+using Syncfusion.UI.Xaml.Grid;
+
+using WinFi;
+using WinFi.Shared;
+using WinFi.Shared.Statics;
+using WinFi.Shared.Enums;
+using WinFi.Shared.Delegates;
+using WinFi.Shared.Controllers;
+using WinFi.Shared.Structures;
+using WinFi.Shared.MVVM;
+using WinFi.Converters;
+using WinFi.Utilitys;
+
+namespace Spectrum.Views
+{
+    public sealed partial class AnalyzerPage : Page
+    {
+        private void ApplyGridSortAndFilter()
+        {
+            try
+            {
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListA.Items).SortDescriptions.Clear();
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListB.Items).SortDescriptions.Clear();
+                System.Windows.Data.CollectionViewSource.GetDefaultView(Ieee80211List.Items).SortDescriptions.Clear();
+                System.Windows.Data.CollectionViewSource.GetDefaultView(ChannelList.Items).SortDescriptions.Clear();
+                System.Windows.Data.CollectionViewSource.GetDefaultView(ChannelWidthList.Items).SortDescriptions.Clear();
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListF.Items).SortDescriptions.Clear();
+                System.Windows.Data.CollectionViewSource.GetDefaultView(AccessPointsList.Items).SortDescriptions.Clear();
+
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListA.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultText" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListB.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultText" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(Ieee80211List.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultSortMemberPath" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(ChannelList.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultText" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(ChannelWidthList.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultText" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListF.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultText" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(AccessPointsList.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultText" });
+
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListA.Items).Filter = new Predicate<object>(MatchesQuickFilter);
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListB.Items).Filter = new Predicate<object>(MatchesQuickFilter);
+                System.Windows.Data.CollectionViewSource.GetDefaultView(Ieee80211List.Items).Filter = new Predicate<object>(MatchesQuickFilter);
+                System.Windows.Data.CollectionViewSource.GetDefaultView(ChannelList.Items).Filter = new Predicate<object>(MatchesQuickFilter);
+                System.Windows.Data.CollectionViewSource.GetDefaultView(ChannelWidthList.Items).Filter = new Predicate<object>(MatchesQuickFilter);
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListF.Items).Filter = new Predicate<object>(MatchesQuickFilter);
+                System.Windows.Data.CollectionViewSource.GetDefaultView(AccessPointsList.Items).Filter = new Predicate<object>(MatchesQuickFilter);
+
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListA.Items).Refresh();
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListB.Items).Refresh();
+                System.Windows.Data.CollectionViewSource.GetDefaultView(Ieee80211List.Items).Refresh();
+                System.Windows.Data.CollectionViewSource.GetDefaultView(ChannelList.Items).Refresh();
+                System.Windows.Data.CollectionViewSource.GetDefaultView(ChannelWidthList.Items).Refresh();
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListF.Items).Refresh();
+                System.Windows.Data.CollectionViewSource.GetDefaultView(AccessPointsList.Items).Refresh();
+            }
+            catch (Exception ex)
+            {
+                WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+            }
+        }
+
+        private void OnQuickFilterSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (EventsEnabled)
+            {
+                try
+                {
+                    EventsEnabled = false;
+
+                    ListView li = (ListView)sender;
+
+                    if (li != null)
+                    {
+                        if (li.Name == "lstFilter_Provider")
+                        {
+                            SsidFilter = string.Empty;
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { SsidFilter += "||Provider               Like " + qfm.Value + ""; }
+                        }
+                        else if (li.Name == "lstFilter_Authentification")
+                        {
+                            VendorFilter = string.Empty;
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { VendorFilter += "||Authentication        Like " + qfm.Value + ""; }
+                        }
+                        else if (li.Name == "lstFilter_Encryption")
+                        {
+                            Ieee80211Filter = string.Empty;
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel_Type qfm in li.SelectedItems) { Ieee80211Filter += "||Encryption           = " + qfm.Value + ""; }
+                        }
+                        else if (li.Name == "lstFilter_Band")
+                        {
+                            ChannelFilter = string.Empty;
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel_Numeric qfm in li.SelectedItems) { ChannelFilter += "||Band                 = " + qfm.Value.ToString() + ""; }
+                        }
+                        else if (li.Name == "lstFilter_Standard")
+                        {
+                            ChannelWidthFilter = string.Empty;
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { ChannelWidthFilter += "||standard             Like " + qfm.Value + ""; }
+                        }
+                        else if (li.Name == "lstFilter_Vendor")
+                        {
+                            SecurityFilter = string.Empty;
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { SecurityFilter += "||GroupBy_Vendor        = " + (qfm.Value == "None" ? string.Empty : qfm.Value) + ""; }
+                        }
+                        else if (li.Name == "lstFilter_Hardcoded")
+                        {
+                            AccessPointFilter = string.Empty;
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { AccessPointFilter += "|[GroupBy_Hardcoded] == " + qfm.Value + ""; }
+                        }
+
+                        ApplyFilter(false);
+                        UpdateStatusBar2();
+                        UpdateDragDropState();
+                        SetServicesActive(false);
+
+                        if (WinFiApp.GetRuntimeContext().Network != null) { DataGrid.SelectedItem = WinFiApp.GetRuntimeContext().Network; }
+                    }
+
+                    EventsEnabled = true;
+                }
+                catch (Exception ex)
+                {
+                    WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                }
+            }
+        }
+        private bool MatchesQuickFilter(object sender)
+        {
+            try
+            {
+                if (sender.GetType() == typeof(WinFi.Shared.MVVM.QuickFilterModel))
+                {
+                    WinFi.Shared.MVVM.QuickFilterModel qf = (WinFi.Shared.MVVM.QuickFilterModel)sender;
+                    if (qf.Filter != FrameCount) { return false; }
+                }
+                else if (sender.GetType() == typeof(WinFi.Shared.MVVM.QuickFilterModel_Numeric))
+                {
+                    WinFi.Shared.MVVM.QuickFilterModel_Numeric qf = (WinFi.Shared.MVVM.QuickFilterModel_Numeric)sender;
+                    if (qf.Filter != FrameCount) { return false; }
+                }
+                else if (sender.GetType() == typeof(WinFi.Shared.MVVM.QuickFilterModel_Type))
+                {
+                    WinFi.Shared.MVVM.QuickFilterModel_Type qf = (WinFi.Shared.MVVM.QuickFilterModel_Type)sender;
+                    if (qf.Filter != FrameCount) { return false; }
+                }
+            }
+            catch (Exception ex)
+            {
+                WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+            }
+            return true;
+        }
+
+        private void RestoreViewState()
+        {
+            try
+            {
+                SettingsExpanderC.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_Visuals;
+                SettingsExpander.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList;
+                SettingsExpanderB.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList_Columns;
+                PopulateSettings();
+                BindVisualSources();
+                ScheduleDeferredInit();
+            }
+            catch (Exception ex)
+            {
+                WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+            }
+        }
+
+        private void OnSettingsExpanderChanged(object sender, RoutedEventArgs e)
+        {
+            if (EventsEnabled)
+            {
+                try
+                {
+                    Expander exp = (Expander)sender;
+                    if (exp != null) { if (exp.Name == "Expander_Settings_Visuals") { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_Visuals = exp.IsExpanded; } else if (exp.Name == "Expander_Settings_NetworkList") { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList = exp.IsExpanded; } else if (exp.Name == "Expander_Settings_NetworkList_Columns") { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList_Columns = exp.IsExpanded; } else if (exp.Name == "Expander_Settings_Profiles") { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_Profiles = exp.IsExpanded; } }
+                }
+                catch (Exception ex)
+                {
+                    WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                }
+            }
+        }
+
+        private void PopulateSettings()
+        {
+            try
+            {
+                if (WinFiApp.GetSettingsHost().bpi().Zoom < 0) { WinFiApp.GetSettingsHost().bpi().Zoom = 5; } DetailComboA.SelectedIndex = WinFiApp.GetSettingsHost().bpi().Zoom;
+
+                ColumnItems = new ObservableCollection<GridColumnModel>();
+
+                DetailComboB.SelectedIndex = WinFiApp.IsSupportedCommand("PCap") ? WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.FrozenColumns : 0;
+                DetailComboC.SelectedIndex = WinFiApp.IsSupportedCommand("Wlan") ? WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableTimeout : 0;
+                DetailComboD.SelectedIndex = WinFiApp.IsSupportedCommand("Wlan") ? WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter : 0;
+                SettingsComboF.SelectedIndex = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort;
+
+                if (WinFiApp.GetSettingsHost().bpi().HiddenSsidsText == null) { WinFiApp.GetSettingsHost().bpi().HiddenSsidsText = "<SSID_Hidden>"; }
+                SettingsTextB.Text = (WinFiApp.GetSettingsHost().bpi().HiddenSsidsText == null ? string.Empty : WinFiApp.GetSettingsHost().bpi().HiddenSsidsText);
+
+                if (WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping == null || !WinFiApp.IsSupportedCommand("PCap")) { WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping = "^(.{8})|^\\w*"; }
+                SettingsTextA.Text = WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping;
+                SaveRegExMacGrouping();
+
+                SettingsCheck.IsChecked = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ShowHeaderToolTips;
+
+                DetailComboE.SelectedIndex = WinFiApp.GetSettingsHost().bpi().Scan.ScanInterval;
+
+                foreach (WinFi.helper.WinFiDataGridColumn column in WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns)
+                {
+                    if (column.ID != "Enabled")
+                    {
+                        ColumnItems.Add(
+                            new GridColumnModel
+                            {
+                                ID = column.ID,
+                                Text = column.MenuText,
+                                Header = column.Header,
+                                DisplayIndex = column.DisplayIndex,
+                                SortMemberPath = column.SortMemberPath,
+                                isEnabled = !WinFiApp.IsValidEdition(column.ID),
+                                Value = (!WinFiApp.IsValidEdition(column.ID) ? !column.IsHidden : false)
+                            }
+                        ); 
+                    }
+
+                }
+
+                NetworkListView.ItemsSource = ColumnItems;
+
+                if (WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort == 0)
+                {
+                    System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).SortDescriptions.Add(new SortDescription() { PropertyName = "DisplayIndex" });
+                }
+                else
+                {
+                    System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).SortDescriptions.Add(new SortDescription() { PropertyName = "Text" });
+                }
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).Refresh();
+            }
+            catch (Exception ex)
+            {
+                WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+            }
+        }
+
+        private void OnColumnVisibilityToggled(object sender, RoutedEventArgs e)
+        {
+            if (EventsEnabled == true)
+            {
+                EventsEnabled = false;
+                try
+                {
+                    e.Handled = true;
+
+                    CheckBox cb = (CheckBox)sender;
+
+                    if (cb != null)
+                    {
+                        GridColumnModel cbm = ColumnItems.Where(x => x.ID == cb.Content.ToString()).FirstOrDefault();
+
+                        if (cbm != null)
+                        {
+                            GridColumn col = DataGrid.Columns.Where(p => p.MappingName == cbm.SortMemberPath).FirstOrDefault();
+
+                            if (col != null)
+                            {
+                                WinFi.helper.WinFiDataGridColumn dgcol = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.Where(p => p.MappingName == cbm.SortMemberPath).FirstOrDefault();
+
+                                cbm.Value = cb.IsChecked;
+
+                                col.IsHidden = !col.IsHidden;
+                                dgcol.IsHidden = !dgcol.IsHidden;
+
+                                UpdateFrozenColumns();
+                            }
+                        }
+                        NetworkListView.SelectedItem = null;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                }
+                EventsEnabled = true;
+            }
+        }
+
+        private void OnUnreachableComboChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (EventsEnabled == true)
+            {
+                try
+                {
+                    ComboBox cb = (ComboBox)sender;
+
+                    if (cb.Name == "DetailComboB")
+                    {
+                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.FrozenColumns = cb.SelectedIndex;
+                        UpdateFrozenColumns();
+                    }
+                    else if (cb.Name == "DetailComboC")
+                    {
+                        if (WinFiApp.GetSettingsHost().bpi().Profiles.AutoSave) { WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableTimeout = cb.SelectedIndex; }
+                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableTimeout = cb.SelectedIndex;
+                    }
+                    else if (cb.Name == "DetailComboD")
+                    {
+                        if (WinFiApp.GetSettingsHost().bpi().Profiles.AutoSave) { WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter = cb.SelectedIndex; }
+                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter = cb.SelectedIndex;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                }
+            }
+        }
+        private void OnColumnSelectorSortChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (EventsEnabled == true)
+            {
+                try
+                {
+                    ComboBox cb = (ComboBox)sender;
+                    if (cb != null)
+                    {
+                        EventsEnabled = false;
+                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort = SettingsComboF.SelectedIndex;
+                        System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).SortDescriptions.Clear();
+                        if (WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort == 0)
+                        {
+                            System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).SortDescriptions.Add(new SortDescription() { PropertyName = "DisplayIndex" });
+                        }
+                        else
+                        {
+                            System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).SortDescriptions.Add(new SortDescription() { PropertyName = "Text" });
+                        }
+                        System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).Refresh();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                }
+                EventsEnabled = true;
+            }
+        }
+
+        private void OnShowHeaderToolTipsChanged(object sender, RoutedEventArgs e)
+        {
+            if (EventsEnabled == true)
+            {
+                try
+                {
+                    CheckBox cb = (CheckBox)sender;
+                    if (cb != null)
+                    {
+                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ShowHeaderToolTips = SettingsCheck.IsChecked.GetValueOrDefault() ? true : false;
+                        for (int i = 0; i < DataGrid.Columns.Count; i++) { DataGrid.Columns[i].ShowHeaderToolTip = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ShowHeaderToolTips; }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                }
+            }
+        }
+
+        private void OnHiddenSsidsTextChanged(object sender, TextChangedEventArgs e)
+        {
+            if (EventsEnabled)
+            {
+                try
+                {
+                    WinFiApp.GetSettingsHost().bpi().HiddenSsidsText = SettingsTextB.Text;
+                }
+                catch (Exception ex)
+                {
+                    WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                }
+            }
+        }
+        private void OnRegExMacGroupingChanged(object sender, TextChangedEventArgs e)
+        {
+            if (EventsEnabled)
+            {
+                try
+                {
+                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping = SettingsTextA.Text;
+
+                    SaveRegExMacGrouping();
+                    if (DataGrid.GroupColumnDescriptions.Count > 0)
+                    {
+                        GroupColumnDescription existingDesc = null;
+                        foreach(GroupColumnDescription descItem in DataGrid.GroupColumnDescriptions)
+                        {
+                            if (descItem.ColumnName == "Vendor") { existingDesc = descItem; }
+                        }
+
+                        if (existingDesc != null)
+                        {
+                            DataGrid.GroupColumnDescriptions.Remove(existingDesc);
+                            DataGrid.GroupColumnDescriptions.Add(new GroupColumnDescription() { ColumnName = "Vendor" });
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                }
+            }
+        }
+        private void SaveRegExMacGrouping()
+        {
+            try
+            {
+                WinFiApp.SetErrorMessage(SettingsTextA.Text.Trim());
+                WinFiApp.SetErrorMessage(WinFiApp.GetErrorMessage().Replace('-', ':').Replace('.', ':').Trim());
+            }
+            catch (Exception ex)
+            {
+                WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+            }
+        }
+        private void OnScanIntervalChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (EventsEnabled)
+            {
+                try
+                {
+                    ComboBox cb = (ComboBox)sender;
+                    ComboBoxItem cbi = (ComboBoxItem)cb.SelectedItem;
+
+                    if (cbi != null)
+                    {
+                        WinFiApp.GetSettingsHost().bpi().Scan.ScanInterval = cb.SelectedIndex;
+                        WinFiApp.GetViewState().bch(WinFiApp.GetSettingsHost().bpi().Scan.ScanInterval);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                }
+            }
+        }
+
+        private void OnZoomChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (EventsEnabled == true)
+            {
+                try
+                {
+                    ComboBox cb = (ComboBox)sender;
+
+                    if (cb != null)
+                    {
+                        WinFiApp.GetSettingsHost().bpi().Zoom = cb.SelectedIndex;
+                        ApplyZoom(cb.SelectedIndex);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                }
+            }
+        }
+
+        private void BindVisualSources()
+        {
+            try
+            {
+                SettingsComboG.ItemsSource = WinFiApp.ThemeColors;
+                SettingsComboH.ItemsSource = WinFiApp.ThemeColors;
+                SettingsComboI.ItemsSource = WinFiApp.ThemeColors;
+                SettingsComboJ.ItemsSource = WinFiApp.ThemeColors;
+            }
+            catch (Exception ex)
+            {
+                WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+            }
+        }
+
+        private void ScheduleDeferredInit()
+        {
+            try
+            {
+                System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Action(this.LoadThemeColorSelections));
+            }
+            catch (Exception ex)
+            {
+                WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+            }
+        }
+
+        private void OnThemeColorChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (EventsEnabled)
+            {
+                try
+                {
+                    ComboBox cb = (ComboBox)sender;
+                    if (cb != null)
+                    {
+                        if (cb.Name == "SettingsComboG") { WinFiApp.GetSettingsHost().bpi().Visuals.Colors[WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Selection = cb.SelectedIndex; }
+                        else if (cb.Name == "SettingsComboH") { WinFiApp.GetSettingsHost().bpi().Visuals.Colors[WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Font_Connected = cb.SelectedIndex; }
+                        else if (cb.Name == "SettingsComboI") { WinFiApp.GetSettingsHost().bpi().Visuals.Colors[WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Font_Available = cb.SelectedIndex; }
+                        else if (cb.Name == "SettingsComboJ") { WinFiApp.GetSettingsHost().bpi().Visuals.Colors[WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Font_Unreachable = cb.SelectedIndex; }
+
+                        WinFiApp app = (WinFiApp)Application.Current;
+                        app.ReloadThemeDictionary();
+
+                        this.SetServicesActive(false);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                }
+            }
+        }
+
+        private void SetScanningState(bool isConnected)
+        {
+            if (EventsEnabled)
+            {
+                if (!isConnected)
+                {
+                    this.StartScanning();
+                }
+                else
+                {
+                    this.StopScanning();
+                }
+            }
+        }
+        public void StopScanning()
+        {
+            WinFiApp.LogMessage(logSource, "AnalyzerPage.SetScanningState", "Toggling Button -> LI");
+            try
+            {
+                System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Action(this.ApplyNetworkSelection));
+            }
+            catch (Exception ex)
+            {
+                WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+            }
+        }
+
+        private void StartScanning()
+        {
+            WinFiApp.LogMessage(logSource, "AnalyzerPage.SetScanningState", "Toggling Button ->  ON");
+            try
+            {
+                IsAutoStart = true;
+                IsDirty = true;
+                LicenseActivator.IsValidating2(false);
+                LicenseActivator.IsStored2(false);
+
+                if (LicenseActivator.IsKeyStored2())
+                {
+                    LicenseActivator.StartBackgroundValidation();
+                }
+                else
+                {
+                    LicenseActivator.StartOfflineValidation();
+                }
+                if (IsPaused)
+                {
+                    InfoGrid.Visibility = System.Windows.Visibility.Collapsed;
+                    MainWindow2.GetCurrent().RootGrid.Visibility = System.Windows.Visibility.Visible;
+
+                    Task.Run(() => this.DetachNetworkHandlers()).ContinueWith(new Action<Task>(this.OnNetworkTaskCompleted));
+                }
+                else
+                {
+                    System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(this.StartAnalysis));
+                }
+            }
+            catch (Exception ex)
+            {
+                WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+            }
+        }
+
+        private void OnScanTimerElapsed(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            try
+            {
+                RefreshTimer.Stop();
+                RefreshTimer.Enabled = false;
+                Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Action(this.ResetAnalysis));
+            }
+            catch (Exception ex)
+            {
+                WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+            }
+        }
+    }
+}

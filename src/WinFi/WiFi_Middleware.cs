@@ -1,0 +1,760 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Spectrum.Views;
+using WinFi;
+
+public sealed partial class ElementTreeBuilder
+{
+    public static string JoinNonEmptyParts(string packetTag, string encapType, string encapLink, string ipSource, string ipDest, string portSource, string portDest, string appTag, string appInfo, string extraInfo)
+    {
+        try
+        {
+            List<string> tagList = new List<string>();
+
+            bool hasPacketTag = packetTag != string.Empty;
+
+            if (hasPacketTag)
+            {
+                tagList.Add(packetTag);
+            }
+
+
+            bool hasEncapType = encapType != string.Empty;
+
+            if (hasEncapType)
+            {
+                tagList.Add(encapType);
+            }
+
+            bool hasExtraInfo = extraInfo != string.Empty;
+
+            if (hasExtraInfo)
+            {
+                tagList.Add(extraInfo);
+            }
+
+            return JoinStrings(tagList);
+        }
+
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+
+        return string.Empty;
+    }
+
+    public static string DescribeFlagSet(HeCapabilityTypes.MacCapabilityBits proto_Radio)
+    {
+        try
+        {
+            List<string> tagList = new List<string>
+            {
+            };
+
+            bool hasFlag01 = proto_Radio.Flag01();
+            if (hasFlag01)
+            {
+                tagList.Add(Text596);
+            }
+
+            bool hasFlag02 = proto_Radio.Flag02();
+            if (hasFlag02)
+            {
+                tagList.Add(Text597);
+            }
+
+            bool hasFlag03 = proto_Radio.Flag03();
+            if (hasFlag03)
+            {
+                tagList.Add(Text598);
+            }
+
+            bool hasFlag04 = proto_Radio.Flag04();
+            if (hasFlag04)
+            {
+                tagList.Add(Text605);
+            }
+
+            bool hasFlag05 = proto_Radio.Flag05(); if (hasFlag05)
+            {
+                tagList.Add(TextValue606);
+            }
+
+            bool hasFlag06 = proto_Radio.Flag06(); if (hasFlag06)
+            {
+                tagList.Add(Text607);
+            }
+
+            bool hasFlag07 = proto_Radio.Flag07(); if (hasFlag07)
+            {
+                tagList.Add(Text608);
+            }
+
+            bool hasFlag08 = proto_Radio.Flag08(); if (hasFlag08)
+            {
+                tagList.Add(Text609);
+            }
+
+            bool hasFlag09 = proto_Radio.Flag09(); if (hasFlag09)
+            {
+                tagList.Add(Text610);
+            }
+
+            bool hasFlag10 = proto_Radio.Flag10(); if (hasFlag10)
+            {
+                tagList.Add(Text611);
+            }
+
+            bool hasFlag11 = proto_Radio.Flag11(); if (hasFlag11)
+            {
+                tagList.Add(Text613);
+            }
+
+            bool hasFlag12 = proto_Radio.Flag12(); if (hasFlag12)
+            {
+                tagList.Add(Text614);
+            }
+
+            bool hasFlag13 = proto_Radio.Flag13(); if (hasFlag13)
+            {
+                tagList.Add(TextValue616);
+            }
+
+            bool hasFlag14 = proto_Radio.Flag14(); if (hasFlag14)
+            {
+                tagList.Add(Text617);
+            }
+
+            bool hasFlag15 = proto_Radio.Flag15(); if (hasFlag15)
+            {
+                tagList.Add(Text618);
+            }
+
+            bool hasFlag16 = proto_Radio.Flag16(); if (hasFlag16)
+            {
+                tagList.Add(Text619);
+            }
+
+            bool hasFlag17 = proto_Radio.Flag17(); if (hasFlag17)
+            {
+                tagList.Add(Text620);
+            }
+
+            bool hasFlag18 = proto_Radio.Flag18(); if (hasFlag18)
+            {
+                tagList.Add(Text621);
+            }
+
+            bool hasFlag19 = proto_Radio.Flag19(); if (hasFlag19)
+            {
+                tagList.Add(Text622);
+            }
+
+            bool hasFlag20 = proto_Radio.Flag20(); if (hasFlag20)
+            {
+                tagList.Add(Text623);
+            }
+
+            bool hasFlag21 = proto_Radio.Flag21(); if (hasFlag21)
+            {
+                tagList.Add(Text624);
+            }
+
+            bool hasFlag22 = proto_Radio.Flag22(); if (hasFlag22)
+            {
+                tagList.Add(Text625);
+            }
+            bool hasFlag23 = proto_Radio.Flag23(); if (hasFlag23)
+            {
+                tagList.Add(Text627);
+            }
+
+            bool hasFlag24 = proto_Radio.Flag24(); if (hasFlag24)
+            {
+                tagList.Add(Text628);
+            }
+
+            bool hasFlag25 = proto_Radio.Flag25(); if (hasFlag25)
+            {
+                tagList.Add(Text629);
+            }
+
+            bool hasFlag26 = proto_Radio.Flag26(); if (hasFlag26)
+            {
+                tagList.Add(Text630);
+            }
+
+            bool hasFlag27 = proto_Radio.Flag27(); if (hasFlag27)
+            {
+                tagList.Add(Text631);
+            }
+
+            bool hasFlag28 = proto_Radio.Flag28();
+
+            if (hasFlag28)
+            {
+                tagList.Add(Text632);
+            }
+
+            if (tagList.Count == 0)
+            {
+                tagList.Add(StringTable.Get(1626750446));
+            }
+
+            return JoinStrings(tagList);
+        }
+
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+
+        return string.Empty;
+    }
+
+    public static string JoinEmptyParts(string packetTag, string encapType, string encapLink, string physFrequency,
+        string physChannel, string physBand, string physMode)
+    {
+        try
+        {
+            List<string> tagList = new List<string>();
+
+            return JoinStrings(tagList);
+        }
+
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+
+        return string.Empty;
+    }
+
+    public static string DescribeEmptyRecord(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    {
+        try
+        {
+            List<string> tagList = new List<string>
+            {
+            };
+
+            return JoinStrings(tagList);
+        }
+
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+
+        return string.Empty;
+    }
+    public static string DescribeFrameFlags(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    {
+        try
+        {
+            List<string> tagList = new List<string>();
+
+            bool hasOption1 = proto_Main.FlagGroup().Option1(); if (hasOption1)
+            {
+                tagList.Add(Text640);
+            }
+            bool hasOption2 = proto_Main.FlagGroup().Option2(); if (hasOption2)
+            {
+                tagList.Add(Text641);
+            }
+
+            bool hasOption3 = proto_Main.FlagGroup().Option3(); if (hasOption3)
+            {
+                tagList.Add(Text642);
+            }
+
+            bool hasOption4 = proto_Main.FlagGroup().Option4(); if (hasOption4)
+            {
+                tagList.Add(Text643);
+            }
+
+            bool hasOption5 = proto_Main.FlagGroup().Option5(); if (hasOption5)
+            {
+                tagList.Add(Text644);
+            }
+
+            bool hasOption6 = proto_Main.FlagGroup().Option6(); if (hasOption6)
+            {
+                tagList.Add(Text645);
+            }
+
+            bool isEmpty = tagList.Count == 0;
+
+            if (isEmpty)
+            {
+                tagList.Add(StringTable.Get(1626750446));
+            }
+
+            return JoinStrings(tagList);
+        }
+
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+
+        return string.Empty;
+    }
+
+
+    public static string DescribeIdentity(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    {
+        try
+        {
+            List<string> tagList = new List<string>();
+
+            tagList.Add(string.Format(StringTable.Get(1626751815), Text648, proto_Main.Value01().ToString()));
+            tagList.Add(ClassNameById[proto_Main.Code01()]);
+            bool hasFlag01 = proto_Main.Flag01();
+            if (hasFlag01)
+            {
+                tagList.Add(Text650);
+            }
+            bool hasFlag02 = proto_Main.Flag02();
+
+            if (hasFlag02)
+            {
+                tagList.Add(Text651);
+            }
+
+            tagList.Add(IntTable708[proto_Main.Code02()]);
+
+            bool hasFlag03 = proto_Main.Flag03();
+
+            if (hasFlag03)
+            {
+                tagList.Add(Text653);
+            }
+
+            bool hasFlag04 = proto_Main.Flag04();
+
+            if (hasFlag04)
+            {
+                tagList.Add(Text654);
+            }
+
+            bool hasFlag05 = proto_Main.Flag05();
+
+            if (hasFlag05)
+            {
+                tagList.Add(Text655);
+            }
+
+            bool hasFlag06 = proto_Main.Flag06();
+
+            if (hasFlag06)
+            {
+                tagList.Add(Text656);
+            }
+
+            bool hasFlag07 = proto_Main.Flag07();
+
+            if (hasFlag07)
+            {
+                tagList.Add(Text657);
+            }
+
+            bool hasFlag08 = proto_Main.Flag08();
+
+            if (hasFlag08)
+            {
+                tagList.Add(Text658);
+            }
+            bool hasFlag09 = proto_Main.Flag09();
+
+            if (hasFlag09)
+            {
+                tagList.Add(Text659);
+            }
+
+            return JoinStrings(tagList);
+        }
+
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+
+        return string.Empty;
+    }
+
+
+
+
+    public static string DescribeSizeAndCodes(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    {
+        try
+        {
+            List<string> tagList = new List<string>();
+
+            bool hasCode03 = proto_Main.Code03() > 0;
+            if (hasCode03)
+            {
+                tagList.Add(IntTable709[proto_Main.Code03()]);
+            }
+
+            tagList.Add(string.Format(StringTable.Get(1626752060), StringTable.Get(1626754165),
+                            CodeNameById[proto_Main.Code04()]));
+
+
+            bool hasCode05 = proto_Main.Code05() > 0;
+            if (hasCode05)
+            {
+                tagList.Add(IntTable711[proto_Main.Code05()]);
+            }
+            tagList.Add(string.Format(StringTable.Get(1626752060), StringTable.Get(1626754101),
+                            CodeNameById[proto_Main.Code06()]));
+
+            bool hasFlag10 = proto_Main.Flag10();
+            if (hasFlag10)
+            {
+                tagList.Add(Text665);
+            }
+            bool hasFlag11 = proto_Main.Flag11();
+
+            if (hasFlag11)
+            {
+                tagList.Add(Text666);
+            }
+            bool hasFlag12 = proto_Main.Flag12();
+
+            if (hasFlag12)
+            {
+                tagList.Add(Text667);
+            }
+            bool hasFlag13 = proto_Main.Flag13();
+
+            if (hasFlag13)
+            {
+                tagList.Add(Text668);
+            }
+            bool hasFlagLabel = proto_Main.Flag12();
+            if (hasFlagLabel)
+            {
+                tagList.Add(FormatFlagLabel(proto_Main.Flag12(), proto_Main.Value02()));
+            }
+            bool hasUiLabel = proto_Main.Flag12();
+            if (hasUiLabel)
+            {
+                tagList.Add(FormatUiLabel(proto_Main.FlagGroup(), proto_Main.Flag12(), proto_Main.Value03()));
+            }
+
+
+            return JoinStrings(tagList);
+        }
+
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+
+        return string.Empty;
+    }
+
+
+
+
+
+    public static string DescribeFeatures(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    {
+        try
+        {
+            List<string> tagList = new List<string>();
+
+            bool hasPpduLabel = proto_Main.Flag11();
+
+            if (hasPpduLabel)
+            {
+                tagList.Add(FormatPpduLabel(proto_Main.Flag11(), proto_Main.Value04()).Replace(StringTable.Get(1626750453), string.Empty));
+            }
+
+            bool hasRuLabel = proto_Main.Flag11();
+
+            if (hasRuLabel)
+            {
+                tagList.Add(FormatRuLabel(proto_Main.Flag11(), proto_Main.Value05()).Replace(StringTable.Get(1626750453), string.Empty));
+            }
+
+            bool hasFlag14 = proto_Main.Flag14();
+
+            if (hasFlag14)
+            {
+                tagList.Add(Text674);
+            }
+            bool hasFlag15 = proto_Main.Flag15();
+
+            if (hasFlag15)
+            {
+                tagList.Add(Text675);
+            }
+            bool hasFlag16 = proto_Main.Flag16();
+
+            if (hasFlag16)
+            {
+                tagList.Add(Text676);
+            }
+            bool hasFlag17 = proto_Main.Flag17();
+
+            if (hasFlag17)
+            {
+                tagList.Add(Text677);
+            }
+            bool hasFlag18 = proto_Main.Flag18();
+
+            if (hasFlag18)
+            {
+                tagList.Add(Text679);
+            }
+            bool hasFlag19 = proto_Main.Flag19();
+
+            if (hasFlag19)
+            {
+                tagList.Add(Text680);
+            }
+            bool hasFlag20 = proto_Main.Flag20();
+
+            if (hasFlag20)
+            {
+                tagList.Add(Text681);
+            }
+            bool hasFlag21 = proto_Main.Flag21();
+
+            if (hasFlag21)
+            {
+                tagList.Add(Text681);
+            }
+            bool hasFlag22 = proto_Main.Flag22();
+
+            if (hasFlag22)
+            {
+                tagList.Add(Text682);
+            }
+            bool hasFlag23 = proto_Main.Flag23();
+
+            if (hasFlag23)
+            {
+                tagList.Add(Text683);
+            }
+
+            bool isEmpty = tagList.Count == 0;
+
+            if (isEmpty)
+            {
+                tagList.Add(StringTable.Get(1626750446));
+            }
+
+            return JoinStrings(tagList);
+        }
+
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+
+        return string.Empty;
+    }
+
+
+
+
+    public static string DescribeExtensions(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    {
+        try
+        {
+            List<string> tagList = new List<string>();
+
+            bool hasFlag24 = proto_Main.Flag24(); if (hasFlag24)
+            {
+                tagList.Add(Text685);
+            }
+
+            bool hasFlag25 = proto_Main.Flag25(); if (hasFlag25)
+            {
+                tagList.Add(Text686);
+            }
+
+            bool hasFlag26 = proto_Main.Flag26(); if (hasFlag26)
+            {
+                tagList.Add(Text687);
+            }
+            bool hasBssColorLabel = proto_Main.Flag12(); if (hasBssColorLabel)
+            {
+                tagList.Add(FormatBssColorLabel(proto_Main.Flag12(), proto_Main.Value06()));
+            }
+
+            bool hasFlag27 = proto_Main.Flag27(); if (hasFlag27)
+            {
+                tagList.Add(Text689);
+            }
+
+            bool hasFlag28 = proto_Main.Flag28(); if (hasFlag28)
+            {
+                tagList.Add(Text690);
+            }
+
+            bool hasFlag29 = proto_Main.Flag29(); if (hasFlag29)
+            {
+                tagList.Add(Text691);
+            }
+
+            bool hasFlag30 = proto_Main.Flag30(); if (hasFlag30)
+            {
+                tagList.Add(Text692);
+            }
+
+            bool hasFlag31 = proto_Main.Flag31(); if (hasFlag31)
+            {
+                tagList.Add(Text693);
+            }
+
+            bool hasFlag32 = proto_Main.Flag32(); if (hasFlag32)
+            {
+                tagList.Add(Text694);
+            }
+
+            bool hasFlag33 = proto_Main.Flag33(); if (hasFlag33)
+            {
+                tagList.Add(Text695);
+            }
+
+            bool hasFlag34 = proto_Main.Flag34(); if (hasFlag34)
+            {
+                tagList.Add(Text696);
+            }
+
+            tagList.Add(IntTable714[proto_Main.Code07()]);
+
+            return JoinStrings(tagList);
+        }
+
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+
+        return string.Empty;
+    }
+
+
+    public static string DescribeVariants(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    {
+        try
+        {
+            List<string> tagList = new List<string>();
+
+            bool hasFlag35 = proto_Main.Flag35();
+            if (hasFlag35)
+            {
+                tagList.Add(Text699);
+            }
+
+            bool hasFlag36 = proto_Main.Flag36();
+            if (hasFlag36)
+            {
+                tagList.Add(Text700);
+            }
+
+            bool hasFlag37 = proto_Main.Flag37();
+            if (hasFlag37)
+            {
+                tagList.Add(Text701);
+            }
+
+            bool hasFlag38 = proto_Main.Flag38();
+            if (hasFlag38)
+            {
+                tagList.Add(Text702);
+            }
+
+            bool hasFlag39 = proto_Main.Flag39();
+            if (hasFlag39)
+            {
+                tagList.Add(Text703);
+            }
+
+            bool hasFlag40 = proto_Main.Flag40();
+            if (hasFlag40)
+            {
+                tagList.Add(Text704);
+            }
+
+            tagList.Add(IntTable715[proto_Main.Code08()]);
+            return JoinStrings(tagList);
+        }
+
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+
+        return string.Empty;
+    }
+
+
+    public static string DescribeSubRecord(HeCapabilityTypes.PpeThresholdBits proto_SourceReadParam)
+    {
+        try
+        {
+            List<string> tagList = new List<string>()
+            {
+            };
+
+            return JoinStrings(tagList);
+        }
+
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+
+        return string.Empty;
+    }
+
+
+    public static TreeNodeViewModel BuildTreeNode(WiFi_Model som, InformationElements.InformationElement ie, int IENumber)
+    {
+        try
+        {
+
+            string details = FormatHeParameters(som.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters);
+            string infoI = FormatBssColor(som.IeSettings.ieee80211_he_opearation.bssColorInformation);
+            string infoII = FormatCapabilitySummary(som.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set);
+
+            var ieChildlist = new ObservableCollection<TreeNodeViewModel>();
+            ieChildlist.Add(CreateNumberItem(ie));
+            ieChildlist.Add(CreateIntItem(IENumber));
+            ieChildlist.Add(CreateLengthMinusOneItem(ie));
+
+            AddOperationNodes(som, ie, IENumber, ref ieChildlist, details, infoI, infoII);
+
+            ieChildlist.Add(CreateBytesItem(ie.ItsData, StringTable.Get(1626755966)));
+
+            var space = new TreeNodeViewModel()
+            {
+                ID = ElementTreeBuilder.idBase + IENumber,
+                IENumber = ie.ItsNumber,
+                Length = ie.ItsLength,
+                Name = ElementNames2[IENumber],
+                Details = JoinNonEmpty(details, infoI, infoII),
+                Children = ieChildlist,
+                LengthVisibility = true,
+                IENumberVisibility = true,
+            };
+
+            return space;
+        }
+        catch (Exception ex)
+        {
+            WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex);
+        }
+
+        return CreateErrorElement(ie, StringTable.Get(1626751671));
+    }
+}

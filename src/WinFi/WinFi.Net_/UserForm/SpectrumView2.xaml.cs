@@ -1,0 +1,197 @@
+using System.Collections.Generic;
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+namespace Spectrum.Views
+{
+	public sealed partial class SpectrumView2 : UserControl, IComponentConnector, IStyleConnector
+	{
+		private Dictionary<int, Track> BuildRows()
+		{
+			Dictionary<int, Track> tracks = new Dictionary<int, Track>();
+
+			Track track = new Track();
+			track.SetPrimary(true);
+			track.SetCenterFrequency(5260);
+			track.Width = new Dictionary<int, Segment>();
+			Dictionary<int, Segment> widths = track.Width;
+			Segment segment = new Segment();
+			segment.SetLowFrequency(track.GetCenterFrequency());
+			segment.SetHighFrequency(track.GetCenterFrequency());
+			widths.Add(1, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5260);
+			segment.SetHighFrequency(5280);
+			widths.Add(2, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5260);
+			segment.SetHighFrequency(5320);
+			widths.Add(3, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(4, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(5, segment);
+			tracks.Add(52, track);
+
+			track = new Track();
+			track.SetPrimary(false);
+			track.SetCenterFrequency(5270);
+			track.Width = new Dictionary<int, Segment>();
+			widths = track.Width;
+			segment = new Segment();
+			segment.SetLowFrequency(track.GetCenterFrequency());
+			segment.SetHighFrequency(track.GetCenterFrequency());
+			widths.Add(1, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5260);
+			segment.SetHighFrequency(5280);
+			widths.Add(2, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5260);
+			segment.SetHighFrequency(5320);
+			widths.Add(3, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(4, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(5, segment);
+			tracks.Add(54, track);
+
+			track = new Track();
+			track.SetPrimary(true);
+			track.SetCenterFrequency(5280);
+			track.Width = new Dictionary<int, Segment>();
+			widths = track.Width;
+			segment = new Segment();
+			segment.SetLowFrequency(track.GetCenterFrequency());
+			segment.SetHighFrequency(track.GetCenterFrequency());
+			widths.Add(1, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5260);
+			segment.SetHighFrequency(5280);
+			widths.Add(2, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5260);
+			segment.SetHighFrequency(5320);
+			widths.Add(3, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(4, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(5, segment);
+			tracks.Add(56, track);
+
+			track = new Track();
+			track.SetPrimary(false);
+			track.SetCenterFrequency(5290);
+			track.Width = new Dictionary<int, Segment>();
+			widths = track.Width;
+			segment = new Segment();
+			segment.SetLowFrequency(track.GetCenterFrequency());
+			segment.SetHighFrequency(track.GetCenterFrequency());
+			widths.Add(1, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(4, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(5, segment);
+			tracks.Add(58, track);
+
+			track = new Track();
+			track.SetPrimary(true);
+			track.SetCenterFrequency(5300);
+			track.Width = new Dictionary<int, Segment>();
+			widths = track.Width;
+			segment = new Segment();
+			segment.SetLowFrequency(track.GetCenterFrequency());
+			segment.SetHighFrequency(track.GetCenterFrequency());
+			widths.Add(1, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5300);
+			segment.SetHighFrequency(5320);
+			widths.Add(2, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5260);
+			segment.SetHighFrequency(5320);
+			widths.Add(3, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(4, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(5, segment);
+			tracks.Add(60, track);
+
+			track = new Track();
+			track.SetPrimary(false);
+			track.SetCenterFrequency(5310);
+			track.Width = new Dictionary<int, Segment>();
+			widths = track.Width;
+			segment = new Segment();
+			segment.SetLowFrequency(track.GetCenterFrequency());
+			segment.SetHighFrequency(track.GetCenterFrequency());
+			widths.Add(1, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5300);
+			segment.SetHighFrequency(5320);
+			widths.Add(2, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5260);
+			segment.SetHighFrequency(5320);
+			widths.Add(3, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(4, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(5, segment);
+			tracks.Add(62, track);
+
+			track = new Track();
+			track.SetPrimary(true);
+			track.SetCenterFrequency(5320);
+			track.Width = new Dictionary<int, Segment>();
+			widths = track.Width;
+			segment = new Segment();
+			segment.SetLowFrequency(track.GetCenterFrequency());
+			segment.SetHighFrequency(track.GetCenterFrequency());
+			widths.Add(1, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5300);
+			segment.SetHighFrequency(5320);
+			widths.Add(2, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5260);
+			segment.SetHighFrequency(5320);
+			widths.Add(3, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(4, segment);
+			segment = new Segment();
+			segment.SetLowFrequency(5180);
+			segment.SetHighFrequency(5320);
+			widths.Add(5, segment);
+			tracks.Add(64, track);
+
+			return tracks;
+		}
+	}
+}

@@ -1,0 +1,455 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using WinFi;
+
+public sealed partial class ElementTreeBuilder
+{
+	public static void AddMuEdcaNodes(WiFi_Model model, InformationElements.InformationElement informationElement, int elementIndex, ref ObservableCollection<TreeNodeViewModel> nodes)
+	{
+		try
+		{
+			string text = "WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>)";
+			try
+			{
+				TreeNodeViewModel qosNode = new TreeNodeViewModel();
+				qosNode.ID = idBase + IdOffset;
+				qosNode.Name = Text772;
+				qosNode.Details = BytesToHexString(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.itt);
+				ObservableCollection<TreeNodeViewModel> qosChildren = new ObservableCollection<TreeNodeViewModel>();
+				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}{1}{2}{3}", new object[]
+				{
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.its[3]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.its[2]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.its[1]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.its[0])
+				}), string.Format("{0}: {1}", Text773, model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.itu())));
+				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.its[4])), string.Format("{0}: {1}", Text774, FlagTable778[model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.jpy()])));
+				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.its[5])), string.Format("{0}: {1}", Text775, FlagTable779[model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.itv()])));
+				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.its[6])), string.Format("{0}: {1}", Text776, FlagTable780[model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.itw()])));
+				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.its[7])), string.Format("{0}: {1}", Text777, model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.itx())));
+				qosNode.Children = qosChildren;
+				qosNode.IENumberVisibility = false;
+				qosNode.LengthVisibility = false;
+				nodes.Add(qosNode);
+			}
+			catch (Exception ex)
+			{
+				AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
+				{
+					AppHost.WinFiApp.GetCallerName(),
+					text,
+					model.BSSID
+				}), ex);
+			}
+			text = "WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>)";
+			try
+			{
+				TreeNodeViewModel acNode = new TreeNodeViewModel();
+				acNode.ID = idBase + IdOffset;
+				acNode.Name = Text761;
+				acNode.Details = DescribeEdcaParameters(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be);
+				ObservableCollection<TreeNodeViewModel> acChildren = new ObservableCollection<TreeNodeViewModel>();
+				TreeNodeViewModel aciNode = new TreeNodeViewModel();
+				aciNode.ID = idBase + IdOffset;
+				aciNode.Name = Text765;
+				aciNode.Details = string.Empty;
+				ObservableCollection<TreeNodeViewModel> aciChildren = new ObservableCollection<TreeNodeViewModel>();
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}{1}{2}{3}", new object[]
+				{
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[3]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[2]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[1]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[0])
+				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().itl())));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.dbf[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().jpv()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().itm()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().jpw())));
+				aciNode.Children = aciChildren;
+				aciNode.IENumberVisibility = false;
+				aciNode.LengthVisibility = false;
+				acChildren.Add(aciNode);
+				acChildren.Add(CreateItem(0, Text770, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.jpx())));
+				acChildren.Add(CreateItem(0, Text771, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itr())));
+				acNode.Children = acChildren;
+				acNode.IENumberVisibility = false;
+				acNode.LengthVisibility = false;
+				nodes.Add(acNode);
+			}
+			catch (Exception ex2)
+			{
+				AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
+				{
+					AppHost.WinFiApp.GetCallerName(),
+					text,
+					model.BSSID
+				}), ex2);
+			}
+			text = "WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>)";
+			try
+			{
+				TreeNodeViewModel acNode = new TreeNodeViewModel();
+				acNode.ID = idBase + IdOffset;
+				acNode.Name = Text762;
+				acNode.Details = DescribeEdcaParameters(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk);
+				ObservableCollection<TreeNodeViewModel> acChildren = new ObservableCollection<TreeNodeViewModel>();
+				TreeNodeViewModel aciNode = new TreeNodeViewModel();
+				aciNode.ID = idBase + IdOffset;
+				aciNode.Name = Text765;
+				aciNode.Details = string.Empty;
+				ObservableCollection<TreeNodeViewModel> aciChildren = new ObservableCollection<TreeNodeViewModel>();
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}{1}{2}{3}", new object[]
+				{
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[3]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[2]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[1]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[0])
+				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().itl())));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.dbf[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().jpv()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().itm()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().jpw())));
+				aciNode.Children = aciChildren;
+				aciNode.IENumberVisibility = false;
+				aciNode.LengthVisibility = false;
+				acChildren.Add(aciNode);
+				acChildren.Add(CreateItem(0, Text770, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.jpx())));
+				acChildren.Add(CreateItem(0, Text771, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itr())));
+				acNode.Children = acChildren;
+				acNode.IENumberVisibility = false;
+				acNode.LengthVisibility = false;
+				nodes.Add(acNode);
+			}
+			catch (Exception ex3)
+			{
+				AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
+				{
+					AppHost.WinFiApp.GetCallerName(),
+					text,
+					model.BSSID
+				}), ex3);
+			}
+			text = "WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>)";
+			try
+			{
+				TreeNodeViewModel acNode = new TreeNodeViewModel();
+				acNode.ID = idBase + IdOffset;
+				acNode.Name = Text763;
+				acNode.Details = DescribeEdcaParameters(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi);
+				ObservableCollection<TreeNodeViewModel> acChildren = new ObservableCollection<TreeNodeViewModel>();
+				TreeNodeViewModel aciNode = new TreeNodeViewModel();
+				aciNode.ID = idBase + IdOffset;
+				aciNode.Name = Text765;
+				aciNode.Details = string.Empty;
+				ObservableCollection<TreeNodeViewModel> aciChildren = new ObservableCollection<TreeNodeViewModel>();
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}{1}{2}{3}", new object[]
+				{
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[3]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[2]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[1]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[0])
+				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().itl())));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.dbf[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().jpv()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().itm()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().jpw())));
+				aciNode.Children = aciChildren;
+				aciNode.IENumberVisibility = false;
+				aciNode.LengthVisibility = false;
+				acChildren.Add(aciNode);
+				acChildren.Add(CreateItem(0, Text770, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.jpx())));
+				acChildren.Add(CreateItem(0, Text771, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itr())));
+				acNode.Children = acChildren;
+				acNode.IENumberVisibility = false;
+				acNode.LengthVisibility = false;
+				nodes.Add(acNode);
+			}
+			catch (Exception ex4)
+			{
+				AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
+				{
+					AppHost.WinFiApp.GetCallerName(),
+					text,
+					model.BSSID
+				}), ex4);
+			}
+			text = "WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>)";
+			try
+			{
+				TreeNodeViewModel acNode = new TreeNodeViewModel();
+				acNode.ID = idBase + IdOffset;
+				acNode.Name = Text764;
+				acNode.Details = DescribeEdcaParameters(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo);
+				ObservableCollection<TreeNodeViewModel> acChildren = new ObservableCollection<TreeNodeViewModel>();
+				TreeNodeViewModel aciNode = new TreeNodeViewModel();
+				aciNode.ID = idBase + IdOffset;
+				aciNode.Name = Text765;
+				aciNode.Details = string.Empty;
+				ObservableCollection<TreeNodeViewModel> aciChildren = new ObservableCollection<TreeNodeViewModel>();
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}{1}{2}{3}", new object[]
+				{
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[3]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[2]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[1]),
+					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[0])
+				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().itl())));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.dbf[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().jpv()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().itm()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().jpw())));
+				aciNode.Children = aciChildren;
+				aciNode.IENumberVisibility = false;
+				aciNode.LengthVisibility = false;
+				acChildren.Add(aciNode);
+				acChildren.Add(CreateItem(0, Text770, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.jpx())));
+				acChildren.Add(CreateItem(0, Text771, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itr())));
+				acNode.Children = acChildren;
+				acNode.IENumberVisibility = false;
+				acNode.LengthVisibility = false;
+				nodes.Add(acNode);
+			}
+			catch (Exception ex5)
+			{
+				AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
+				{
+					AppHost.WinFiApp.GetCallerName(),
+					text,
+					model.BSSID
+				}), ex5);
+			}
+		}
+		catch (Exception ex6)
+		{
+			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex6);
+		}
+	}
+
+	public static string DescribeElementData(InformationElements.InformationElement informationElement)
+	{
+		try
+		{
+			return BytesToHexString(informationElement.ItsData);
+		}
+		catch (Exception ex)
+		{
+			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+		}
+		return string.Empty;
+	}
+
+	public static string DescribeEdcaParameters(MuEdcaParameters.AcParameterField field)
+	{
+		try
+		{
+			List<string> list = new List<string>();
+			list.Add(string.Format("{0}: {1}", Text766, field.itq().itl()));
+			if (field.itq().jpv())
+			{
+				list.Add(Text767);
+			}
+			list.Add(IntTable781[field.itq().itm()]);
+			return JoinStrings(list);
+		}
+		catch (Exception ex)
+		{
+			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+		}
+		return string.Empty;
+	}
+
+	public static TreeNodeViewModel BuildElementNode2(WiFi_Model model, InformationElements.InformationElement informationElement, int elementIndex)
+	{
+		try
+		{
+			string controlDetails = DescribeSpatialReuseControl(model.IeSettings.ieee80211_spatial_reuse_parameter_set);
+			string description = ResolveDetails(informationElement, controlDetails);
+			ObservableCollection<TreeNodeViewModel> children = new ObservableCollection<TreeNodeViewModel>();
+			children.Add(CreateNumberItem(informationElement));
+			children.Add(CreateIntItem(elementIndex));
+			children.Add(CreateLengthMinusOneItem(informationElement));
+			AddSpatialReuseNodes(model, informationElement, elementIndex, ref children, controlDetails);
+			children.Add(CreateBytesItem(informationElement.ItsData, "→ End of element payload data"));
+			return new TreeNodeViewModel
+			{
+				ID = idBase + elementIndex,
+				IENumber = informationElement.ItsNumber,
+				Length = informationElement.ItsLength,
+				Name = ElementNames2[elementIndex],
+				Details = description,
+				Children = children,
+				LengthVisibility = true,
+				IENumberVisibility = true
+			};
+		}
+		catch (Exception ex)
+		{
+			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+		}
+		return CreateErrorElement(informationElement, "→ {0}");
+	}
+
+	public static void AddSpatialReuseNodes(WiFi_Model model, InformationElements.InformationElement informationElement, int elementIndex, ref ObservableCollection<TreeNodeViewModel> nodes, string details)
+	{
+		try
+		{
+			string text = "WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string)";
+			try
+			{
+				nodes.Add(new TreeNodeViewModel
+				{
+					ID = idBase + IdOffset,
+					Name = Text788,
+					Details = details,
+					Children = new ObservableCollection<TreeNodeViewModel>
+					{
+						CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iug[0])), string.Format("{0}: {1}", SrpDisallowedLabel, model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iuj())),
+						CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iug[1])), string.Format("{0}: {1}", NonSrgOffsetLabel, model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iuj())),
+						CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iug[2])), string.Format("{0}: {1}", SrgInfoPresentLabel, model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iuj())),
+						CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iug[3])), string.Format("{0}: {1}", NonSrgProhibitedLabel, model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iuj())),
+						CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iug[4])), string.Format("{0}: {1}", SrgDisallowedLabel, model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iuj())),
+						CreateBitmaskItem(0, string.Format("← {0}, {1}, {2}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iug[7]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iug[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.iug[5])), string.Format("{0}: {1}", Text794, BytesToHexString(model.IeSettings.ieee80211_spatial_reuse_parameter_set.ieee80211_spatial_reuse_parameter_set_sr_control_field.jpz())))
+					},
+					IENumberVisibility = false,
+					LengthVisibility = false
+				});
+			}
+			catch (Exception ex)
+			{
+				AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
+				{
+					AppHost.WinFiApp.GetCallerName(),
+					text,
+					model.BSSID
+				}), ex);
+			}
+			text = "WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string)";
+			if (model.IeSettings.ieee80211_spatial_reuse_parameter_set.nonSrgObssPdMaxOffset.HasValue)
+			{
+				try
+				{
+					nodes.Add(CreateItem(0, Text783, model.IeSettings.ieee80211_spatial_reuse_parameter_set.nonSrgObssPdMaxOffset.ToString()));
+				}
+				catch (Exception ex2)
+				{
+					AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
+					{
+						AppHost.WinFiApp.GetCallerName(),
+						text,
+						model.BSSID
+					}), ex2);
+				}
+			}
+			text = "WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string)";
+			if (model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgObssPdMinOffset.HasValue)
+			{
+				try
+				{
+					nodes.Add(CreateItem(0, Text784, model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgObssPdMinOffset.ToString()));
+				}
+				catch (Exception ex3)
+				{
+					AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
+					{
+						AppHost.WinFiApp.GetCallerName(),
+						text,
+						model.BSSID
+					}), ex3);
+				}
+			}
+			text = "WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string)";
+			if (model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgObssPdMaxOffset.HasValue)
+			{
+				try
+				{
+					nodes.Add(CreateItem(0, Text785, model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgObssPdMaxOffset.ToString()));
+				}
+				catch (Exception ex4)
+				{
+					AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
+					{
+						AppHost.WinFiApp.GetCallerName(),
+						text,
+						model.BSSID
+					}), ex4);
+				}
+			}
+			text = "WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string)";
+			if (model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgBssColorBitmap != null)
+			{
+				try
+				{
+					nodes.Add(CreateBitmaskItem(0, string.Format("← {0}{1}{2}{3}{4}{5}{6}{7}", new object[]
+					{
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgBssColorBitmap[7]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgBssColorBitmap[6]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgBssColorBitmap[5]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgBssColorBitmap[4]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgBssColorBitmap[3]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgBssColorBitmap[2]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgBssColorBitmap[1]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgBssColorBitmap[0])
+					}), string.Format("{0}: {1}", Text786, BitsToText(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgBssColorBitmap))));
+				}
+				catch (Exception ex5)
+				{
+					AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
+					{
+						AppHost.WinFiApp.GetCallerName(),
+						text,
+						model.BSSID
+					}), ex5);
+				}
+			}
+			text = "WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string)";
+			if (model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgPartialBssidBitmap != null)
+			{
+				try
+				{
+					nodes.Add(CreateBitmaskItem(0, string.Format("← {0}{1}{2}{3}{4}{5}{6}{7}", new object[]
+					{
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgPartialBssidBitmap[7]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgPartialBssidBitmap[6]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgPartialBssidBitmap[5]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgPartialBssidBitmap[4]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgPartialBssidBitmap[3]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgPartialBssidBitmap[2]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgPartialBssidBitmap[1]),
+						WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgPartialBssidBitmap[0])
+					}), string.Format("{0}: {1}", Text787, BitsToText(model.IeSettings.ieee80211_spatial_reuse_parameter_set.srgPartialBssidBitmap))));
+				}
+				catch (Exception ex6)
+				{
+					AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
+					{
+						AppHost.WinFiApp.GetCallerName(),
+						text,
+						model.BSSID
+					}), ex6);
+				}
+			}
+		}
+		catch (Exception ex7)
+		{
+			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex7);
+		}
+	}
+
+	public static string ResolveDetails(InformationElements.InformationElement informationElement, string details)
+	{
+		try
+		{
+			List<string> list = new List<string>();
+			if (details != "→ Element ID Extension")
+			{
+				list.Add(details);
+			}
+			if (list.Count == 0)
+			{
+				list.Add(BytesToHexString(informationElement.ItsData));
+			}
+			return JoinStrings(list);
+		}
+		catch (Exception ex)
+		{
+			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+		}
+		return string.Empty;
+	}
+}

@@ -1,0 +1,34 @@
+using System.Diagnostics;
+
+/// <summary>
+///     Contains methods for Process management
+/// </summary>
+public static class ProcessKiller
+{
+    /// <summary>
+    ///     Terminates all other instances of this process except the current instance
+    /// </summary>
+    public static void KillOtherInstances()
+    {
+        try
+        {
+            var CurrentProcess = Process.GetCurrentProcess();
+            foreach (var ApplicationProcess in Process.GetProcessesByName(StringTable.GetString(1626863490)))
+                if (ApplicationProcess.Id != CurrentProcess.Id)
+                    ApplicationProcess.Kill();
+        }
+        catch { }
+    }
+
+    /// <summary>
+    ///     Terminates all instances of this process
+    /// </summary>
+    public static void KillAllInstances()
+    {
+        try
+        {
+            foreach (var ApplicationProcess in Process.GetProcessesByName(StringTable.GetString(1626863490))) ApplicationProcess.Kill();
+        }
+        catch { }
+    }
+}

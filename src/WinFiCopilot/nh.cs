@@ -1,0 +1,96 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Provides functionality for parsing tagged parameters in IEEE 802.11 management frames.
+/// </summary>
+public static partial class WifiRates
+{
+	/// <summary>
+	/// Represents a parser for IEEE 802.11 Tagged Parameters.
+	/// </summary>
+	public sealed partial class StreamCapability
+	{
+		public StreamCapability(byte[] rawBytes)
+		{
+			this.RawBytes = rawBytes;
+			this.Bits = WlanHelpers.ToBitArray(this.RawBytes);
+		}
+
+		public int? Streams
+		{
+			get
+			{
+				bool flag = this.streams == null;
+				if (flag)
+				{
+					this.streams = new int?(0);
+					for (int i = 0; i < this.bvh().Length; i++)
+					{
+						bool flag2 = !this.bvh()[i];
+						if (!flag2)
+						{
+							bool flag3 = i >= 0 && i < 8;
+							if (flag3)
+							{
+								this.streams = new int?(Math.Max(this.streams.Value, 1));
+							}
+							else
+							{
+								bool flag4 = i >= 8 && i < 16;
+								if (flag4)
+								{
+									this.streams = new int?(Math.Max(this.streams.Value, 2));
+								}
+								else
+								{
+									bool flag5 = i >= 16 && i < 24;
+									if (flag5)
+									{
+										this.streams = new int?(Math.Max(this.streams.Value, 3));
+									}
+									else
+									{
+										bool flag6 = i >= 24 && i < 32;
+										if (flag6)
+										{
+											this.streams = new int?(Math.Max(this.streams.Value, 4));
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+				return this.streams;
+			}
+		}
+
+		public BitArray Bits;
+
+		public byte[] RawBytes;
+
+		private BitArray cachedBits;
+
+		private int? cachedA = null;
+
+		private ushort? cachedShort = null;
+
+		private int? cachedB = null;
+
+		private int? cachedC = null;
+
+		private int? cachedD = null;
+
+		private int? cachedE = null;
+
+		private int? cachedF = null;
+
+		private uint? cachedUInt = null;
+
+		private int? streams = null;
+
+		public List<double> valueList;
+	}
+}

@@ -1,0 +1,884 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Provides the 802.11ac data rate table per spatial stream, modulation and channel width.
+/// </summary>
+public static class RateTable
+{
+	public static List<double> BuildRates(bi.RawFrame frame, bool shortGi20, bool shortGi40, bool shortGi80, bool shortGi160, int channelWidth)
+	{
+		List<double> list = new List<double>();
+		try
+		{
+			bool flag = channelWidth == 1;
+			if (flag)
+			{
+				for (int i = 1; i <= 4; i++)
+				{
+					bi.bj? mcsMap = frame.abc();
+					bool flag2 = i == 2;
+					if (flag2)
+					{
+						mcsMap = frame.abd();
+					}
+					bool flag3 = i == 3;
+					if (flag3)
+					{
+						mcsMap = frame.abe();
+					}
+					bool flag4 = i == 4;
+					if (flag4)
+					{
+						mcsMap = frame.abf();
+					}
+					bool flag5 = mcsMap.GetValueOrDefault() != bi.bj.NotSupported;
+					if (flag5)
+					{
+						for (int j = 0; j <= 9; j++)
+						{
+							bool flag6 = j == 8 && mcsMap.GetValueOrDefault() == bi.bj.Mcs0To7 && mcsMap != null;
+							if (!flag6)
+							{
+								bool flag7 = j == 9 && mcsMap.GetValueOrDefault() != bi.bj.Mcs0To9;
+								if (!flag7)
+								{
+									bool flag8 = shortGi20;
+									if (flag8)
+									{
+										list.Add(RateTable.rates[i * 10 + j].Rate20MhzShort);
+									}
+									else
+									{
+										list.Add(RateTable.rates[i * 10 + j].Rate20MhzLong);
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			else
+			{
+				bool flag9 = channelWidth == 2;
+				if (flag9)
+				{
+					for (int k = 1; k <= 4; k++)
+					{
+						bi.bj? mcsMap = frame.abc();
+						bool flag10 = k == 2;
+						if (flag10)
+						{
+							mcsMap = frame.abd();
+						}
+						bool flag11 = k == 3;
+						if (flag11)
+						{
+							mcsMap = frame.abe();
+						}
+						bool flag12 = k == 4;
+						if (flag12)
+						{
+							mcsMap = frame.abf();
+						}
+						bool flag13 = mcsMap.GetValueOrDefault() != bi.bj.NotSupported;
+						if (flag13)
+						{
+							for (int l = 0; l <= 9; l++)
+							{
+								bool flag14 = l == 8 && mcsMap.GetValueOrDefault() == bi.bj.Mcs0To7 && mcsMap != null;
+								if (!flag14)
+								{
+									bool flag15 = l == 9 && mcsMap.GetValueOrDefault() != bi.bj.Mcs0To9;
+									if (!flag15)
+									{
+										bool flag16 = shortGi40;
+										if (flag16)
+										{
+											list.Add(RateTable.rates[k * 10 + l].Rate40MhzShort);
+										}
+										else
+										{
+											list.Add(RateTable.rates[k * 10 + l].Rate40MhzLong);
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+				else
+				{
+					bool flag17 = channelWidth == 3;
+					if (flag17)
+					{
+						for (int m = 1; m <= 4; m++)
+						{
+							bi.bj? mcsMap = frame.abc();
+							bool flag18 = m == 2;
+							if (flag18)
+							{
+								mcsMap = frame.abd();
+							}
+							bool flag19 = m == 3;
+							if (flag19)
+							{
+								mcsMap = frame.abe();
+							}
+							bool flag20 = m == 4;
+							if (flag20)
+							{
+								mcsMap = frame.abf();
+							}
+							bool flag21 = mcsMap.GetValueOrDefault() != bi.bj.NotSupported;
+							if (flag21)
+							{
+								for (int n = 0; n <= 9; n++)
+								{
+									bool flag22 = n == 8 && mcsMap.GetValueOrDefault() == bi.bj.Mcs0To7 && mcsMap != null;
+									if (!flag22)
+									{
+										bool flag23 = n == 9 && mcsMap.GetValueOrDefault() != bi.bj.Mcs0To9;
+										if (!flag23)
+										{
+											bool flag24 = shortGi80;
+											if (flag24)
+											{
+												list.Add(RateTable.rates[m * 10 + n].Rate80MhzShort);
+											}
+											else
+											{
+												list.Add(RateTable.rates[m * 10 + n].Rate80MhzLong);
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+					else
+					{
+						bool flag25 = channelWidth == 4 || channelWidth == 5;
+						if (flag25)
+						{
+							for (int stream = 1; stream <= 4; stream++)
+							{
+								bi.bj? mcsMap = frame.abc();
+								bool flag26 = stream == 2;
+								if (flag26)
+								{
+									mcsMap = frame.abd();
+								}
+								bool flag27 = stream == 3;
+								if (flag27)
+								{
+									mcsMap = frame.abe();
+								}
+								bool flag28 = stream == 4;
+								if (flag28)
+								{
+									mcsMap = frame.abf();
+								}
+								bool flag29 = mcsMap.GetValueOrDefault() != bi.bj.NotSupported;
+								if (flag29)
+								{
+									for (int mcs = 0; mcs <= 9; mcs++)
+									{
+										bool flag30 = mcs == 8 && mcsMap.GetValueOrDefault() == bi.bj.Mcs0To7 && mcsMap != null;
+										if (!flag30)
+										{
+											bool flag31 = mcs == 9 && mcsMap.GetValueOrDefault() != bi.bj.Mcs0To9;
+											if (!flag31)
+											{
+												bool flag32 = shortGi160;
+												if (flag32)
+												{
+													list.Add(RateTable.rates[stream * 10 + mcs].Rate160MhzShort);
+												}
+												else
+												{
+													list.Add(RateTable.rates[stream * 10 + mcs].Rate160MhzLong);
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+		return list;
+	}
+
+	private static readonly Dictionary<int, RateTable.RateRow> rates = new Dictionary<int, RateTable.RateRow>
+	{
+		{
+			10,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817512),
+				RateNone = 0.0,
+				Rate20MhzLong = 6.5,
+				Rate20MhzShort = 7.2,
+				Rate40MhzLong = 13.5,
+				Rate40MhzShort = 15.0,
+				Rate80MhzLong = 29.3,
+				Rate80MhzShort = 32.5,
+				Rate160MhzLong = 58.5,
+				Rate160MhzShort = 65.0
+			}
+		},
+		{
+			11,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817509),
+				RateNone = 0.0,
+				Rate20MhzLong = 13.0,
+				Rate20MhzShort = 14.4,
+				Rate40MhzLong = 27.0,
+				Rate40MhzShort = 30.0,
+				Rate80MhzLong = 58.5,
+				Rate80MhzShort = 65.0,
+				Rate160MhzLong = 117.0,
+				Rate160MhzShort = 130.0
+			}
+		},
+		{
+			12,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817509),
+				RateNone = 0.0,
+				Rate20MhzLong = 19.5,
+				Rate20MhzShort = 21.7,
+				Rate40MhzLong = 40.5,
+				Rate40MhzShort = 45.0,
+				Rate80MhzLong = 87.8,
+				Rate80MhzShort = 97.5,
+				Rate160MhzLong = 175.5,
+				Rate160MhzShort = 195.0
+			}
+		},
+		{
+			13,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817534),
+				RateNone = 0.0,
+				Rate20MhzLong = 26.0,
+				Rate20MhzShort = 28.9,
+				Rate40MhzLong = 54.0,
+				Rate40MhzShort = 60.0,
+				Rate80MhzLong = 117.0,
+				Rate80MhzShort = 130.0,
+				Rate160MhzLong = 234.0,
+				Rate160MhzShort = 260.0
+			}
+		},
+		{
+			14,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817534),
+				RateNone = 0.0,
+				Rate20MhzLong = 39.0,
+				Rate20MhzShort = 43.3,
+				Rate40MhzLong = 81.0,
+				Rate40MhzShort = 90.0,
+				Rate80MhzLong = 175.5,
+				Rate80MhzShort = 195.0,
+				Rate160MhzLong = 351.0,
+				Rate160MhzShort = 390.0
+			}
+		},
+		{
+			15,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817485),
+				RateNone = 0.0,
+				Rate20MhzLong = 52.0,
+				Rate20MhzShort = 57.8,
+				Rate40MhzLong = 108.0,
+				Rate40MhzShort = 120.0,
+				Rate80MhzLong = 234.0,
+				Rate80MhzShort = 260.0,
+				Rate160MhzLong = 468.0,
+				Rate160MhzShort = 520.0
+			}
+		},
+		{
+			16,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817485),
+				RateNone = 0.0,
+				Rate20MhzLong = 58.5,
+				Rate20MhzShort = 65.0,
+				Rate40MhzLong = 121.5,
+				Rate40MhzShort = 135.0,
+				Rate80MhzLong = 263.3,
+				Rate80MhzShort = 292.5,
+				Rate160MhzLong = 526.5,
+				Rate160MhzShort = 585.0
+			}
+		},
+		{
+			17,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817485),
+				RateNone = 0.0,
+				Rate20MhzLong = 65.0,
+				Rate20MhzShort = 72.2,
+				Rate40MhzLong = 135.0,
+				Rate40MhzShort = 150.0,
+				Rate80MhzLong = 292.5,
+				Rate80MhzShort = 325.0,
+				Rate160MhzLong = 585.0,
+				Rate160MhzShort = 650.0
+			}
+		},
+		{
+			18,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817496),
+				RateNone = 0.0,
+				Rate20MhzLong = 78.0,
+				Rate20MhzShort = 86.7,
+				Rate40MhzLong = 162.0,
+				Rate40MhzShort = 180.0,
+				Rate80MhzLong = 351.0,
+				Rate80MhzShort = 390.0,
+				Rate160MhzLong = 702.0,
+				Rate160MhzShort = 780.0
+			}
+		},
+		{
+			19,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817496),
+				RateNone = 0.0,
+				Rate20MhzLong = 0.0,
+				Rate20MhzShort = 0.0,
+				Rate40MhzLong = 180.0,
+				Rate40MhzShort = 200.0,
+				Rate80MhzLong = 390.0,
+				Rate80MhzShort = 433.3,
+				Rate160MhzLong = 780.0,
+				Rate160MhzShort = 866.7
+			}
+		},
+		{
+			20,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817512),
+				RateNone = 0.0,
+				Rate20MhzLong = 13.0,
+				Rate20MhzShort = 14.4,
+				Rate40MhzLong = 27.0,
+				Rate40MhzShort = 30.0,
+				Rate80MhzLong = 58.5,
+				Rate80MhzShort = 65.0,
+				Rate160MhzLong = 117.0,
+				Rate160MhzShort = 130.0
+			}
+		},
+		{
+			21,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817509),
+				RateNone = 0.0,
+				Rate20MhzLong = 26.0,
+				Rate20MhzShort = 28.9,
+				Rate40MhzLong = 54.0,
+				Rate40MhzShort = 60.0,
+				Rate80MhzLong = 117.0,
+				Rate80MhzShort = 130.0,
+				Rate160MhzLong = 234.0,
+				Rate160MhzShort = 260.0
+			}
+		},
+		{
+			22,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817509),
+				RateNone = 0.0,
+				Rate20MhzLong = 39.0,
+				Rate20MhzShort = 43.3,
+				Rate40MhzLong = 81.0,
+				Rate40MhzShort = 90.0,
+				Rate80MhzLong = 175.5,
+				Rate80MhzShort = 195.0,
+				Rate160MhzLong = 351.0,
+				Rate160MhzShort = 390.0
+			}
+		},
+		{
+			23,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817534),
+				RateNone = 0.0,
+				Rate20MhzLong = 52.0,
+				Rate20MhzShort = 57.8,
+				Rate40MhzLong = 108.0,
+				Rate40MhzShort = 120.0,
+				Rate80MhzLong = 234.0,
+				Rate80MhzShort = 260.0,
+				Rate160MhzLong = 468.0,
+				Rate160MhzShort = 520.0
+			}
+		},
+		{
+			24,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817534),
+				RateNone = 0.0,
+				Rate20MhzLong = 78.0,
+				Rate20MhzShort = 86.7,
+				Rate40MhzLong = 162.0,
+				Rate40MhzShort = 180.0,
+				Rate80MhzLong = 351.0,
+				Rate80MhzShort = 390.0,
+				Rate160MhzLong = 702.0,
+				Rate160MhzShort = 780.0
+			}
+		},
+		{
+			25,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817485),
+				RateNone = 0.0,
+				Rate20MhzLong = 104.0,
+				Rate20MhzShort = 115.6,
+				Rate40MhzLong = 216.0,
+				Rate40MhzShort = 240.0,
+				Rate80MhzLong = 468.0,
+				Rate80MhzShort = 520.0,
+				Rate160MhzLong = 936.0,
+				Rate160MhzShort = 1040.0
+			}
+		},
+		{
+			26,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817485),
+				RateNone = 0.0,
+				Rate20MhzLong = 117.0,
+				Rate20MhzShort = 130.3,
+				Rate40MhzLong = 243.0,
+				Rate40MhzShort = 270.0,
+				Rate80MhzLong = 526.5,
+				Rate80MhzShort = 585.0,
+				Rate160MhzLong = 1053.0,
+				Rate160MhzShort = 1170.0
+			}
+		},
+		{
+			27,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817485),
+				RateNone = 0.0,
+				Rate20MhzLong = 130.0,
+				Rate20MhzShort = 144.4,
+				Rate40MhzLong = 270.0,
+				Rate40MhzShort = 300.0,
+				Rate80MhzLong = 585.0,
+				Rate80MhzShort = 650.0,
+				Rate160MhzLong = 1170.0,
+				Rate160MhzShort = 1300.0
+			}
+		},
+		{
+			28,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817496),
+				RateNone = 0.0,
+				Rate20MhzLong = 156.0,
+				Rate20MhzShort = 173.3,
+				Rate40MhzLong = 324.0,
+				Rate40MhzShort = 360.0,
+				Rate80MhzLong = 702.0,
+				Rate80MhzShort = 780.0,
+				Rate160MhzLong = 1404.0,
+				Rate160MhzShort = 1560.0
+			}
+		},
+		{
+			29,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817496),
+				RateNone = 0.0,
+				Rate20MhzLong = 0.0,
+				Rate20MhzShort = 0.0,
+				Rate40MhzLong = 360.0,
+				Rate40MhzShort = 400.0,
+				Rate80MhzLong = 780.0,
+				Rate80MhzShort = 866.7,
+				Rate160MhzLong = 1560.0,
+				Rate160MhzShort = 1733.4
+			}
+		},
+		{
+			30,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817512),
+				RateNone = 0.0,
+				Rate20MhzLong = 19.5,
+				Rate20MhzShort = 21.7,
+				Rate40MhzLong = 40.5,
+				Rate40MhzShort = 45.0,
+				Rate80MhzLong = 87.8,
+				Rate80MhzShort = 97.5,
+				Rate160MhzLong = 175.5,
+				Rate160MhzShort = 195.0
+			}
+		},
+		{
+			31,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817509),
+				RateNone = 0.0,
+				Rate20MhzLong = 39.0,
+				Rate20MhzShort = 43.3,
+				Rate40MhzLong = 81.0,
+				Rate40MhzShort = 90.0,
+				Rate80MhzLong = 175.5,
+				Rate80MhzShort = 195.0,
+				Rate160MhzLong = 351.0,
+				Rate160MhzShort = 390.0
+			}
+		},
+		{
+			32,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817509),
+				RateNone = 0.0,
+				Rate20MhzLong = 58.5,
+				Rate20MhzShort = 65.0,
+				Rate40MhzLong = 121.5,
+				Rate40MhzShort = 135.0,
+				Rate80MhzLong = 263.3,
+				Rate80MhzShort = 292.5,
+				Rate160MhzLong = 526.5,
+				Rate160MhzShort = 585.0
+			}
+		},
+		{
+			33,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817534),
+				RateNone = 0.0,
+				Rate20MhzLong = 78.0,
+				Rate20MhzShort = 86.7,
+				Rate40MhzLong = 162.0,
+				Rate40MhzShort = 180.0,
+				Rate80MhzLong = 351.0,
+				Rate80MhzShort = 390.0,
+				Rate160MhzLong = 702.0,
+				Rate160MhzShort = 780.0
+			}
+		},
+		{
+			34,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817534),
+				RateNone = 0.0,
+				Rate20MhzLong = 117.0,
+				Rate20MhzShort = 130.0,
+				Rate40MhzLong = 243.0,
+				Rate40MhzShort = 270.0,
+				Rate80MhzLong = 526.5,
+				Rate80MhzShort = 585.0,
+				Rate160MhzLong = 1053.0,
+				Rate160MhzShort = 1170.0
+			}
+		},
+		{
+			35,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817485),
+				RateNone = 0.0,
+				Rate20MhzLong = 156.0,
+				Rate20MhzShort = 173.3,
+				Rate40MhzLong = 324.0,
+				Rate40MhzShort = 360.0,
+				Rate80MhzLong = 702.0,
+				Rate80MhzShort = 780.0,
+				Rate160MhzLong = 1404.0,
+				Rate160MhzShort = 1560.0
+			}
+		},
+		{
+			36,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817485),
+				RateNone = 0.0,
+				Rate20MhzLong = 175.5,
+				Rate20MhzShort = 195.0,
+				Rate40MhzLong = 364.5,
+				Rate40MhzShort = 405.0,
+				Rate80MhzLong = 0.0,
+				Rate80MhzShort = 0.0,
+				Rate160MhzLong = 1579.5,
+				Rate160MhzShort = 1755.0
+			}
+		},
+		{
+			37,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817485),
+				RateNone = 0.0,
+				Rate20MhzLong = 195.0,
+				Rate20MhzShort = 216.7,
+				Rate40MhzLong = 405.0,
+				Rate40MhzShort = 450.0,
+				Rate80MhzLong = 877.5,
+				Rate80MhzShort = 975.0,
+				Rate160MhzLong = 1755.0,
+				Rate160MhzShort = 1950.0
+			}
+		},
+		{
+			38,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817496),
+				RateNone = 0.0,
+				Rate20MhzLong = 234.0,
+				Rate20MhzShort = 260.0,
+				Rate40MhzLong = 486.0,
+				Rate40MhzShort = 540.0,
+				Rate80MhzLong = 1053.0,
+				Rate80MhzShort = 1170.0,
+				Rate160MhzLong = 2106.0,
+				Rate160MhzShort = 2340.0
+			}
+		},
+		{
+			39,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817496),
+				RateNone = 0.0,
+				Rate20MhzLong = 260.0,
+				Rate20MhzShort = 288.9,
+				Rate40MhzLong = 540.0,
+				Rate40MhzShort = 600.0,
+				Rate80MhzLong = 1170.0,
+				Rate80MhzShort = 1300.0,
+				Rate160MhzLong = 2340.0,
+				Rate160MhzShort = 2600.0
+			}
+		},
+		{
+			40,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817512),
+				RateNone = 0.0,
+				Rate20MhzLong = 26.0,
+				Rate20MhzShort = 28.8,
+				Rate40MhzLong = 54.0,
+				Rate40MhzShort = 60.0,
+				Rate80MhzLong = 117.2,
+				Rate80MhzShort = 130.0,
+				Rate160MhzLong = 234.0,
+				Rate160MhzShort = 260.0
+			}
+		},
+		{
+			41,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817509),
+				RateNone = 0.0,
+				Rate20MhzLong = 52.0,
+				Rate20MhzShort = 57.6,
+				Rate40MhzLong = 108.0,
+				Rate40MhzShort = 120.0,
+				Rate80MhzLong = 234.0,
+				Rate80MhzShort = 260.0,
+				Rate160MhzLong = 468.0,
+				Rate160MhzShort = 520.0
+			}
+		},
+		{
+			42,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817509),
+				RateNone = 0.0,
+				Rate20MhzLong = 78.0,
+				Rate20MhzShort = 86.8,
+				Rate40MhzLong = 162.0,
+				Rate40MhzShort = 180.0,
+				Rate80MhzLong = 351.2,
+				Rate80MhzShort = 390.0,
+				Rate160MhzLong = 702.0,
+				Rate160MhzShort = 780.0
+			}
+		},
+		{
+			43,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817534),
+				RateNone = 0.0,
+				Rate20MhzLong = 104.0,
+				Rate20MhzShort = 115.6,
+				Rate40MhzLong = 216.0,
+				Rate40MhzShort = 240.0,
+				Rate80MhzLong = 468.0,
+				Rate80MhzShort = 520.0,
+				Rate160MhzLong = 936.0,
+				Rate160MhzShort = 1040.0
+			}
+		},
+		{
+			44,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817534),
+				RateNone = 0.0,
+				Rate20MhzLong = 156.0,
+				Rate20MhzShort = 173.2,
+				Rate40MhzLong = 324.0,
+				Rate40MhzShort = 360.0,
+				Rate80MhzLong = 702.0,
+				Rate80MhzShort = 780.0,
+				Rate160MhzLong = 1404.0,
+				Rate160MhzShort = 1560.0
+			}
+		},
+		{
+			45,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817485),
+				RateNone = 0.0,
+				Rate20MhzLong = 208.0,
+				Rate20MhzShort = 231.2,
+				Rate40MhzLong = 432.0,
+				Rate40MhzShort = 480.0,
+				Rate80MhzLong = 936.0,
+				Rate80MhzShort = 1040.0,
+				Rate160MhzLong = 1872.0,
+				Rate160MhzShort = 2080.0
+			}
+		},
+		{
+			46,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817485),
+				RateNone = 0.0,
+				Rate20MhzLong = 234.0,
+				Rate20MhzShort = 260.0,
+				Rate40MhzLong = 486.0,
+				Rate40MhzShort = 540.0,
+				Rate80MhzLong = 1053.2,
+				Rate80MhzShort = 1170.0,
+				Rate160MhzLong = 2106.0,
+				Rate160MhzShort = 2340.0
+			}
+		},
+		{
+			47,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817485),
+				RateNone = 0.0,
+				Rate20MhzLong = 260.0,
+				Rate20MhzShort = 288.8,
+				Rate40MhzLong = 540.0,
+				Rate40MhzShort = 600.0,
+				Rate80MhzLong = 1170.0,
+				Rate80MhzShort = 1300.0,
+				Rate160MhzLong = 2340.0,
+				Rate160MhzShort = 2600.0
+			}
+		},
+		{
+			48,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817496),
+				RateNone = 0.0,
+				Rate20MhzLong = 312.0,
+				Rate20MhzShort = 346.8,
+				Rate40MhzLong = 648.0,
+				Rate40MhzShort = 720.0,
+				Rate80MhzLong = 1404.0,
+				Rate80MhzShort = 1560.0,
+				Rate160MhzLong = 2808.0,
+				Rate160MhzShort = 3120.0
+			}
+		},
+		{
+			49,
+			new RateTable.RateRow
+			{
+				Label = StringTable.aca(1626817496),
+				RateNone = 0.0,
+				Rate20MhzLong = 0.0,
+				Rate20MhzShort = 0.0,
+				Rate40MhzLong = 720.0,
+				Rate40MhzShort = 800.0,
+				Rate80MhzLong = 1560.0,
+				Rate80MhzShort = 1733.2,
+				Rate160MhzLong = 3120.0,
+				Rate160MhzShort = 3466.8
+			}
+		}
+	};
+
+	private sealed class RateRow
+	{
+		public string Label;
+
+		public double RateNone;
+
+		public double Rate20MhzLong;
+
+		public double Rate20MhzShort;
+
+		public double Rate40MhzLong;
+
+		public double Rate40MhzShort;
+
+		public double Rate80MhzLong;
+
+		public double Rate80MhzShort;
+
+		public double Rate160MhzLong;
+
+		public double Rate160MhzShort;
+	}
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Media;
+using WinFi.Shared.MVVM;
+
+/// <summary>
+/// Represents a display theme with customizable color and opacity properties.
+/// </summary>
+public sealed class TintSettingsViewModel : NotifyBase
+{
+	public TintSettingsViewModel()
+	{
+		this.Items = new ObservableCollection<FilterOption>();
+		this.LoadTint();
+		AppHost.WinFiApp.AddRefreshRequested(new AppHost.WinFiApp.UpdateHandler(this.OnRefreshRequested));
+	}
+
+	public Color TintColor
+	{
+		get
+		{
+			return this.tintColor;
+		}
+		set
+		{
+			bool flag = this.tintColor != value;
+			if (flag)
+			{
+				this.tintColor = value;
+				this.OnPropertyChanged(StringTable.aca(1626856766));
+			}
+		}
+	}
+
+	public double TintOpacity
+	{
+		get
+		{
+			return this.tintOpacity;
+		}
+		set
+		{
+			bool flag = this.tintOpacity != value;
+			if (flag)
+			{
+				this.tintOpacity = value;
+				this.OnPropertyChanged(StringTable.aca(1626856718));
+			}
+		}
+	}
+
+	public ObservableCollection<FilterOption> Items
+	{
+		get
+		{
+			return this.items;
+		}
+		set
+		{
+			bool flag = this.items != value;
+			if (flag)
+			{
+				this.items = value;
+				this.OnPropertyChanged(StringTable.aca(1626846034));
+			}
+		}
+	}
+
+	private void OnRefreshRequested()
+	{
+		this.LoadTint();
+	}
+
+	public void LoadTint()
+	{
+		try
+		{
+			this.TintColor = Enumerable.ElementAt<LegendItem>(AppHost.WinFiApp.ThemeColors, AppHost.WinFiApp.GetSettingsHost().bpi().Visuals.Colors[AppHost.WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Color_Acrylic).Color.Color;
+			this.TintOpacity = (double)AppHost.WinFiApp.GetSettingsHost().bpi().Visuals.Colors[AppHost.WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Transperency_Acrylic / 100.0;
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	private Color tintColor;
+
+	private double tintOpacity;
+
+	private ObservableCollection<FilterOption> items;
+}

@@ -1,0 +1,61 @@
+using System.Collections;
+
+public static partial class VhtOperationElements
+{
+	public class ieee80211_vht_opearation
+	{
+		public InformationElements.InformationElement Information_Element;
+
+		private VhtOperationInformationField operationInformation;
+
+		private bi.RawFrame mcsMap;
+
+		public VhtOperationInformationField ieee80211_vht_opearation_information
+		{
+			get
+			{
+				if (operationInformation == null)
+				{
+					operationInformation = new VhtOperationInformationField(WlanHelpers.SliceBytes(Information_Element.ItsData, 0, 3));
+				}
+				return operationInformation;
+			}
+		}
+
+		public bi.RawFrame ieee80211_vht_mcs_map
+		{
+			get
+			{
+				if (mcsMap == null)
+				{
+					mcsMap = new bi.RawFrame(WlanHelpers.SliceBytes(Information_Element.ItsData, 3, 2));
+				}
+				return mcsMap;
+			}
+		}
+
+		public ieee80211_vht_opearation(InformationElements.InformationElement ie)
+		{
+			Information_Element = ie;
+		}
+	}
+
+	public sealed class VhtOperationInformationField
+	{
+		public BitArray Bits;
+
+		public byte[] Octets;
+
+		private VhtChannelWidth? channelWidth;
+
+		private int? centerFrequencySegment0;
+
+		private int? centerFrequencySegment1;
+
+		public VhtOperationInformationField(byte[] data)
+		{
+			Octets = data;
+			Bits = WlanHelpers.ToBitArray(Octets);
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using System.Collections.ObjectModel;
+
+public class ReportLoader : IRecordSource
+{
+    public ObservableCollection<BeaconInfo> LoadEntries(int index)
+    {
+        ObservableCollection<BeaconInfo> beacons = new ObservableCollection<BeaconInfo>();
+        try
+        {
+            if (this.GetTableOfContents() == null)
+            {
+                return new ObservableCollection<BeaconInfo>();
+            }
+            this.GetReader().BaseStream.Position = this.GetTableOfContents()[index].GetOffset();
+            byte[] data = this.GetReader().ReadBytes(this.GetTableOfContents()[index].Length + 316);
+            beacons = FrameParser.ParseBeaconFrames(data, this.GetFormatVersion());
+            this.AppendLog(string.Empty);
+            if (beacons != null)
+            {
+                foreach (BeaconInfo beacon in beacons)
+                {
+                    this.AppendLog(this.GetLogPrefix() + beacon.GetIdHash().ToString() + StringTable.Get(1626851351));
+                }
+            }
+        }
+        catch
+        {
+        }
+        return beacons;
+    }
+}

@@ -1,0 +1,9 @@
+namespace WinFi.helper
+{
+    [System.Serializable]
+    public class PCAPSupport
+    {
+        public PCAPSupport() { }
+        public bool BSSEntry { get; set; }
+    }
+}
