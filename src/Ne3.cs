@@ -224,7 +224,7 @@ public sealed partial class BeaconInfo
 		}
 		catch (Exception x)
 		{
-			AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+			Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 		}
 	}
 
@@ -250,7 +250,7 @@ public sealed partial class BeaconInfo
 		}
 		catch (Exception x)
 		{
-			AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+			Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 		}
 	}
 
@@ -276,7 +276,7 @@ public sealed partial class BeaconInfo
 
 				captured = captured.ToUniversalTime();
 
-				SetHostTicks((ulong)captured.Subtract(AppHost.CyviRexApp.UnixEpoch).Ticks);
+				SetHostTicks((ulong)captured.Subtract(Spectrum.Views.WinFiApp.UnixEpoch).Ticks);
 
 				SetBeaconDuration(beaconFrame.Timestamp);
 
@@ -376,7 +376,7 @@ public sealed partial class BeaconInfo
 		}
 		catch (Exception x)
 		{
-			AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+			Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 		}
 	}
 
@@ -392,9 +392,9 @@ public sealed partial class BeaconInfo
 			{
 				var hostTime = DateTime.FromBinary((long)GetBssEntry().BaseEntry.hostTimestamp);
 
-				var shifted = hostTime.Add(new TimeSpan(AppHost.CyviRexApp.WindowsFileTimeEpoch.Ticks));
+				var shifted = hostTime.Add(new TimeSpan(Spectrum.Views.WinFiApp.WindowsFileTimeEpoch.Ticks));
 
-				DateTime sinceEpoch = shifted.Subtract(new TimeSpan(AppHost.CyviRexApp.UnixEpoch.Ticks));
+				DateTime sinceEpoch = shifted.Subtract(new TimeSpan(Spectrum.Views.WinFiApp.UnixEpoch.Ticks));
 
 				SetHostTicks((ulong)sinceEpoch.Ticks);
 			}
@@ -571,7 +571,7 @@ public sealed partial class BeaconInfo
 		}
 		catch (Exception x)
 		{
-			AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+			Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 		}
 	}
 
@@ -625,7 +625,7 @@ public sealed partial class BeaconInfo
 		}
 		catch (Exception x)
 		{
-			AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+			Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 		}
 	}
 
@@ -637,7 +637,7 @@ public sealed partial class BeaconInfo
 		}
 		catch (Exception x)
 		{
-			AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+			Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 		}
 	}
 
@@ -1318,7 +1318,7 @@ public sealed partial class BeaconInfo
 						}
 						catch (Exception x)
 						{
-							AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+							Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 						}
 
 						GroupCipher = group;
@@ -1349,7 +1349,7 @@ public sealed partial class BeaconInfo
 					}
 					catch (Exception x)
 					{
-						AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+						Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 					}
 				}
 
@@ -1379,7 +1379,7 @@ public sealed partial class BeaconInfo
 										}
 										catch (Exception x)
 										{
-											AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+											Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 										}
 									}
 									else if (oui == StringTable.aca(1626818792))
@@ -1401,7 +1401,7 @@ public sealed partial class BeaconInfo
 											}
 											catch (Exception x)
 											{
-												AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+												Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 											}
 										}
 									}
@@ -1415,7 +1415,7 @@ public sealed partial class BeaconInfo
 											}
 											catch (Exception x)
 											{
-												AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+												Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 											}
 										}
 									}
@@ -1438,7 +1438,7 @@ public sealed partial class BeaconInfo
 											}
 											catch (Exception x)
 											{
-												AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+												Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 											}
 										}
 									}
@@ -1461,7 +1461,7 @@ public sealed partial class BeaconInfo
 											}
 											catch (Exception x)
 											{
-												AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+												Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 											}
 										}
 									}
@@ -1484,7 +1484,7 @@ public sealed partial class BeaconInfo
 											}
 											catch (Exception x)
 											{
-												AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+												Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 											}
 										}
 									}
@@ -1512,32 +1512,32 @@ public sealed partial class BeaconInfo
 					{
 						try
 						{
-							if (AppHost.CyviRexApp.GetLocalStrings().ContainsKey(BSSID.ToString()))
+							if (Spectrum.Views.WinFiApp.GetLocalStrings().ContainsKey(BSSID.ToString()))
 							{
-								APName = AppHost.CyviRexApp.GetLocalStrings()[BSSID.ToString()];
+								APName = Spectrum.Views.WinFiApp.GetLocalStrings()[BSSID.ToString()];
 							}
 						}
 						catch (Exception x)
 						{
-							AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+							Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 						}
 					}
 					else
 					{
 						try
 						{
-							if (AppHost.CyviRexApp.GetLocalStrings().ContainsKey(BSSID.ToString()))
+							if (Spectrum.Views.WinFiApp.GetLocalStrings().ContainsKey(BSSID.ToString()))
 							{
-								AppHost.CyviRexApp.GetLocalStrings()[BSSID.ToString()] = APName;
+								Spectrum.Views.WinFiApp.GetLocalStrings()[BSSID.ToString()] = APName;
 							}
 							else
 							{
-								AppHost.CyviRexApp.GetLocalStrings().Add(BSSID.ToString(), APName);
+								Spectrum.Views.WinFiApp.GetLocalStrings().Add(BSSID.ToString(), APName);
 							}
 						}
 						catch (Exception x)
 						{
-							AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+							Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 						}
 					}
 				}
@@ -1550,7 +1550,7 @@ public sealed partial class BeaconInfo
 		}
 		catch (Exception x)
 		{
-			AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+			Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 		}
 	}
 
@@ -1691,7 +1691,7 @@ public sealed partial class BeaconInfo
 		}
 		catch (Exception x)
 		{
-			AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+			Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 		}
 	}
 
@@ -1705,7 +1705,7 @@ public sealed partial class BeaconInfo
 		}
 		catch (Exception x)
 		{
-			AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+			Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 		}
 	}
 
@@ -1719,7 +1719,7 @@ public sealed partial class BeaconInfo
 		}
 		catch (Exception x)
 		{
-			AppHost.CyviRexApp.LogException(logSource, AppHost.CyviRexApp.GetCallerName(), x);
+			Spectrum.Views.WinFiApp.LogException(logSource, Spectrum.Views.WinFiApp.GetCallerName(), x);
 		}
 	}
 

@@ -23,7 +23,7 @@ public sealed class CaptureExporter : ExportBase
 			bool compress = targetPath.ToLower().EndsWith(StringTable.Get(1626851803));
 			ExportBase.PreparePaths(ref fileName, ref tempPath, ref targetPath, ref compress);
 
-			List<PacketIndexEntry> indexList = AppHost.WinFiApp.GetViewState().Scan_Index_List;
+			List<PacketIndexEntry> indexList = Spectrum.Views.WinFiApp.GetViewState().Scan_Index_List;
 
 			if (indexList == null) return false;
 
@@ -38,24 +38,24 @@ public sealed class CaptureExporter : ExportBase
 
 			ProfileRecord header = null;
 
-			ScanFilePlayer player = AppHost.WinFiApp.GetViewState().Current as ScanFilePlayer;
+			ScanFilePlayer player = Spectrum.Views.WinFiApp.GetViewState().Current as ScanFilePlayer;
 
 			if (player.File_Provider_Type == CaptureFormat.PCAPNG)
 			{
-				header = (AppHost.WinFiApp.GetViewState().Current as PcapngFileViewModel).reader.GetHeader();
+				header = (Spectrum.Views.WinFiApp.GetViewState().Current as PcapngFileViewModel).reader.GetHeader();
 			}
 			else if ((player).File_Provider_Type == CaptureFormat.PCAP)
 			{
-				header = (AppHost.WinFiApp.GetViewState().Current as PcapAdapterCapture).reader.GetHeader();
+				header = (Spectrum.Views.WinFiApp.GetViewState().Current as PcapAdapterCapture).reader.GetHeader();
 			}
 			else if ((player).File_Provider_Type == CaptureFormat.WinFiPacket)
 			{
-				header = (AppHost.WinFiApp.GetViewState().Current as CaptureFileItem).reader.GetHeader();
+				header = (Spectrum.Views.WinFiApp.GetViewState().Current as CaptureFileItem).reader.GetHeader();
 			}
 
-			if (AppHost.WinFiApp.GetViewState().Current.Has_Meta_Data)
+			if (Spectrum.Views.WinFiApp.GetViewState().Current.Has_Meta_Data)
 			{
-				header = (AppHost.WinFiApp.GetViewState().Current as ScanFilePlayer).reader.GetHeader();
+				header = (Spectrum.Views.WinFiApp.GetViewState().Current as ScanFilePlayer).reader.GetHeader();
 				header.Value1 = 1;
 				header.Value2 = 1;
 			}
@@ -64,7 +64,7 @@ public sealed class CaptureExporter : ExportBase
 				header = new ProfileRecord
 				{
 					Title = indexList[0].Timestamp.ToShortDateString() + " @ " + indexList[0].Timestamp.ToLongTimeString(),
-					Company = AppHost.WinFiApp.GetViewState().Current.Name,
+					Company = Spectrum.Views.WinFiApp.GetViewState().Current.Name,
 					Product = Environment.MachineName,
 					Model = Environment.UserName,
 					Tag = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(),
@@ -109,7 +109,7 @@ public sealed class CaptureExporter : ExportBase
 			byte[] indexBytes = writer.GetIndexTable().ToBytes();
 			await writer.GetWriter().BaseStream.WriteAsync(indexBytes, 0, indexBytes.Length);
 
-			if (AppHost.WinFiApp.Tracker.Entries != null && AppHost.WinFiApp.Tracker.Entries.Count > 0)
+			if (Spectrum.Views.WinFiApp.Tracker.Entries != null && Spectrum.Views.WinFiApp.Tracker.Entries.Count > 0)
 			{
 				writer.GetTrailer().Build();
 				buffer = new System.Collections.Generic.List<byte>();
@@ -141,7 +141,7 @@ public sealed class CaptureExporter : ExportBase
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(CaptureExporter.ClassName, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(CaptureExporter.ClassName, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 
 		return false;
@@ -160,7 +160,7 @@ public sealed class CaptureExporter : ExportBase
 			bool compress = targetPath.ToLower().EndsWith(StringTable.Get(1626851803));
 			ExportBase.PreparePaths(ref fileName, ref tempPath, ref targetPath, ref compress);
 
-			List<PacketIndexEntry> indexList = AppHost.WinFiApp.GetViewState().Scan_Index_List;
+			List<PacketIndexEntry> indexList = Spectrum.Views.WinFiApp.GetViewState().Scan_Index_List;
 
 			PcapWriter writer = new PcapWriter(fileName);
 			if (!writer.IsEnabled())
@@ -177,9 +177,9 @@ public sealed class CaptureExporter : ExportBase
 
 			ProfileRecord header = null;
 			string sourceName = "Winfi";
-			if (AppHost.WinFiApp.GetViewState().Provider_Type == ProviderKind.WIFILIVE)
+			if (Spectrum.Views.WinFiApp.GetViewState().Provider_Type == ProviderKind.WIFILIVE)
 			{
-				AdapterCapture adapter = AppHost.WinFiApp.GetViewState().Current as AdapterCapture;
+				AdapterCapture adapter = Spectrum.Views.WinFiApp.GetViewState().Current as AdapterCapture;
 				sourceName = adapter.Adapter_Name;
 				if (adapter.Has_Meta_Data)
 				{
@@ -188,21 +188,21 @@ public sealed class CaptureExporter : ExportBase
 			}
 			else
 			{
-				ScanFilePlayer player = AppHost.WinFiApp.GetViewState().Current as ScanFilePlayer;
+				ScanFilePlayer player = Spectrum.Views.WinFiApp.GetViewState().Current as ScanFilePlayer;
 				sourceName = player.File_Provider_Type.ToString().ToUpper() + " File";
 				if (player.Has_Meta_Data)
 				{
 					if (player.File_Provider_Type == CaptureFormat.PCAPNG)
 					{
-						header = (AppHost.WinFiApp.GetViewState().Current as PcapngFileViewModel).reader.GetHeader();
+						header = (Spectrum.Views.WinFiApp.GetViewState().Current as PcapngFileViewModel).reader.GetHeader();
 					}
 					else if ((player).File_Provider_Type == CaptureFormat.PCAP)
 					{
-						header = (AppHost.WinFiApp.GetViewState().Current as PcapAdapterCapture).reader.GetHeader();
+						header = (Spectrum.Views.WinFiApp.GetViewState().Current as PcapAdapterCapture).reader.GetHeader();
 					}
 					else if ((player).File_Provider_Type == CaptureFormat.WinFiPacket)
 					{
-						header = (AppHost.WinFiApp.GetViewState().Current as CaptureFileItem).reader.GetHeader();
+						header = (Spectrum.Views.WinFiApp.GetViewState().Current as CaptureFileItem).reader.GetHeader();
 					}
 				}
 			}
@@ -217,7 +217,7 @@ public sealed class CaptureExporter : ExportBase
 				header = new ProfileRecord
 				{
 					Title = indexList[0].Timestamp.ToShortDateString() + " @ " + indexList[0].Timestamp.ToLongTimeString(),
-					Company = AppHost.WinFiApp.GetViewState().Current.Name,
+					Company = Spectrum.Views.WinFiApp.GetViewState().Current.Name,
 					Product = Environment.MachineName,
 					Model = Environment.UserName,
 					Tag = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(),
@@ -269,7 +269,7 @@ public sealed class CaptureExporter : ExportBase
 			await writer.GetWriter().BaseStream.WriteAsync(indexBytes, 0, indexBytes.Length);
 
 
-			if (AppHost.WinFiApp.Tracker.Entries != null && AppHost.WinFiApp.Tracker.Entries.Count > 0)
+			if (Spectrum.Views.WinFiApp.Tracker.Entries != null && Spectrum.Views.WinFiApp.Tracker.Entries.Count > 0)
 			{
 				writer.GetTrailer().Build();
 				buffer = new System.Collections.Generic.List<byte>();
@@ -302,7 +302,7 @@ public sealed class CaptureExporter : ExportBase
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(CaptureExporter.ClassName, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(CaptureExporter.ClassName, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 
 		return false;
@@ -347,24 +347,24 @@ public sealed class CaptureExporter : ExportBase
 			List<byte> buffer = new System.Collections.Generic.List<byte>();
 			buffer.AddRange(writer.BuildHeader(BuildStamps.SecondaryStamp));
 
-			ScanFilePlayer player = AppHost.WinFiApp.GetViewState().Current as ScanFilePlayer;
+			ScanFilePlayer player = Spectrum.Views.WinFiApp.GetViewState().Current as ScanFilePlayer;
 			ProfileRecord header = null;
 			if (player.File_Provider_Type == CaptureFormat.PCAPNG)
 			{
-				header = (AppHost.WinFiApp.GetViewState().Current as PcapngFileViewModel).reader.GetHeader();
+				header = (Spectrum.Views.WinFiApp.GetViewState().Current as PcapngFileViewModel).reader.GetHeader();
 			}
 			else if ((player).File_Provider_Type == CaptureFormat.PCAP)
 			{
-				header = (AppHost.WinFiApp.GetViewState().Current as PcapAdapterCapture).reader.GetHeader();
+				header = (Spectrum.Views.WinFiApp.GetViewState().Current as PcapAdapterCapture).reader.GetHeader();
 			}
 			else if ((player).File_Provider_Type == CaptureFormat.WinFiPacket)
 			{
-				header = (AppHost.WinFiApp.GetViewState().Current as CaptureFileItem).reader.GetHeader();
+				header = (Spectrum.Views.WinFiApp.GetViewState().Current as CaptureFileItem).reader.GetHeader();
 			}
 
-			if (AppHost.WinFiApp.GetViewState().Current.Has_Meta_Data)
+			if (Spectrum.Views.WinFiApp.GetViewState().Current.Has_Meta_Data)
 			{
-				header = (AppHost.WinFiApp.GetViewState().Current as ScanFilePlayer).reader.GetHeader();
+				header = (Spectrum.Views.WinFiApp.GetViewState().Current as ScanFilePlayer).reader.GetHeader();
 				header.Value1 = 1;
 				header.Value2 = 0;
 			}
@@ -373,7 +373,7 @@ public sealed class CaptureExporter : ExportBase
 				header = new ProfileRecord
 				{
 					Title = indexList[0].Timestamp.ToShortDateString() + " @ " + indexList[0].Timestamp.ToLongTimeString(),
-					Company = AppHost.WinFiApp.GetViewState().Current.Name,
+					Company = Spectrum.Views.WinFiApp.GetViewState().Current.Name,
 					Product = Environment.MachineName,
 					Model = Environment.UserName,
 					Tag = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(),
@@ -448,7 +448,7 @@ public sealed class CaptureExporter : ExportBase
 			await writer.GetWriter().BaseStream.WriteAsync(indexBytes, 0, indexBytes.Length);
 
 
-			if (AppHost.WinFiApp.Tracker.Entries != null && AppHost.WinFiApp.Tracker.Entries.Count > 0)
+			if (Spectrum.Views.WinFiApp.Tracker.Entries != null && Spectrum.Views.WinFiApp.Tracker.Entries.Count > 0)
 			{
 				writer.GetTrailer().Build();
 				buffer = new System.Collections.Generic.List<byte>();
@@ -482,7 +482,7 @@ public sealed class CaptureExporter : ExportBase
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(CaptureExporter.ClassName, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(CaptureExporter.ClassName, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 
 		return false;
@@ -507,7 +507,7 @@ public sealed class CaptureExporter : ExportBase
 			bool compress = targetPath.ToLower().EndsWith(StringTable.Get(1626851803));
 			ExportBase.PreparePaths(ref fileName, ref tempPath, ref targetPath, ref compress);
 
-			List<PacketIndexEntry> indexList = AppHost.WinFiApp.GetViewState().Scan_Index_List;
+			List<PacketIndexEntry> indexList = Spectrum.Views.WinFiApp.GetViewState().Scan_Index_List;
 
 			if (indexList == null) return false;
 
@@ -523,24 +523,24 @@ public sealed class CaptureExporter : ExportBase
 
 			ProfileRecord header = null;
 
-			ScanFilePlayer player = AppHost.WinFiApp.GetViewState().Current as ScanFilePlayer;
+			ScanFilePlayer player = Spectrum.Views.WinFiApp.GetViewState().Current as ScanFilePlayer;
 
 			if (player.File_Provider_Type == CaptureFormat.PCAPNG)
 			{
-				header = (AppHost.WinFiApp.GetViewState().Current as PcapngFileViewModel).reader.GetHeader();
+				header = (Spectrum.Views.WinFiApp.GetViewState().Current as PcapngFileViewModel).reader.GetHeader();
 			}
 			else if ((player).File_Provider_Type == CaptureFormat.PCAP)
 			{
-				header = (AppHost.WinFiApp.GetViewState().Current as PcapAdapterCapture).reader.GetHeader();
+				header = (Spectrum.Views.WinFiApp.GetViewState().Current as PcapAdapterCapture).reader.GetHeader();
 			}
 			else if ((player).File_Provider_Type == CaptureFormat.WinFiPacket)
 			{
-				header = (AppHost.WinFiApp.GetViewState().Current as CaptureFileItem).reader.GetHeader();
+				header = (Spectrum.Views.WinFiApp.GetViewState().Current as CaptureFileItem).reader.GetHeader();
 			}
 
-			if (AppHost.WinFiApp.GetViewState().Current.Has_Meta_Data)
+			if (Spectrum.Views.WinFiApp.GetViewState().Current.Has_Meta_Data)
 			{
-				header = (AppHost.WinFiApp.GetViewState().Current as ScanFilePlayer).reader.GetHeader();
+				header = (Spectrum.Views.WinFiApp.GetViewState().Current as ScanFilePlayer).reader.GetHeader();
 				header.Value1 = 1;
 				header.Value2 = 0;
 			}
@@ -550,7 +550,7 @@ public sealed class CaptureExporter : ExportBase
 				{
 					Title = indexList[0].Timestamp.ToShortDateString() + " @ " +
 							  indexList[0].Timestamp.ToLongTimeString(),
-					Company = AppHost.WinFiApp.GetViewState().Current.Name,
+					Company = Spectrum.Views.WinFiApp.GetViewState().Current.Name,
 					Product = Environment.MachineName,
 					Model = Environment.UserName,
 					Tag = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(),
@@ -659,7 +659,7 @@ public sealed class CaptureExporter : ExportBase
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(CaptureExporter.ClassName, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(CaptureExporter.ClassName, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 
 		return false;

@@ -117,7 +117,7 @@ namespace Spectrum.Views
                         MessageBox.ShowDialog();
 
 
-                        WinFiApp.GetSettingsHost().bpl();
+                        WinFiApp.GetSettingsHost().WriteSettingsFile();
 
                         Hide();
 

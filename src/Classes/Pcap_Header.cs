@@ -52,7 +52,7 @@ public sealed class FileHeader
         }
         catch (Exception e)
         {
-            AppHost.WinFiApp.LogException(Det_Log, AppHost.WinFiApp.GetCallerName(), e);
+            Spectrum.Views.WinFiApp.LogException(Det_Log, Spectrum.Views.WinFiApp.GetCallerName(), e);
             return null!;
         }
     }

@@ -21,7 +21,7 @@ public sealed class SignalQualityConverter5 : IValueConverter
         }
         catch (Exception e)
         {
-            AppHost.WinFiApp.LogException(Det_Log, AppHost.WinFiApp.GetCallerName(), e);
+            Spectrum.Views.WinFiApp.LogException(Det_Log, Spectrum.Views.WinFiApp.GetCallerName(), e);
             return string.Empty;
         }
     }
@@ -50,8 +50,8 @@ public sealed class SignalQualityConverter5 : IValueConverter
             if (mode == StringTable.Get(1626850057))
                 signal = 100d - signal;
 
-            var threshold = AppHost.WinFiApp.GetSettingsHost().GetSettings()
-                .Profiles[AppHost.WinFiApp.GetDisplayMode()].Filter.Thresholds[index];
+            var threshold = Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings()
+                .Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[index];
 
             var goodStart = threshold.Good_Start;
             var goodEnd = threshold.Good_End;
@@ -86,7 +86,7 @@ public sealed class SignalQualityConverter5 : IValueConverter
         }
         catch (Exception e)
         {
-            AppHost.WinFiApp.LogException(Det_Log, AppHost.WinFiApp.GetCallerName(), e);
+            Spectrum.Views.WinFiApp.LogException(Det_Log, Spectrum.Views.WinFiApp.GetCallerName(), e);
             return string.Empty;
         }
     }

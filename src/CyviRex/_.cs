@@ -242,14 +242,14 @@ public sealed class WiFiScanViewModel : NotifyBase
                 existing.IsUnreachable = network.IsUnreachable;
                 existing.UnreachableCount = network.UnreachableCount;
 
-                if (!network.IsUnreachable && AppHost.CyviRexApp.GetSettingsHost().bpi().Scan.Mode != AnalyzerMode.Replay)
+                if (!network.IsUnreachable && Spectrum.Views.WinFiApp.GetSettingsHost().bpi().Scan.Mode != AnalyzerMode.Replay)
                 {
                     try
                     {
-                        existing.History[0].Add(AppHost.CyviRexApp.GetLastUpdate(), network.RSSI);
-                        existing.History[1].Add(AppHost.CyviRexApp.GetLastUpdate(), network.SNR);
-                        existing.History[2].Add(AppHost.CyviRexApp.GetLastUpdate(), network.LinkQuality);
-                        existing.History[3].Add(AppHost.CyviRexApp.GetLastUpdate(), network.ChannelUtilization);
+                        existing.History[0].Add(Spectrum.Views.WinFiApp.GetLastUpdate(), network.RSSI);
+                        existing.History[1].Add(Spectrum.Views.WinFiApp.GetLastUpdate(), network.SNR);
+                        existing.History[2].Add(Spectrum.Views.WinFiApp.GetLastUpdate(), network.LinkQuality);
+                        existing.History[3].Add(Spectrum.Views.WinFiApp.GetLastUpdate(), network.ChannelUtilization);
                     }
                     catch 
                     {
@@ -449,7 +449,7 @@ public sealed class SignalQualityConverter2 : IValueConverter
         }
         catch (Exception ex)
         {
-            AppHost.CyviRexApp.LogException(ClassName, AppHost.CyviRexApp.GetCallerName(), ex);
+            Spectrum.Views.WinFiApp.LogException(ClassName, Spectrum.Views.WinFiApp.GetCallerName(), ex);
         }
 
         return string.Empty;
@@ -486,12 +486,12 @@ public sealed class SignalQualityConverter2 : IValueConverter
             }
 
             // Reading thresholds
-            _ = AppHost.CyviRexApp.GetSettingsHost().jag().Profiles[AppHost.CyviRexApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Excellent_Start;
-            goodStart = AppHost.CyviRexApp.GetSettingsHost().jag().Profiles[AppHost.CyviRexApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_Start;
-            goodEnd = AppHost.CyviRexApp.GetSettingsHost().jag().Profiles[AppHost.CyviRexApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_End;
-            weakStart = AppHost.CyviRexApp.GetSettingsHost().jag().Profiles[AppHost.CyviRexApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_Start;
-            weakEnd = AppHost.CyviRexApp.GetSettingsHost().jag().Profiles[AppHost.CyviRexApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_End;
-            poorStart = AppHost.CyviRexApp.GetSettingsHost().jag().Profiles[AppHost.CyviRexApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Poor_Start;
+            _ = Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Excellent_Start;
+            goodStart = Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_Start;
+            goodEnd = Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_End;
+            weakStart = Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_Start;
+            weakEnd = Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_End;
+            poorStart = Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Poor_Start;
 
             if (metric == StringTable.aca(1626850057))
             {
@@ -529,7 +529,7 @@ public sealed class SignalQualityConverter2 : IValueConverter
         }
         catch (Exception ex)
         {
-            AppHost.CyviRexApp.LogException(ClassName, AppHost.CyviRexApp.GetCallerName(), ex);
+            Spectrum.Views.WinFiApp.LogException(ClassName, Spectrum.Views.WinFiApp.GetCallerName(), ex);
         }
 
         return string.Empty;

@@ -8,7 +8,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using Syncfusion.Data;
 using WinFi;
-using WinFiApp = AppHost.WinFiApp;
+using WinFiApp = Spectrum.Views.WinFiApp;
 
 public sealed class CaptureExporter2 : ExportBase {
     private static string ExportTitle = StringTable.Get(1626841824);

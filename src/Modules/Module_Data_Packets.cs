@@ -24,7 +24,7 @@ public sealed class FrameParser
         }
         catch (Exception e)
         {
-            AppHost.WinFiApp.LogException(Det_Log, AppHost.WinFiApp.GetCallerName(), e);
+            Spectrum.Views.WinFiApp.LogException(Det_Log, Spectrum.Views.WinFiApp.GetCallerName(), e);
             return null!;
         }
     }
@@ -39,7 +39,7 @@ public sealed class FrameParser
         }
         catch (Exception e)
         {
-            AppHost.WinFiApp.LogException(Det_Log, AppHost.WinFiApp.GetCallerName(), e);
+            Spectrum.Views.WinFiApp.LogException(Det_Log, Spectrum.Views.WinFiApp.GetCallerName(), e);
             return null!;
         }
     }
@@ -246,7 +246,7 @@ public sealed class FrameParser
         }
         catch (Exception e)
         {
-            AppHost.WinFiApp.LogException(Det_Log, AppHost.WinFiApp.GetCallerName(), e);
+            Spectrum.Views.WinFiApp.LogException(Det_Log, Spectrum.Views.WinFiApp.GetCallerName(), e);
         }
 
         return _new;
@@ -382,7 +382,7 @@ public sealed class FrameParser
         }
         catch (Exception e)
         {
-            AppHost.WinFiApp.LogException(Det_Log, AppHost.WinFiApp.GetCallerName(), e);
+            Spectrum.Views.WinFiApp.LogException(Det_Log, Spectrum.Views.WinFiApp.GetCallerName(), e);
         }
 
         return _new;

@@ -138,7 +138,7 @@ namespace Spectrum.Views
                 int thresholdIndex;
                 double markerRadius;
 
-                bool useThresholdColors = WinFiApp.GetSettingsHost().GetConfiguration().Graphs.DetailsSignals.Colors == 1;
+                bool useThresholdColors = WinFiApp.GetSettingsHost().GetSettings().Graphs.DetailsSignals.Colors == 1;
                 SolidColorBrush fillBrush = WinFiApp.UnreachableFontBrush;
                 SolidColorBrush outlineBrush = WinFiApp.UnreachableFontBrush;
 
@@ -318,9 +318,9 @@ namespace Spectrum.Views
                     thresholdIndex = 3;
                 }
 
-                double goodStart = WinFiApp.GetSettingsHost().GetProfileConfiguration().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_Start;
-                double weakStart = WinFiApp.GetSettingsHost().GetProfileConfiguration().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_Start;
-                double poorStart = WinFiApp.GetSettingsHost().GetProfileConfiguration().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Poor_Start;
+                double goodStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_Start;
+                double weakStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_Start;
+                double poorStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Poor_Start;
 
                 double markerX = barLeft + ((thresholdIndex != 0) ? (poorStart) : (100 - poorStart)) * scale;
                 drawingContext.DrawEllipse(WinFiApp.BorderBrush, null, new Point(markerX, frameTop), markerRadius, markerRadius);
@@ -437,15 +437,15 @@ namespace Spectrum.Views
                 percent = 100 - percent;
             }
 
-            goodStart = WinFiApp.GetSettingsHost().GetProfileConfiguration().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_Start;
-            goodEnd = WinFiApp.GetSettingsHost().GetProfileConfiguration().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_End;
-            weakStart = WinFiApp.GetSettingsHost().GetProfileConfiguration().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_Start;
-            weakEnd = WinFiApp.GetSettingsHost().GetProfileConfiguration().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_End;
-            poorStart = WinFiApp.GetSettingsHost().GetProfileConfiguration().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Poor_Start;
+            goodStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_Start;
+            goodEnd = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_End;
+            weakStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_Start;
+            weakEnd = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_End;
+            poorStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Poor_Start;
 
             brush = new SolidColorBrush();
 
-            Color warningColor = (WinFiApp.GetSettingsHost().GetConfiguration().Visuals.Theme == 0) ? (Colors.Yellow) : (Colors.Orange);
+            Color warningColor = (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0) ? (Colors.Yellow) : (Colors.Orange);
 
             if (title == ResourceStrings.Get(1626850057) || title == ResourceStrings.Get(1626850162))
             {
@@ -492,9 +492,9 @@ namespace Spectrum.Views
         {
             LinearGradientBrush gradient;
             double weakStop;
-            double goodStart = WinFiApp.GetSettingsHost().GetProfileConfiguration().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_Start / 100d;
-            double weakStart = WinFiApp.GetSettingsHost().GetProfileConfiguration().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_Start / 100d;
-            double poorStart = WinFiApp.GetSettingsHost().GetProfileConfiguration().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Poor_Start / 100d;
+            double goodStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_Start / 100d;
+            double weakStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_Start / 100d;
+            double poorStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Poor_Start / 100d;
 
             double goodStop, poorStop;
             if (index == 0)
@@ -519,7 +519,7 @@ namespace Spectrum.Views
             gradient.StartPoint = new Point(0.5, (index == 3) ? (0) : (1));
             gradient.EndPoint = new Point(0.5, (index != 3) ? (0) : (1));
             gradient.GradientStops.Add(new GradientStop(Colors.Red, 0));
-            gradient.GradientStops.Add(new GradientStop((WinFiApp.GetSettingsHost().GetConfiguration().Visuals.Theme == 0) ? (Colors.Yellow) : (Colors.Orange), poorStop + (weakStop - poorStop) / 2));
+            gradient.GradientStops.Add(new GradientStop((WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0) ? (Colors.Yellow) : (Colors.Orange), poorStop + (weakStop - poorStop) / 2));
             gradient.GradientStops.Add(new GradientStop(Colors.Green, weakStop + (goodStop - weakStop) / 2));
             gradient.GradientStops.Add(new GradientStop(Colors.Blue, goodStop + (1 - weakStop) / 2));
             gradient.GradientStops.Add(new GradientStop(Colors.Blue, 1));

@@ -205,7 +205,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			CyviRexApp.LogException(ElementTreeBuilder.LogSource, CyviRexApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(ElementTreeBuilder.LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return node;
 	}
@@ -328,7 +328,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			CyviRexApp.LogException(ElementTreeBuilder.LogSource, CyviRexApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(ElementTreeBuilder.LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return node;
 	}
@@ -372,7 +372,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			CyviRexApp.LogException(ElementTreeBuilder.LogSource, CyviRexApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(ElementTreeBuilder.LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return node;
 	}
@@ -391,7 +391,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			CyviRexApp.LogException(ElementTreeBuilder.LogSource, CyviRexApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(ElementTreeBuilder.LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return observableCollection;
 	}
@@ -443,7 +443,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			CyviRexApp.LogException(ElementTreeBuilder.LogSource, CyviRexApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(ElementTreeBuilder.LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return result;
 	}

@@ -209,7 +209,7 @@ namespace Spectrum.Views
             {
                 foreach (ProfileMenuItem item in FilterSettings.Items)
                 {
-                    foreach (WinFi.helper.ViewProfile viewProfile in WinFiApp.GetSettingsHost().GetActiveSettings().Profiles)
+                    foreach (WinFi.helper.ViewProfile viewProfile in WinFiApp.GetSettingsHost().GetViewProfiles().Profiles)
                     {
                         if (item.Name == viewProfile.Name)
                         {
@@ -379,10 +379,10 @@ namespace Spectrum.Views
                     SysCtrls.ComboBox comboBox = (SysCtrls.ComboBox)sender;
                     if (comboBox != null)
                     {
-                        WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.TextFilterType = comboBox.SelectedIndex;
-                        if (WinFiApp.GetSettingsHost().GetActiveSettings().AutoSave)
+                        WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.TextFilterType = comboBox.SelectedIndex;
+                        if (WinFiApp.GetSettingsHost().GetViewProfiles().AutoSave)
                         {
-                            WinFiApp.GetSettingsHost().GetStoredSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].Filter.TextFilterType = comboBox.SelectedIndex;
+                            WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].Filter.TextFilterType = comboBox.SelectedIndex;
                         }
                         UpdateFilterTypeLabel();
                         ApplyFilter(false);
@@ -456,7 +456,7 @@ namespace Spectrum.Views
             {
                 try
                 {
-                    WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.FilterPanel.Visibility = FilterPanelGrid.Visibility == Visibility.Collapsed;
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Visibility = FilterPanelGrid.Visibility == Visibility.Collapsed;
                     ApplyFilterSettingsVisibility();
                     RefreshActivityIndicator();
                 }
@@ -475,13 +475,13 @@ namespace Spectrum.Views
                 {
                     if (ProgressHost.GetViewModel().Tabs != null && ProgressHost.GetViewModel().Tabs.Count > 0)
                     {
-                        WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.InfoPanel.Visibility = (InfoPanelHost.Visibility == Visibility.Collapsed);
+                        WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.Visibility = (InfoPanelHost.Visibility == Visibility.Collapsed);
                         ProgressGrid.Visibility = Visibility.Visible;
                         ProgressBar.IsIndeterminate = true;
                     }
                     else
                     {
-                        WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.InfoPanel.Visibility = false;
+                        WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.Visibility = false;
                     }
                     ApplyInfoPanelLayout();
                 }
@@ -498,7 +498,7 @@ namespace Spectrum.Views
             {
                 try
                 {
-                    WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.SettingsPanel.Visibility = DetailsGrid.Visibility == Visibility.Collapsed;
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.Visibility = DetailsGrid.Visibility == Visibility.Collapsed;
                     ApplyFilterSettingsVisibility();
                     RefreshActivityIndicator();
                 }
@@ -515,8 +515,8 @@ namespace Spectrum.Views
             {
                 try
                 {
-                    WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.ShowSearchBox = !WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.ShowSearchBox;
-                    SearchGrid.Visibility = (WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.ShowSearchBox ? Visibility.Visible : Visibility.Collapsed);
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.ShowSearchBox = !WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.ShowSearchBox;
+                    SearchGrid.Visibility = (WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.ShowSearchBox ? Visibility.Visible : Visibility.Collapsed);
                     if (SearchGrid.Visibility == Visibility.Visible)
                     {
                         SsidTextBox.Focus();
@@ -546,21 +546,21 @@ namespace Spectrum.Views
             {
                 if (FilterToggle != null)
                 {
-                    if (WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.FilterPanel.Visibility && !WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.SettingsPanel.Visibility)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Visibility && !WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.Visibility)
                     {
                         FilterToggle.Active = true;
                     }
-                    else if (!WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.FilterPanel.Visibility && WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.SettingsPanel.Visibility)
+                    else if (!WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Visibility && WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.Visibility)
                     {
-                        FilterToggle.Active = (HasFilterChanges(WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter, false));
+                        FilterToggle.Active = (HasFilterChanges(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter, false));
                     }
-                    else if (WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.FilterPanel.Visibility && WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.SettingsPanel.Visibility)
+                    else if (WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Visibility && WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.Visibility)
                     {
                         FilterToggle.Active = true;
                     }
-                    else if (!WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.FilterPanel.Visibility && !WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.SettingsPanel.Visibility)
+                    else if (!WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Visibility && !WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.Visibility)
                     {
-                        FilterToggle.Active = (HasFilterChanges(WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter, false));
+                        FilterToggle.Active = (HasFilterChanges(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter, false));
                     }
                 }
             }
@@ -691,9 +691,9 @@ namespace Spectrum.Views
             {
                 if (ValidateLicense())
                 {
-                    WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 = true;
-                    WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 = false;
-                    WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 = false;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 = true;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 = false;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 = false;
                     UpdateBandSelection();
                     RefreshFilterView();
                 }
@@ -710,9 +710,9 @@ namespace Spectrum.Views
             {
                 if (ValidateLicense())
                 {
-                    WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 = false;
-                    WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 = true;
-                    WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 = false;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 = false;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 = true;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 = false;
                     UpdateBandSelection();
                     RefreshFilterView();
                 }
@@ -729,9 +729,9 @@ namespace Spectrum.Views
             {
                 if (ValidateLicense())
                 {
-                    WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 = false;
-                    WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 = false;
-                    WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 = true;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 = false;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 = false;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 = true;
                     UpdateBandSelection();
                     RefreshFilterView();
                 }
@@ -748,9 +748,9 @@ namespace Spectrum.Views
             {
                 if (ValidateLicense())
                 {
-                    WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 = true;
-                    WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 = true;
-                    WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 = true;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 = true;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 = true;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 = true;
                     UpdateBandSelection();
                     RefreshFilterView();
                 }
@@ -768,9 +768,9 @@ namespace Spectrum.Views
                 if (ValidateLicense())
                 {
                     StatusGrid.Visibility = ((StatusGrid.Visibility == Visibility.Collapsed) ? Visibility.Visible : Visibility.Collapsed);
-                    WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.StatusBarHidden = (StatusGrid.Visibility == Visibility.Collapsed);
-                    StatusBarVisiblePath.Visibility = (WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.StatusBarHidden ? Visibility.Collapsed : Visibility.Visible);
-                    StatusBarHiddenPath.Visibility = (WinFiApp.GetSettingsHost().GetStoredSettings().Layout.Analyzer.StatusBarHidden ? Visibility.Visible : Visibility.Collapsed);
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.StatusBarHidden = (StatusGrid.Visibility == Visibility.Collapsed);
+                    StatusBarVisiblePath.Visibility = (WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.StatusBarHidden ? Visibility.Collapsed : Visibility.Visible);
+                    StatusBarHiddenPath.Visibility = (WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.StatusBarHidden ? Visibility.Visible : Visibility.Collapsed);
                 }
             }
             catch (Exception ex)
@@ -810,19 +810,19 @@ namespace Spectrum.Views
                 FilterToggleTwo.Selected = false;
                 FilterToggleThree.Selected = false;
                 FilterToggleFour.Selected = false;
-                if (WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 && WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 && WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
+                if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 && WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 && WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
                 {
                     FilterToggleFour.Selected = true;
                 }
-                else if (WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 && !WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 && !WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
+                else if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 && !WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 && !WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
                 {
                     FilterToggleOne.Selected = true;
                 }
-                else if (!WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 && WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 && !WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
+                else if (!WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 && WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 && !WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
                 {
                     FilterToggleTwo.Selected = true;
                 }
-                else if (!WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 && !WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 && WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
+                else if (!WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 && !WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 && WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
                 {
                     FilterToggleThree.Selected = true;
                 }
@@ -846,7 +846,7 @@ namespace Spectrum.Views
                     {
                         HideButton(ToolbarPanel);
                     }
-                    if (WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24)
+                    if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24)
                     {
                         EnableButton(FilterToggleOne);
                     }
@@ -854,7 +854,7 @@ namespace Spectrum.Views
                     {
                         DisableButton(FilterToggleOne);
                     }
-                    if (WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5)
+                    if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5)
                     {
                         EnableButton(FilterToggleTwo);
                     }
@@ -862,7 +862,7 @@ namespace Spectrum.Views
                     {
                         DisableButton(FilterToggleTwo);
                     }
-                    if (WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
+                    if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
                     {
                         EnableButton(FilterToggleThree);
                     }
@@ -870,7 +870,7 @@ namespace Spectrum.Views
                     {
                         DisableButton(FilterToggleThree);
                     }
-                    if (WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 && WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 && WinFiApp.GetSettingsHost().GetActiveSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
+                    if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 && WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 && WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
                     {
                         EnableButton(FilterToggleFour);
                         return;

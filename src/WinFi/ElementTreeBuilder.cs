@@ -82,7 +82,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return observableCollection;
 	}
@@ -161,7 +161,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -207,7 +207,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -233,7 +233,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return null;
 	}
@@ -300,7 +300,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return CreateErrorElement(element, StringTable.aca(1626751671));
 	}
@@ -349,7 +349,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return CreateErrorElement(element, StringTable.aca(1626751671));
 	}
@@ -437,7 +437,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return observableCollection;
 	}
@@ -496,7 +496,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -590,7 +590,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -602,7 +602,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -614,7 +614,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 
@@ -626,7 +626,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -638,7 +638,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -650,7 +650,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 
@@ -662,7 +662,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -674,7 +674,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -686,7 +686,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 
@@ -698,7 +698,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -710,7 +710,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -722,7 +722,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 
@@ -734,7 +734,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -746,7 +746,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -758,7 +758,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 
@@ -770,7 +770,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -782,7 +782,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -794,7 +794,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 
@@ -806,7 +806,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -818,7 +818,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -830,7 +830,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 
@@ -842,7 +842,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -854,7 +854,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -866,7 +866,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 
@@ -878,7 +878,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -890,7 +890,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -902,7 +902,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 
@@ -914,7 +914,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -926,7 +926,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -938,7 +938,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 
@@ -950,7 +950,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -962,7 +962,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -974,7 +974,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 
@@ -986,7 +986,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -998,7 +998,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -1010,7 +1010,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 
@@ -1022,7 +1022,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -1034,7 +1034,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -1046,7 +1046,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 	}
 }

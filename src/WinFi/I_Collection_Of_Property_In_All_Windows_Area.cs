@@ -78,12 +78,12 @@ namespace Spectrum.Views
                 if (Value == StringTable.Get(1626850057))
                     CurrentValue = 100 - CurrentValue;
 
-                double Excellent_Start = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Excellent_Start,
-                       Good_Start      = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Good_Start,
-                       Good_End        = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Good_End,
-                       Weak_Start      = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Weak_Start,
-                       Weak_End        = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Weak_End,
-                       Poor_Start      = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Poor_Start;
+                double Excellent_Start = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Excellent_Start,
+                       Good_Start      = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Good_Start,
+                       Good_End        = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Good_End,
+                       Weak_Start      = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Weak_Start,
+                       Weak_End        = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Weak_End,
+                       Poor_Start      = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Poor_Start;
 
                 if (Value == StringTable.Get(1626850057))
                 {
@@ -205,7 +205,7 @@ namespace Spectrum.Views
                     if (TheCombo != null)
                     {
 
-                        WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme = TheCombo.SelectedIndex;
+                        WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme = TheCombo.SelectedIndex;
                         Page04_CreateStaticControlAndText();
                         var CL = (WinFiApp)Application.Current;
                         CL.ReloadThemeDictionary();
@@ -233,25 +233,25 @@ namespace Spectrum.Views
                     if (TheCombo != null)
                     {
                         if (TheCombo.Name == StringTable.Get(1626799163))
-                            WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].PrimaryAccent = TheCombo.SelectedIndex;
+                            WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].PrimaryAccent = TheCombo.SelectedIndex;
 
                         else if (TheCombo.Name == StringTable.Get(1626799211))
-                            WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].RSSI = TheCombo.SelectedIndex;
+                            WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].RSSI = TheCombo.SelectedIndex;
 
                         else if (TheCombo.Name == StringTable.Get(1626799169))
-                            WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].SNR = TheCombo.SelectedIndex;
+                            WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].SNR = TheCombo.SelectedIndex;
 
                         else if (TheCombo.Name == StringTable.Get(1626799268))
-                            WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].SignalQuality = TheCombo.SelectedIndex;
+                            WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].SignalQuality = TheCombo.SelectedIndex;
 
                         else if (TheCombo.Name == StringTable.Get(1626799258))
-                            WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].ChannelUtilization = TheCombo.SelectedIndex;
+                            WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].ChannelUtilization = TheCombo.SelectedIndex;
 
                         else if (TheCombo.Name == StringTable.Get(1626799305))
                         {
-                            WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].Color_HighLight = TheCombo.SelectedIndex;
-                            WinFiApp.HighlightBrush = WinFiApp.ThemeColors[WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[
-                                                            WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme
+                            WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Color_HighLight = TheCombo.SelectedIndex;
+                            WinFiApp.HighlightBrush = WinFiApp.ThemeColors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[
+                                                            WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme
                                                         ].Color_HighLight].Color;
                         }
                         WinFiApp CL = (WinFiApp)Application.Current;
@@ -279,8 +279,8 @@ namespace Spectrum.Views
                     {
                         if (TheCombo.Name == StringTable.Get(1626792738))
                         {
-                            WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[
-                                            WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].Color_Acrylic = TheCombo.SelectedIndex;
+                            WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[
+                                            WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Color_Acrylic = TheCombo.SelectedIndex;
                             WinFiApp.RaiseRefreshRequested();
                             WinFiApp CL = (WinFiApp)Application.Current;
                             CL.ReloadThemeDictionary();
@@ -301,7 +301,7 @@ namespace Spectrum.Views
         {
             try
             {
-                WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].Transperency_Acrylic = e.NewValue;
+                WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Transperency_Acrylic = e.NewValue;
                 WinFiApp.RaiseRefreshRequested();
             }
             catch (Exception ex)
@@ -318,28 +318,28 @@ namespace Spectrum.Views
             try
             {
                 _controlsReady = false;
-                TransparencySlider.Value = WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].Transperency_Acrylic;
-                ThemeComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme;
+                TransparencySlider.Value = WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Transperency_Acrylic;
+                ThemeComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme;
 
                 PrimaryAccentComboBox.ItemsSource = WinFiApp.ThemeColors;
-                PrimaryAccentComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].PrimaryAccent;
+                PrimaryAccentComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].PrimaryAccent;
 
 
                 ModeGrid.Visibility = LicenseActivator.ActivationLevel2() != 0 ? Visibility.Visible : Visibility.Collapsed;
                 ExpertModeGrid.Visibility = LicenseActivator.ActivationLevel2() == 2 ? Visibility.Visible : Visibility.Collapsed;
 
-                RssiComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[
-                                                WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].RSSI;
-                SnrComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[
-                                                WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].SNR;
-                SignalQualityComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[
-                                                WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].SignalQuality;
-                ChannelUtilizationComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[
-                                                WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].ChannelUtilization;
-                AcrylicColorComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[
-                                                WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme].Color_Acrylic;
-                HighlightColorComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Colors[
-                                                        WinFiApp.GetSettingsHost().GetCurrentProfile().Visuals.Theme
+                RssiComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[
+                                                WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].RSSI;
+                SnrComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[
+                                                WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].SNR;
+                SignalQualityComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[
+                                                WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].SignalQuality;
+                ChannelUtilizationComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[
+                                                WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].ChannelUtilization;
+                AcrylicColorComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[
+                                                WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Color_Acrylic;
+                HighlightColorComboBox.SelectedIndex = WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[
+                                                        WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme
                                                 ].Color_HighLight;
             }
             catch (Exception ex)

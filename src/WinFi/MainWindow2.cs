@@ -89,7 +89,7 @@ namespace Spectrum.Views
                     WinFiApp.GetSettingsHost().bpi().Layout.ExternalToolWindows_Analyzer = new List<WinFi.helper.WinFi_Window>();
                     foreach (Window window in Application.Current.Windows)
                     {
-                        if (window.Title == ResourceStrings.aca(1626863490)) { WinFiApp.GetSettingsHost().bpi().Layout.Window_Main = WinFiApp.GetSettingsHost().bpi(((MainWindow2)window).MainTabs.GetHostWindow()); }
+                        if (window.Title == ResourceStrings.aca(1626863490)) { WinFiApp.GetSettingsHost().bpi().Layout.Window_Main = WinFiApp.GetSettingsHost().CloneWindow(((MainWindow2)window).MainTabs.GetHostWindow()); }
                         else if (window.Title == ResourceStrings.aca(1626812982)) { WinFiApp.GetSettingsHost().bpi().Layout.Window_Main_External.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
                         else if (window.Title == ResourceStrings.aca(1626812954)) { WinFiApp.GetSettingsHost().bpi().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
                         else if (window.Title == ResourceStrings.aca(1626813038)) { WinFiApp.GetSettingsHost().bpi().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
@@ -104,7 +104,7 @@ namespace Spectrum.Views
                     {
                         AnalyzerPage.SyncColumnWidths();
                         AnalyzerPage.SaveSortAndGrouping();
-                        WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().bpi(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]);
+                        WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]);
                     }
                     if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning)
                     {
@@ -126,7 +126,7 @@ namespace Spectrum.Views
                 WinFiApp.ScanPaused = false;
                 WinFiApp.SetActive(true);
             }
-            WinFiApp.GetSettingsHost().bpl();
+            WinFiApp.GetSettingsHost().WriteSettingsFile();
         }
 
         private void OnWindowSourceInitialized(object sender, EventArgs e)
@@ -500,7 +500,7 @@ namespace Spectrum.Views
                 if (MessageDialog.fjd() == ConfirmResult.Yes)
                 {
                     WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher = !WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher;
-                    WinFiApp.GetSettingsHost().bpl();
+                    WinFiApp.GetSettingsHost().WriteSettingsFile();
                     HideTrayIcon();
                     Application.Current.Shutdown();
                     Environment.Exit(0);
@@ -514,7 +514,7 @@ namespace Spectrum.Views
             try
             {
                 WinFiApp.GetSettingsHost().bpi().Prefetcher.loadPrefetcherWithWindows = !WinFiApp.GetSettingsHost().bpi().Prefetcher.loadPrefetcherWithWindows;
-                WinFiApp.GetSettingsHost().bpl();
+                WinFiApp.GetSettingsHost().WriteSettingsFile();
             }
             catch (Exception ex) { WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex); }
         }
@@ -534,7 +534,7 @@ namespace Spectrum.Views
             {
                 this.Hide();
                 TrayIcon.Dispose();
-                WinFiApp.GetSettingsHost().bpl();
+                WinFiApp.GetSettingsHost().WriteSettingsFile();
                 Close();
                 Application.Current.Shutdown();
                 Environment.Exit(0);

@@ -32,7 +32,7 @@ namespace Spectrum.Views
                     ((FrameworkElement) DataGrid).BeginInit();
 
                     // Unreachable timeout setting mapped to minutes
-                    var dataGridSettings = WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid;
+                    var dataGridSettings = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid;
                     int timeoutMinutes = 0;
                     if (dataGridSettings.UnreachableTimeout == 1)
                     {
@@ -63,7 +63,7 @@ namespace Spectrum.Views
                         timeoutMinutes = 180;
                     }
 
-                    int unreachableCounter = WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter;
+                    int unreachableCounter = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter;
                     if (timeoutMinutes == 0)
                     {
                         unreachableCounter = 0;
@@ -86,7 +86,7 @@ namespace Spectrum.Views
                     }
 
                     var staleNetworks = new ObservableCollection<WiFi_Model>();
-                    if (WinFiApp.GetSettingsHost().GetScanSettings().Scan.Mode == AnalyzerMode.Replay)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == AnalyzerMode.Replay)
                     {
                         foreach (WiFi_Model network in DataSource.WiFiList)
                         {
@@ -101,7 +101,7 @@ namespace Spectrum.Views
                         }
                     }
 
-                    if (timeoutMinutes == 0 || WinFiApp.GetSettingsHost().GetScanSettings().Scan.Mode == AnalyzerMode.Replay)
+                    if (timeoutMinutes == 0 || WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == AnalyzerMode.Replay)
                     {
                         foreach (WiFi_Model network in DataSource.WiFiList)
                         {
@@ -133,7 +133,7 @@ namespace Spectrum.Views
                         }
                     }
 
-                    if (WinFiApp.GetSettingsHost().GetScanSettings().Scan.Mode == AnalyzerMode.Replay && !blackbox)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == AnalyzerMode.Replay && !blackbox)
                     {
                         if (results != null)
                         {
@@ -167,7 +167,7 @@ namespace Spectrum.Views
                             if (existing != null)
                             {
                                 bool connected = false;
-                                if (WinFiApp.GetSettingsHost().GetScanSettings().Scan.Mode != AnalyzerMode.Replay)
+                                if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != AnalyzerMode.Replay)
                                 {
                                     if (!string.IsNullOrEmpty(WinFiApp.GetViewState().Connected_MAC))
                                     {
@@ -272,7 +272,7 @@ namespace Spectrum.Views
                             else
                             {
                                 bool connected = false;
-                                if (WinFiApp.GetSettingsHost().GetScanSettings().Scan.Mode != AnalyzerMode.Replay)
+                                if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != AnalyzerMode.Replay)
                                 {
                                     if (!string.IsNullOrEmpty(WinFiApp.GetViewState().Connected_MAC))
                                     {
@@ -326,7 +326,7 @@ namespace Spectrum.Views
                                 added.ieee80211_v = beacon.ieee80211_v;
                                 added.ieee80211_k = beacon.ieee80211_k;
                                 added.ieee80211_r = beacon.ieee80211_r;
-                                if (WinFiApp.GetSettingsHost().GetScanSettings().Scan.Mode != AnalyzerMode.Replay)
+                                if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != AnalyzerMode.Replay)
                                 {
                                     added.History = history;
                                 }
@@ -405,7 +405,7 @@ namespace Spectrum.Views
                         }
                     }
 
-                    if (WinFiApp.GetSettingsHost().GetScanSettings().Scan.Mode != AnalyzerMode.Replay)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != AnalyzerMode.Replay)
                     {
                         foreach (WiFi_Model network in DataSource.WiFiList)
                         {
@@ -452,7 +452,7 @@ namespace Spectrum.Views
                     }
 
                     // Average RSSI calculation
-                    if (WinFiApp.GetSettingsHost().GetScanSettings().Scan.Mode != AnalyzerMode.Replay)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != AnalyzerMode.Replay)
                     {
                         foreach (WiFi_Model network in DataSource.WiFiList)
                         {
@@ -472,7 +472,7 @@ namespace Spectrum.Views
                     }
 
                     // Average SNR calculation
-                    if (WinFiApp.GetSettingsHost().GetScanSettings().Scan.Mode != AnalyzerMode.Replay)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != AnalyzerMode.Replay)
                     {
                         foreach (WiFi_Model network in DataSource.WiFiList)
                         {
@@ -492,7 +492,7 @@ namespace Spectrum.Views
                     }
 
                     // Average Link Quality calculation
-                    if (WinFiApp.GetSettingsHost().GetScanSettings().Scan.Mode != AnalyzerMode.Replay)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != AnalyzerMode.Replay)
                     {
                         foreach (WiFi_Model network in DataSource.WiFiList)
                         {
@@ -512,7 +512,7 @@ namespace Spectrum.Views
                     }
 
                     // Average Channel Utilization calculation
-                    if (WinFiApp.GetSettingsHost().GetScanSettings().Scan.Mode != AnalyzerMode.Replay)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != AnalyzerMode.Replay)
                     {
                         foreach (WiFi_Model network in DataSource.WiFiList)
                         {

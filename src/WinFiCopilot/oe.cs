@@ -13,7 +13,7 @@ public sealed class TintSettingsViewModel : NotifyBase
 	{
 		this.Items = new ObservableCollection<FilterOption>();
 		this.LoadTint();
-		AppHost.WinFiApp.AddRefreshRequested(new AppHost.WinFiApp.UpdateHandler(this.OnRefreshRequested));
+		Spectrum.Views.WinFiApp.AddRefreshRequested(new Spectrum.Views.WinFiApp.UpdateHandler(this.OnRefreshRequested));
 	}
 
 	public Color TintColor
@@ -76,8 +76,8 @@ public sealed class TintSettingsViewModel : NotifyBase
 	{
 		try
 		{
-			this.TintColor = Enumerable.ElementAt<LegendItem>(AppHost.WinFiApp.ThemeColors, AppHost.WinFiApp.GetSettingsHost().bpi().Visuals.Colors[AppHost.WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Color_Acrylic).Color.Color;
-			this.TintOpacity = (double)AppHost.WinFiApp.GetSettingsHost().bpi().Visuals.Colors[AppHost.WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Transperency_Acrylic / 100.0;
+			this.TintColor = Enumerable.ElementAt<LegendItem>(Spectrum.Views.WinFiApp.ThemeColors, Spectrum.Views.WinFiApp.GetSettingsHost().bpi().Visuals.Colors[Spectrum.Views.WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Color_Acrylic).Color.Color;
+			this.TintOpacity = (double)Spectrum.Views.WinFiApp.GetSettingsHost().bpi().Visuals.Colors[Spectrum.Views.WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Transperency_Acrylic / 100.0;
 		}
 		catch (Exception)
 		{

@@ -240,7 +240,7 @@ public sealed class SourceHelper
                 if (IsCaptured == true)
                 {
                     Item = new Filter();
-                    bool IsZip = WinFiApp.GetSettingsHost().GetUserSettings().Archive.ZIP;
+                    bool IsZip = WinFiApp.GetSettingsHost().GetSettings().Archive.ZIP;
                     if (IsZip == true)
                     {
                         Status_Text = string.Format("MSG_00162", Item.Uncompressed, Item.Compressed);
@@ -754,12 +754,12 @@ public sealed class SnrToQualityConverter : IValueConverter
             {
                 Value = 100 - Value;
             }
-            double Excellent_Start = WinFiApp.GetSettingsHost().GetGlobalData().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Index].Excellent_Start;
-            double Good_Start = WinFiApp.GetSettingsHost().GetGlobalData().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Index].Good_Start;
-            double Good_End = WinFiApp.GetSettingsHost().GetGlobalData().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Index].Good_End;
-            double Weak_Start = WinFiApp.GetSettingsHost().GetGlobalData().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Index].Weak_Start;
-            double Weak_End = WinFiApp.GetSettingsHost().GetGlobalData().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Index].Weak_End;
-            double Poor_Start = WinFiApp.GetSettingsHost().GetGlobalData().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Index].Poor_Start;
+            double Excellent_Start = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Index].Excellent_Start;
+            double Good_Start = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Index].Good_Start;
+            double Good_End = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Index].Good_End;
+            double Weak_Start = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Index].Weak_Start;
+            double Weak_End = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Index].Weak_End;
+            double Poor_Start = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Index].Poor_Start;
             bool IsEqual1 = Name == "MSG_00007";
             if (IsEqual1 == true)
             {

@@ -210,7 +210,7 @@ namespace Spectrum.Views
                                 if (config.Guid == provider.Guid)
                                 {
                                     WinFiApp.GetSettingsHost().GetSettings().SSHConfigs.Remove(config);
-                                    WinFiApp.GetSettingsHost().Save();
+                                    WinFiApp.GetSettingsHost().WriteSettingsFile();
                                     WinFiApp.GetViewState().Refresh();
                                     ProviderListView.DataContext = null;
                                     ProviderListView.DataContext = WinFiApp.GetViewState();
@@ -312,7 +312,7 @@ namespace Spectrum.Views
                         }
 
                         WinFiApp.GetSettingsHost().GetSettings().SSHConfigs.Add(SshConfigWindow.GetConfig().GetSshConfig());
-                        WinFiApp.GetSettingsHost().Save();
+                        WinFiApp.GetSettingsHost().WriteSettingsFile();
                     }
                     else if (SshConfigWindow.GetConfig().GetReturnValue() == StringTable.Get(1626804658))
                     {
@@ -331,7 +331,7 @@ namespace Spectrum.Views
                             }
 
                             WinFiApp.GetSettingsHost().GetSettings().SSHConfigs.Add(SshConfigWindow.GetConfig().GetSshConfig());
-                            WinFiApp.GetSettingsHost().Save();
+                            WinFiApp.GetSettingsHost().WriteSettingsFile();
 
 
                             //Refresh the list

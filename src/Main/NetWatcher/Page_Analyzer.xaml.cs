@@ -310,29 +310,29 @@ namespace Spectrum.Views
 
                     if (WinFiApp.IsSupportedCommand(StringTable.Get(1626863113)) == false)
 					{
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_RSSI = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.good_RSSI = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_RSSI = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_RSSI = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_SNR = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.good_SNR = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_SNR = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_SNR = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_Signal = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.good_Signal = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_Signal = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_Signal = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_ChannelUtilization = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.good_ChannelUtilization = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_ChannelUtilization = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_ChannelUtilization = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks = true;
-						WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_RSSI = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_RSSI = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_RSSI = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_RSSI = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_SNR = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_SNR = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_SNR = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_SNR = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_Signal = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_Signal = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_Signal = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_Signal = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_ChannelUtilization = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_ChannelUtilization = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_ChannelUtilization = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_ChannelUtilization = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks = true;
 
 						SsidFilter = string.Empty;
 						VendorFilter = string.Empty;

@@ -55,12 +55,12 @@ public sealed class LinkQualityConverter : IValueConverter
 			{
 				quality = 100.0 - quality;
 			}
-			double excellent_Start = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Excellent_Start;
-			double good_Start = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_Start;
-			double good_End = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_End;
-			double weak_Start = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_Start;
-			double weak_End = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_End;
-			double poor_Start = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Poor_Start;
+			double excellent_Start = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Excellent_Start;
+			double good_Start = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_Start;
+			double good_End = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_End;
+			double weak_Start = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_Start;
+			double weak_End = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_End;
+			double poor_Start = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Poor_Start;
 			if (kind == "Liil1iIiI1l1")
 			{
 				return ((!(quality > poor_Start)) ? ((quality > weak_Start && quality <= weak_End) ? "lIIl1i1iIlIl1" : ((!(quality > good_Start) || !(quality <= good_End)) ? "I1lIiIl1iIl1I" : "l1I1iIliIi1Ii")) : "Ili11Ii1Ill1il");

@@ -40,7 +40,7 @@ namespace Spectrum.Views
             WinFiApp.GetViewState().StopMonitoring();
 
             WinFiApp.GetSettingsHost().bpi().Prefetcher.AnalyzerMode = WinFiApp.GetSettingsHost().bpi().Scan.Mode;
-            WinFiApp.GetSettingsHost().bpl();
+            WinFiApp.GetSettingsHost().WriteSettingsFile();
 
             DataSource.ClearAll();
             DataGrid.View.Filter = null;

@@ -588,7 +588,7 @@ namespace Spectrum.Views
             try
             {
                 bool useThresholdColors =
-                    WinFiApp.GetSettingsHost().GetPreferences().Graphs.Dashboard.Colors == 1;
+                    WinFiApp.GetSettingsHost().GetSettings().Graphs.Dashboard.Colors == 1;
 
                 SolidColorBrush accentBrush = WinFiApp.UnreachableFontBrush;
 
@@ -822,7 +822,7 @@ namespace Spectrum.Views
                     else if (title == ResourceStrings.GetString(LinkTitleKey)) { thresholdIndex = 2; }
                     else if (title == ResourceStrings.GetString(LoadTitleKey)) { thresholdIndex = 3; }
 
-                    var threshold = WinFiApp.GetSettingsHost().GetProfileSettings()
+                    var threshold = WinFiApp.GetSettingsHost().GetViewProfiles()
                         .Profiles[WinFiApp.GetDisplayMode()]
                         .Filter
                         .Thresholds[thresholdIndex];
@@ -1218,7 +1218,7 @@ namespace Spectrum.Views
             }
 
             var threshold = WinFiApp.GetSettingsHost()
-                .GetProfileSettings()
+                .GetViewProfiles()
                 .Profiles[WinFiApp.GetDisplayMode()]
                 .Filter
                 .Thresholds[thresholdIndex];
@@ -1244,7 +1244,7 @@ namespace Spectrum.Views
                 {
                     colorBrush.Color =
                         WinFiApp.GetSettingsHost()
-                        .GetPreferences().Visuals.Theme == 0 ?
+                        .GetSettings().Visuals.Theme == 0 ?
                         Colors.Yellow :
                         Colors.Orange;
                 }
@@ -1267,7 +1267,7 @@ namespace Spectrum.Views
                 {
                     colorBrush.Color =
                         WinFiApp.GetSettingsHost()
-                        .GetPreferences().Visuals.Theme == 0 ?
+                        .GetSettings().Visuals.Theme == 0 ?
                         Colors.Yellow :
                         Colors.Orange;
                 }

@@ -687,11 +687,11 @@ namespace Spectrum.Views
 				y = 100 - y; 
 			}
 
-			var gs = WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Good_Start; 
-			var ge = WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Good_End; 
-			var ws = WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Weak_Start; 
-			var we = WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Weak_End; 
-			var ps = WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Poor_Start; 
+			var gs = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Good_Start; 
+			var ge = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Good_End; 
+			var ws = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Weak_Start; 
+			var we = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Weak_End; 
+			var ps = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Poor_Start; 
 			returnValue = new SolidColorBrush(); 
 			if (x == StringTable.Get(1626850057))
 			{
@@ -760,9 +760,9 @@ namespace Spectrum.Views
 		private LinearGradientBrush CreateThresholdGradient(int graphType)
 		{
 			LinearGradientBrush returnValue; 
-			double excellentStart = WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Good_Start / 100d; 
-			double goodStart = WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Weak_Start / 100d; 
-			double weakStart = WinFiApp.GetSettingsHost().GetProfileSettings().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Poor_Start / 100d; 
+			double excellentStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Good_Start / 100d; 
+			double goodStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Weak_Start / 100d; 
+			double weakStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Poor_Start / 100d; 
 			double poorStart; 
 			if (graphType == RssiGraph)
 			{

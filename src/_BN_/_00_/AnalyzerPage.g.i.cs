@@ -512,14 +512,14 @@ namespace Spectrum.Views {
                 if (WinFiApp.GetSettingsHost().bpi().Profiles.AutoSave) {
                     SyncColumnWidths();
                     SaveSortAndGrouping();
-                    WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().bpi(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]);
+                    WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]);
                 }
                 WinFiApp.GetSettingsHost().jag().CurrentProfile = profileIndex;
                 WinFiApp.GetSettingsHost().bpi().Profiles.CurrentProfile = profileIndex;
                 UpdateStatusBar();
                 EventsEnabled = false;
                 UpdateStatusBar();
-                WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().bpi(WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()]);
+                WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()]);
                 RefreshView();
                 UpdateBandSelection();
                 EventsEnabled = true;

@@ -39,10 +39,10 @@ namespace Spectrum.Views
                         FilterSettings.Items.Remove(selectedItem);
                     }
                     FilterTextBox.Text = string.Empty;
-                    WinFiApp.GetSettingsHost().GetSettings().Profiles.RemoveAt(WinFiApp.GetSettingsHost().GetSettings().CurrentProfile);
-                    WinFiApp.GetSettingsHost().GetStoredSettings().Profiles.Profiles.RemoveAt(WinFiApp.GetSettingsHost().GetSettings().CurrentProfile);
-                    WinFiApp.GetSettingsHost().GetSettings().CurrentProfile = 0;
-                    WinFiApp.GetSettingsHost().GetStoredSettings().Profiles.CurrentProfile = 0;
+                    WinFiApp.GetSettingsHost().jag().Profiles.RemoveAt(WinFiApp.GetSettingsHost().jag().CurrentProfile);
+                    WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles.RemoveAt(WinFiApp.GetSettingsHost().jag().CurrentProfile);
+                    WinFiApp.GetSettingsHost().jag().CurrentProfile = 0;
+                    WinFiApp.GetSettingsHost().GetSettings().Profiles.CurrentProfile = 0;
                     WinFiApp.SetDisplayMode(0);
                     EmptyPanel.Visibility = Visibility.Visible;
                     ContentGrid2.Visibility = Visibility.Collapsed;
@@ -74,7 +74,7 @@ namespace Spectrum.Views
             {
                 SyncColumnWidths();
                 SaveSortAndGrouping();
-                WinFiApp.GetSettingsHost().GetStoredSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().Clone(WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()]);
+                WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]);
                 EventsEnabled = false;
                 UpdateStatusBar();
                 EventsEnabled = true;
@@ -94,22 +94,22 @@ namespace Spectrum.Views
                 ViewProfile profile = new ViewProfile();
                 profile.Name = FilterTextBox.Text.Trim();
 
-                if (WinFiApp.GetSettingsHost().GetSettings().NewMode == 0)
+                if (WinFiApp.GetSettingsHost().jag().NewMode == 0)
                 {
                     profile.Filter = SettingsDefaults.CreateFilterSettings();
                     profile.DataGrid = SettingsDefaults.CreateDataGridSettings(14);
                 }
-                else if (WinFiApp.GetSettingsHost().GetSettings().NewMode == 1)
+                else if (WinFiApp.GetSettingsHost().jag().NewMode == 1)
                 {
-                    profile.Filter = WinFiApp.GetSettingsHost().Clone(WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Filter);
-                    profile.DataGrid = WinFiApp.GetSettingsHost().Clone(WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid);
+                    profile.Filter = WinFiApp.GetSettingsHost().CloneFilterSettings(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter);
+                    profile.DataGrid = WinFiApp.GetSettingsHost().CloneDataGrid(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid);
                 }
 
-                WinFiApp.GetSettingsHost().GetSettings().Profiles.Add(profile);
-                WinFiApp.GetSettingsHost().GetStoredSettings().Profiles.Profiles.Add(profile);
-                WinFiApp.GetSettingsHost().GetSettings().CurrentProfile = WinFiApp.GetSettingsHost().GetSettings().Profiles.Count() - 1;
-                WinFiApp.GetSettingsHost().GetStoredSettings().Profiles.CurrentProfile = WinFiApp.GetSettingsHost().GetSettings().Profiles.Count() - 1;
-                WinFiApp.SetDisplayMode(WinFiApp.GetSettingsHost().GetSettings().CurrentProfile);
+                WinFiApp.GetSettingsHost().jag().Profiles.Add(profile);
+                WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles.Add(profile);
+                WinFiApp.GetSettingsHost().jag().CurrentProfile = WinFiApp.GetSettingsHost().jag().Profiles.Count() - 1;
+                WinFiApp.GetSettingsHost().GetSettings().Profiles.CurrentProfile = WinFiApp.GetSettingsHost().jag().Profiles.Count() - 1;
+                WinFiApp.SetDisplayMode(WinFiApp.GetSettingsHost().jag().CurrentProfile);
 
                 EventsEnabled = false;
                 BuildProfileMenu();
@@ -147,7 +147,7 @@ namespace Spectrum.Views
                         System.IO.File.Delete(dialog.FileName);
                     }
 
-                    BinarySerializer.SerializeToFile(WinFiApp.GetSettingsHost().GetStoredSettings().Profiles.Profiles, System.IO.Path.Combine(WinFiApp.GetDataFolder(), dialog.FileName));
+                    BinarySerializer.SerializeToFile(WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles, System.IO.Path.Combine(WinFiApp.GetDataFolder(), dialog.FileName));
                 }
             }
             catch (Exception ex)
@@ -160,7 +160,7 @@ namespace Spectrum.Views
         {
             try
             {
-                foreach (WinFiDataGridColumn column in WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns)
+                foreach (WinFiDataGridColumn column in WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns)
                 {
                     if (column.ID == ResourceStrings.Get(1626846819))
                     {
@@ -262,13 +262,13 @@ namespace Spectrum.Views
                             groupings.Add(((PropertyGroupDescription)groupDescription).PropertyName);
                         }
                     }
-                    WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Grouping = groupings;
-                    WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Sorting = sortings;
+                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Grouping = groupings;
+                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Sorting = sortings;
 
-                    if (WinFiApp.GetSettingsHost().GetSettings().AutoSave)
+                    if (WinFiApp.GetSettingsHost().jag().AutoSave)
                     {
-                        WinFiApp.GetSettingsHost().GetStoredSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.Grouping = groupings;
-                        WinFiApp.GetSettingsHost().GetStoredSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.Sorting = sortings;
+                        WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.Grouping = groupings;
+                        WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.Sorting = sortings;
                     }
                 }
             }
@@ -313,8 +313,8 @@ namespace Spectrum.Views
         {
             try
             {
-                WinFiApp.SetDisplayMode(WinFiApp.GetSettingsHost().GetSettings().CurrentProfile);
-                statusBars.AnalyzerStatusBar.Profile_Name = WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].Name;
+                WinFiApp.SetDisplayMode(WinFiApp.GetSettingsHost().jag().CurrentProfile);
+                statusBars.AnalyzerStatusBar.Profile_Name = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Name;
             }
             catch (Exception ex)
             {
@@ -451,7 +451,7 @@ namespace Spectrum.Views
                     statusBars.Radios = ResourceStrings.Get(1626849267);
                     statusBars.AnalyzerStatusBar.Frame_Count = ResourceStrings.Get(1626849267);
                     statusBars.AnalyzerStatusBar.Session_Scan = ResourceStrings.Get(1626849267);
-                    WinFiApp.GetSettingsHost().GetStoredSettings().Scan.Mode = AnalyzerMode.Scanning;
+                    WinFiApp.GetSettingsHost().GetSettings().Scan.Mode = AnalyzerMode.Scanning;
                     WinFiApp.Tracker.Reset();
                     FrameCount = 0;
                     LastSeenTimes = new Dictionary<int, DateTime>();
@@ -476,7 +476,7 @@ namespace Spectrum.Views
                 try
                 {
                     WinFiApp.GetViewState().Stop();
-                    WinFiApp.GetSettingsHost().GetStoredSettings().Scan.Mode = AnalyzerMode.Stopped;
+                    WinFiApp.GetSettingsHost().GetSettings().Scan.Mode = AnalyzerMode.Stopped;
                     QueueBandSelectionUpdate();
                 }
                 catch (Exception ex)
@@ -528,7 +528,7 @@ namespace Spectrum.Views
                         string pendingName = System.IO.File.ReadAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ResourceStrings.Get(1626863035)));
                         System.IO.File.Delete(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ResourceStrings.Get(1626863035)));
 
-                        if (WinFiApp.GetSettingsHost().GetStoredSettings().Scan.Mode == AnalyzerMode.Scanning)
+                        if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == AnalyzerMode.Scanning)
                         {
                             WinFiApp.GetViewState().Abort();
                         }
@@ -636,7 +636,7 @@ namespace Spectrum.Views
                 GridVisualContainer = (VisualContainer)sender;
                 if (GridVisualContainer != null)
                 {
-                    ApplyZoom(WinFiApp.GetSettingsHost().GetStoredSettings().Zoom);
+                    ApplyZoom(WinFiApp.GetSettingsHost().GetSettings().Zoom);
                     GridVisualContainer.IsManipulationEnabled = true;
                     GridVisualContainer.TouchUp += OnTouchUp;
                     GridVisualContainer.TouchDown += OnTouchDown;
@@ -728,9 +728,9 @@ namespace Spectrum.Views
             {
                 int frozenCount = 0;
                 int visibleCount = 0;
-                foreach (WinFiDataGridColumn column in WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.OrderBy(item => item.OrderIndex))
+                foreach (WinFiDataGridColumn column in WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.OrderBy(item => item.OrderIndex))
                 {
-                    if (visibleCount < WinFiApp.GetSettingsHost().GetSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.FrozenColumns)
+                    if (visibleCount < WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.FrozenColumns)
                     {
                         if (column != null)
                         {

@@ -61,7 +61,7 @@ namespace Spectrum.Views
                     if (confirmed)
                     {
                         WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher = !WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher;
-                        WinFiApp.GetSettingsHost().bpl();
+                        WinFiApp.GetSettingsHost().WriteSettingsFile();
                         MainWindow2.GetCurrent().HideTrayIcon();
                         System.Windows.Application.Current.Shutdown();
                         Environment.Exit(0);

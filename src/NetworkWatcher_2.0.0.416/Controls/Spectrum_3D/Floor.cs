@@ -137,12 +137,12 @@ namespace WinFi.Controls.Spectrum.Spectrum3D
             Boolean show_UNII_1, Boolean show_UNII_2, Boolean show_UNII_2_Ext, Boolean show_UNII_3, 
             Boolean show_UNII_5, Boolean show_UNII_6, Boolean show_UNII_7, Boolean show_UNII_8)
         {
-            old_Critical_Max = WinFiApp.GetSettingsHost().GetWifiProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[SignalType].Excellent_Start;
-            old_Good_Start = WinFiApp.GetSettingsHost().GetWifiProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[SignalType].Good_Start;
-            old_Good_End = WinFiApp.GetSettingsHost().GetWifiProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[SignalType].Good_End;
-            old_Weak_Start = WinFiApp.GetSettingsHost().GetWifiProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[SignalType].Weak_Start;
-            old_Weak_End = WinFiApp.GetSettingsHost().GetWifiProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[SignalType].Weak_End;
-            old_Poor_Start = WinFiApp.GetSettingsHost().GetWifiProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[SignalType].Poor_Start;
+            old_Critical_Max = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[SignalType].Excellent_Start;
+            old_Good_Start = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[SignalType].Good_Start;
+            old_Good_End = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[SignalType].Good_End;
+            old_Weak_Start = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[SignalType].Weak_Start;
+            old_Weak_End = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[SignalType].Weak_End;
+            old_Poor_Start = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[SignalType].Poor_Start;
 
             networks_by_channel = Graph_Network_Count;
             signal_list = SignalList;
@@ -355,7 +355,7 @@ namespace WinFi.Controls.Spectrum.Spectrum3D
                 text.Text = string.Format("{0}", setup.Name);
             }
             text.Foreground = ChannelNumberColor;
-            text.Background = new SolidColorBrush(WinFiApp.GetSettingsHost().GetMonitorOption().Visuals.Theme == 0 ? Colors.Black : Colors.White);
+            text.Background = new SolidColorBrush(WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? Colors.Black : Colors.White);
             text.BorderBrush = new SolidColorBrush(FrameLineColor);
             text.BorderThickness = new Thickness(2, 2, 2, 2);
             text.Height = 2;
@@ -379,7 +379,7 @@ namespace WinFi.Controls.Spectrum.Spectrum3D
         {
             try
             {
-                int check_Light = WinFiApp.GetSettingsHost().GetMonitorOption().Visuals.Theme == 0 ? 50 : 0;
+                int check_Light = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? 50 : 0;
 
                 // Create a vertical brush gradient.
                 LinearGradientBrush myVerticalGradient = new LinearGradientBrush();

@@ -31,9 +31,9 @@ namespace Spectrum.Views
 						((ICollectionView)DataGrid.View).SortDescriptions.Remove(item2);
 					}
 				}
-				if (WinFiApp.GetSettingsHost().GetUserSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Sorting != null)
+				if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Sorting != null)
 				{
-					foreach (WinFi.helper.Sorting item3 in WinFiApp.GetSettingsHost().GetUserSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Sorting)
+					foreach (WinFi.helper.Sorting item3 in WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Sorting)
 					{
 						((ICollectionView)DataGrid.View).SortDescriptions.Add(new SortDescription
 						{
@@ -54,9 +54,9 @@ namespace Spectrum.Views
 						((ICollectionView)DataGrid.View).GroupDescriptions.Remove(item5);
 					}
 				}
-				if (WinFiApp.GetSettingsHost().GetUserSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Grouping != null)
+				if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Grouping != null)
 				{
-					foreach (string item6 in WinFiApp.GetSettingsHost().GetUserSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Grouping)
+					foreach (string item6 in WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Grouping)
 					{
 						DataGrid.GroupColumnDescriptions.Add(new GroupColumnDescription
 						{
@@ -78,7 +78,7 @@ namespace Spectrum.Views
 			try
 			{
 				ColumnsGrid.Columns.Clear();
-				foreach (WinFi.helper.WinFiDataGridColumn item in from c in WinFiApp.GetSettingsHost().GetUserSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns
+				foreach (WinFi.helper.WinFiDataGridColumn item in from c in WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns
 				orderby c.ID
 				select c)
 				{
@@ -93,7 +93,7 @@ namespace Spectrum.Views
 						gridTextColumn.MappingName = item.SortMemberPath;
 						gridTextColumn.MinimumWidth = item.MinWidth;
 						gridTextColumn.HeaderToolTipTemplate = base.Resources[item.ToolTipTemplate] as DataTemplate;
-						gridTextColumn.ShowHeaderToolTip = WinFiApp.GetSettingsHost().GetUserSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ShowHeaderToolTips;
+						gridTextColumn.ShowHeaderToolTip = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ShowHeaderToolTips;
 						if (item.SortMemberPath == StringTable.Get(1626844606))
 						{
 							gridTextColumn.AllowEditing = true;
@@ -250,25 +250,25 @@ namespace Spectrum.Views
 					if (e.AddedItems.Count > 0)
 					{
 						WinFiApp.GetRuntimeContext().Network = (WiFi_Model)((GridRowInfo)e.AddedItems[0]).RowData;
-						if (WinFiApp.GetSettingsHost().GetSession().Scan.Mode == AnalyzerMode.Replay && WinFiApp.GetRuntimeContext().Network != null)
+						if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == AnalyzerMode.Replay && WinFiApp.GetRuntimeContext().Network != null)
 						{
 							WinFiApp.GetRuntimeContext().Network.History = CreateSignalIndex(WinFiApp.GetRuntimeContext().Network);
 						}
 						if (WinFiApp.GetRuntimeContext()?.Network?.HashCode != null)
 						{
-							if (WinFiApp.GetSettingsHost().GetSession().Scan.Mode != AnalyzerMode.Replay)
+							if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != AnalyzerMode.Replay)
 							{
-								WinFiApp.GetSettingsHost().GetSession().Prefetcher.SelectedNetworkHash = WinFiApp.GetRuntimeContext().Network.HashCode;
+								WinFiApp.GetSettingsHost().GetSettings().Prefetcher.SelectedNetworkHash = WinFiApp.GetRuntimeContext().Network.HashCode;
 							}
 							else
 							{
-								WinFiApp.GetSettingsHost().GetSession().Prefetcher.SelectedSessionNetworkHash = WinFiApp.GetRuntimeContext().Network.HashCode;
+								WinFiApp.GetSettingsHost().GetSettings().Prefetcher.SelectedSessionNetworkHash = WinFiApp.GetRuntimeContext().Network.HashCode;
 							}
 						}
 						else
 						{
-							WinFiApp.GetSettingsHost().GetSession().Prefetcher.SelectedNetworkHash = 0;
-							WinFiApp.GetSettingsHost().GetSession().Prefetcher.SelectedSessionNetworkHash = 0;
+							WinFiApp.GetSettingsHost().GetSettings().Prefetcher.SelectedNetworkHash = 0;
+							WinFiApp.GetSettingsHost().GetSettings().Prefetcher.SelectedSessionNetworkHash = 0;
 						}
 					}
 					InitializeServices();
@@ -325,7 +325,7 @@ namespace Spectrum.Views
 					if (e.Reason == QueryColumnDraggingReason.Dropped)
 					{
 						EventsEnabled = false;
-						foreach (WinFi.helper.WinFiDataGridColumn column in WinFiApp.GetSettingsHost().GetUserSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns)
+						foreach (WinFi.helper.WinFiDataGridColumn column in WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns)
 						{
 							GridColumn gridColumn = DataGrid.Columns.Where((GridColumn c) => c.MappingName == column.SortMemberPath).FirstOrDefault();
 							if ((object)gridColumn != null)
@@ -339,7 +339,7 @@ namespace Spectrum.Views
 							}
 						}
 						UpdateFrozenColumns();
-						if (WinFiApp.GetSettingsHost().GetUserSettings().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort == 1)
+						if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort == 1)
 						{
 							CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).SortDescriptions.Clear();
 							CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).SortDescriptions.Add(new SortDescription

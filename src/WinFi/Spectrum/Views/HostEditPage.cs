@@ -41,7 +41,7 @@ namespace Spectrum.Views
             }
 
 
-            if (WinFiApp.GetSettingsHost().CurrentSettings().Prefetcher.usePrefetcher)
+            if (WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher)
             {
                 Page_Loaded();
             }

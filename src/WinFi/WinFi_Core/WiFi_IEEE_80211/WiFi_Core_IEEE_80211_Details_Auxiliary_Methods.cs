@@ -35,9 +35,9 @@ public sealed partial class ElementTreeBuilder
 			}
 			catch (Exception ex)
 			{
-				AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
+				Spectrum.Views.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
 				{
-					AppHost.WinFiApp.GetCallerName(),
+					Spectrum.Views.WinFiApp.GetCallerName(),
 					text,
 					model.BSSID
 				}), ex);
@@ -78,9 +78,9 @@ public sealed partial class ElementTreeBuilder
 			}
 			catch (Exception ex2)
 			{
-				AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
+				Spectrum.Views.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
 				{
-					AppHost.WinFiApp.GetCallerName(),
+					Spectrum.Views.WinFiApp.GetCallerName(),
 					text,
 					model.BSSID
 				}), ex2);
@@ -121,9 +121,9 @@ public sealed partial class ElementTreeBuilder
 			}
 			catch (Exception ex3)
 			{
-				AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
+				Spectrum.Views.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
 				{
-					AppHost.WinFiApp.GetCallerName(),
+					Spectrum.Views.WinFiApp.GetCallerName(),
 					text,
 					model.BSSID
 				}), ex3);
@@ -164,9 +164,9 @@ public sealed partial class ElementTreeBuilder
 			}
 			catch (Exception ex4)
 			{
-				AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
+				Spectrum.Views.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
 				{
-					AppHost.WinFiApp.GetCallerName(),
+					Spectrum.Views.WinFiApp.GetCallerName(),
 					text,
 					model.BSSID
 				}), ex4);
@@ -207,9 +207,9 @@ public sealed partial class ElementTreeBuilder
 			}
 			catch (Exception ex5)
 			{
-				AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
+				Spectrum.Views.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>) - {0} - {1} - {2}", new object[]
 				{
-					AppHost.WinFiApp.GetCallerName(),
+					Spectrum.Views.WinFiApp.GetCallerName(),
 					text,
 					model.BSSID
 				}), ex5);
@@ -217,7 +217,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex6)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex6);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex6);
 		}
 	}
 
@@ -229,7 +229,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -249,7 +249,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}
@@ -280,7 +280,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return CreateErrorElement(informationElement, "→ {0}");
 	}
@@ -312,9 +312,9 @@ public sealed partial class ElementTreeBuilder
 			}
 			catch (Exception ex)
 			{
-				AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
+				Spectrum.Views.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
 				{
-					AppHost.WinFiApp.GetCallerName(),
+					Spectrum.Views.WinFiApp.GetCallerName(),
 					text,
 					model.BSSID
 				}), ex);
@@ -328,9 +328,9 @@ public sealed partial class ElementTreeBuilder
 				}
 				catch (Exception ex2)
 				{
-					AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
+					Spectrum.Views.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
 					{
-						AppHost.WinFiApp.GetCallerName(),
+						Spectrum.Views.WinFiApp.GetCallerName(),
 						text,
 						model.BSSID
 					}), ex2);
@@ -345,9 +345,9 @@ public sealed partial class ElementTreeBuilder
 				}
 				catch (Exception ex3)
 				{
-					AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
+					Spectrum.Views.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
 					{
-						AppHost.WinFiApp.GetCallerName(),
+						Spectrum.Views.WinFiApp.GetCallerName(),
 						text,
 						model.BSSID
 					}), ex3);
@@ -362,9 +362,9 @@ public sealed partial class ElementTreeBuilder
 				}
 				catch (Exception ex4)
 				{
-					AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
+					Spectrum.Views.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
 					{
-						AppHost.WinFiApp.GetCallerName(),
+						Spectrum.Views.WinFiApp.GetCallerName(),
 						text,
 						model.BSSID
 					}), ex4);
@@ -389,9 +389,9 @@ public sealed partial class ElementTreeBuilder
 				}
 				catch (Exception ex5)
 				{
-					AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
+					Spectrum.Views.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
 					{
-						AppHost.WinFiApp.GetCallerName(),
+						Spectrum.Views.WinFiApp.GetCallerName(),
 						text,
 						model.BSSID
 					}), ex5);
@@ -416,9 +416,9 @@ public sealed partial class ElementTreeBuilder
 				}
 				catch (Exception ex6)
 				{
-					AppHost.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
+					Spectrum.Views.WinFiApp.LogException(string.Empty, string.Format("WinFi.wf.j(WinFi.WiFi_Model, h.h, int, ref ObservableCollection<at>, string) - {0} - {1} - {2}", new object[]
 					{
-						AppHost.WinFiApp.GetCallerName(),
+						Spectrum.Views.WinFiApp.GetCallerName(),
 						text,
 						model.BSSID
 					}), ex6);
@@ -427,7 +427,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex7)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex7);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex7);
 		}
 	}
 
@@ -448,7 +448,7 @@ public sealed partial class ElementTreeBuilder
 		}
 		catch (Exception ex)
 		{
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), ex);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
 		return string.Empty;
 	}

@@ -37,6 +37,8 @@ public sealed class SettingsManager {
         return settings;
     }
 
+    public AppSettingsHolder bpi() => GetSettings();
+
     public void SetSettings(AppSettingsHolder value) {
         settings = value;
     }
@@ -44,6 +46,8 @@ public sealed class SettingsManager {
     public ViewProfiles GetViewProfiles() {
         return viewProfiles;
     }
+
+    public ViewProfiles jag() => GetViewProfiles();
 
     public void SetViewProfiles(ViewProfiles value) {
         viewProfiles = value;
@@ -272,7 +276,7 @@ public sealed class SettingsManager {
                     SetSettings(new AppSettingsHolder());
                     SetSettings(SettingsDefaults.CreateDefaultSettings(14.0));
 
-                    GetSettings().Profiles.Profiles = ((ViewProfiles)SettingsSerializer.bba(System.IO.File.ReadAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName)), typeof(ViewProfiles))).Profiles;
+                    if (System.IO.File.Exists(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName))) GetSettings().Profiles.Profiles = ((ViewProfiles)SettingsSerializer.bba(System.IO.File.ReadAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName)), typeof(ViewProfiles))).Profiles;
                     if (desiredEdition != -1) {
                         GetSettings().LastEdition = desiredEdition;
                         GetSettings().DesiredEdition = desiredEdition;
@@ -294,7 +298,7 @@ public sealed class SettingsManager {
                 SetSettings(new AppSettingsHolder());
                 SetSettings(SettingsDefaults.CreateDefaultSettings(14.0));
 
-                GetSettings().Profiles.Profiles = ((ViewProfiles)SettingsSerializer.bba(System.IO.File.ReadAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName)), typeof(ViewProfiles))).Profiles;
+                if (System.IO.File.Exists(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName))) GetSettings().Profiles.Profiles = ((ViewProfiles)SettingsSerializer.bba(System.IO.File.ReadAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName)), typeof(ViewProfiles))).Profiles;
                 WriteSettingsFile();
             }
 

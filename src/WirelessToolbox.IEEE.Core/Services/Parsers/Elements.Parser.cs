@@ -47,7 +47,7 @@ public sealed partial class ElementTreeBuilder {
 			}
 			list.Add(CreateBytesItem(ie.ItsData, StringTable.Get(1626755966)));
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return list;
 	}
@@ -72,7 +72,7 @@ public sealed partial class ElementTreeBuilder {
 			}
 			return text;
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return string.Empty;
 	}
@@ -80,7 +80,7 @@ public sealed partial class ElementTreeBuilder {
 		try {
 			return new TreeNodeViewModel { ID = 2001 + ie.ItsNumber, IENumber = ie.ItsNumber, Length = ie.ItsLength, Name = LookupElementName(ie), Details = GetElementDetails(ie), Children = BuildBasicNodes(ie), LengthVisibility = true, IENumberVisibility = true };
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return CreateErrorElement(ie, StringTable.Get(1626751671));
 	}
@@ -94,7 +94,7 @@ public sealed partial class ElementTreeBuilder {
 			list.Add(CreateItem(0, DetailsLabel, GetElementDetails(ie)));
 			list.Add(CreateBytesItem(ie.ItsData, StringTable.Get(1626755966)));
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return list;
 	}
@@ -102,7 +102,7 @@ public sealed partial class ElementTreeBuilder {
 		try {
 			return string.Format(StringTable.Get(1626755666), IntTable328[ie.ItsData[0]], ie.ItsData[0].ToString());
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return string.Empty;
 	}
@@ -112,7 +112,7 @@ public sealed partial class ElementTreeBuilder {
 			var length = Convert.ToInt16(Math.Ceiling(caps.bits.Length / 8.0));
 			return new TreeNodeViewModel { ID = 2001 + ie.ItsNumber, IENumber = ie.ItsNumber, Length = ie.ItsLength, Name = LookupElementName(ie), Details = DescribeCapabilities(caps, length), Children = BuildCapabilityNodes(caps, length), LengthVisibility = true, IENumberVisibility = true };
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return CreateErrorElement(ie, StringTable.Get(1626751671));
 	}
@@ -140,7 +140,7 @@ public sealed partial class ElementTreeBuilder {
 			}
 			list.Add(CreateBytesItem(caps.Information_Element.ItsData, StringTable.Get(1626755966)));
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return list;
 	}
@@ -164,7 +164,7 @@ public sealed partial class ElementTreeBuilder {
 			}
 			return JoinStrings(item);
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return string.Format(StringTable.Get(1626753353), length.ToString());
 	}
@@ -181,7 +181,7 @@ public sealed partial class ElementTreeBuilder {
 				case 7: return string.Format(StringTable.Get(1626751815), Bit7Label, LookupTables.FlagText[bits[index]]);
 			}
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return string.Empty;
 	}
@@ -189,7 +189,7 @@ public sealed partial class ElementTreeBuilder {
 		try {
 			return new TreeNodeViewModel { ID = Bits0To7Id, Name = string.Format(StringTable.Get(1626752060), BitFieldLabel, StringTable.Get(1626753331)), Details = string.Format(StringTable.Get(1626850415), BitsToText(WlanHelpers.SliceBits(caps.bits, 0, 7))), Children = new ObservableCollection<TreeNodeViewModel> { CreateBitmaskItem(0, string.Format(StringTable.Get(1626786656), WlanHelpers.FormatYesNo(caps.bits[0])), FormatBits0To7(caps.bits, 0)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626786674), WlanHelpers.FormatYesNo(caps.bits[1])), FormatBits0To7(caps.bits, 1)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626786628), WlanHelpers.FormatYesNo(caps.bits[2])), FormatBits0To7(caps.bits, 2)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626786646), WlanHelpers.FormatYesNo(caps.bits[3])), FormatBits0To7(caps.bits, 3)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626755433), WlanHelpers.FormatYesNo(caps.bits[4])), FormatBits0To7(caps.bits, 4)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626755451), WlanHelpers.FormatYesNo(caps.bits[5])), FormatBits0To7(caps.bits, 5)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626755405), WlanHelpers.FormatYesNo(caps.bits[6])), FormatBits0To7(caps.bits, 6)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626758324), WlanHelpers.FormatYesNo(caps.bits[7])), FormatBits0To7(caps.bits, 7)) }, LengthVisibility = false, IENumberVisibility = false };
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return null;
 	}
@@ -206,7 +206,7 @@ public sealed partial class ElementTreeBuilder {
 				case 15: return string.Format(StringTable.Get(1626751815), Bit15Label, LookupTables.FlagText[bits[index]]);
 			}
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return string.Empty;
 	}
@@ -214,7 +214,7 @@ public sealed partial class ElementTreeBuilder {
 		try {
 			return new TreeNodeViewModel { ID = Bits8To15Id, Name = string.Format(StringTable.Get(1626752060), BitFieldLabel, StringTable.Get(1626753281)), Details = string.Format(StringTable.Get(1626850415), BitsToText(WlanHelpers.SliceBits(caps.bits, 8, 7))), Children = new ObservableCollection<TreeNodeViewModel> { CreateBitmaskItem(0, string.Format(StringTable.Get(1626786656), WlanHelpers.FormatYesNo(caps.bits[8])), FormatBits8To15(caps.bits, 8)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626786674), WlanHelpers.FormatYesNo(caps.bits[9])), FormatBits8To15(caps.bits, 9)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626786628), WlanHelpers.FormatYesNo(caps.bits[10])), FormatBits8To15(caps.bits, 10)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626786646), WlanHelpers.FormatYesNo(caps.bits[11])), FormatBits8To15(caps.bits, 11)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626755433), WlanHelpers.FormatYesNo(caps.bits[12])), FormatBits8To15(caps.bits, 12)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626755451), WlanHelpers.FormatYesNo(caps.bits[13])), FormatBits8To15(caps.bits, 13)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626755405), WlanHelpers.FormatYesNo(caps.bits[14])), FormatBits8To15(caps.bits, 14)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626758324), WlanHelpers.FormatYesNo(caps.bits[15])), FormatBits8To15(caps.bits, 15)) }, LengthVisibility = false, IENumberVisibility = false };
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return null;
 	}
@@ -245,7 +245,7 @@ public sealed partial class ElementTreeBuilder {
 					}
 			}
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return string.Empty;
 	}
@@ -253,7 +253,7 @@ public sealed partial class ElementTreeBuilder {
 		try {
 			return new TreeNodeViewModel { ID = Bits16To23Id, Name = string.Format(StringTable.Get(1626752060), BitFieldLabel, StringTable.Get(1626753311)), Details = string.Format(StringTable.Get(1626850415), BitsToText(WlanHelpers.SliceBits(caps.bits, 16, 7))), Children = new ObservableCollection<TreeNodeViewModel> { CreateBitmaskItem(0, string.Format(StringTable.Get(1626786656), WlanHelpers.FormatYesNo(caps.bits[16])), FormatBits16To23(caps.bits, 16)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626786674), WlanHelpers.FormatYesNo(caps.bits[17])), FormatBits16To23(caps.bits, 17)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626752841), WlanHelpers.FormatYesNo(caps.bits[20]), WlanHelpers.FormatYesNo(caps.bits[19]), WlanHelpers.FormatYesNo(caps.bits[18])), FormatBits16To23(caps.bits, 18)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626752863), WlanHelpers.FormatYesNo(caps.bits[23]), WlanHelpers.FormatYesNo(caps.bits[22]), WlanHelpers.FormatYesNo(caps.bits[21])), FormatBits16To23(caps.bits, 21)) }, LengthVisibility = false, IENumberVisibility = false };
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return null;
 	}
@@ -277,7 +277,7 @@ public sealed partial class ElementTreeBuilder {
 				case 31: return string.Format(StringTable.Get(1626751815), Bit31Label, LookupTables.FlagText[bits[index]]);
 			}
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return string.Empty;
 	}
@@ -285,7 +285,7 @@ public sealed partial class ElementTreeBuilder {
 		try {
 			return new TreeNodeViewModel { ID = Bits24To31Id, Name = string.Format(StringTable.Get(1626752060), BitFieldLabel, StringTable.Get(1626753389)), Details = string.Format(StringTable.Get(1626850415), BitsToText(WlanHelpers.SliceBits(caps.bits, 24, 7))), Children = new ObservableCollection<TreeNodeViewModel> { CreateBitmaskItem(0, string.Format(StringTable.Get(1626753368), WlanHelpers.FormatYesNo(caps.bits[26]), WlanHelpers.FormatYesNo(caps.bits[25]), WlanHelpers.FormatYesNo(caps.bits[24])), FormatBits24To31(caps.bits, 24)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626786646), WlanHelpers.FormatYesNo(caps.bits[27])), FormatBits24To31(caps.bits, 27)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626755433), WlanHelpers.FormatYesNo(caps.bits[28])), FormatBits24To31(caps.bits, 28)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626755451), WlanHelpers.FormatYesNo(caps.bits[29])), FormatBits24To31(caps.bits, 29)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626755405), WlanHelpers.FormatYesNo(caps.bits[30])), FormatBits24To31(caps.bits, 30)), CreateBitmaskItem(0, string.Format(StringTable.Get(1626758324), WlanHelpers.FormatYesNo(caps.bits[31])), FormatBits24To31(caps.bits, 31)) }, LengthVisibility = false, IENumberVisibility = false };
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return null;
 	}
@@ -309,7 +309,7 @@ public sealed partial class ElementTreeBuilder {
 					}
 			}
 		} catch (Exception exception) {
-			AppHost.WinFiApp.LogException(LogSource, AppHost.WinFiApp.GetCallerName(), exception);
+			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
 		return string.Empty;
 	}

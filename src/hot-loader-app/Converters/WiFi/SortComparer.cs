@@ -49,7 +49,7 @@ public sealed class NetworkSortComparer : IComparer<object>, ISortDirection
         }
         catch (Exception ex)
         {
-            AppHost.WinFiApp.LogException(s_logTag, AppHost.WinFiApp.GetCallerName(), ex); ;
+            Spectrum.Views.WinFiApp.LogException(s_logTag, Spectrum.Views.WinFiApp.GetCallerName(), ex); ;
         }
 
         return 0;
@@ -98,7 +98,7 @@ public sealed class NetworkSortComparer : IComparer<object>, ISortDirection
         }
         catch (Exception ex)
         {
-            AppHost.WinFiApp.LogException(s_logTag, AppHost.WinFiApp.GetCallerName(), ex); ;
+            Spectrum.Views.WinFiApp.LogException(s_logTag, Spectrum.Views.WinFiApp.GetCallerName(), ex); ;
         }
 
         return 0;

@@ -285,7 +285,7 @@ public sealed class LicenseActivator
                         ActivationLevel2(2);
                     }
                     AsyncAction action = new AsyncAction(RunOfflineValidation);
-                    action.BeginInvoke(new AsyncCallback(OnAsyncCompleted), null);
+                    System.Threading.Tasks.Task.Run(() => action());
                 }
                 else
                 {
@@ -444,7 +444,7 @@ public sealed class LicenseActivator
     public static void StartBackgroundValidation()
     {
         AsyncAction action = new AsyncAction(RunBackgroundValidation);
-        action.BeginInvoke(new AsyncCallback(OnAsyncCompleted), null);
+        System.Threading.Tasks.Task.Run(() => action());
     }
 
     private static void RunBackgroundValidation()
@@ -537,7 +537,7 @@ public sealed class LicenseActivator
     public static void StartOfflineValidation()
     {
         AsyncAction action = new AsyncAction(RunOfflineValidation);
-        action.BeginInvoke(new AsyncCallback(OnAsyncCompleted), null);
+        System.Threading.Tasks.Task.Run(() => action());
     }
 
     private static void RunOfflineValidation()

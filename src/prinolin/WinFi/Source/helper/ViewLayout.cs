@@ -20,6 +20,7 @@ namespace WinFi.helper
         public string HeaderStyle { get; set; }
         public string ToolTipTemplate { get; set; }
         public bool IsHidden { get; set; }
+        public int OrderIndex { get; set; }
     }
     [System.Serializable]
     public class WinFi_Window

@@ -1,0 +1,23 @@
+/// <summary>
+/// Path markup of the program's icons (tabs, tray, providers).
+/// </summary>
+public static class IconGeometries
+{
+    public static string wifi = "M8,15 A1.5,1.5 0 1 1 8,12 A1.5,1.5 0 1 1 8,15 Z M3.5,9.5 A6.5,6.5 0 0 1 12.5,9.5 L11.1,10.9 A4.5,4.5 0 0 0 4.9,10.9 Z M0.5,6.5 A10.5,10.5 0 0 1 15.5,6.5 L14.1,7.9 A8.5,8.5 0 0 0 1.9,7.9 Z";
+
+    public static string antenna = "M7,6 L9,6 L9,16 L7,16 Z M8,1 A3,3 0 1 1 8,7 A3,3 0 1 1 8,1 Z M2,0 L3.4,1.4 A6,6 0 0 0 3.4,9.6 L2,11 A8,8 0 0 1 2,0 Z M14,0 A8,8 0 0 1 14,11 L12.6,9.6 A6,6 0 0 0 12.6,1.4 Z";
+
+    public static string Spectrum = "M0,16 L4,4 L8,4 L12,16 Z M10,16 L14,8 L20,8 L24,16 Z";
+
+    public static string dashoard = "M8,2 A7,7 0 0 1 15,9 L13,9 A5,5 0 0 0 3,9 L1,9 A7,7 0 0 1 8,2 Z M7,9 L11,4 L9,10 Z M0,12 L16,12 L16,14 L0,14 Z";
+
+    public static string SSIDs = "M0,1 L16,1 L16,4 L0,4 Z M0,6.5 L16,6.5 L16,9.5 L0,9.5 Z M0,12 L16,12 L16,15 L0,15 Z";
+
+    public static string DHCP = "M1,1 L15,1 L15,6 L1,6 Z M1,10 L15,10 L15,15 L1,15 Z M7,6 L9,6 L9,10 L7,10 Z";
+
+    public static string Toolbox = "M0,5 L16,5 L16,15 L0,15 Z M5,2 L11,2 L11,5 L9.5,5 L9.5,3.5 L6.5,3.5 L6.5,5 L5,5 Z";
+
+    public static string Analyzer = "M0,16 L3,10 L6,12 L10,4 L13,8 L16,2 L22,2 L22,16 Z";
+
+    public static string Debug = "M5,4 L11,4 L13,7 L13,12 A5,4 0 0 1 3,12 L3,7 Z M0,8 L3,8 L3,9 L0,9 Z M13,8 L16,8 L16,9 L13,9 Z";
+}
