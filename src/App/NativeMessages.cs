@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// The window message that a second start of the program broadcasts to the running one.
+/// The window message that a second start of the program broadcasts to the running one, and the cursor position.
 /// </summary>
 public static class NativeMessages
 {
@@ -16,4 +16,16 @@ public static class NativeMessages
 
     [DllImport("user32.dll")]
     public static extern bool PostMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+
+    /// <summary>A screen point in device pixels (POINT).</summary>
+    public struct di
+    {
+        public int alg;
+
+        public int alh;
+    }
+
+    /// <summary>The cursor position in device pixels (GetCursorPos).</summary>
+    [DllImport("user32.dll", EntryPoint = "GetCursorPos")]
+    public static extern bool aku(ref di point);
 }

@@ -24,6 +24,9 @@ namespace Spectrum.Views
 
         public static StatusReport Report = new StatusReport();
 
+        /// <summary>The update check.</summary>
+        public static UpdateSession Session = new UpdateSession();
+
         public static bool DebugMode;
 
         public static bool ScanPaused;
@@ -75,6 +78,23 @@ namespace Spectrum.Views
             app.ReloadThemeDictionary();
             app.Run();
         }
+
+        #region Broadcasts
+        /// <summary>The theme or the settings were reset: pages redraw.</summary>
+        public delegate void ResetHandler();
+
+        private static ResetHandler resetRequested;
+
+        public static void AddResetRequested(ResetHandler handler)
+        {
+            resetRequested += handler;
+        }
+
+        public static void RaiseResetRequested()
+        {
+            resetRequested?.Invoke();
+        }
+        #endregion
 
         public static SettingsManager GetSettingsHost()
         {
@@ -211,7 +231,26 @@ namespace Spectrum.Views
             return (byte)(step == 0 ? 0 : 55 + step * 40);
         }
 
-        /// <summary>Rebuilds the palette and the theme brushes from the current theme.</summary>
+        private ThemeResourceDictionary themeDictionary;
+
+        /// <summary>Merges the named theme's dictionary (Themes/Light.xaml or Themes/Dark.xaml) in place of the current one.</summary>
+        private void MergeThemeDictionary(string themeName)
+        {
+            if (themeDictionary != null && themeDictionary.ThemeName == themeName)
+            {
+                return;
+            }
+            ThemeResourceDictionary next = new ThemeResourceDictionary { ThemeName = themeName };
+            next.Source = new Uri("/WinFi;component/Themes/" + themeName + ".xaml", UriKind.Relative);
+            if (themeDictionary != null)
+            {
+                Resources.MergedDictionaries.Remove(themeDictionary);
+            }
+            Resources.MergedDictionaries.Add(next);
+            themeDictionary = next;
+        }
+
+        /// <summary>Rebuilds the palette, the theme dictionary and the theme brushes from the current theme.</summary>
         public void ReloadThemeDictionary()
         {
             try
@@ -221,6 +260,7 @@ namespace Spectrum.Views
                     BuildThemeColors();
                 }
                 WinFi.helper.Visuals visuals = GetSettingsHost().GetSettings().Visuals;
+                MergeThemeDictionary(visuals.Theme == 0 ? "Light" : "Dark");
                 WinFi.helper.ThemeColors theme = visuals.Colors[visuals.Theme];
                 AccentBrush = ThemeColors[theme.PrimaryAccent].Color;
                 HighlightBrush = ThemeColors[theme.Color_HighLight].Color;

@@ -70,7 +70,7 @@ namespace Spectrum.Views
         {
             try
             {
-                Process.Start("https://www.vendor.example/");
+                Process.Start(new ProcessStartInfo("https://www.vendor.example/") { UseShellExecute = true });
             }
             catch (Exception ex)
             {

@@ -68,7 +68,7 @@ namespace Spectrum.Views
             try
             {
                 if (initialized == true)
-                    StartupDialogs.ExportAndExit();
+                    WinFiApp.Session.StartUpdateCheck();
             }
             catch (Exception ex)
             {
@@ -87,7 +87,7 @@ namespace Spectrum.Views
             {
                 if (initialized == true)
                 {
-                    Process.Start("https://www.vendor.example/support/update-winfi-notes/?v=" + Assembly.GetExecutingAssembly().GetName().Version.ToString() + "&g=");
+                    Process.Start(new ProcessStartInfo("https://www.vendor.example/support/update-winfi-notes/?v=" + Assembly.GetExecutingAssembly().GetName().Version.ToString() + "&g=") { UseShellExecute = true });
                 }
             }
             catch (Exception ex)
@@ -107,7 +107,7 @@ namespace Spectrum.Views
             {
                 if (initialized == true)
                 {
-                    Process.Start("https://dashboard.vendor.example/?App=wfi");
+                    Process.Start(new ProcessStartInfo("https://dashboard.vendor.example/?App=wfi") { UseShellExecute = true });
                 }
             }
             catch (Exception ex)
@@ -127,7 +127,7 @@ namespace Spectrum.Views
             {
                 if (initialized == true)
                 {
-                    Process.Start("https://www.vendor.example/support/software-support/wifi-analyzer-knowledge/#cat-environment-variables");
+                    Process.Start(new ProcessStartInfo("https://www.vendor.example/support/software-support/wifi-analyzer-knowledge/#cat-environment-variables") { UseShellExecute = true });
                 }
             }
             catch (Exception ex)

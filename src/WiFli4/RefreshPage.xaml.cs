@@ -43,7 +43,6 @@ namespace Spectrum.Views
 				if (ready == true)
 				{
 					StopAnimation();
-					Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => { StartAnimation(); }));
 				}
 			}
 			catch (Exception ex)
@@ -71,7 +70,6 @@ namespace Spectrum.Views
 				if (ready == true)
 				{
 					StopAnimation();
-					Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => { StartAnimation(); }));
 				}
 			}
 			catch (Exception ex)
@@ -134,7 +132,7 @@ namespace Spectrum.Views
 			try
 			{
 				var storyboard = (Storyboard)FindResource("StoryboardRotation");
-				storyboard.Begin();
+				storyboard.Begin(this, true);
 			}
 			catch (Exception ex)
 			{
@@ -147,7 +145,7 @@ namespace Spectrum.Views
 			try
 			{
 				var storyboard = (Storyboard)FindResource("StoryboardRotation");
-				storyboard.Stop();
+				storyboard.Stop(this);
 			}
 			catch (Exception ex)
 			{

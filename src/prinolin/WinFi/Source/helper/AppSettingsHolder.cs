@@ -26,6 +26,8 @@ namespace WinFi.helper
         public bool UpdateAvailable { get; set; }
         public int UpdateInterval { get; set; }
         public DateTime LastUpdateTime { get; set; }
+        /// <summary>Where the update check reads the latest version; empty: no check.</summary>
+        public string UpdateAddress { get; set; }
         public bool ProviderPiAutoScan { get; set; }
         public bool Reset { get; set; }
         public int LastEdition { get; set; }

@@ -1,0 +1,21 @@
+using System;
+using System.Drawing;
+using System.Windows;
+
+/// <summary>Border of a maximised window with its own chrome, so that its content is not cut at the screen's edges.</summary>
+public static class BorderMetrics
+{
+    public static Thickness dqn()
+    {
+        return SystemParameters.WindowResizeBorderThickness;
+    }
+}
+
+/// <summary>The program's icon for the notification area.</summary>
+public static class IconLoader
+{
+    public static Icon iym()
+    {
+        return Icon.ExtractAssociatedIcon(Environment.ProcessPath) ?? SystemIcons.Application;
+    }
+}
