@@ -60,6 +60,10 @@ public sealed class IconCatalog
 	public static string Text17="Audit Log";
 	public static string Text18="Dpi Services";
 	public static int Count03=22;
+	/// <summary>The SSH port of a new device.</summary>
+	public static int DefaultSshPort=22;
+	public static int DefaultPort=>DefaultSshPort;
+	public static int cur=>DefaultSshPort;
 	public static string Text19=string.Empty;
 	public static string Text20=string.Empty;
 	public static string Text21=string.Empty;

@@ -20,4 +20,18 @@ public static class IconGeometries
     public static string Analyzer = "M0,16 L3,10 L6,12 L10,4 L13,8 L16,2 L22,2 L22,16 Z";
 
     public static string Debug = "M5,4 L11,4 L13,7 L13,12 A5,4 0 0 1 3,12 L3,7 Z M0,8 L3,8 L3,9 L0,9 Z M13,8 L16,8 L16,9 L13,9 Z";
+
+    // Capture providers (IconCatalog): adapter, SSH device, detected SSH device, remote capture, file.
+    public static string PrimaryPath = "M0,6 A11,11 0 0 1 22,6 L20,8 A8,8 0 0 0 2,8 Z M4,10 A7,7 0 0 1 18,10 L16,12 A4,4 0 0 0 6,12 Z M11,14 A2.5,2.5 0 1 1 11,19 A2.5,2.5 0 1 1 11,14 Z";
+
+    public static string SecondaryPath = "M0,11 L20,11 L20,18 L0,18 Z M3,13 L5,13 L5,15 L3,15 Z M7,13 L9,13 L9,15 L7,15 Z M4,2 L5.5,2 L5.5,11 L4,11 Z M14.5,2 L16,2 L16,11 L14.5,11 Z";
+
+    public static string TertiaryPath = "M0,18 L32,18 L32,30 L0,30 Z M4,22 L8,22 L8,26 L4,26 Z M11,22 L15,22 L15,26 L11,26 Z M24,0 L26,6 L32,6 L27,10 L29,16 L24,12 L19,16 L21,10 L16,6 L22,6 Z";
+
+    public static string QuaternaryPath = "M0,14 L24,14 L24,22 L0,22 Z M3,17 L6,17 L6,19 L3,19 Z M11,0 L13,0 L13,14 L11,14 Z M5,2 A10,10 0 0 0 5,12 L6.5,10.5 A8,8 0 0 1 6.5,3.5 Z M19,2 A10,10 0 0 1 19,12 L17.5,10.5 A8,8 0 0 0 17.5,3.5 Z";
+
+    public static string QuinaryPath = "M3,0 L15,0 L21,6 L21,24 L3,24 Z M15,0 L15,6 L21,6 Z M6,10 L18,10 L18,12 L6,12 Z M6,15 L18,15 L18,17 L6,17 Z";
+
+    // A new SSH device (SshConfigWindow).
+    public static string czc = "M0,10 L18,10 L18,17 L0,17 Z M3,12 L5,12 L5,14 L3,14 Z M12,0 L14,0 L14,3 L17,3 L17,5 L14,5 L14,8 L12,8 L12,5 L9,5 L9,3 L12,3 Z";
 }

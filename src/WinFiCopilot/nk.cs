@@ -1,3 +1,4 @@
+global using ConnectionSettingsModel = RemoteCaptureTarget;
 using System.Diagnostics;
 using WinFi.Provider;
 
@@ -19,6 +20,11 @@ public sealed class RemoteCaptureTarget
 	{
 		this.host = value;
 	}
+
+	/// <summary>The dialog's result word (the host slot), as the provider list reads it.</summary>
+	public string GetReturnValue() => GetHost();
+
+	public void SetLabel(string value) => SetHost(value);
 
 	public SSH_Config GetSshConfig()
 	{

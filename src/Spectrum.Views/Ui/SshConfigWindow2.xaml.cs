@@ -139,14 +139,14 @@ public sealed partial class SshConfigWindow2 : ConfigWindowBase
 			}
 			if (TestConnection())
 			{
-				System.Windows.Window window = new MessageDialog(DialogStyle.Information, "Ill1iIlllIil", "III1i1Iillilli");
+				System.Windows.Window window = new MessageDialog(DialogStyle.Information, StringTable.Get(1626806197), StringTable.Get(1626805897));
 				window.Owner = MainWindow2.GetCurrent();
 				window.ShowDialog();
 			}
 			else
 			{
 				WinFiApp.GetSettingsHost().ResetConnection();
-				System.Windows.Window window2 = new MessageDialog(DialogStyle.Information, "iIll1i1iliIli", "lii1il1ilIIiIil11i");
+				System.Windows.Window window2 = new MessageDialog(DialogStyle.Information, StringTable.Get(1626806163), StringTable.Get(1626806266));
 				window2.Owner = MainWindow2.GetCurrent();
 				window2.ShowDialog();
 			}

@@ -45,50 +45,6 @@ namespace Spectrum.Views
 
 		private bool passwordSent = false;
 
-		internal System.Windows.Controls.Button refreshButton;
-
-		internal System.Windows.Controls.Label titleLabel;
-
-		internal System.Windows.Controls.TextBox nameTextBox;
-
-		internal System.Windows.Controls.TextBox descriptionTextBox;
-
-		internal System.Windows.Controls.TextBox ipTextBox;
-
-		internal System.Windows.Controls.TextBox portTextBox;
-
-		internal System.Windows.Controls.TextBox userTextBox;
-
-		internal System.Windows.Controls.PasswordBox passwordBox;
-
-		internal System.Windows.Controls.Label modeLabel;
-
-		internal System.Windows.Controls.Label statusLabel;
-
-		internal System.Windows.Controls.StackPanel extraPanel;
-
-		internal System.Windows.Controls.Grid ruckusGrid;
-
-		internal System.Windows.Controls.TextBox setMonitorCommandTextBox;
-
-		internal System.Windows.Controls.TextBox changeChannelCommandTextBox;
-
-		internal System.Windows.Controls.TextBox channelsTextBox;
-
-		internal System.Windows.Controls.TextBox startCaptureCommandTextBox;
-
-		internal System.Windows.Controls.Grid commandGrid;
-
-		internal System.Windows.Controls.TextBox stopCaptureCommandTextBox;
-
-		internal System.Windows.Controls.Button connectButton;
-
-		internal System.Windows.Media.RotateTransform spinnerTransform;
-
-		internal System.Windows.Controls.Button saveButton;
-
-		private bool contentLoaded;
-
 		private System.Text.StringBuilder shellOutput = new System.Text.StringBuilder();
 
 		public SshConfigPage(WifiProviderModel provider, WinFi.Provider.SSH_Config config)
@@ -112,9 +68,9 @@ namespace Spectrum.Views
 				{
 					if (provider != null)
 					{
-						if (((object)provider as SshCaptureProvider).SSHConfig != null)
+						if (((object)provider as CaptureProviderBase).SSHConfig != null)
 						{
-							sshConfig = ((object)provider as SshCaptureProvider).SSHConfig;
+							sshConfig = ((object)provider as CaptureProviderBase).SSHConfig;
 						}
 					}
 					else
@@ -261,6 +217,17 @@ namespace Spectrum.Views
 						}
 						else
 						{
+							sshConfig.Name = nameTextBox.Text;
+							sshConfig.Description = descriptionTextBox.Text;
+							sshConfig.IP = ipTextBox.Text;
+							sshConfig.Port = System.Convert.ToInt16(portTextBox.Text.ToString());
+							sshConfig.User = userTextBox.Text;
+							sshConfig.Password = passwordBox.Password;
+							sshConfig.Channels = channelsTextBox.Text.Split(',').Select(int.Parse).ToList();
+							sshConfig.SshCommand_ChangeChannel = changeChannelCommandTextBox.Text;
+							sshConfig.SshCommand_SetMonitorMode = setMonitorCommandTextBox.Text;
+							sshConfig.SshCommand_StartCapture = startCaptureCommandTextBox.Text;
+							sshConfig.SshCommand_StopCapture = stopCaptureCommandTextBox.Text;
 							WinFiApp.GetSettingsHost().GetSettings().SSHConfigs.Add(sshConfig);
 							WinFiApp.GetSettingsHost().SaveSettings();
 							WinFiApp.GetViewState().Refresh();
@@ -368,7 +335,7 @@ namespace Spectrum.Views
 					{
 						if (connectThread != null && connectThread.IsAlive)
 						{
-							connectThread.Abort();
+							connectThread.Interrupt();
 						}
 						
 						connectThread = new System.Threading.Thread(this.RunConnectionTest);
@@ -426,8 +393,6 @@ namespace Spectrum.Views
 			{
 				WinFiApp.LogException(className, WinFiApp.GetCallerName(), ex);
 			}
-
-			connectThread.Abort();
 		}
 
 		private void ConnectRuckusShell()
@@ -558,7 +523,7 @@ namespace Spectrum.Views
 
 				StringTable.Get(1626849322));
 
-				storyboard.Begin();
+				storyboard.Begin(this, true);
 			}
 			catch (System.Exception ex)
 			{
@@ -575,103 +540,11 @@ namespace Spectrum.Views
 
 				StringTable.Get(1626849322));
 
-				storyboard.Stop();
+				storyboard.Stop(this);
 			}
 			catch (System.Exception ex)
 			{
 				WinFiApp.LogException(className, WinFiApp.GetCallerName(), ex);
-			}
-		}
-
-		[DebuggerNonUserCode][System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-		public void InitializeComponent()
-		{
-			if (contentLoaded)
-			{
-				return;
-			}
-
-			contentLoaded = true;
-			System.Uri resourceLocator = new System.Uri(StringTable.Get(1626800016), System.UriKind.Relative);
-			System.Windows.Application.LoadComponent(this, resourceLocator);
-		}
-
-		[System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0"), 
-		EditorBrowsable(EditorBrowsableState.Never), DebuggerNonUserCode]
-		void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-		{
-			switch (connectionId)
-			{
-				case 1:
-					refreshButton = (System.Windows.Controls.Button) target;
-					refreshButton.Click += OnRefreshClick;
-					break;
-				case 2:
-					titleLabel = (System.Windows.Controls.Label) target;
-					break;
-				case 3:
-					nameTextBox = (System.Windows.Controls.TextBox) target;
-					break;
-				case 4:
-					descriptionTextBox = (System.Windows.Controls.TextBox) target;
-					break;
-				case 5:
-					ipTextBox = (System.Windows.Controls.TextBox) target;
-					break;
-				case 6:
-					portTextBox = (System.Windows.Controls.TextBox) target;
-					portTextBox.PreviewTextInput += OnPortPreviewTextInput;
-					break;
-				case 7:
-					userTextBox = (System.Windows.Controls.TextBox) target;
-					break;
-				case 8:
-					passwordBox = (System.Windows.Controls.PasswordBox) target;
-					break;
-				case 9:
-					modeLabel = (System.Windows.Controls.Label) target;
-					break;
-				case 10:
-					statusLabel = (System.Windows.Controls.Label) target;
-					break;
-				case 11:
-					extraPanel = (System.Windows.Controls.StackPanel) target;
-					break;
-				case 12:
-					ruckusGrid = (System.Windows.Controls.Grid) target;
-					break;
-				case 13:
-					setMonitorCommandTextBox = (System.Windows.Controls.TextBox) target;
-					break;
-				case 14:
-					changeChannelCommandTextBox = (System.Windows.Controls.TextBox) target;
-					break;
-				case 15:
-					channelsTextBox = (System.Windows.Controls.TextBox) target;
-					break;
-				case 16:
-					startCaptureCommandTextBox = (System.Windows.Controls.TextBox) target;
-					break;
-				case 17:
-					commandGrid = (System.Windows.Controls.Grid) target;
-					break;
-				case 18:
-					stopCaptureCommandTextBox = (System.Windows.Controls.TextBox) target;
-					break;
-				case 19:
-					connectButton = (System.Windows.Controls.Button) target;
-					connectButton.Click += OnConnectClick;
-					break;
-				case 20:
-					spinnerTransform = (System.Windows.Media.RotateTransform) target;
-					break;
-				case 21:
-					saveButton = (System.Windows.Controls.Button) target;
-					saveButton.Click += OnSaveClick;
-					break;
-				default:
-					contentLoaded = true;
-					break;
 			}
 		}
 
@@ -682,6 +555,14 @@ namespace Spectrum.Views
 			public string status;
 
 			public string message;
+
+			public void Apply()
+			{
+				owner.StopSpinner();
+				owner.connectButton.IsEnabled = owner.saveButton.IsEnabled = true;
+				owner.statusLabel.Content = message;
+				owner.statusLabel.Visibility = System.Windows.Visibility.Visible;
+			}
 		}
 
 		public delegate void StatusCallback(string status, string message);

@@ -73,7 +73,7 @@ public sealed class SshCaptureProvider : CaptureProviderBase
     try
     {
       if (this.readThread != (Thread) null && this.readThread.IsAlive)
-        this.readThread.Abort();
+        this.Is_Active = false;
       this.readThread = (Thread) null;
     }
     catch
@@ -82,7 +82,7 @@ public sealed class SshCaptureProvider : CaptureProviderBase
     try
     {
       if (this.parseThread != (Thread) null && this.parseThread.IsAlive)
-        this.parseThread.Abort();
+        this.Is_Active = false;
       this.parseThread = (Thread) null;
     }
     catch
@@ -133,20 +133,11 @@ public sealed class SshCaptureProvider : CaptureProviderBase
         this.SSHConfig.SshCommand_StartCapture = this.SSHConfig.SshCommand_StartCapture.Replace(string.Format(this.SSHConfig.SshCommand_ChangeChannel, (object) this.SSHConfig.Channels[0]) + StringTable.Get(1626847042), string.Empty);
       SshCommand sshCommand2 = this.SshClient.CreateCommand(string.Format(this.SSHConfig.SshCommand_ChangeChannel, (object) this.SSHConfig.Channels[0]) + StringTable.Get(1626847042) + this.SSHConfig.SshCommand_StartCapture);
       IAsyncResult asyncResult = sshCommand2.BeginExecute();
-      using (StreamReader streamReader = new StreamReader(sshCommand2.OutputStream))
-      {
-        do
-        {
-          Thread.Sleep(1);
-          if (streamReader.BaseStream.Length >= 256L)
-          {
-            byte[] buffer = new byte[256];
-            streamReader.BaseStream.Read(buffer, (int) streamReader.BaseStream.Position, 256);
-            this.byteBuffer.Append(buffer);
-          }
-        }
-        while (!asyncResult.IsCompleted || !streamReader.EndOfStream);
-      }
+      Stream output = sshCommand2.OutputStream;
+      byte[] buffer = new byte[256];
+      int count;
+      while (this.Is_Active && (count = output.Read(buffer, 0, buffer.Length)) > 0)
+        this.byteBuffer.Append(buffer[..count]);
     }
     catch
     {
@@ -166,7 +157,9 @@ public sealed class SshCaptureProvider : CaptureProviderBase
         if (this.globalHeader == null)
           this.globalHeader = this.ReadChunk();
 
-        this.packetBuffer.Enqueue(this.ReadPacket());
+        Packet packet = this.ReadPacket();
+        if (packet != null)
+          this.packetBuffer.Enqueue(packet);
       }
     }
     catch
@@ -180,7 +173,7 @@ public sealed class SshCaptureProvider : CaptureProviderBase
     try
     {
       PcapGlobalHeader localDataMain1 = (PcapGlobalHeader) null;
-      while (localDataMain1 == null)
+      while (localDataMain1 == null && this.Is_Active)
       {
         Thread.Sleep(1);
         if (this.byteBuffer.Count >= CaptureLimits.GlobalHeaderLength)
@@ -207,7 +200,7 @@ public sealed class SshCaptureProvider : CaptureProviderBase
       Packet localPacket = new Packet();
       short num = 0;
       bool flag = false;
-      while (!flag)
+      while (!flag && this.Is_Active)
       {
         Thread.Sleep(1);
         if (localPacket.packet_header == null)
@@ -236,7 +229,7 @@ public sealed class SshCaptureProvider : CaptureProviderBase
       }
       if (this.writeToFile)
         this.captureWriter.Write(localPacket.getRawData());
-      return localPacket;
+      return flag ? localPacket : (Packet) null;
     }
     catch
     {
@@ -308,9 +301,9 @@ public sealed class SshCaptureProvider : CaptureProviderBase
 
   private void CollectPackets()
   {
-    while (this.globalHeader == null)
+    while (this.globalHeader == null && this.Is_Active)
     {
-        // wait to get data
+        Thread.Sleep(1); // wait to get data
     }
     this.packetsByHash = new Dictionary<string, Packet>();
     foreach (int N in this.SSHConfig.Channels)

@@ -2,7 +2,6 @@ using Renci.SshNet;
 using Renci.SshNet.Common;
 using SharpPcap;
 using SharpPcap.LibPcap;
-using SharpPcap.Npcap;
 using PacketDotNet;
 using PacketDotNet.Ieee80211;
 using System;
@@ -250,11 +249,11 @@ public sealed class SshMonitorProvider : CaptureProviderBase
                 if (netDevice.Name == string.Format(@"udpdump://@{0}:2002", SSHConfig.IP))
                 {
                     // Register our handler function to the 'packet arrival' event
-                    NpcapDevice device = new NpcapDevice(netDevice);
+                    LibPcapLiveDevice device = new LibPcapLiveDevice(netDevice);
                     device.OnPacketArrival += new PacketArrivalEventHandler(CaptureDeviceOnPacketArrival);
 
                     // Open the device for capturing
-                    device.Open(OpenFlags.Promiscuous, 5000);
+                    device.Open(DeviceModes.Promiscuous, 5000);
                     device.StartCapture();
                     break;
                 }
@@ -273,14 +272,15 @@ public sealed class SshMonitorProvider : CaptureProviderBase
 
 
     /// <summary>Collect incoming radiotap packets</summary>
-    void CaptureDeviceOnPacketArrival(object sender, CaptureEventArgs e)
+    void CaptureDeviceOnPacketArrival(object sender, PacketCapture capture)
     {
-        if (e.Packet.LinkLayerType == LinkLayers.Ieee80211RadioTap)
+        RawCapture packet = capture.GetPacket();
+        if (packet.LinkLayerType == LinkLayers.Ieee80211RadioTap)
         {
             // Add packet into list
             lock (rawPackets)
             {
-                rawPackets.Add(e.Packet);
+                rawPackets.Add(packet);
             }
         }
     }
@@ -418,7 +418,7 @@ public sealed class SshMonitorProvider : CaptureProviderBase
 
                     if (Record)
                     {
-                        if (Spectrum.Views.WinFiApp.IsSupportedCommand("WiFi Scout Raw Feed"))
+                        if (Spectrum.Views.WinFiApp.IsSupportedCommand(StringTable.Get(1626863518)))
                         {
                             if (ap_List.Count > 0)
                             {

@@ -218,6 +218,13 @@ public sealed class SettingsManager {
     }
 
     /// <summary>
+    /// Drops the unsaved changes (an edited SSH connection whose test failed): reloads the settings file.
+    /// </summary>
+    public void ResetConnection() {
+        LoadSettings();
+    }
+
+    /// <summary>
     /// load saved settings
     /// </summary>
     public void LoadSettings() {

@@ -373,7 +373,7 @@ namespace Spectrum.Views
             {
                 if(IsP2 == true)
                 {
-                    System.Diagnostics.Process.Start(ResourceStrings.aca(1626804250));
+                    System.Diagnostics.Process.Start(new ProcessStartInfo(ResourceStrings.aca(1626804250)) { UseShellExecute = true });
                 }
             }
             catch (Exception ex)
