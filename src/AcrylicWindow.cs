@@ -18,7 +18,7 @@ namespace Spectrum.Views
         {
             WindowTracker.GetInstance().Register(this);
             SourceInitialized += new System.EventHandler(OnSourceInitialized);
-            WinFiApp.AddConnectionChanged(new WinFiApp.ConnectionChangedHandler(OnSettingsChanged));
+            WinFiApp.AddConnectionChanged(new WinFiApp.ConnectionChangedHandler(_ => OnSettingsChanged()));
             ApplyTint();
             WinFiApp.AddRefreshRequested(new WinFiApp.UpdateHandler(OnSettingsChanged));
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.ObjectModel;
-using NetworkWatcher;
 using Spectrum.Views;
 using CyviRex;
 

@@ -12,7 +12,6 @@ using WinFi.helper;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Threading;
-using NetworkWatcher;
 using System.Windows.Input;
 using System.Security.Cryptography;
 using HelixToolkit.Wpf;
