@@ -101,6 +101,14 @@ namespace Spectrum.Views
             return settingsHost;
         }
 
+        private static int displayMode;
+
+        /// <summary>The index of the view profile in use (Profiles[GetDisplayMode()]).</summary>
+        public static int GetDisplayMode()
+        {
+            return displayMode;
+        }
+
         /// <summary>
         /// Feature gate: the licence's feature flags, one per feature or tab name below.
         /// Names that are no licensed feature belong to every edition.

@@ -33,6 +33,12 @@ namespace Spectrum.Views
 			public static CustomPopupPlacementCallback placementCallback;
 
 			public static readonly CallbackCache Instance = new CallbackCache();
+
+			// Places the popup at the origin of its target.
+			public CustomPopupPlacement[] PlacePopup(Size popupSize, Size targetSize, Point offset)
+			{
+				return new CustomPopupPlacement[] { new CustomPopupPlacement() };
+			}
 		}
 	}
 }

@@ -23,4 +23,20 @@ public sealed class Dimensions
     {
         _Vertical = value;
     }
+
+    public int vg() => Horizontal();
+
+    public int vh() => Vertical();
+
+    public int GetLowerFrequency() => Horizontal();
+
+    public int GetUpperFrequency() => Vertical();
+
+    public void SetStart(int value) => Horizontal(value);
+
+    public void SetEnd(int value) => Vertical(value);
+
+    public void SetLowFrequency(int value) => Horizontal(value);
+
+    public void SetHighFrequency(int value) => Vertical(value);
 }

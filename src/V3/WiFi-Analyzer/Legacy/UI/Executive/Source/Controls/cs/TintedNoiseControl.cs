@@ -56,10 +56,10 @@ namespace Spectrum.Views
                             Opacity = TintOpacity
                         };
 
-                        l11iIi1i11l1 blureffect = new l11iIi1i11l1()
+                        System.Windows.Media.Effects.BlurEffect blureffect = new System.Windows.Media.Effects.BlurEffect()
                         {
                             Radius = 3,
-                            KernelType = l11iIi1i11l1.KernelType.Gaussian
+                            KernelType = System.Windows.Media.Effects.KernelType.Gaussian
                         };
 
                         rectangle_1.Effect = blureffect;
