@@ -7,17 +7,17 @@ using System.Text;
 using System.Windows;
 using SharpPcap;
 using PacketDotNet.Ieee80211;
-using CyviRex.WLAN;
-using CyviRex.Shared.PCAP.Elements;
-using CyviRex.Shared.WiFi.ieee80211.ie;
+using WinFi.WLAN;
+using WinFi.Shared.PCAP.Elements;
+using WinFi.Shared.WiFi.ieee80211.ie;
 
 public sealed partial class BeaconInfo
 {
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private CyviRex.WLAN.CyviRexBssEntry bssEntry;
+	private WinFi.WLAN.WinFiBssEntry bssEntry;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private CyviRex.Shared.PCAP.Packet packet;
+	private WinFi.Shared.PCAP.Packet packet;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private InformationElementParser.Settings settings;
@@ -196,12 +196,12 @@ public sealed partial class BeaconInfo
 
 	private double minMcs;
 
-	public BeaconInfo(CyviRex.WLAN.CyviRexBssEntry entry)
+	public BeaconInfo(WinFi.WLAN.WinFiBssEntry entry)
 	{
 		try
 		{
 			SetBssEntry(entry);
-			SetPacket((CyviRex.Shared.PCAP.Packet)null);
+			SetPacket((WinFi.Shared.PCAP.Packet)null);
 			SetCapabilityBytes(BitConverter.GetBytes(GetBssEntry().BaseEntry.capabilityInformation));
 
 			if (GetCapabilityBytes() == null)
@@ -213,7 +213,7 @@ public sealed partial class BeaconInfo
 
 			if (LicenseActivator.ActivationLevel2() == 2)
 			{
-				SetPacket(new CyviRex.Shared.PCAP.Packet());
+				SetPacket(new WinFi.Shared.PCAP.Packet());
 
 				GetPacket().radio_tap_header = new Radio_Tap_Header();
 
@@ -228,11 +228,11 @@ public sealed partial class BeaconInfo
 		}
 	}
 
-	public BeaconInfo(CyviRex.Shared.PCAP.Packet packet)
+	public BeaconInfo(WinFi.Shared.PCAP.Packet packet)
 	{
 		try
 		{
-			SetBssEntry((CyviRex.WLAN.CyviRexBssEntry)null);
+			SetBssEntry((WinFi.WLAN.WinFiBssEntry)null);
 			SetPacket(packet);
 			SetCapabilityBytes(GetPacket().CapabilityBytes);
 
@@ -258,15 +258,17 @@ public sealed partial class BeaconInfo
 	{
 		try
 		{
-			SetBssEntry((CyviRex.WLAN.CyviRexBssEntry)null);
+			SetBssEntry((WinFi.WLAN.WinFiBssEntry)null);
 
-			SetPacket(new CyviRex.Shared.PCAP.Packet());
+			SetPacket(new WinFi.Shared.PCAP.Packet());
 
-			GetPacket().radio_tap_header = new Radio_Tap_Header(radioPacket.Bytes);
+			GetPacket().radio_tap_header = new Radio_Tap_Header(radioPacket.HeaderData);
 
-			GetPacket().beacon_frame_header = new Beacon_Frame_Header(beaconFrame.Bytes);
+			GetPacket().beacon_frame_header = new Beacon_Frame_Header(WlanHelpers.SliceBytes(beaconFrame.HeaderData, 0, 36));
 
-			SetCapabilityBytes(BitConverter.GetBytes(beaconFrame.CapabilityInformationBytes));
+			GetPacket().data = WlanHelpers.SliceBytes(beaconFrame.HeaderData, 36, beaconFrame.HeaderData.Length - 36);
+
+			SetCapabilityBytes(BitConverter.GetBytes(beaconFrame.CapabilityInformation.Field));
 
 			if (GetCapabilityBytes() != null)
 			{
@@ -400,7 +402,7 @@ public sealed partial class BeaconInfo
 			}
 			else
 			{
-				SetHostTicks(GetPacket().Timespan);
+				SetHostTicks(GetPacket().packet_header != null ? (ulong)(GetPacket().packet_header.ts_sec * 10000000L + GetPacket().packet_header.ts_usec * 10L) : GetPacket().Timespan);
 			}
 
 			if (GetBssEntry() != null)
@@ -633,7 +635,7 @@ public sealed partial class BeaconInfo
 	{
 		try
 		{
-			SetIdHash((BSSID.ToString() + GetSsid() + CenterChannel.ToString()).GetHashCode());
+			SetIdHash(StableHash(BSSID.ToString() + GetSsid() + CenterChannel.ToString()));
 		}
 		catch (Exception x)
 		{
@@ -804,11 +806,11 @@ public sealed partial class BeaconInfo
 								{
 									Width = 3;
 								}
-								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.jqo() == 8)
+								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.jqo() is 8 or -8)
 								{
 									Width = 4;
 								}
-								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.jqo() >= 16)
+								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.jqo() is >= 16 or <= -16)
 								{
 									Width = 5;
 								}
@@ -915,11 +917,11 @@ public sealed partial class BeaconInfo
 									{
 										Width = 3;
 									}
-									else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.jqo() == 8)
+									else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.jqo() is 8 or -8)
 									{
 										Width = 4;
 									}
-									else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.jqo() >= 16)
+									else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.jqo() is >= 16 or <= -16)
 									{
 										Width = 5;
 									}
@@ -982,16 +984,16 @@ public sealed partial class BeaconInfo
 					}
 					else if (Width == 4)
 					{
-						if (GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cnh() != null)
+						if (GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cng() != null)
 						{
-							mcsSet = GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cnh();
+							mcsSet = GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cng();
 						}
 					}
 					else
 					{
-						if (GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cnj() != null)
+						if (GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cni() != null)
 						{
-							mcsSet = GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cnj();
+							mcsSet = GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cni();
 						}
 					}
 
@@ -1268,7 +1270,7 @@ public sealed partial class BeaconInfo
 				{
 					foreach (ieee80211_supported_rate supportedRate in GetSupportedRates())
 					{
-						GetMcsRates().Add((double)(supportedRate.rate / 1000));
+						GetMcsRates().Add(supportedRate.rate / 1000.0);
 					}
 
 					GetMcsRates().Sort();
@@ -1738,20 +1740,20 @@ public sealed partial class BeaconInfo
 		return sb.ToString();
 	}
 
-	public CyviRex.WLAN.CyviRexBssEntry GetBssEntry()
+	public WinFi.WLAN.WinFiBssEntry GetBssEntry()
 	{
 		return bssEntry;
 	}
-	public void SetBssEntry(CyviRex.WLAN.CyviRexBssEntry value)
+	public void SetBssEntry(WinFi.WLAN.WinFiBssEntry value)
 	{
 		bssEntry = value;
 	}
 
-	public CyviRex.Shared.PCAP.Packet GetPacket()
+	public WinFi.Shared.PCAP.Packet GetPacket()
 	{
 		return packet;
 	}
-	public void SetPacket(CyviRex.Shared.PCAP.Packet value)
+	public void SetPacket(WinFi.Shared.PCAP.Packet value)
 	{
 		packet = value;
 	}

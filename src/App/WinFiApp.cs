@@ -37,6 +37,8 @@ namespace Spectrum.Views
 
         public static readonly DateTime WindowsFileTimeEpoch = new DateTime(1601, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
+        private static readonly Dictionary<string, string> localStrings = new Dictionary<string, string>();
+
         /// <summary>The palette that the settings' colour indices point into.</summary>
         public static ObservableCollection<LegendItem> ThemeColors = new ObservableCollection<LegendItem>();
 
@@ -164,6 +166,12 @@ namespace Spectrum.Views
             return folder;
         }
         #endregion
+
+        /// <summary>AP names by BSSID, kept for beacons that do not name their AP.</summary>
+        public static Dictionary<string, string> GetLocalStrings()
+        {
+            return localStrings;
+        }
 
         #region Log
         private static readonly object logLock = new object();

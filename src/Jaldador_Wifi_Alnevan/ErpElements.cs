@@ -13,6 +13,8 @@ public static class ErpElements
 			Data = data;
 			Bits = WlanHelpers.ToBitArray(Data);
 		}
+
+		public bool imn() => Bits[2];
 	}
 
 	public class ieee80211_erp_information

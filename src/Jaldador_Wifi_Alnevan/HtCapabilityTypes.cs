@@ -100,6 +100,8 @@ public static partial class HtCapabilityTypes
 		{
 			return Bits[7];
 		}
+
+		public BitArray iiz => Bits;
 	}
 
 	public sealed class TxCapabilityInfo
@@ -207,6 +209,12 @@ public static partial class HtCapabilityTypes
 		{
 			return Bits[15];
 		}
+
+		public bool ijr() => ShortGiFor20Mhz();
+
+		public bool ijs() => ShortGiFor40Mhz();
+
+		public SecondaryChannelOffset? jnv() => ChannelWidth();
 	}
 
 	public sealed class ExtendedCapabilities
@@ -553,4 +561,75 @@ public static partial class HtCapabilityTypes
 			}
 		}
 	}
+
+	public enum SecondaryChannelOffset
+	{
+		None,
+		Both
+	}
+
+	public enum SmPowerSaveMode
+	{
+		Static,
+		Dynamic,
+		Reserved,
+		Disabled
+	}
+
+	public enum RxStbcMode
+	{
+		None,
+		One,
+		Two,
+		Three
+	}
+
+	public enum MpduDensityType
+	{
+		NoRestriction,
+		Quarter,
+		Half,
+		One,
+		Two,
+		Four,
+		Eight,
+		Sixteen
+	}
+
+	public enum PcoTransitionMode
+	{
+		None,
+		Us400,
+		Ms1_5,
+		Ms5
+	}
+
+	public enum McsFeedbackMode
+	{
+		None,
+		Reserved,
+		Unsolicited,
+		Both
+	}
+
+	// Two-bit codes of the transmit beamforming capabilities, read as numbers.
+	public enum ImplicitCalibrationMode { }
+
+	public enum CsiMode { }
+
+	public enum SteeringMode { }
+
+	public enum CsiAntennaMode { }
+
+	public enum MatrixMode { }
+
+	public enum ChannelEstimationMode { }
+
+	public enum SteeringAntennaMode { }
+
+	public enum GroupingType { }
+
+	public enum CsiNumberMode { }
+
+	public enum SteeringNumberMode { }
 }

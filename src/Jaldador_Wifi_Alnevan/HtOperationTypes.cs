@@ -23,6 +23,35 @@ public static partial class HtOperationTypes
 			Data = data;
 			Bits = WlanHelpers.ToBitArray(Data);
 		}
+
+		public BitArray InformationBits => Bits;
+
+		public SecondaryOffsetType? ilr()
+		{
+			if (!secondaryOffset.HasValue)
+			{
+				secondaryOffset = (SecondaryOffsetType)WlanHelpers.BitsToFirstByte(Bits, 0, 2);
+			}
+			return secondaryOffset;
+		}
+
+		public ChannelWidthType? joo()
+		{
+			if (!channelWidth.HasValue)
+			{
+				channelWidth = (ChannelWidthType)WlanHelpers.BitsToFirstByte(Bits, 2, 1);
+			}
+			return channelWidth;
+		}
+
+		public ProtectionType? jor()
+		{
+			if (!protection.HasValue)
+			{
+				protection = (ProtectionType)WlanHelpers.BitsToFirstByte(Bits, 8, 2);
+			}
+			return protection;
+		}
 	}
 
 	public class ieee80211_ht_opearation
@@ -75,5 +104,27 @@ public static partial class HtOperationTypes
 		{
 			Information_Element = ie;
 		}
+	}
+
+	public enum SecondaryOffsetType
+	{
+		None,
+		Above,
+		Reserved,
+		Below
+	}
+
+	public enum ChannelWidthType
+	{
+		Width20,
+		Any
+	}
+
+	public enum ProtectionType
+	{
+		None,
+		NonMember,
+		TwentyMhz,
+		NonHtMixed
 	}
 }

@@ -35,6 +35,26 @@ public static partial class MediaTypes
 			Bits = WlanHelpers.ToBitArray(Data);
 		}
 
+		public BitArray bdy => Bits;
+
+		public byte[] bdz => Data;
+
+		public StreamKind? bek() => stream1Kind ?? (stream1Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 0, 2));
+
+		public StreamKind? bel() => stream2Kind ?? (stream2Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 2, 2));
+
+		public StreamKind? bem() => stream3Kind ?? (stream3Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 4, 2));
+
+		public StreamKind? ben() => stream4Kind ?? (stream4Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 6, 2));
+
+		public StreamKind? beo() => stream5Kind ?? (stream5Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 8, 2));
+
+		public StreamKind? bep() => stream6Kind ?? (stream6Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 10, 2));
+
+		public StreamKind? beq() => stream7Kind ?? (stream7Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 12, 2));
+
+		public StreamKind? ber() => stream8Kind ?? (stream8Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 14, 2));
+
 		public int? Streams
 		{
 			get
@@ -78,5 +98,14 @@ public static partial class MediaTypes
 				return streamCount;
 			}
 		}
+	}
+
+	/// <summary>Maximum HE-MCS of one spatial stream (two bits of the HE-MCS map).</summary>
+	public enum StreamKind
+	{
+		Mcs0To7,
+		Mcs0To9,
+		Mcs0To11,
+		None
 	}
 }

@@ -92,5 +92,14 @@ public static partial class WifiRates
 		private int? streams = null;
 
 		public List<double> valueList;
+
+		/// <summary>The Rx MCS bitmask (bits 0-76).</summary>
+		public BitArray bvh() => cachedBits ?? (cachedBits = WlanHelpers.SliceBits(Bits, 0, 76));
+
+		public List<double> bvg
+		{
+			get => valueList;
+			set => valueList = value;
+		}
 	}
 }

@@ -704,7 +704,7 @@ public static class RateTable
 				Label = StringTable.aca(1626817512),
 				RateNone = 0.0,
 				Rate20MhzLong = 26.0,
-				Rate20MhzShort = 28.8,
+				Rate20MhzShort = 28.9,
 				Rate40MhzLong = 54.0,
 				Rate40MhzShort = 60.0,
 				Rate80MhzLong = 117.2,
@@ -852,9 +852,9 @@ public static class RateTable
 				Rate40MhzLong = 720.0,
 				Rate40MhzShort = 800.0,
 				Rate80MhzLong = 1560.0,
-				Rate80MhzShort = 1733.2,
+				Rate80MhzShort = 1733.3,
 				Rate160MhzLong = 3120.0,
-				Rate160MhzShort = 3466.8
+				Rate160MhzShort = 3466.7
 			}
 		}
 	};

@@ -430,7 +430,7 @@ public static class WlanHelpers
                 {
                     text += StringTable.aca(1626863249);
                 }
-                text = text + (supportedRate.rate / 1000).ToString() + (supportedRate.basic ? StringTable.aca(1626847530) : string.Empty);
+                text = text + (supportedRate.rate / 1000.0).ToString() + (supportedRate.basic ? StringTable.aca(1626847530) : string.Empty);
             }
         }
         catch (Exception)
@@ -452,7 +452,7 @@ public static class WlanHelpers
                     {
                         text += StringTable.aca(1626863249);
                     }
-                    text += (supportedRate.rate / 1000).ToString();
+                    text += (supportedRate.rate / 1000.0).ToString();
                 }
             }
         }
@@ -475,7 +475,7 @@ public static class WlanHelpers
                     {
                         text += StringTable.aca(1626863249);
                     }
-                    text += (supportedRate.rate / 1000).ToString();
+                    text += (supportedRate.rate / 1000.0).ToString();
                 }
             }
         }

@@ -21,6 +21,38 @@ public static partial class HeCapabilityTypes
 
             ThresholdBits = WlanHelpers.ToBitArray(ThresholdBytes);
         }
+
+        public BitArray ist => ThresholdBits;
+
+        /// <summary>NSTS (number of spatial streams - 1), bits 0-2.</summary>
+        public int isx() => WlanHelpers.BitsToFirstByte(ThresholdBits, 0, 3);
+
+        /// <summary>
+        /// One list per spatial stream with one PPET16/PPET8 pair (6 bits) per RU size set in the RU index
+        /// bitmask (bits 3-6), after the 7-bit header.
+        /// </summary>
+        public List<PpeEntryList> jpu()
+        {
+            if (PPEThresholds == null)
+            {
+                PPEThresholds = new List<PpeEntryList>();
+                int offset = 7;
+                for (int nss = 0; nss <= isx(); nss++)
+                {
+                    PpeEntryList list = new PpeEntryList(nss);
+                    for (int ru = 0; ru < 4; ru++)
+                    {
+                        if (ThresholdBits[3 + ru] && offset + 6 <= ThresholdBits.Length)
+                        {
+                            list.isn().Add(new PpeEntry(WlanHelpers.BitsToFirstByte(ThresholdBits, offset, 6), ru));
+                            offset += 6;
+                        }
+                    }
+                    PPEThresholds.Add(list);
+                }
+            }
+            return PPEThresholds;
+        }
     }
 
     public sealed class PpeEntryList
@@ -33,6 +65,8 @@ public static partial class HeCapabilityTypes
         {
             Limit = limit;
         }
+
+        public List<PpeEntry> isn() => entries ?? (entries = new List<PpeEntry>());
     }
 
     public sealed class PpeEntry
@@ -53,5 +87,11 @@ public static partial class HeCapabilityTypes
 
             Slot = slot;
         }
+
+        /// <summary>PPET16, bits 0-2.</summary>
+        public int isr() => WlanHelpers.BitsToFirstByte(EntryBits, 0, 3);
+
+        /// <summary>PPET8, bits 3-5.</summary>
+        public int iss() => WlanHelpers.BitsToFirstByte(EntryBits, 3, 3);
     }
 }

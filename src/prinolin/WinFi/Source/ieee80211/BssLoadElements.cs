@@ -20,9 +20,9 @@ public static class BssLoadElements
         {
             get
             {
-                if (!stationCount.HasValue && Information_Element.ItsData.Length >= 1)
+                if (!stationCount.HasValue && Information_Element.ItsData.Length >= 2)
                 {
-                    stationCount = Information_Element.ItsData[0];
+                    stationCount = BitConverter.ToUInt16(Information_Element.ItsData, 0);
                 }
                 return stationCount;
             }

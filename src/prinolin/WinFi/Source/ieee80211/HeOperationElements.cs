@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 
 public static partial class HeOperationElements
@@ -12,6 +13,12 @@ public static partial class HeOperationElements
             bssColorBytes = bytes;
             bssColorBits = WlanHelpers.ToBitArray(bssColorBytes);
         }
+
+        public int ihq() => WlanHelpers.BitsToFirstByte(bssColorBits, 0, 6);
+
+        public bool jnn() => bssColorBits[6];
+
+        public bool ihr() => bssColorBits[7];
     }
 
     public sealed partial class HeOperationParameters
@@ -24,6 +31,28 @@ public static partial class HeOperationElements
             operationBytes = bytes;
             operationBits = WlanHelpers.ToBitArray(operationBytes);
         }
+
+        public int ihw() => WlanHelpers.BitsToFirstByte(operationBits, 0, 3);
+
+        public bool jno() => operationBits[3];
+
+        public int jnp() => BitConverter.ToUInt16(WlanHelpers.BitsToBytes(operationBits, 4, 10), 0);
+
+        public bool ihx() => operationBits[14];
+
+        public bool ihy() => operationBits[15];
+
+        public bool ihz() => operationBits[16];
+
+        public bool iia() => operationBits[17];
+
+        public byte[] jnq() => WlanHelpers.BitsToBytes(operationBits, 18, 6);
+
+        public bool HasVhtOperationInformation() => ihx();
+
+        public bool HasCoHostedBss() => ihy();
+
+        public bool HasSixGhzOperationInformation() => iia();
     }
 
     public sealed class SixGhzOperationInformation
@@ -36,6 +65,20 @@ public static partial class HeOperationElements
             sixGhzBytes = bytes;
             sixGhzBits = WlanHelpers.ToBitArray(sixGhzBytes);
         }
+
+        public BitArray iib => sixGhzBits;
+
+        public int iie() => sixGhzBytes[0];
+
+        public SixGhzControl jnr() => control ?? (control = new SixGhzControl(WlanHelpers.SliceBytes(sixGhzBytes, 1, 1)));
+
+        private SixGhzControl control;
+
+        public int? iif() => sixGhzBytes[2];
+
+        public int? iig() => sixGhzBytes[3];
+
+        public int? iih() => sixGhzBytes[4];
     }
 
     public sealed class SixGhzControl
@@ -48,6 +91,12 @@ public static partial class HeOperationElements
             controlBytes = bytes;
             controlBits = WlanHelpers.ToBitArray(controlBytes);
         }
+
+        public BitArray iii => controlBits;
+
+        public int iik() => WlanHelpers.BitsToFirstByte(controlBits, 0, 2);
+
+        public bool jns() => controlBits[2];
     }
 
     public class ieee80211_he_opearation

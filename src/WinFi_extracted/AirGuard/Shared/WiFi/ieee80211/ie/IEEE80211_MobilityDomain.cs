@@ -51,5 +51,9 @@ public static class MobilityDomains
 			Octets = data;
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
+
+		public BitArray itd => Bits;
+
+		public bool itf() => Bits[0];
 	}
 }

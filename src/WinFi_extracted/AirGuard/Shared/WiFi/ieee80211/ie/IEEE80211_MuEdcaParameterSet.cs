@@ -107,6 +107,20 @@ public static class MuEdcaParameters
 			Octets = data;
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
+
+		public BitArray its => Bits;
+
+		public byte[] itt => Octets;
+
+		public int itu() => WlanHelpers.BitsToFirstByte(Bits, 0, 4);
+
+		public bool jpy() => Bits[4];
+
+		public bool itv() => Bits[5];
+
+		public bool itw() => Bits[6];
+
+		public bool itx() => Bits[7];
 	}
 
 	public sealed class AcParameterField
@@ -122,6 +136,15 @@ public static class MuEdcaParameters
 			Octets = data;
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
+
+		/// <summary>ACI/AIFSN octet.</summary>
+		public MuEdcaOctetField itq() => ecwField ?? (ecwField = new MuEdcaOctetField(WlanHelpers.SliceBytes(Octets, 0, 1)));
+
+		/// <summary>ECWmin/ECWmax octet.</summary>
+		public byte jpx() => Octets[1];
+
+		/// <summary>MU EDCA timer.</summary>
+		public byte itr() => Octets[2];
 	}
 
 	public sealed class MuEdcaOctetField
@@ -135,5 +158,13 @@ public static class MuEdcaParameters
 			Octets = data;
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
+
+		public int itl() => WlanHelpers.BitsToFirstByte(Bits, 0, 4);
+
+		public bool jpv() => Bits[4];
+
+		public int itm() => WlanHelpers.BitsToFirstByte(Bits, 5, 2);
+
+		public bool jpw() => Bits[7];
 	}
 }

@@ -14,7 +14,7 @@ public static class PowerCapabilities
 			{
 				if (!minimumTransmitPower.HasValue && Information_Element.ItsData.Length > 0)
 				{
-					minimumTransmitPower = Information_Element.ItsData[0];
+					minimumTransmitPower = (sbyte)Information_Element.ItsData[0];
 				}
 				return minimumTransmitPower;
 			}
@@ -26,7 +26,7 @@ public static class PowerCapabilities
 			{
 				if (!maximumTransmitPower.HasValue && Information_Element.ItsData.Length > 1)
 				{
-					maximumTransmitPower = Information_Element.ItsData[1];
+					maximumTransmitPower = (sbyte)Information_Element.ItsData[1];
 				}
 				return maximumTransmitPower;
 			}

@@ -134,6 +134,10 @@ public static class RsnElements
 				if (groupManagementCipherSuite == null && AKMSuiteCount.HasValue)
 				{
 					int num = 4 + 4 + 4 * PairwiseCipherSuiteCount.Value + 2 + 4 * AKMSuiteCount.Value + 2;
+					if (Information_Element.ItsData.Length >= num + 2)
+					{
+						num += 2 + 16 * BitConverter.ToUInt16(Information_Element.ItsData, num);
+					}
 					if (Information_Element.ItsData.Length >= num + 4)
 					{
 						groupManagementCipherSuite = new CipherSuiteField(WlanHelpers.SliceBytes(Information_Element.ItsData, num, 4));
@@ -165,6 +169,11 @@ public static class RsnElements
 			Octets = data;
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
+
+		/// <summary>The suite's OUI as "00-0F-AC".</summary>
+		public string iwh() => oui ?? (oui = BitConverter.ToString(Octets, 0, 3));
+
+		public int? jqj() => suiteType ?? (suiteType = Octets[3]);
 	}
 
 	public sealed class CipherSuiteField
@@ -182,6 +191,11 @@ public static class RsnElements
 			Octets = data;
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
+
+		/// <summary>The suite's OUI as "00-0F-AC".</summary>
+		public string iwm() => oui ?? (oui = BitConverter.ToString(Octets, 0, 3));
+
+		public int? jqk() => suiteType ?? (suiteType = Octets[3]);
 	}
 
 	public sealed class AkmSuiteListField
@@ -229,6 +243,16 @@ public static class RsnElements
 			Octets = data;
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
+
+		public BitArray iwn => Bits;
+
+		public byte[] iwo => Octets;
+
+		/// <summary>Management frame protection required.</summary>
+		public bool iwu() => Bits[6];
+
+		/// <summary>Management frame protection capable.</summary>
+		public bool iwv() => Bits[7];
 	}
 
 	public sealed class PairwiseCipherSuiteListField

@@ -95,7 +95,7 @@ public static partial class SpatialReuse
 				if (srgBssColorBitmapValue == null && ieee80211_spatial_reuse_parameter_set_sr_control_field.ium())
 				{
 					srgBssColorBitmapValue = new BitArray(8);
-					srgBssColorBitmapValue = WlanHelpers.ToBitArray(WlanHelpers.SliceBytes(Information_Element.ItsData, ieee80211_spatial_reuse_parameter_set_sr_control_field.iul() ? 5 : 4, 2));
+					srgBssColorBitmapValue = WlanHelpers.ToBitArray(WlanHelpers.SliceBytes(Information_Element.ItsData, ieee80211_spatial_reuse_parameter_set_sr_control_field.iul() ? 5 : 4, 8));
 				}
 				return srgBssColorBitmapValue;
 			}
@@ -108,7 +108,7 @@ public static partial class SpatialReuse
 				if (srgPartialBssidBitmapValue == null && ieee80211_spatial_reuse_parameter_set_sr_control_field.ium())
 				{
 					srgPartialBssidBitmapValue = new BitArray(8);
-					srgPartialBssidBitmapValue = WlanHelpers.ToBitArray(WlanHelpers.SliceBytes(Information_Element.ItsData, ieee80211_spatial_reuse_parameter_set_sr_control_field.iul() ? 6 : 5, 2));
+					srgPartialBssidBitmapValue = WlanHelpers.ToBitArray(WlanHelpers.SliceBytes(Information_Element.ItsData, ieee80211_spatial_reuse_parameter_set_sr_control_field.iul() ? 13 : 12, 8));
 				}
 				return srgPartialBssidBitmapValue;
 			}
@@ -133,5 +133,19 @@ public static partial class SpatialReuse
 			Octets = data;
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
+
+		public BitArray iug => Bits;
+
+		public bool iuj() => Bits[0];
+
+		public bool iuk() => Bits[1];
+
+		public bool iul() => Bits[2];
+
+		public bool ium() => Bits[3];
+
+		public bool iun() => Bits[4];
+
+		public byte[] jpz() => rawValue ?? (rawValue = WlanHelpers.BitsToBytes(Bits, 5, 3));
 	}
 }

@@ -85,5 +85,7 @@ public static class TrafficIndication
 			Octets = data;
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
+
+		public BitArray iuv => Bits;
 	}
 }

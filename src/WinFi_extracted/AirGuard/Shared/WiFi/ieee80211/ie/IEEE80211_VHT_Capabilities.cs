@@ -67,5 +67,9 @@ public static partial class VhtElements
 			Octets = data;
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
+
+		public bool jqe() => Bits[5];
+
+		public bool ivp() => Bits[6];
 	}
 }

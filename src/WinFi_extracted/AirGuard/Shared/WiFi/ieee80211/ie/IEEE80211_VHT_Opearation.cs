@@ -57,5 +57,44 @@ public static partial class VhtOperationElements
 			Octets = data;
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
+
+		public VhtChannelWidth? ixs()
+		{
+			if (!channelWidth.HasValue)
+			{
+				channelWidth = (VhtChannelWidth)Octets[0];
+			}
+			return channelWidth;
+		}
+
+		public int? jqo()
+		{
+			if (!centerFrequencySegment0.HasValue)
+			{
+				centerFrequencySegment0 = Octets[1];
+			}
+			return centerFrequencySegment0;
+		}
+
+		public int? ixt()
+		{
+			if (!centerFrequencySegment1.HasValue)
+			{
+				centerFrequencySegment1 = Octets[2];
+			}
+			return centerFrequencySegment1;
+		}
+
+		public int? GetCenterFrequency() => jqo();
+
+		public int? GetSecondaryChannel() => ixt();
+	}
+
+	public enum VhtChannelWidth
+	{
+		Width20Or40,
+		Width80,
+		Width160,
+		Width80Plus80
 	}
 }

@@ -1,0 +1,141 @@
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>VHT Rx STBC (VHT capabilities bits 8-10), read as a number.</summary>
+public enum uu
+{
+}
+
+/// <summary>VHT link adaptation capable (VHT capabilities bits 26-27).</summary>
+public enum uv
+{
+	NoFeedback,
+	Reserved,
+	Unsolicited,
+	Both
+}
+
+/// <summary>The VHT-MCS map (16 bits, 2 per spatial stream).</summary>
+public static class bi
+{
+	/// <summary>Maximum VHT-MCS of one spatial stream.</summary>
+	public enum bj
+	{
+		Mcs0To7,
+		Mcs0To8,
+		Mcs0To9,
+		NotSupported
+	}
+
+	public sealed class RawFrame
+	{
+		public BitArray aat;
+
+		public RawFrame(byte[] bytes)
+		{
+			aat = WlanHelpers.ToBitArray(bytes);
+		}
+
+		private bj? Stream(int index) => (bj)WlanHelpers.BitsToFirstByte(aat, 2 * index, 2);
+
+		public bj? abc() => Stream(0);
+
+		public bj? abd() => Stream(1);
+
+		public bj? abe() => Stream(2);
+
+		public bj? abf() => Stream(3);
+	}
+}
+
+/// <summary>The VHT supported MCS and NSS set of the VHT capabilities (8 bytes).</summary>
+public static class dk
+{
+	public sealed class McsNssSet
+	{
+		public BitArray Bits;
+
+		private readonly byte[] bytes;
+
+		/// <summary>The VHT rates (Mb/s) of the Rx map, as BeaconInfo computes them.</summary>
+		public List<double> alz;
+
+		private int? streams;
+
+		public McsNssSet(byte[] bytes)
+		{
+			this.bytes = bytes;
+			Bits = WlanHelpers.ToBitArray(bytes);
+		}
+
+		public bi.RawFrame GetRxMcsMap() => new bi.RawFrame(WlanHelpers.SliceBytes(bytes, 0, 2));
+
+		public bi.RawFrame GetTxMcsMap() => new bi.RawFrame(WlanHelpers.SliceBytes(bytes, 4, 2));
+
+		public bi.RawFrame iys() => GetRxMcsMap();
+
+		/// <summary>The highest spatial stream that the Rx map supports.</summary>
+		public int? Streams
+		{
+			get
+			{
+				if (streams == null)
+				{
+					streams = 0;
+					for (int i = 0; i < 8; i++)
+					{
+						if (WlanHelpers.BitsToFirstByte(Bits, 2 * i, 2) != 3)
+						{
+							streams = i + 1;
+						}
+					}
+				}
+				return streams;
+			}
+		}
+	}
+}
+
+/// <summary>The HE supported MCS and NSS set of the HE capabilities.</summary>
+public static class FrameCodecs
+{
+	public sealed class FrameData
+	{
+		public byte[] rawBytes;
+
+		private readonly bool has160;
+
+		private readonly bool has80p80;
+
+		private readonly MediaTypes.MediaReader[] maps = new MediaTypes.MediaReader[6];
+
+		public FrameData(byte[] data, bool has160, bool has80p80)
+		{
+			rawBytes = data;
+			this.has160 = has160;
+			this.has80p80 = has80p80;
+		}
+
+		// The maps in their order: Rx and Tx up to 80 MHz, 160 MHz when present, 80+80 MHz when present.
+		private MediaTypes.MediaReader Map(int index, bool present, int offset)
+		{
+			if (present && maps[index] == null && rawBytes.Length >= offset + 2)
+			{
+				maps[index] = new MediaTypes.MediaReader(WlanHelpers.SliceBytes(rawBytes, offset, 2));
+			}
+			return present ? maps[index] : null;
+		}
+
+		public MediaTypes.MediaReader cne() => Map(0, true, 0);
+
+		public MediaTypes.MediaReader cnf() => Map(1, true, 2);
+
+		public MediaTypes.MediaReader cng() => Map(2, has160, 4);
+
+		public MediaTypes.MediaReader cnh() => Map(3, has160, 6);
+
+		public MediaTypes.MediaReader cni() => Map(4, has80p80, has160 ? 8 : 4);
+
+		public MediaTypes.MediaReader cnj() => Map(5, has80p80, has160 ? 10 : 6);
+	}
+}
