@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
     private static string LogSource;
 
