@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text;
 using Spectrum.Views;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
     #region Element
     public static TreeNodeViewModel BuildCapabilityTree(RadioMeasurements.ieee80211_rm_enabled_capabilities capabilities)
@@ -199,7 +199,7 @@ public sealed partial class ElementTreeBuilder
                         }
                         else if (item.ItsNumber == 48)
                         {
-                            children.Add(BuildRsnNode(item));
+                            children.Add(BuildRsnElementNode(item));
                         }
                         else if (item.ItsNumber == 50)
                         {
@@ -207,7 +207,7 @@ public sealed partial class ElementTreeBuilder
                         }
                         else if (item.ItsNumber == 51)
                         {
-                            children.Add(BuildApChannelReportNode(item));
+                            children.Add(BuildByteListNode(item));
                         }
                         else if (item.ItsNumber == 54)
                         {
@@ -215,7 +215,7 @@ public sealed partial class ElementTreeBuilder
                         }
                         else if (item.ItsNumber == 59)
                         {
-                            children.Add(BuildOperatingClassesNode(item));
+                            children.Add(BuildDataPrefixNode(item));
                         }
                         else if (item.ItsNumber == 60)
                         {

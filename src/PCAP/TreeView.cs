@@ -1,11 +1,11 @@
 using System;
 using System.Collections.ObjectModel;
 using Spectrum.Views;
-using CyviRex;
+using WinFi;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
-	private static TreeNodeViewModel BuildExtendedNode(CyviRex.Shared.PCAP.Elements.Radio_Tap_Header.ExtendedFields fields)
+	private static TreeNodeViewModel BuildExtendedNode(WinFi.Shared.PCAP.Elements.Radio_Tap_Header.ExtendedFields fields)
 	{
 		TreeNodeViewModel node = new TreeNodeViewModel();
 		try
@@ -209,7 +209,7 @@ public sealed partial class ElementTreeBuilder
 		return node;
 	}
 
-	private static TreeNodeViewModel BuildHtNode(CyviRex.Shared.PCAP.Elements.Radio_Tap_Header.HtFields fields)
+	private static TreeNodeViewModel BuildHtNode(WinFi.Shared.PCAP.Elements.Radio_Tap_Header.HtFields fields)
 	{
 		TreeNodeViewModel node = new TreeNodeViewModel();
 		try
@@ -332,7 +332,7 @@ public sealed partial class ElementTreeBuilder
 		return node;
 	}
 
-	private static TreeNodeViewModel BuildTimestampNode(CyviRex.Shared.PCAP.Elements.Radio_Tap_Header.AmpduField field)
+	private static TreeNodeViewModel BuildTimestampNode(WinFi.Shared.PCAP.Elements.Radio_Tap_Header.AmpduField field)
 	{
 		TreeNodeViewModel node = new TreeNodeViewModel();
 		try
@@ -382,7 +382,7 @@ public sealed partial class ElementTreeBuilder
 		try
 		{
 			int num = 1;
-			foreach (CyviRex.Shared.PCAP.Elements.Radio_Tap_Header.PresentField presentField in model.Packet.radio_tap_header.presentFlags)
+			foreach (WinFi.Shared.PCAP.Elements.Radio_Tap_Header.PresentField presentField in model.Packet.radio_tap_header.presentFlags)
 			{
 				observableCollection.Add(ElementTreeBuilder.BuildPresentNode(presentField, string.Format(StringTable.Get(1626756537), num), ElementTreeBuilder.BaseId + 5 + num));
 				num++;
@@ -395,7 +395,7 @@ public sealed partial class ElementTreeBuilder
 		return observableCollection;
 	}
 
-	private static TreeNodeViewModel BuildPresentNode(CyviRex.Shared.PCAP.Elements.Radio_Tap_Header.PresentField field, string name, int id)
+	private static TreeNodeViewModel BuildPresentNode(WinFi.Shared.PCAP.Elements.Radio_Tap_Header.PresentField field, string name, int id)
 	{
 		TreeNodeViewModel result = new TreeNodeViewModel();
 		try

@@ -509,7 +509,7 @@ namespace Spectrum.Views
 									{
 										_child.Details = ElementTreeBuilder.BuildByteNode(_wm.Packet.beacon_frame_header.bytes[0]).Details;
 									}
-									else if (_child.ID == ElementTreeBuilder.Value047)
+									else if (_child.ID == ElementTreeBuilder.Value045)
 									{
 										_child.Details = ElementTreeBuilder.FormatFrameControlBits(_wm.Packet.beacon_frame_header.ControlFieldBits);
 										_child.Children = ElementTreeBuilder.BuildFrameControlFieldNodes(_wm.Packet.beacon_frame_header.ControlFieldBits);
@@ -538,11 +538,11 @@ namespace Spectrum.Views
 									{
 										_child.Details = ElementTreeBuilder.BuildAddress3Node(_wm.Packet.beacon_frame_header.bytes).Details;
 									}
-									if (_child.ID == ElementTreeBuilder.Value045)
+									if (_child.ID == ElementTreeBuilder.Value046)
 									{
 										_child.Details = ElementTreeBuilder.BuildSequenceControlNode(_wm.Packet.beacon_frame_header.bytes).Details;
 									}
-									if (_child.ID == ElementTreeBuilder.Value046)
+									if (_child.ID == ElementTreeBuilder.Value047)
 									{
 										_child.Details = ElementTreeBuilder.BuildQosControlNode(_wm.Packet.beacon_frame_header.bytes).Details;
 									}
@@ -563,7 +563,7 @@ namespace Spectrum.Views
 			{
 				if (viewModel is not null)
 				{
-					var _node_0 = viewModel.List.Where(_ => _.ID == ElementTreeBuilder.Value051).FirstOrDefault();
+					var _node_0 = viewModel.List.Where(_ => _.ID == ElementTreeBuilder.Value080).FirstOrDefault();
 					if (_node_0 != null)
 					{
 						foreach (var _node in _node_0.Children)

@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using Spectrum.Views;
 using WinFi;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
     #region Internal methods
 

@@ -1,11 +1,11 @@
-using InformationElements;
+using static InformationElements;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using WinFi;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
 	public static ObservableCollection<TreeNodeViewModel> CreateRootNodes(ElementData.InformationElementEntry entry)
 	{

@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using Spectrum.Views;
 using WinFi;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
     public static string JoinNonEmptyParts(string packetTag, string encapType, string encapLink, string ipSource, string ipDest, string portSource, string portDest, string appTag, string appInfo, string extraInfo)
     {
@@ -79,7 +79,7 @@ public sealed partial class ElementTreeBuilder
 
             bool hasFlag05 = proto_Radio.Flag05(); if (hasFlag05)
             {
-                tagList.Add(TextValue606);
+                tagList.Add(Text606);
             }
 
             bool hasFlag06 = proto_Radio.Flag06(); if (hasFlag06)
@@ -119,7 +119,7 @@ public sealed partial class ElementTreeBuilder
 
             bool hasFlag13 = proto_Radio.Flag13(); if (hasFlag13)
             {
-                tagList.Add(TextValue616);
+                tagList.Add(Text616);
             }
 
             bool hasFlag14 = proto_Radio.Flag14(); if (hasFlag14)

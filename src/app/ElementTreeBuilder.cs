@@ -5,7 +5,7 @@ using Spectrum.Views;
 using WinFi.Shared.PCAP;
 using WinFi.Shared.PCAP.Elements;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
   public static ObservableCollection<TreeNodeViewModel> BuildBssDetails (
     WinFi.WiFi_Model model)

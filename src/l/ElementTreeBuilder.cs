@@ -5,7 +5,7 @@ using Spectrum.Views;
 using WinFi;
 
 #nullable disable
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
   public static string FormatHtCapabilityInfo(WiFi_Model wiFiModel, int field)
   {

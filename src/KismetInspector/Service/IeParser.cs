@@ -5,7 +5,7 @@ using Spectrum.Views;
 using WinFi;
 using WinFi.Shared.WiFi.ieee80211.ie;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
 	public static ObservableCollection<TreeNodeViewModel> BuildAselCapabilityNodes(WiFi_Model model)
 	{

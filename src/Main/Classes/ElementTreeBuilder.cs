@@ -7,7 +7,7 @@ using System.Text;
 using Spectrum.Views;
 
 //this is a class to hold static methods and variables for information elements
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
     public static string SummarizeElement(InformationElements.InformationElement data)
     {

@@ -5,7 +5,7 @@ using System.Collections.ObjectModel;
 using Spectrum.Views;
 using WinFi;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
     public static void AddOperationNodes(WiFi_Model model, InformationElements.InformationElement element, int index, ref ObservableCollection<TreeNodeViewModel> items, string heDetails, string bssColorDetails, string mcsDetails)
     {

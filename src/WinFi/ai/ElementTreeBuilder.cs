@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Spectrum.Views;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
     public static string FormatCapabilityField(VhtElements.ieee80211_vht_capabilities capabilities, int frame)
     {
@@ -389,7 +389,7 @@ public sealed partial class ElementTreeBuilder
         }
         return result;
     }
-    public static string FormatMcsField(McsNssSet mcsNssSet, int frame)
+    public static string FormatMcsField(dk.McsNssSet mcsNssSet, int frame)
     {
         string result = string.Empty;
         try

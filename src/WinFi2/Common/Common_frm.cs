@@ -5,7 +5,7 @@ using System.Collections.ObjectModel;
 using WinFi;
 using static Spectrum.Views.WinFiApp;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
     public static string CountryInfoText(CountryElements.ieee80211_country country)
     {
@@ -479,7 +479,7 @@ public sealed partial class ElementTreeBuilder
             items.Add(new TreeNodeViewModel() { ID = McsSetId, Name = McsSetName, Details = StringTable.Get(1626751178), Children = BuildTopLevelItems(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_mcs_set, model.Streams.ToString() + StringTable.Get(1626751192)), IENumberVisibility = false, LengthVisibility = false });
             items.Add(new TreeNodeViewModel() { ID = FourthSectionId, Name = FourthSectionName, Details = DescribeExtendedCapabilities(element), Children = BuildExtendedCapabilityItems(model), IENumberVisibility = false, LengthVisibility = false });
             items.Add(new TreeNodeViewModel() { ID = BeamingId, Name = BeamingName, Details = string.Empty, Children = BuildMcsSetItems(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_transform_beaming_capabilities.Bits), IENumberVisibility = false, LengthVisibility = false });
-            items.Add(new TreeNodeViewModel() { ID = LastSectionId, Name = LastSectionName, Details = string.Empty, Children = BuildLastSectionItems(model), IENumberVisibility = false, LengthVisibility = false });
+            items.Add(new TreeNodeViewModel() { ID = LastSectionId, Name = LastSectionName, Details = string.Empty, Children = BuildAselCapabilityNodes(model), IENumberVisibility = false, LengthVisibility = false });
             items.Add(CreateBytesItem(element.ItsData, StringTable.Get(1626755966)));
         }
         catch (Exception ex)

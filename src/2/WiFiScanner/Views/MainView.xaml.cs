@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Spectrum.Views;
 
-public sealed partial class ElementTreeBuilder {
+public static partial class ElementTreeBuilder {
 
     public static void BuildHeCapabilityNodes(WinFi.WiFi_Model model, InformationElements.InformationElement element, int level, ref ObservableCollection<TreeNodeViewModel> items, string macDetails, string spareDetails, string phyBit0Details, string channelWidthDetails, string phyBytes1To2Details, string phyBytes3To4Details, string phyBytes5To6Details, string phyBytes7To8Details, string phyBytes9To10Details, string extraDetails) {
         int[] mcsLabelIds = { 1626755503, 1626752801, 1626756933, 1626757027, 1626752783, 1626750704, 1626757089, 1626754124 };

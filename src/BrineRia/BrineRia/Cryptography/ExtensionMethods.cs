@@ -276,15 +276,15 @@ public static partial class ElementTreeBuilder
                 else if (item.ItsNumber == 45)
                     list.Add(WiFiModelNode(my_wifi, item));
                 else if (item.ItsNumber == 48)
-                    list.Add(BuildRsnNode(item));
+                    list.Add(BuildRsnElementNode(item));
                 else if (item.ItsNumber == 50)
                     list.Add(BuildExtendedSupportedRatesNode(item));
                 else if (item.ItsNumber == 51)
-                    list.Add(BuildApChannelReportNode(item));
+                    list.Add(BuildByteListNode(item));
                 else if (item.ItsNumber == 54)
                     list.Add(BuildMobilityDomainNode(item));
                 else if (item.ItsNumber == 59)
-                    list.Add(BuildOperatingClassesNode(item));
+                    list.Add(BuildDataPrefixNode(item));
                 else if (item.ItsNumber == 60)
                     list.Add(ParseElement(item));
                 else if (item.ItsNumber == 61)

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Collections.ObjectModel;
 using Spectrum.Views;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
     #region Parsers
 

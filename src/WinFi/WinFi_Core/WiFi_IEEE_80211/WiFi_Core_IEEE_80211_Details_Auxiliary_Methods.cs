@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using WinFi;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
 	public static void AddMuEdcaNodes(WiFi_Model model, InformationElements.InformationElement informationElement, int elementIndex, ref ObservableCollection<TreeNodeViewModel> nodes)
 	{

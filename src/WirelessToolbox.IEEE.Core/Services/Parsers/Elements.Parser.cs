@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.ObjectModel;
 
-public sealed partial class ElementTreeBuilder {
+public static partial class ElementTreeBuilder {
 	public static ObservableCollection<TreeNodeViewModel> BuildRequestNodes(InformationElements.InformationElement ie) {
 		var list = new ObservableCollection<TreeNodeViewModel>();
 		try {

@@ -8,7 +8,7 @@ using System.Net.Http;
 using System.Windows;
 using System.Windows.Controls;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
     public static TreeNodeViewModel ParseElement(InformationElements.InformationElement element)
     {
@@ -60,19 +60,19 @@ public sealed partial class ElementTreeBuilder
                     CreateBitmaskItem(0,
                         string.Format(StringTable.Get(1626752071),
                         WlanHelpers.FormatYesNo(bits[7]), WlanHelpers.FormatYesNo(bits[6]), WlanHelpers.FormatYesNo(bits[5]), WlanHelpers.FormatYesNo(bits[4]), WlanHelpers.FormatYesNo(bits[3]), WlanHelpers.FormatYesNo(bits[2]), WlanHelpers.FormatYesNo(bits[1]), WlanHelpers.FormatYesNo(bits[0])),
-                        DescribeOctetBits(bits, 0)),
+                        DescribeOctet(bits, 0)),
                     CreateBitmaskItem(0,
                         string.Format(StringTable.Get(1626752133),
                         WlanHelpers.FormatYesNo(bits[15]), WlanHelpers.FormatYesNo(bits[14]), WlanHelpers.FormatYesNo(bits[13]), WlanHelpers.FormatYesNo(bits[12]), WlanHelpers.FormatYesNo(bits[11]), WlanHelpers.FormatYesNo(bits[10]), WlanHelpers.FormatYesNo(bits[9]), WlanHelpers.FormatYesNo(bits[8])),
-                        DescribeOctetBits(bits, 8)),
+                        DescribeOctet(bits, 8)),
                     CreateBitmaskItem(0,
                         string.Format(StringTable.Get(1626752195),
                         WlanHelpers.FormatYesNo(bits[23]), WlanHelpers.FormatYesNo(bits[22]), WlanHelpers.FormatYesNo(bits[21]), WlanHelpers.FormatYesNo(bits[20]), WlanHelpers.FormatYesNo(bits[19]), WlanHelpers.FormatYesNo(bits[18]), WlanHelpers.FormatYesNo(bits[17]), WlanHelpers.FormatYesNo(bits[16])),
-                        DescribeOctetBits(bits, 16)),
+                        DescribeOctet(bits, 16)),
                     CreateBitmaskItem(0,
                         string.Format(StringTable.Get(1626753793),
                         WlanHelpers.FormatYesNo(bits[31]), WlanHelpers.FormatYesNo(bits[30]), WlanHelpers.FormatYesNo(bits[29]), WlanHelpers.FormatYesNo(bits[28]), WlanHelpers.FormatYesNo(bits[27]), WlanHelpers.FormatYesNo(bits[26]), WlanHelpers.FormatYesNo(bits[25]), WlanHelpers.FormatYesNo(bits[24])),
-                        DescribeOctetBits(bits, 24))
+                        DescribeOctet(bits, 24))
                 },
                 LengthVisibility = false,
                 IENumberVisibility = false

@@ -2,11 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using InformationElements;
+using static InformationElements;
 using Spectrum.Views;
-using SpatialReuse;
+using static SpatialReuse;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
     #region Methods
 

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.ObjectModel;
 using System.Linq;
 
-public sealed partial class ElementTreeBuilder
+public static partial class ElementTreeBuilder
 {
    #region radioTap packets
    private static TreeNodeViewModel BuildRadioTapMainNode(WinFi.Shared.PCAP.Elements.Radio_Tap_Header.RadioTapMainFields header)
@@ -328,7 +328,7 @@ public sealed partial class ElementTreeBuilder
       try
       {
          byte[] address = WlanHelpers.SliceBytes(bytes, 4, 6);
-         return CreateItem(Value041, TextValue058, BytesToHexString(address));
+         return CreateItem(Value041, Text058, BytesToHexString(address));
       }
       catch (System.Exception ex)
       {
