@@ -496,7 +496,7 @@ namespace Spectrum.Views
 					{
 						if (_wm.BSSEntry is not null && _wm.Packet.beacon_frame_header == null)
 						{
-							_wm.Packet.beacon_frame_header.fake_BeaconFrameHeader(_wm.BSSEntry, 0);
+							_wm.Packet.beacon_frame_header = new Beacon_Frame_Header(_wm.BSSEntry, 0);
 						}
 						var _node = viewModel.List.Where(_ => _.ID == ElementTreeBuilder.Value036).FirstOrDefault();
 						if (_node != null)

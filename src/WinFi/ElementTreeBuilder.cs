@@ -260,7 +260,7 @@ public static partial class ElementTreeBuilder
 			bitArray3[2] = str[6];
 			byte[] array3 = new byte[1];
 			bitArray3.CopyTo(array3, 0);
-			string str2 = ByteTable576[array[0]];
+			string str2 = ByteTable576[array3[0]];
 			string str3 = BoolToText(str[7]);
 			string details = string.Empty;
 			details = details + Text571 + StringTable.aca(1626857088) + text;

@@ -220,6 +220,13 @@ public static partial class ElementTreeBuilder
         try
         {
             List<string> tagList = new List<string>();
+            foreach (string part in new[] { packetTag, encapType, encapLink, physFrequency, physChannel, physBand, physMode })
+            {
+                if (part != string.Empty)
+                {
+                    tagList.Add(part);
+                }
+            }
 
             return JoinStrings(tagList);
         }
@@ -510,19 +517,19 @@ public static partial class ElementTreeBuilder
 
             if (hasFlag18)
             {
-                tagList.Add(Text679);
+                tagList.Add(Text678);
             }
             bool hasFlag19 = proto_Main.Flag19();
 
             if (hasFlag19)
             {
-                tagList.Add(Text680);
+                tagList.Add(Text679);
             }
             bool hasFlag20 = proto_Main.Flag20();
 
             if (hasFlag20)
             {
-                tagList.Add(Text681);
+                tagList.Add(Text680);
             }
             bool hasFlag21 = proto_Main.Flag21();
 

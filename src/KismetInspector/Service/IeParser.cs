@@ -334,8 +334,8 @@ public static partial class ElementTreeBuilder
 			{
 				BitArray field = new BitArray(8)
 				{
-					[0] = rsne.bits[bit],
-					[1] = rsne.bits[bit + 1]
+					[0] = rsne.RSNCapabilities.iwn[bit],
+					[1] = rsne.RSNCapabilities.iwn[bit + 1]
 				};
 				byte[] array = new byte[1];
 				field.CopyTo(array, 0);
@@ -346,8 +346,8 @@ public static partial class ElementTreeBuilder
 			{
 				BitArray field2 = new BitArray(8)
 				{
-					[0] = rsne.bits[bit],
-					[1] = rsne.bits[bit + 1]
+					[0] = rsne.RSNCapabilities.iwn[bit],
+					[1] = rsne.RSNCapabilities.iwn[bit + 1]
 				};
 				byte[] array2 = new byte[1];
 				field2.CopyTo(array2, 0);

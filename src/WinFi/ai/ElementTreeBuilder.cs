@@ -397,10 +397,9 @@ public static partial class ElementTreeBuilder
             switch (frame)
             {
                 case 16:
-                    System.Collections.BitArray bitArray = new System.Collections.BitArray(8);
-                    bitArray[0] = mcsNssSet.Bits[frame];
-                    bitArray[1] = mcsNssSet.Bits[frame + 1];
-                    byte[] bytes = new byte[1];
+                    System.Collections.BitArray bitArray = new System.Collections.BitArray(16);
+                    for (int i = 0; i < 13; i++) bitArray[i] = mcsNssSet.Bits[frame + i];
+                    byte[] bytes = new byte[2];
                     bitArray.CopyTo(bytes, 0);
                     result = string.Format(StringTable.Get(1626751815), SpatialStreamsLabel, WlanHelpers.ToHexString(bytes));
                     break;
@@ -409,6 +408,7 @@ public static partial class ElementTreeBuilder
                     System.Collections.BitArray bitArray2 = new System.Collections.BitArray(8);
                     bitArray2[0] = mcsNssSet.Bits[frame];
                     bitArray2[1] = mcsNssSet.Bits[frame + 1];
+                    bitArray2[2] = mcsNssSet.Bits[frame + 2];
                     byte[] bytes2 = new byte[1];
                     bitArray2.CopyTo(bytes2, 0);
                     result = string.Format(StringTable.Get(1626751815), MaxSpatialStreamsLabel, bytes2[0]);
@@ -567,7 +567,7 @@ public static partial class ElementTreeBuilder
             {
                 case 0:
                     System.Collections.BitArray bitArray = new System.Collections.BitArray(8);
-                    bitArray[0] = operation.ieee80211_vht_opearation_information.Bits[frame];
+                    for (int i = 0; i < 8; i++) bitArray[i] = operation.ieee80211_vht_opearation_information.Bits[i];
                     byte[] bytes = new byte[1];
                     bitArray.CopyTo(bytes, 0);
                     result = string.Format(StringTable.Get(1626751876), OperationChannelWidthLabel, ByteTable558[bytes[0]], WlanHelpers.ToHexString(bytes));

@@ -23,7 +23,7 @@ public static partial class ElementTreeBuilder
                 {
                     if (triplet.GetChannelCount() > 1)
                     {
-                        int? lastChannel = triplet.GetFirstChannel() + triplet.GetChannelCount();
+                        int? lastChannel = triplet.GetFirstChannel() + (triplet.GetChannelCount() - 1) * (triplet.GetFirstChannel() <= 14 ? 1 : 4);
                         parts.Add(string.Format(StringTable.Get(1626751328), StringTable.Get(1626839964), triplet.GetFirstChannel().ToString(), lastChannel.ToString(), StringTable.Get(1626845920), triplet.GetMaxTransmitPower().ToString()));
                     }
                     else
@@ -62,7 +62,7 @@ public static partial class ElementTreeBuilder
                     string details;
                     if (triplet.GetChannelCount() > 1)
                     {
-                        int? lastChannel = triplet.GetFirstChannel() + triplet.GetChannelCount();
+                        int? lastChannel = triplet.GetFirstChannel() + (triplet.GetChannelCount() - 1) * (triplet.GetFirstChannel() <= 14 ? 1 : 4);
                         details = string.Format(StringTable.Get(1626751328), StringTable.Get(1626839964), triplet.GetFirstChannel().ToString(), lastChannel.ToString(), StringTable.Get(1626845920), triplet.GetMaxTransmitPower().ToString());
                     }
                     else

@@ -480,7 +480,7 @@ public static partial class ElementTreeBuilder
                 case 96:
                     return string.Format(StringTable.aca(1626751815), FlagLabel, BoolLabels[capability.Bits[offset]]);
                 case 97:
-                    return FormatBitSlice(i => capability.Bits[i], offset, 1, 1, SiteLabel);
+                    return FormatBitSlice(i => capability.Bits[i], offset, 2, 1, SiteLabel);
                 case 99:
                     return string.Format(StringTable.aca(1626751815), ModeLabel, LookupTables.dce[capability.Bits[offset]]);
             }

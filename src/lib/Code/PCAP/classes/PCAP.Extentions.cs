@@ -110,8 +110,8 @@ public static partial class ElementTreeBuilder
    {
       try
       {
-         DateTime res = WinFiApp.UnixEpoch + TimeSpan.FromTicks((long)Date);
-         return CreateItem(BaseId2 + 16, StringTable.aca(1626758232), Date.ToString() + StringTable.aca(1626758972) + res.ToLocalTime().ToLongDateString() + StringTable.aca(1626849438) + res.ToLocalTime().ToLongTimeString());
+         TimeSpan res = WlanHelpers.MicrosecondsToTimeSpan(Date);
+         return CreateItem(BaseId2 + 16, StringTable.aca(1626758232), Date.ToString() + StringTable.aca(1626758972) + res.ToString(StringTable.aca(1626758966)));
       }
       catch (System.Exception ex)
       {
@@ -125,14 +125,6 @@ public static partial class ElementTreeBuilder
       try
       {
          string details = CollectSetNames(IntTable011, flags.hsv, 0, 0);
-         bool isBitZero = flags.hsv[0];
-         if (isBitZero)
-         {
-            if (details != string.Empty)
-            {
-               details = details + StringTable.aca(1626762507);
-            }
-         }
          if (details != string.Empty)
          {
             details = details + StringTable.aca(1626762507);
@@ -300,7 +292,7 @@ public static partial class ElementTreeBuilder
       {
          byte[] durationBytes = WlanHelpers.SliceBytes(bytes, 2, 2);
          BitArray bits = WlanHelpers.ToBitArray(durationBytes);
-         int value = WlanHelpers.BitsToFirstByte(bits, 0, 8);
+         int value = BitConverter.ToUInt16(durationBytes, 0) & 0x7FFF;
 
          return CreateBitmaskItem(Value039, string.Format(StringTable.aca(1626751801), WlanHelpers.FormatYesNo(bits[0]), WlanHelpers.FormatYesNo(bits[1]), WlanHelpers.FormatYesNo(bits[2]), WlanHelpers.FormatYesNo(bits[3]), WlanHelpers.FormatYesNo(bits[4]), WlanHelpers.FormatYesNo(bits[5]), WlanHelpers.FormatYesNo(bits[6]), WlanHelpers.FormatYesNo(bits[7]), WlanHelpers.FormatYesNo(bits[8]), WlanHelpers.FormatYesNo(bits[9]), WlanHelpers.FormatYesNo(bits[10]), WlanHelpers.FormatYesNo(bits[11]), WlanHelpers.FormatYesNo(bits[12]), WlanHelpers.FormatYesNo(bits[13]), WlanHelpers.FormatYesNo(bits[14])), string.Format(StringTable.aca(1626751844), value));
       }
@@ -522,9 +514,7 @@ public static partial class ElementTreeBuilder
          if (controlFieldBits != null)
          {
             BitArray flagBits = new BitArray(8);
-            flagBits[0] = controlFieldBits[2];
-            flagBits[1] = controlFieldBits[3];
-            flagBits[7] = controlFieldBits[9];
+            for (int i = 0; i < 8; i++) flagBits[i] = controlFieldBits[8 + i];
 
             byte[] flagByte = new byte[1];
             flagBits.CopyTo(flagByte, 0);
