@@ -282,7 +282,7 @@ public static partial class ElementTreeBuilder
 		{
 			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), ex);
 		}
-		return CreateErrorElement(informationElement, "→ {0}");
+		return CreateErrorElement(informationElement, StringTable.Get(1626751671));
 	}
 
 	public static void AddSpatialReuseNodes(WiFi_Model model, InformationElements.InformationElement informationElement, int elementIndex, ref ObservableCollection<TreeNodeViewModel> nodes, string details)
