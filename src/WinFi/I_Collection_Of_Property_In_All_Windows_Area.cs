@@ -130,7 +130,7 @@ namespace Spectrum.Views
         #endregion
     }
 
-    public sealed class SettingsPage : Page, IComponentConnector
+    public sealed partial class SettingsPage : Page, IComponentConnector
     {
         #region Constructor
         public SettingsPage()
@@ -142,6 +142,7 @@ namespace Spectrum.Views
         #endregion
 
         #region Fileds
+#if HAND_WRITTEN_CONNECT // the markup compiler generates these from SettingsPage.xaml
         internal ComboBox ThemeComboBox;
         internal Slider TransparencySlider;
         internal ComboBox AcrylicColorComboBox;
@@ -154,8 +155,11 @@ namespace Spectrum.Views
         internal Grid ExpertModeGrid;
         internal ComboBox ChannelUtilizationComboBox;
         internal Button RefreshButton;
+#endif
         private static string LogSource = StringTable.Get(1626799563);
+#if HAND_WRITTEN_CONNECT
         private bool _contentLoaded;
+#endif
         private bool _controlsReady = false;
         #endregion
 
@@ -350,6 +354,7 @@ namespace Spectrum.Views
         }
         #endregion
 
+#if HAND_WRITTEN_CONNECT // generated from SettingsPage.xaml by the markup compiler
         [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
         public void InitializeComponent()
         {
@@ -417,6 +422,7 @@ namespace Spectrum.Views
                     break;
             }
         }
+#endif
     }
 
     public sealed class WiFiRowComparer : IComparer<object>, ISortDirection

@@ -13,6 +13,7 @@ namespace Spectrum.Views
 {
     public sealed partial class AnalyzerPage : Page, global::System.Windows.Markup.IComponentConnector, global::System.Windows.Markup.IStyleConnector
     {
+#if HAND_WRITTEN_CONNECT // generated from AnalyzerPage.xaml by the markup compiler
         [global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
         [global::System.Diagnostics.DebuggerNonUserCode]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
@@ -732,6 +733,8 @@ namespace Spectrum.Views
                     break;
             }
         }
+
+#endif
 
         private void WireUpScanHandlers()
         {
