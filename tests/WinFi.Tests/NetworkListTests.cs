@@ -14,7 +14,6 @@ public class NetworkListTests
         SpinWait.SpinUntil(() => provider.ToolTips != null, TimeSpan.FromSeconds(10));
 
         Assert.Equal("SSID", provider.ToolTips.SSID_Title);
-        // The serializer reads members in order only: every text of every column must arrive.
         Assert.All(typeof(HeaderToolTips).GetProperties(), p => Assert.False(string.IsNullOrEmpty((string)p.GetValue(provider.ToolTips)), p.Name));
     }
 

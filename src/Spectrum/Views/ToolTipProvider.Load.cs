@@ -1,5 +1,5 @@
 using System.IO;
-using System.Runtime.Serialization;
+using System.Xml.Serialization;
 
 namespace Spectrum.Views
 {
@@ -11,7 +11,7 @@ namespace Spectrum.Views
         private void LoadToolTips()
         {
             using Stream stream = typeof(ToolTipProvider).Assembly.GetManifestResourceStream("HeaderToolTips.xml");
-            ToolTips = (WinFi.helper.HeaderToolTips)new DataContractSerializer(typeof(WinFi.helper.HeaderToolTips)).ReadObject(stream);
+            ToolTips = (WinFi.helper.HeaderToolTips)new XmlSerializer(typeof(WinFi.helper.HeaderToolTips)).Deserialize(stream);
         }
     }
 }
