@@ -84,7 +84,6 @@ namespace Spectrum.Views
 		private object syncLock = new object();
 
 		private static bool IsEditingCell = false;
-		public static ProfileStore AnalyzerStore = new ProfileStore(WinFiApp.GetDataFolder());
 		private static TimestampLookup AnalyzerCache = new TimestampLookup(WinFiApp.GetDataFolder());
 
 		private int ScanRepeatCount = 1;

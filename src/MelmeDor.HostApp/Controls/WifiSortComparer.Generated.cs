@@ -633,39 +633,6 @@ public class ScanFilePlayer : WifiProviderModel
     #endregion Methods 
 }
 
-public static class ElementData
-{
-    #region Others 
-
-    public sealed class InformationElementEntry
-    {
-        public InformationElementEntry(InformationElements.InformationElement iei)
-        {
-            infoElement = iei;
-        }
-
-        public InformationElements.InformationElement infoElement;
-        private ByteBitArray elementBits;
-        private int? firstValue;
-        private int? secondValue;
-        private int? thirdValue;
-        private int? fourthValue;
-    }
-
-    public sealed class ByteBitArray
-    {
-        public ByteBitArray(byte[] bitmap)
-        {
-            rawBytes = bitmap;
-            bits = WlanHelpers.ToBitArray(rawBytes);
-        }
-
-        public System.Collections.BitArray bits;
-        public byte[] rawBytes;
-    }
-    #endregion Others 
-}
-
 public sealed class ReportExporter : RecorderBase
 {
     #region Constructors (1) 

@@ -12,6 +12,13 @@ public static class CountryElements
         {
             Bytes = bytes;
         }
+
+        // First channel number, number of channels and maximum transmit power (dBm) of a subband triplet.
+        public int? GetFirstChannel() => Bytes.Length > 0 ? Bytes[0] : null;
+
+        public int? GetChannelCount() => Bytes.Length > 1 ? Bytes[1] : null;
+
+        public int? GetMaxTransmitPower() => Bytes.Length > 2 ? (sbyte)Bytes[2] : null;
     }
 
     public class ieee80211_country

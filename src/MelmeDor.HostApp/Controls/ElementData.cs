@@ -1,0 +1,46 @@
+public static class ElementData
+{
+    #region Others 
+
+    public sealed class InformationElementEntry
+    {
+        public InformationElementEntry(InformationElements.InformationElement iei)
+        {
+            infoElement = iei;
+        }
+
+        public InformationElements.InformationElement infoElement;
+        private ByteBitArray elementBits;
+        private int? firstValue;
+        private int? secondValue;
+        private int? thirdValue;
+        private int? fourthValue;
+
+        // The Transmit Power Information octet of the VHT Transmit Power Envelope element.
+        public ByteBitArray dpy() => elementBits ??= new ByteBitArray(new[] { infoElement.ItsData[0] });
+
+        // Local maximum transmit power for 20, 40 and 80 MHz, in steps of 0.5 dBm; null when the element lacks it.
+        public int? dpz() => firstValue ??= TransmitPowerAt(1);
+
+        public int? dqa() => secondValue ??= TransmitPowerAt(2);
+
+        public int? dqb() => thirdValue ??= TransmitPowerAt(3);
+
+        private int? TransmitPowerAt(int offset) => infoElement.ItsData.Length > offset ? (sbyte)infoElement.ItsData[offset] : null;
+    }
+
+    public sealed class ByteBitArray
+    {
+        public ByteBitArray(byte[] bitmap)
+        {
+            rawBytes = bitmap;
+            bits = WlanHelpers.ToBitArray(rawBytes);
+        }
+
+        public System.Collections.BitArray bits;
+        public byte[] rawBytes;
+
+        public System.Collections.BitArray dqc => bits;
+    }
+    #endregion Others 
+}
