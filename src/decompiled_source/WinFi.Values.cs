@@ -805,12 +805,12 @@ public static partial class ElementTreeBuilder
         PairwiseItemName = "Pairwise Cipher Suite";
         SuiteTypeLabel = "Suite OUI";
         SuiteCipherLabel = "Suite Type";
-        AkmListId = 7048;
+        AkmListId = 6500;
         AkmListName = "AKM Suite List";
         AkmItemName = "AKM Suite";
         Text246 = "Group Management Cipher Suite";
         Text247 = "PMKID Count";
-        RsnCapabilitiesId = 7049;
+        RsnCapabilitiesId = 7048;
         RsnCapabilitiesName = "RSN Capabilities";
         PreAuthenticationLabel = "Pre-Authentication";
         NoPairwiseLabel = "No Pairwise";
@@ -831,7 +831,7 @@ public static partial class ElementTreeBuilder
         ResourceRequestLabel = "Resource Request Protocol Capability";
         DataPrefixLabel = "Current Operating Class";
         Text268 = "Operating Class";
-        OperationInfoId = 7050;
+        OperationInfoId = 7049;
         OperationInfoName = "Extended Channel Switch Announcement";
         OctetZeroLabel = "Channel Switch Mode";
         OctetOneLabel = "New Operating Class";
@@ -839,7 +839,7 @@ public static partial class ElementTreeBuilder
         OctetThreeLabel = "Channel Switch Count";
         ByteTable275 = WithRest(new Dictionary<byte, string> { { 0, "No restriction on transmission" }, { 1, "No further transmission until the switch" } }, 256, "Reserved");
         PrimaryChannelLabel = "Primary Channel";
-        Bits0To7Id = 7051;
+        Bits0To7Id = 7050;
         OperationInfoNodeName = "HT Operation Information Subset 1";
         ChannelWidthLabel = "Secondary Channel Offset";
         SecondaryChannelOffsetLabel = "STA Channel Width";
@@ -848,7 +848,7 @@ public static partial class ElementTreeBuilder
         ByteTable283 = new Dictionary<byte, string> { { 0, "No secondary channel" }, { 1, "Secondary channel above" }, { 2, "Reserved" }, { 3, "Secondary channel below" } };
         FlagTable284 = new Dictionary<bool, string> { { false, "20 MHz" }, { true, "Any channel width" } };
         FlagTable285 = new Dictionary<bool, string> { { false, "Prohibited" }, { true, "Permitted" } };
-        OperationInfoSecondId = 7052;
+        OperationInfoSecondId = 7051;
         OperationInfoSecondName = "HT Operation Information Subset 2";
         McsMapLabel = "HT Protection";
         McsRateLabel = "Nongreenfield HT STAs Present";
@@ -859,7 +859,7 @@ public static partial class ElementTreeBuilder
         ByteTable294 = new Dictionary<byte, string> { { 0, "No protection" }, { 1, "Nonmember protection" }, { 2, "20 MHz protection" }, { 3, "Non-HT mixed" } };
         FlagTable295 = new Dictionary<bool, string> { { false, "Not present" }, { true, "Present" } };
         FlagTable296 = new Dictionary<bool, string> { { false, "Not present" }, { true, "Present" } };
-        McsSetNodeId = 7053;
+        McsSetNodeId = 7052;
         McsSetNodeName = "HT Operation Information Subset 3";
         ChannelListLabel = "Reserved";
         PrimaryRateLabel = "Dual Beacon";
@@ -874,7 +874,7 @@ public static partial class ElementTreeBuilder
         FlagTable309 = new Dictionary<bool, string> { { false, "Not supported" }, { true, "Supported" } };
         ChannelMaskNames = new Dictionary<bool, string> { { false, "Switch to or continue 20 MHz phase" }, { true, "Switch to or continue 40 MHz phase" } };
         ElementDataLabel = "Measurement Pilot Transmission";
-        RootId = 7054;
+        RootId = 7053;
         RootName = "Available Admission Capacity Bitmask";
         BitFlagLabel0 = "UP 0";
         BitFlagLabel1 = "UP 1";
@@ -891,9 +891,9 @@ public static partial class ElementTreeBuilder
         BitFlagLabel12 = "Reserved";
         DetailsLabel = "Timing Capabilities";
         IntTable328 = WithRest(new Dictionary<int, string> { { 0, "No standardized external time source" }, { 1, "TSF offset" }, { 2, "UTC time at which the TSF timer is 0" } }, 256, "Reserved");
-        Value329 = 7055;
+        Value329 = 7054;
         BitFieldLabel = "RM Enabled Capabilities";
-        Value331 = 7056;
+        Value331 = 7055;
         Bit0Label = "Link Measurement";
         Bit1Label = "Neighbor Report";
         Bit2Label = "Parallel Measurements";
@@ -902,7 +902,7 @@ public static partial class ElementTreeBuilder
         Bit5Label = "Beacon Active Measurement";
         Bit6Label = "Beacon Table Measurement";
         Bit7Label = "Beacon Measurement Reporting Conditions";
-        Bits8To15Id = 7057;
+        Bits8To15Id = 7056;
         Bit8Label = "Frame Measurement";
         Bit9Label = "Channel Load Measurement";
         Bit10Label = "Noise Histogram Measurement";
@@ -911,19 +911,19 @@ public static partial class ElementTreeBuilder
         Bit13Label = "LCI Azimuth";
         Bit14Label = "Transmit Stream/Category Measurement";
         Bit15Label = "Triggered Transmit Stream/Category Measurement";
-        Bits16To23Id = 7058;
+        Bits16To23Id = 7057;
         Bit16Label = "AP Channel Report";
         Bit17Label = "RM MIB";
         Bit18To20Label = "Operating Channel Max Measurement Duration";
         Bit21To23Label = "Nonoperating Channel Max Measurement Duration";
-        Bits24To31Id = 7059;
+        Bits24To31Id = 7058;
         Bit24To26Label = "Measurement Pilot Capability";
         Bit27Label = "Measurement Pilot Transmission Information";
         Bit28Label = "Neighbor Report TSF Offset";
         Bit29Label = "RCPI Measurement";
         Bit30Label = "RSNI Measurement";
         Bit31Label = "BSS Average Access Delay";
-        HeaderId = 7060;
+        HeaderId = 7059;
         Bit32Label = "BSS Available Admission Capacity";
         Bit33Label = "Antenna";
         Bit34To39Label = "Reserved";
@@ -933,7 +933,7 @@ public static partial class ElementTreeBuilder
         Text368 = "Nontransmitted BSSID Profile";
         Text369 = "Vendor Specific";
         ExtensionLabel = "Nontransmitted BSSID Profile";
-        SubsectionId = 7061;
+        SubsectionId = 7060;
         BitDescriptions = new Dictionary<int, string> {
             { 0, "Information Request" },
             { 1, "Forty MHz Intolerant" },
@@ -994,7 +994,7 @@ public static partial class ElementTreeBuilder
             { 10, "Vehicular" },
             { 11, "Outdoor" }
         }, 256, "Reserved");
-        SubNodeId = 7062;
+        SubNodeId = 7061;
         LowBitsLabel = "Query Response Length Limit";
         HighBitLabel = "PAME-BI";
         ReservedLabel = "Advertisement Protocol ID";
@@ -1016,8 +1016,8 @@ public static partial class ElementTreeBuilder
             { 4, "RLQP" },
             { 221, "Vendor Specific" }
         }, 256, "Reserved");
-        SupportedRatesId = 7063;
-        CapabilityInfoId = 7064;
+        SupportedRatesId = 7062;
+        CapabilityInfoId = 7063;
         FirstFieldLabel = "Active Path Selection Protocol Identifier";
         SecondFieldLabel = "Active Path Selection Metric Identifier";
         Text415 = "Congestion Control Mode Identifier";
@@ -1038,9 +1038,9 @@ public static partial class ElementTreeBuilder
         Bit7Label2 = "Reserved";
         BitValueNames = new Dictionary<bool, string> { { false, "No peer mesh power mode is deep sleep" }, { true, "At least one peer mesh power mode is deep sleep" } };
         ElementNumberBase = 6200;
-        Value433 = 7065;
+        Value433 = 7064;
         CapabilityLabel = "Extended Capabilities";
-        Value435 = 7066;
+        Value435 = 7065;
         ExtCap0Label = "20/40 BSS Coexistence Management Support";
         ExtCap1Label = "Reserved";
         ExtCap2Label = "Extended Channel Switching";
@@ -1049,7 +1049,7 @@ public static partial class ElementTreeBuilder
         ExtCap5Label = "Reserved";
         ExtCap6Label = "S-PSMP Support";
         ExtCap7Label = "Event";
-        ExtCapByte2Id = 7067;
+        ExtCapByte2Id = 7066;
         ExtCap8Label = "Diagnostics";
         ExtCap9Label = "Multicast Diagnostics";
         ExtCap10Label = "Location Tracking";
@@ -1058,7 +1058,7 @@ public static partial class ElementTreeBuilder
         ExtCap13Label = "Collocated Interference Reporting";
         ExtCap14Label = "Civic Location";
         ExtCap15Label = "Geospatial Location";
-        Group16Id = 7068;
+        Group16Id = 7067;
         Bit16Label2 = "TFS";
         Bit17Label2 = "WNM Sleep Mode";
         Bit18Label = "TIM Broadcast";
@@ -1067,7 +1067,7 @@ public static partial class ElementTreeBuilder
         Bit21Label = "AC Station Count";
         Bit22Label = "Multiple BSSID";
         Bit23Label = "Timing Measurement";
-        Group24Id = 7069;
+        Group24Id = 7068;
         Bit24Label = "Channel Usage";
         Bit25Label = "SSID List";
         Bit26Label = "DMS";
@@ -1076,7 +1076,7 @@ public static partial class ElementTreeBuilder
         Bit29Label2 = "TDLS Peer PSM Support";
         Bit30Label2 = "TDLS Channel Switching";
         Bit31Label2 = "Interworking";
-        Group32Id = 7070;
+        Group32Id = 7069;
         Bit32Label2 = "QoS Map";
         Bit33Label2 = "EBR";
         Bit34Label = "SSPN Interface";
@@ -1085,7 +1085,7 @@ public static partial class ElementTreeBuilder
         Bit37Label = "TDLS Support";
         Bit38Label = "TDLS Prohibited";
         Bit39Label = "TDLS Channel Switching Prohibited";
-        Group40Id = 7071;
+        Group40Id = 7070;
         Bit40Label = "Reject Unadmitted Frame";
         Bits41To43Label = "Service Interval Granularity";
         Bit44Label = "Identifier Location";
@@ -1102,7 +1102,7 @@ public static partial class ElementTreeBuilder
             { 6, "35 ms" },
             { 7, "40 ms" }
         };
-        Group48Id = 7072;
+        Group48Id = 7071;
         Bit48Label = "UTF-8 SSID";
         Bit49Label = "QMF Activated";
         Bit50Label = "QMF Reconfiguration Activated";
@@ -1111,7 +1111,7 @@ public static partial class ElementTreeBuilder
         Bit53Label = "Mesh GCR";
         Bit54Label = "SCS";
         Bit55Label = "QLoad Report";
-        Group56Id = 7073;
+        Group56Id = 7072;
         Bit56Label = "Alternate EDCA";
         Bit57Label = "Unprotected TXOP Negotiation";
         Bit58Label = "Protected TXOP Negotiation";
@@ -1129,7 +1129,7 @@ public static partial class ElementTreeBuilder
         Text512 = "MMH";
         Text513 = "KP";
         Text514 = "Unknown";
-        RootNodeId = 7074;
+        RootNodeId = 7073;
         Text516 = "VHT Capabilities Info";
         ChannelWidthLabel2 = "Maximum MPDU Length";
         MaxMpduLengthLabel = "Supported Channel Width Set";
@@ -1181,7 +1181,7 @@ public static partial class ElementTreeBuilder
             { 7, "1048575 octets" }
         };
         AntennaPatternNames = new Dictionary<byte, string> { { 0, "No feedback" }, { 1, "Reserved" }, { 2, "Unsolicited" }, { 3, "Both" } };
-        McsNodeId = 7075;
+        McsNodeId = 7074;
         McsNodeTitle = "Supported VHT-MCS and NSS Set";
         RxMcsMapLabel = "Rx VHT-MCS Map";
         SpatialStreamsLabel = "Rx Highest Long GI Data Rate";
@@ -1191,7 +1191,7 @@ public static partial class ElementTreeBuilder
         ExtendedNssLabel = "Extended NSS BW Capable";
         ExtendedMcsLabel = "Reserved";
         McsMapLabel2 = "Basic VHT-MCS and NSS Set";
-        OperationInfoNodeId = 7076;
+        OperationInfoNodeId = 7075;
         CapabilitiesTitle = "VHT Capabilities Info";
         OperationChannelWidthLabel = "Channel Width";
         OperationCenterFrequencyLabel = "Channel Center Frequency Segment 0";
@@ -1202,12 +1202,12 @@ public static partial class ElementTreeBuilder
         Text561 = "Local Maximum Transmit Power for 20 MHz";
         Text562 = "Local Maximum Transmit Power for 40 MHz";
         Text563 = "Local Maximum Transmit Power for 80 MHz";
-        Value564 = 7077;
+        Value564 = 7076;
         Text565 = "Transmit Power Information";
         Text566 = "Local Maximum Transmit Power Count";
         Text567 = "Local Maximum Transmit Power Unit Interpretation";
         Text568 = "Reserved";
-        Value569 = 7078;
+        Value569 = 7077;
         Text570 = "Operating Mode";
         Text571 = "Channel Width";
         Text572 = "160/80+80 BW, No LDPC";
@@ -1287,21 +1287,21 @@ public static partial class ElementTreeBuilder
             { 107, "Multi-Link" },
             { 108, "EHT Capabilities" }
         }, 256, "Reserved");
-        Value579 = 7079;
-        Value580 = 7080;
-        Value581 = 7081;
-        Value582 = 7082;
-        Value583 = 7083;
-        Value584 = 7084;
-        Value585 = 7085;
-        Value586 = 7086;
-        Value587 = 7087;
-        Value588 = 7088;
-        Value589 = 7089;
-        Value590 = 7090;
-        Value591 = 7091;
-        Value592 = 7092;
-        Value593 = 7093;
+        Value579 = 7078;
+        Value580 = 7079;
+        Value581 = 7080;
+        Value582 = 7081;
+        Value583 = 7082;
+        Value584 = 7083;
+        Value585 = 7084;
+        Value586 = 7085;
+        Value587 = 7086;
+        Value588 = 7087;
+        Value589 = 7088;
+        Value590 = 7089;
+        Value591 = 7090;
+        Value592 = 7091;
+        Value593 = 7092;
         Value594 = 310;
         Text595 = "HE MAC Capabilities Information";
         Text596 = "+HTC HE Support";
@@ -1476,8 +1476,8 @@ public static partial class ElementTreeBuilder
         McsLabel8 = "Max HE-MCS for 8 SS";
         IntTable757 = new Dictionary<int, string> { { 0, "HE-MCS 0-7" }, { 1, "HE-MCS 0-9" }, { 2, "HE-MCS 0-11" }, { 3, "Not supported" } };
         IntTable758 = new Dictionary<int, string> { { 0, "20 MHz" }, { 1, "40 MHz" }, { 2, "80 MHz" }, { 3, "160 MHz or 80+80 MHz" } };
-        Value759 = 7094;
-        Value760 = 7095;
+        Value759 = 7093;
+        Value760 = 7094;
         Text761 = "MU AC_BE Parameter Record";
         Text762 = "MU AC_BK Parameter Record";
         Text763 = "MU AC_VI Parameter Record";
@@ -1499,7 +1499,7 @@ public static partial class ElementTreeBuilder
         FlagTable779 = new Dictionary<bool, string> { { false, "Not supported" }, { true, "Supported" } };
         FlagTable780 = new Dictionary<bool, string> { { false, "Not supported" }, { true, "Supported" } };
         IntTable781 = new Dictionary<int, string> { { 0, "AC_BE" }, { 1, "AC_BK" }, { 2, "AC_VI" }, { 3, "AC_VO" } };
-        Value782 = 7096;
+        Value782 = 7095;
         Text783 = "Non-SRG OBSS PD Max Offset";
         Text784 = "SRG OBSS PD Min Offset";
         Text785 = "SRG OBSS PD Max Offset";
@@ -1512,10 +1512,10 @@ public static partial class ElementTreeBuilder
         NonSrgProhibitedLabel = "SRG Information Present";
         SrgDisallowedLabel = "HESIGA Spatial Reuse Value15 Allowed";
         Text794 = "Reserved";
-        Value795 = 7097;
-        Value796 = 7098;
-        Value797 = 7099;
-        Value798 = 7100;
+        Value795 = 7096;
+        Value796 = 7097;
+        Value797 = 7098;
+        Value798 = 7099;
         BaseId3 = 3500;
         BandFieldLabel = "U-APSD";
         Text801 = "Parameter Set Count";
@@ -1523,7 +1523,7 @@ public static partial class ElementTreeBuilder
         IntTable803 = WithRest(new Dictionary<int, string> { { 1, "WPA Information Element" }, { 2, "WMM/WME" }, { 4, "WPS" } }, 256, "Unknown");
         IntTable804 = WithRest(new Dictionary<int, string> { { 0, "WMM Information Element" }, { 1, "WMM Parameter Element" }, { 2, "TSPEC Element" } }, 256, "Unknown");
         IntTable805 = new Dictionary<int, string> { { 0, "Best Effort" }, { 1, "Background" }, { 2, "Video" }, { 3, "Voice" } };
-        RootId2 = 7101;
+        RootId2 = 7100;
         McsSetName = "Supported MCS Set";
         Text808 = "Rx MCS Bitmask";
         RegionLabel = "Rx Highest Supported Data Rate";
@@ -1532,7 +1532,7 @@ public static partial class ElementTreeBuilder
         SiteLabel = "Tx Maximum Number Spatial Streams Supported";
         ModeLabel = "Tx Unequal Modulation Supported";
         BoolLabels = new Dictionary<bool, string> { { false, "Equal" }, { true, "Not equal" } };
-        SectionId = 7102;
+        SectionId = 7101;
         FormatPattern = "{0} for {1} SS";
         ByteTable817 = new Dictionary<byte, string> { { 0, "MCS 0-7" }, { 1, "MCS 0-8" }, { 2, "MCS 0-9" }, { 3, "Not supported" } };
     }

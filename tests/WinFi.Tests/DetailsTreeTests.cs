@@ -27,7 +27,7 @@ public class DetailsTreeTests
     [Fact]
     public void NodeIdsAreUniqueAndClearOfTheComputedOnes()
     {
-        string[] bases = { "BaseId2", "idBase", "IdOffset", "Value594", "TripletIdBase", "ElementNumberBase", "ExtendedIdBase", "PairwiseListId", "BaseId", "BaseId3" };
+        string[] bases = { "BaseId2", "idBase", "IdOffset", "Value594", "TripletIdBase", "ElementNumberBase", "ExtendedIdBase", "PairwiseListId", "AkmListId", "BaseId", "BaseId3" };
         var ids = typeof(ElementTreeBuilder).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
             .Where(f => f.FieldType == typeof(int) && !bases.Contains(f.Name))
             .Select(f => (int)f.GetValue(null)).ToList();
@@ -42,6 +42,12 @@ public class DetailsTreeTests
             Assert.False(id >= radiotap && id <= radiotap + 50 * 8 + 100, "radiotap node id " + id);
             Assert.False(id == 10001 || id == 20000);
         });
+        // Bases that the builders count up from (a node per triplet, per cipher or AKM suite, per field).
+        foreach (string name in new[] { "TripletIdBase", "ElementNumberBase", "ExtendedIdBase", "PairwiseListId", "AkmListId", "BaseId3" })
+        {
+            int first = (int)typeof(ElementTreeBuilder).GetField(name).GetValue(null);
+            Assert.DoesNotContain(ids, id => id >= first && id < first + 100);
+        }
     }
 
     [Fact]

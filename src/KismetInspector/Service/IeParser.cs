@@ -532,7 +532,7 @@ public static partial class ElementTreeBuilder
 			{
 				text = text + element.ItsData[i].ToString() + StringTable.aca(1626863249);
 			}
-			return text;
+			return text.Substring(0, text.Length - (text.EndsWith(StringTable.aca(1626863249)) ? StringTable.aca(1626863249).Length : 0));
 		}
 		catch (Exception ex)
 		{

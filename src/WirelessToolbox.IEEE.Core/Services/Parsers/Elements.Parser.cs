@@ -70,7 +70,7 @@ public static partial class ElementTreeBuilder {
 			if (text == string.Empty) {
 				text = StringTable.Get(1626846286);
 			}
-			return text;
+			return text.Substring(0, text.Length - (text.EndsWith(StringTable.Get(1626863249)) ? StringTable.Get(1626863249).Length : 0));
 		} catch (Exception exception) {
 			Spectrum.Views.WinFiApp.LogException(LogSource, Spectrum.Views.WinFiApp.GetCallerName(), exception);
 		}
