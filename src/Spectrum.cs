@@ -68,7 +68,7 @@ namespace Spectrum.Views {
                         hasUnii1Networks = false;
                         hasUnii2Networks = false;
                         hasUnii2ExtNetworks = false;
-                        foo = false;
+                        hasUnii3Networks = false;
                         hasUnii5Networks = false;
                         hasUnii6Networks = false;
                         hasUnii7Networks = false;
@@ -110,7 +110,7 @@ namespace Spectrum.Views {
                                             }
                                             else {
                                                 if (ent.CenterChannel >= 149 && !(ent.CenterChannel > 165)) {
-                                                    foo = true;
+                                                    hasUnii3Networks = true;
                                                 }
                                             }
                                         }
@@ -123,20 +123,20 @@ namespace Spectrum.Views {
                         hasUnii1Networks = true;
                         hasUnii2Networks = true;
                         hasUnii2ExtNetworks = true;
-                        foo = true;
+                        hasUnii3Networks = true;
                         hasUnii5Networks = true;
                         hasUnii6Networks = true;
                         hasUnii7Networks = true;
                         hasUnii8Networks = true;
                     }
-                    if ((cachedHas24Ghz != has24GhzNetworks || cachedHas5Ghz != has5GhzNetworks || cachedHas6Ghz != has6GhzNetworks || autoRotate != hasUnii1Networks || cachedUnii2 != hasUnii2Networks || cachedUnii2Ext != hasUnii2ExtNetworks || animate != foo)) {
+                    if ((cachedHas24Ghz != has24GhzNetworks || cachedHas5Ghz != has5GhzNetworks || cachedHas6Ghz != has6GhzNetworks || autoRotate != hasUnii1Networks || cachedUnii2 != hasUnii2Networks || cachedUnii2Ext != hasUnii2ExtNetworks || animate != hasUnii3Networks)) {
                         ClearOnRefresh = true;
                     }
                     {
                         if (has24GhzNetworks || has5GhzNetworks || has6GhzNetworks) {
-                            if (has24GhzNetworks && has5GhzNetworks && has6GhzNetworks) {
+                            if (has24GhzNetworks || has5GhzNetworks && has6GhzNetworks) {
                                 tfreq = cameraDistance;
-                                sum = Band24LowGraph.Frequency_End - Band24LowGraph.Frequency_Start;
+                                sum = has24GhzNetworks ? Band24LowGraph.Frequency_End - Band24LowGraph.Frequency_Start : 0;
                                 if (hasUnii1Networks) {
                                     sum += Band24MidGraph.Frequency_End - Band24MidGraph.Frequency_Start;
                                 }
@@ -146,7 +146,7 @@ namespace Spectrum.Views {
                                 if (hasUnii2ExtNetworks) {
                                     sum += Band24UpperGraph.Frequency_End - Band24UpperGraph.Frequency_Start;
                                 }
-                                if (foo) {
+                                if (hasUnii3Networks) {
                                     sum += Band24TopGraph.Frequency_End - Band24TopGraph.Frequency_Start;
                                 }
                                 if (hasUnii5Networks) {
@@ -163,7 +163,7 @@ namespace Spectrum.Views {
                                 }
                                 seg = tfreq / sum;
                                 Band24LowGraph.left = 0;
-                                Band24LowGraph.right = Band24LowGraph.left + ((Band24LowGraph.Frequency_End - Band24LowGraph.Frequency_Start) * seg);
+                                Band24LowGraph.right = has24GhzNetworks ? Band24LowGraph.left + ((Band24LowGraph.Frequency_End - Band24LowGraph.Frequency_Start) * seg) : 0;
                                 Band24LowGraph.top = 0;
                                 Band24LowGraph.bottom = 0;
                                 Band24LowGraph.Frequency_Step = (Band24LowGraph.right - Band24LowGraph.left) / (Band24LowGraph.Frequency_End - Band24LowGraph.Frequency_Start);
@@ -193,7 +193,7 @@ namespace Spectrum.Views {
                                         Band24UpperGraph.Frequency_Step = ((Band24UpperGraph.right - Band24UpperGraph.left) / (Band24UpperGraph.Frequency_End - Band24UpperGraph.Frequency_Start));
                                         tr = Band24UpperGraph.right;
                                     }
-                                    if (foo) {
+                                    if (hasUnii3Networks) {
                                         Band24TopGraph.top = 0;
                                         Band24TopGraph.bottom = 0;
                                         Band24TopGraph.left = tr;
@@ -255,7 +255,7 @@ namespace Spectrum.Views {
                                     if (hasUnii2ExtNetworks) {
                                         sum += Band24UpperGraph.Frequency_End - Band24UpperGraph.Frequency_Start;
                                     }
-                                    if (foo) {
+                                    if (hasUnii3Networks) {
                                         sum += Band24TopGraph.Frequency_End - Band24TopGraph.Frequency_Start;
                                     }
                                     diff = tfreq / sum;
@@ -289,7 +289,7 @@ namespace Spectrum.Views {
                                         Band24UpperGraph.Frequency_Step = ((Band24UpperGraph.right - Band24UpperGraph.left) / (Band24UpperGraph.Frequency_End - Band24UpperGraph.Frequency_Start));
                                         rto = Band24UpperGraph.right;
                                     }
-                                    if (foo) {
+                                    if (hasUnii3Networks) {
                                         Band24TopGraph.top = 0;
                                         Band24TopGraph.bottom = 0;
                                         Band24TopGraph.left = rto;
@@ -363,7 +363,7 @@ namespace Spectrum.Views {
                         autoRotate = hasUnii1Networks;
                         cachedUnii2 = hasUnii2Networks;
                         cachedUnii2Ext = hasUnii2ExtNetworks;
-                        animate = foo;
+                        animate = hasUnii3Networks;
                         cachedUnii5 = hasUnii5Networks;
                         cachedUnii6 = hasUnii6Networks;
                         cachedUnii7 = hasUnii7Networks;
@@ -409,7 +409,7 @@ namespace Spectrum.Views {
                         hasUnii1Networks,
                         hasUnii2Networks,
                         hasUnii2ExtNetworks,
-                        foo,
+                        hasUnii3Networks,
                         hasUnii5Networks,
                         hasUnii6Networks,
                         hasUnii7Networks,

@@ -21,6 +21,10 @@ namespace WinFi
         private int _HashCode;
         public int HashCode { get => _HashCode; set => Set(ref _HashCode, value); }
 
+        /// <summary>Kept at 0: the 2D spectrum sorts by it after sorting by signal, which keeps the signal order.</summary>
+        private int _InternalWiFi_Index;
+        public int InternalWiFi_Index { get => _InternalWiFi_Index; set => Set(ref _InternalWiFi_Index, value); }
+
         private string _SSID;
         public string SSID { get => _SSID; set => Set(ref _SSID, value); }
 

@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
 using WinFi.Shared.Controls.Spectrum.Common;
-using WinFi.Shared.Wi_Fi;
 using WinFi.Shared.Controls;
 using WinFi.Controls.Spectrum.Spectrum3D;
 using HelixToolkit.Wpf;
@@ -35,9 +34,6 @@ namespace Spectrum.Views
             private SolidColorBrush bandBrush8;
             private SolidColorBrush bandBrush9;
             private SolidColorBrush bandBrush10;
-            internal System.Windows.Controls.Grid LayoutGrid;
-            internal HelixViewport3D Viewport;
-            private bool contentLoaded;
             private Graph_Setup Band24LowGraph = new Graph_Setup() { Name = StringTable.Get(1626849430), Frequency_Start = 2402, Frequency_End = 2482, left = 50d, right = 50d, top = 50d, bottom = 50d };
             private Graph_Setup Band24MidGraph = new Graph_Setup() { Name = StringTable.Get(1626849504), Frequency_Start = 5170, Frequency_End = 5250, left = 50d, right = 50d, top = 50d, bottom = 50d };
             private Graph_Setup Band24HighGraph = new Graph_Setup() { Name = StringTable.Get(1626849535), Frequency_Start = 5250, Frequency_End = 5330, left = 50d, right = 50d, top = 50d, bottom = 50d };

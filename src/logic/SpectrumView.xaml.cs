@@ -9,43 +9,6 @@ namespace Spectrum.Views
 {
     public sealed partial class SpectrumView : UserControl, System.Windows.Markup.IComponentConnector
     {
-        #region InitializeComponent
-
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [System.Diagnostics.DebuggerNonUserCode()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (contentLoaded)
-            {
-                return;
-            }
-            contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri(@"views/controldetailssignals.xaml", System.UriKind.Relative);
-
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-        }
-
-        [System.Diagnostics.DebuggerNonUserCode()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    this.LayoutGrid = ((System.Windows.Controls.Grid)(target));
-                    return;
-                case 2:
-                    this.Viewport = ((HelixToolkit.Wpf.HelixViewport3D)(target));
-                    return;
-            }
-            this.contentLoaded = true;
-        }
-
-        #endregion
 
         private void RefreshBand()
         {

@@ -317,7 +317,7 @@ namespace Spectrum.Views
                     if (!WinFiApp.GetViewState().HashCode_List.Contains(select_Item.HashCode.ToString()))
                     {
                         tmp_list.Add(select_Item);
-                        AppliedHashKeys = AppliedHashKeys.Replace(select_Item.HashCode.ToString(), string.Empty);
+                        AppliedHashKeys = AppliedHashKeys.Replace(";" + select_Item.HashCode + ";", string.Empty);
 
                     }
                 }
@@ -402,7 +402,7 @@ namespace Spectrum.Views
                             {
                                 select_item = null;
 
-                                if (!AppliedHashKeys.Contains(network.HashCode.ToString()))
+                                if (!AppliedHashKeys.Contains(";" + network.HashCode + ";"))
                                 {
                                     is_new = true;
                                     select_item = new NetworkChannelItem();
@@ -677,7 +677,7 @@ namespace Spectrum.Views
                                                 else
                                                     select_item.Channel_Number_Line = null;
 
-                                                if (!is_new)
+                                                if (!is_new && !flag1)
                                                 {
                                                     select_item.Spectrum_Item_Shape.PathGeometry = new System.Windows.Media.PathGeometry() { Figures = { figure } };
                                                 }
@@ -715,7 +715,7 @@ namespace Spectrum.Views
                                                 if (is_new)
                                                 {
                                                     SpectrumItemSource.List.Add(select_item);
-                                                    AppliedHashKeys += network.HashCode.ToString();
+                                                    AppliedHashKeys += ";" + network.HashCode + ";";
                                                 }
                                             }
                                         }

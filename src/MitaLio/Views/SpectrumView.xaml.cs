@@ -15,7 +15,6 @@ using Syncfusion.Data.Extensions;
 using WinFi;
 using WinFi.Controls;
 using WinFi.Controls.Spectrum.Spectrum3D;
-using WinFi.NetworkHelpers;
 using WinFi.Shared.Controls.Spectrum.Common;
 
 namespace Spectrum.Views

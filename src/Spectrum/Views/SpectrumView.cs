@@ -197,7 +197,7 @@ namespace Spectrum.Views
 			if (MainWindow2.IsReady && SpectrumSettingsPage.IsGraphVisible() || force)
 			{
 				this.bandBrush1 = null;
-				this.fps = null;
+				this.bandBrush2 = null;
 				this.bandBrush3 = null;
 				this.bandBrush4 = null;
 				this.bandBrush5 = null;
@@ -206,6 +206,10 @@ namespace Spectrum.Views
 				this.bandBrush8 = null;
 				this.bandBrush9 = null;
 				this.bandBrush10 = null;
+				this.channelBrush7 = null;
+				this.channelBrush8 = null;
+				this.channelBrush9 = null;
+				this.channelBrush10 = null;
 				this.lastSize = new CanvasSize
 				{
 					Width = -1.0,

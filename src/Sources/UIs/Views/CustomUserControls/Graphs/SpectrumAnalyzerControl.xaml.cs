@@ -162,10 +162,10 @@ namespace Spectrum.Views
 
                     if (ShowBand24 || ShowBand5 || ShowBand6)
                     {
-                        if (ShowBand24 && ShowBand5 && ShowBand6)
+                        if (ShowBand24 || ShowBand5 && ShowBand6)
                         {
                             double usableWidth = ActualWidth - LabelWidth - RightMargin;
-                            int frequencySpan = (Band24.Frequency_End - Band24.Frequency_Start);
+                            int frequencySpan = ShowBand24 ? (Band24.Frequency_End - Band24.Frequency_Start) : 0;
                             if (ShowBand5A)
                             { usableWidth -= BandGap; frequencySpan += Band5A.Frequency_End - Band5A.Frequency_Start; }
                             if (ShowBand5B)
@@ -191,7 +191,7 @@ namespace Spectrum.Views
                             Band24.bottom = ActualHeight - BottomMargin;
                             Band24.Frequency_Step = (Band24.right - Band24.left) / (Band24.Frequency_End - Band24.Frequency_Start);
 
-                            double left = Band24.right + BandGap;
+                            double left = ShowBand24 ? Band24.right + BandGap : LabelWidth;
 
                             if (ShowBand5A)
                             {
@@ -407,6 +407,7 @@ namespace Spectrum.Views
                     PreviousSignalType = WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType;
                     PreviousShowBand24 = ShowBand24; PreviousShowBand5 = ShowBand5; PreviousShowBand6 = ShowBand6;
                     PreviousShowBand5A = ShowBand5A; PreviousShowBand5B = ShowBand5B; PreviousShowBand5C = ShowBand5C; PreviousShowBand5D = ShowBand5D;
+                    PreviousShowBand6A = ShowBand6A; PreviousShowBand6B = ShowBand6B; PreviousShowBand6C = ShowBand6C; PreviousShowBand6D = ShowBand6D;
                     PreviousFilter24 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24;
                     PreviousFilter5 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5;
                     PreviousFilter6 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6;
