@@ -5,9 +5,9 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Text.RegularExpressions;
 using System.Windows.Data;
-using CyviRex;
-using CyviRex.Shared.MVVM;
-using CyviRex.helper;
+using WinFi;
+using WinFi.Shared.MVVM;
+using WinFi.helper;
 using System.Globalization;
 using System.Collections.ObjectModel;
 

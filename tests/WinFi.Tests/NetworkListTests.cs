@@ -25,3 +25,17 @@ public class NetworkListTests
         Assert.Equal(grid.Columns.Count, grid.Columns.Select(c => c.ID).Distinct().Count());
     }
 }
+
+public class TextSearchTests
+{
+    [Theory]
+    [InlineData("Home*", "HomeNet", true)]
+    [InlineData("home", "HomeNet", true)]
+    [InlineData("Ho?eNet", "HomeNet", true)]
+    [InlineData("Net", "HomeNet", false)]
+    [InlineData("Home.Net", "HomeXNet", false)]
+    public void WildcardTermsMatchLikeTheSearchBoxSays(string term, string ssid, bool match)
+    {
+        Assert.Equal(match, WildcardRegex.IsWildcardMatch(term, ssid));
+    }
+}
