@@ -27,6 +27,9 @@ namespace Spectrum.Views
         /// <summary>The update check.</summary>
         public static UpdateSession Session = new UpdateSession();
 
+        /// <summary>The user's notes on networks.</summary>
+        public static AnnotationTracker Tracker = new AnnotationTracker();
+
         public static bool DebugMode;
 
         public static bool ScanPaused;

@@ -35,6 +35,8 @@ public sealed class ProfileRecord
     public long Value8;
 
     public int Revision = 1534;
+    public int Count => Revision;
+    public byte[] Get_Bytes() => ToBytes();
 
     public ProfileRecord()
     {

@@ -8,6 +8,7 @@ public sealed class FileHeader
     public static int? Seconds;
     public static int? Length;
     public static int? Width;
+    public static int? LinkType { get => Width; set => Width = value; }
     public static int? Height;
     public static int? Options;
     public static byte[] Payload;

@@ -68,11 +68,12 @@ public sealed class CaptureSession
         }
     }
 
-    private void Device_OnPacketArrival(object sender, CaptureEventArgs e)
+    private void Device_OnPacketArrival(object sender, PacketCapture capture)
     {
-        if (e.Packet.LinkLayerType == LinkLayers.Ieee80211RadioTap)
+        RawCapture raw = capture.GetPacket();
+        if (raw.LinkLayerType == LinkLayers.Ieee80211RadioTap)
         {
-            var packetNet = Packet.ParsePacket(e.Packet.LinkLayerType, e.Packet.Data);
+            var packetNet = Packet.ParsePacket(raw.LinkLayerType, raw.Data);
 
             if (packetNet is PacketDotNet.Ieee80211.RadioPacket radioPacket)
             {
@@ -83,10 +84,10 @@ public sealed class CaptureSession
 
                     if (data_type == typeof(PacketDotNet.Ieee80211.BeaconFrame))
                     {
-                        var model = new BeaconInfo(e.Packet.Timeval, radioPacket,
+                        var model = new BeaconInfo(raw.Timeval, radioPacket,
                             (PacketDotNet.Ieee80211.BeaconFrame) mcf);
                         if (model != null)
-                            OnReceiveTime?.Invoke(e.Packet.Timeval.Date, model, 0);
+                            OnReceiveTime?.Invoke(raw.Timeval.Date, model, 0);
                     }
                 }
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Timers;
-using WinFi.Shared.Data;
 
 /// <summary>
 /// Represents a network adapter scanning and recording tool.

@@ -97,52 +97,6 @@ public sealed class SignalSortComparer : IComparer<object>, Syncfusion.Data.ISor
 }
 #endregion
 
-#region File Meta Data
-public sealed class WifiProfile
-{
-    #region Constructor
-    public WifiProfile()
-    {
-    }
-    #endregion
-    #region Fields
-    public string ssid;
-    public string password;
-    public int recordSize = 70;
-    #endregion
-    #region Methods
-    public byte[] ToBytes()
-    {
-        try
-        {
-            List<byte> fileHeaderBytes = new List<byte>();
-            if (ssid == null)
-                ssid = string.Empty;
-            if (password == null)
-                password = string.Empty;
-            fileHeaderBytes.AddRange(WlanHelpers.CopyUtf8Prefix(ssid, 20));
-            fileHeaderBytes.AddRange(WlanHelpers.CopyUtf8Prefix(password, 50));
-            byte[] val = new byte[fileHeaderBytes.Count];
-            fileHeaderBytes.CopyTo(0, val, 0, fileHeaderBytes.Count);
-            return val;
-        }
-        catch { }
-        return null;
-    }
-    public void ReadFrom(BinaryReader br)
-    {
-        try
-        {
-            byte[] ssidBytes = br.ReadBytes(20);
-            byte[] passwordBytes = br.ReadBytes(50);
-            this.ssid = Encoding.UTF8.GetString(ssidBytes).Replace("\0", "");
-            this.password = Encoding.UTF8.GetString(passwordBytes).Replace("\0", "");
-        }
-        catch { }
-    }
-    #endregion
-}
-#endregion
 public sealed class SignalQualityGroups : WinFi.Shared.MVVM.NotifyBase
 {
     private ObservableCollection<SearchTextModel> _Excellent_Start;
@@ -610,38 +564,3 @@ public sealed class GroupCaptionRenderer : Syncfusion.UI.Xaml.Grid.Cells.GridCap
     #endregion
 }
 #endregion
-public sealed class Int32Record
-{
-    #region Constructor
-    public Int32Record()
-    {
-    }
-    #endregion
-    #region Fields
-    public int AppID;
-    public int byteLength = 4;
-    #endregion
-    #region Methods
-    public byte[] ToBytes()
-    {
-        try
-        {
-            byte[] appId = new byte[byteLength];
-            BitConverter.GetBytes(AppID).CopyTo(appId, 0);
-            return appId;
-        }
-        catch { }
-        return null;
-    }
-
-    public void ReadFrom(BinaryReader br)
-    {
-        try
-        {
-            AppID = br.ReadInt32();
-        }
-        catch { }
-    }
-
-    #endregion
-}

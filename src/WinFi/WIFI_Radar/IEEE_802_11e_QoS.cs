@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Spectrum.Views;
 
-public class ProfileDataFile : DataFileBase
+public class ProfileDataFile : PacketLoader
 {
     #region variables
 

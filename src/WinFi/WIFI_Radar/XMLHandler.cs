@@ -4,6 +4,8 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
+#pragma warning disable SYSLIB0011 // BinaryFormatter keeps the format of exported view profiles
+
 internal sealed class BinarySerializer
 {
     public BinarySerializer()
@@ -46,7 +48,7 @@ internal sealed class BinarySerializer
                 typeof(object).Assembly,
                 typeof(Uri).Assembly,
                 typeof(System.Linq.Enumerable).Assembly);
-            result = (T)formatter.UnsafeDeserialize(fs, null);
+            result = (T)formatter.Deserialize(fs);
         }
         catch (System.Runtime.Serialization.SerializationException e)
         {

@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
 
-public class ReportLoader : IRecordSource
+public class ReportLoader : PacketLoader
 {
     public ObservableCollection<BeaconInfo> LoadEntries(int index)
     {
@@ -12,7 +12,7 @@ public class ReportLoader : IRecordSource
                 return new ObservableCollection<BeaconInfo>();
             }
             this.GetReader().BaseStream.Position = this.GetTableOfContents()[index].GetOffset();
-            byte[] data = this.GetReader().ReadBytes(this.GetTableOfContents()[index].Length + 316);
+            byte[] data = this.GetReader().ReadBytes(this.GetTableOfContents()[index].Length);
             beacons = FrameParser.ParseBeaconFrames(data, this.GetFormatVersion());
             this.AppendLog(string.Empty);
             if (beacons != null)

@@ -4,6 +4,13 @@ public sealed class RecordHeader{
 	public long Ticks=0L;
 	public int Sequence=0;
 	public int RecordSize=12;
+	public long Offset { get => Ticks; set => Ticks = value; }
+	public long TrailerOffset { get => Ticks; set => Ticks = value; }
+	public int Length { get => Sequence; set => Sequence = value; }
+	public int TrailerLength { get => Sequence; set => Sequence = value; }
+	public int Size => RecordSize;
+	public int Count => RecordSize;
+	public byte[] Get_Bytes() => ToBytes();
 	public RecordHeader(){
 	}
 

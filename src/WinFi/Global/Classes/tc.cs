@@ -53,6 +53,7 @@ public sealed class CaptureFileLoader: ReportLoader{
 					int recordsInSegment=0;
 					int recordsPerSegment=40;
 					DateTime time;
+					DateTime segmentTime=intervalStart;
 					while(true){
 						bool hasMore=this.jao().BaseStream.Position<this.jao().BaseStream.Length;
 						if(!hasMore){
@@ -79,7 +80,11 @@ public sealed class CaptureFileLoader: ReportLoader{
 						segmentLength+=recordLength;
 						time=Spectrum.Views.WinFiApp.UnixEpoch;
 						time=time.AddSeconds((double)seconds);
-						DateTime recordTime=time.AddMilliseconds((double)fraction);
+						DateTime recordTime=time.AddTicks(fraction*10L);
+						if(isFirstInSegment){
+							segmentTime=recordTime;
+						}
+
 						bool isRadiotap=this.bro().Network==127;
 						if(isRadiotap){
 							this.jao().BaseStream.Position+=2L;
@@ -125,15 +130,16 @@ public sealed class CaptureFileLoader: ReportLoader{
 
 						bool segmentChanged=segmentIndex!=lastSegmentIndex;
 						if(segmentChanged){
-							this.jdj().cix.Add(new PacketIndexEntry{Timestamp=recordTime.ToLocalTime()});
+							this.jdj().cix.Add(new PacketIndexEntry{Timestamp=segmentTime.ToLocalTime()});
 							System.Collections.Generic.List<FileSegment> segments=this.jas();
 							FileSegment segment=new FileSegment();
 							segment.SetStartOffset(segmentStart);
-							segment.Length=segmentLength-recordLength;
+							segment.Length=(int)(recordStart-segmentStart);
 							segments.Add(segment);
 							lastSegmentIndex=segmentIndex;
 							segmentLength=recordLength;
 							segmentStart=recordStart;
+							segmentTime=recordTime;
 						}
 
 						bool loadFirstEntries=!entriesLoaded&&segmentIndex==1;
@@ -147,19 +153,16 @@ public sealed class CaptureFileLoader: ReportLoader{
 						this.jao().BaseStream.Position+=recordLength-radiotapLength;
 					}
 
-					bool noEntries=this.jdj().cix.Count<1;
-					if(noEntries){
+					bool hasRecords=recordCount>0;
+					if(hasRecords){
 						System.Collections.Generic.List<PacketIndexEntry> entries=this.jdj().cix;
 						PacketIndexEntry entry=new PacketIndexEntry();
-						time=Spectrum.Views.WinFiApp.UnixEpoch;
-						time=time.AddSeconds(0.0);
-						time=time.AddMilliseconds(0.0);
-						entry.Timestamp=time.ToLocalTime();
+						entry.Timestamp=segmentTime.ToLocalTime();
 						entries.Add(entry);
 						System.Collections.Generic.List<FileSegment> segments=this.jas();
 						FileSegment segment=new FileSegment();
 						segment.SetStartOffset(segmentStart);
-						segment.Length=segmentLength+CaptureLimits.brh;
+						segment.Length=(int)(this.jao().BaseStream.Length-segmentStart);
 						segments.Add(segment);
 					}
 				}

@@ -39,6 +39,10 @@ public sealed class SettingsManager {
 
     public AppSettingsHolder bpi() => GetSettings();
 
+    public AppSettingsHolder Information => GetSettings();
+
+    public AppSettingsHolder Root => GetSettings();
+
     public void SetSettings(AppSettingsHolder value) {
         settings = value;
     }

@@ -258,7 +258,7 @@ public sealed class PcapFileHandler : PacketLoader
                                     leftover = true;
 
                                     var current = Reader.BaseStream.Position;
-                                    Stream = LoadPage(0);
+                                    bqk(LoadPage(0));
                                     Reader.BaseStream.Position = current;
                                 }
 
@@ -311,7 +311,7 @@ public sealed class PcapFileHandler : PacketLoader
         }
 
         if (!leftover && packetIndexStart > 0)
-            Stream = LoadPage(0);
+            bqk(LoadPage(0));
 
         LastPacketIndex = lastPacketIndex;
     }
@@ -410,22 +410,6 @@ public sealed class PcapFileHandler : PacketLoader
 
         return false;
     }
-}
-
-public sealed class FileSegment
-{
-    [DebuggerBrowsable(DebuggerBrowsableState.Never)] private long _startOffset;
-    [DebuggerBrowsable(DebuggerBrowsableState.Never)] private int _lengthOfPackets;
-
-    public FileSegment() { }
-
-    public long GetStartOffset() { return _startOffset; }
-    public void SetStartOffset(long value) { _startOffset = value; }
-
-    public int Length {
-        get { return _lengthOfPackets; }
-        set { _lengthOfPackets = value; } }
-
 }
 
 public sealed class SignalQualityConverter3 : IValueConverter

@@ -5,7 +5,7 @@ using System.Linq;
 using WinFi.WLAN;
 using Spectrum.Views;
 
-public class NetworkListLoader : ScanLoaderBase
+public class NetworkListLoader : PacketLoader
 {
     private static string tag = $"[WinFi.Tooltip_Window.cs] ";
 
@@ -138,7 +138,7 @@ public class NetworkListLoader : ScanLoaderBase
             v_Length = 0;
             lengthRecord = new Int32Record();
             lengthRecord.ReadFrom(Reader);
-            v_Length = lengthRecord.Value;
+            v_Length = lengthRecord.Value - CaptureLimits.GlobalHeaderLength;
 
             new PcapGlobalHeader(Reader.ReadBytes(CaptureLimits.GlobalHeaderLength));
 

@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+
+/// <summary>
+/// Base of the capture-file readers (pcap, pcapng, the pcapng metadata, WinFi's scan file): the file and its
+/// streams, the tables that PersistedData holds (section header, profile, notes pointer, scan index, notes), the
+/// scans' byte segments, and the first-page and frame-count events that CaptureSource passes on. The readers
+/// name its members in several ways; each alias below stands for the readable member above it.
+/// </summary>
+public class PacketLoader : PersistedData
+{
+    private event Action<ObservableCollection<BeaconInfo>> PagesLoaded;
+    private event Action<long> OffsetChanged;
+    private long lastPacketIndex;
+    private PcapGlobalHeader globalHeader;
+
+    public string Path { get; set; }
+    public void bqk(string value) => Path = value;
+    public string jam() => Path;
+    public string getPath() => Path;
+
+    /// <summary>The original file when Path is its decompressed copy.</summary>
+    public string ArchivePath { get; set; }
+    public void bql(string value) => ArchivePath = value;
+    public string getArchivePath() => ArchivePath;
+
+    public FileStream Stream { get; set; }
+    public void bqk(FileStream value) => Stream = value;
+    public FileStream jap() => Stream;
+
+    public BinaryReader Reader { get; set; }
+    public void bqk(BinaryReader value) => Reader = value;
+    public BinaryReader jao() => Reader;
+    public BinaryReader GetReader() => Reader;
+
+    public bool IsExists { get; set; }
+    public bool IsReadable { get; set; }
+    public bool IsPersistent { get; set; }
+
+    public bool IsCompressed { get; set; }
+    public void bqp(bool value) => IsCompressed = value;
+
+    public bool IsOpen { get; set; }
+    public void bqo(bool value) => IsOpen = value;
+
+    /// <summary>The file carries WinFi's metadata.</summary>
+    public bool HasMetadata { get; set; }
+    public void bqk(bool value) => HasMetadata = value;
+
+    public Filter Filter { get => GetSettings(); set => SetSettings(value); }
+    public Filter Current => Filter;
+    public Filter cik() => Filter;
+    public void cik(Filter value) => Filter = value;
+
+    public ProfileRecord Profile { get => GetSession(); set => SetSession(value); }
+    public void cik(ProfileRecord value) => Profile = value;
+
+    public RecordHeader Header { get => GetMetadata(); set => SetMetadata(value); }
+    public RecordHeader jdi() => Header;
+    public void cik(RecordHeader value) => Header = value;
+
+    public RecordTable Records { get => GetRecords(); set => SetRecords(value); }
+    public RecordTable jdj() => Records;
+    public void cik(RecordTable value) => Records = value;
+
+    public EntryTable ProfileTable { get => GetLogRecords(); set => SetLogRecords(value); }
+    public EntryTable jdk() => ProfileTable;
+
+    /// <summary>Where each scan lies in the file.</summary>
+    public List<FileSegment> Segments { get; } = new List<FileSegment>();
+    public List<FileSegment> jas() => Segments;
+    public List<FileSegment> GetTableOfContents() => Segments;
+
+    /// <summary>The section header block of a pcapng file.</summary>
+    public RecordHeader2 Inspection { get; set; }
+
+    /// <summary>The global header of a pcap file.</summary>
+    public PcapGlobalHeader bro() => globalHeader;
+    public void bro(PcapGlobalHeader value) => globalHeader = value;
+
+    /// <summary>The link type of the file's packets.</summary>
+    public int InterfaceIndex { get; set; }
+    public void bqk(int value) => InterfaceIndex = value;
+    public int GetFormatVersion() => InterfaceIndex;
+
+    /// <summary>The id hashes of the last page's networks.</summary>
+    public string Feedback_Message { get; set; } = string.Empty;
+    public string GetLogPrefix() => Feedback_Message;
+    public void AppendLog(string value) => Feedback_Message = value;
+
+    /// <summary>The index of the file's last packet; setting it reports the frame count.</summary>
+    public long LastPacketIndex
+    {
+        get => lastPacketIndex;
+        set
+        {
+            lastPacketIndex = value;
+            OffsetChanged?.Invoke(value);
+        }
+    }
+    public void bqk(long value) => LastPacketIndex = value;
+
+    /// <summary>Hands on the first page as soon as it is read.</summary>
+    public void bqk(ObservableCollection<BeaconInfo> firstPage) => PagesLoaded?.Invoke(firstPage);
+
+    public void SubscribePages(Action<ObservableCollection<BeaconInfo>> handler) => PagesLoaded += handler;
+    public void SubscribeOffset(Action<long> handler) => OffsetChanged += handler;
+
+    /// <summary>Opens the file for reading.</summary>
+    public bool Open()
+    {
+        Reader_Close();
+        if (!File.Exists(Path))
+        {
+            return false;
+        }
+        Stream = new FileStream(Path, FileMode.Open, FileAccess.Read, FileShare.Read);
+        Reader = new BinaryReader(Stream);
+        IsOpen = true;
+        return true;
+    }
+
+    public bool jat() => Open();
+
+    public void Reader_Close()
+    {
+        Reader?.Close();
+        Stream?.Close();
+        IsOpen = false;
+    }
+
+    public void jau() => Reader_Close();
+
+    public virtual bool Initialize() => CanLoad();
+
+    public virtual bool CanLoad() => Open();
+
+    public virtual void Close() => __ne331cebc6ec55b5107dd239b();
+
+    public virtual void __ne331cebc6ec55b5107dd239b() => Reader_Close();
+
+    /// <summary>Reads the file's packets into scans (segments and index), handing on the first page.</summary>
+    public virtual void ParseCaptureFile() => LoadCaptureFile();
+
+    public virtual void LoadCaptureFile()
+    {
+    }
+
+    /// <summary>The beacons of one scan of a pcapng file: the enhanced packet blocks of its segment.</summary>
+    public ObservableCollection<BeaconInfo> LoadPage(int index)
+    {
+        if (index < 0 || index >= Segments.Count)
+        {
+            return new ObservableCollection<BeaconInfo>();
+        }
+        Reader.BaseStream.Position = Segments[index].GetStartOffset();
+        return FrameParser.ParseDataFrames(Reader.ReadBytes(Segments[index].Length), FileHeader.LinkType.GetValueOrDefault());
+    }
+}
