@@ -133,11 +133,20 @@ public sealed class SshCaptureProvider : CaptureProviderBase
         this.SSHConfig.SshCommand_StartCapture = this.SSHConfig.SshCommand_StartCapture.Replace(string.Format(this.SSHConfig.SshCommand_ChangeChannel, (object) this.SSHConfig.Channels[0]) + StringTable.Get(1626847042), string.Empty);
       SshCommand sshCommand2 = this.SshClient.CreateCommand(string.Format(this.SSHConfig.SshCommand_ChangeChannel, (object) this.SSHConfig.Channels[0]) + StringTable.Get(1626847042) + this.SSHConfig.SshCommand_StartCapture);
       IAsyncResult asyncResult = sshCommand2.BeginExecute();
-      Stream output = sshCommand2.OutputStream;
-      byte[] buffer = new byte[256];
-      int count;
-      while (this.Is_Active && (count = output.Read(buffer, 0, buffer.Length)) > 0)
-        this.byteBuffer.Append(buffer[..count]);
+      using (StreamReader streamReader = new StreamReader(sshCommand2.OutputStream))
+      {
+        do
+        {
+          Thread.Sleep(1);
+          if (streamReader.BaseStream.Length > 0L)
+          {
+            byte[] buffer = new byte[256];
+            int count = streamReader.BaseStream.Read(buffer, 0, (int) Math.Min(streamReader.BaseStream.Length, 256L));
+            this.byteBuffer.Append(buffer[..count]);
+          }
+        }
+        while (this.Is_Active && (!asyncResult.IsCompleted || streamReader.BaseStream.Length > 0L));
+      }
     }
     catch
     {
