@@ -361,9 +361,9 @@ namespace Spectrum.Views
                 foreach (var result in FilterValues)
                 {
                     mKeyword = result;
-                    if (!mKeyword.Contains("¤"))
+                    if (!mKeyword.Contains(StringTable.Get(1626842379)))
                     {
-                        mKeyword += "¤";
+                        mKeyword += StringTable.Get(1626842379);
                     }
 
                     var mStar = mKeyword.StartsWith("!");
@@ -374,7 +374,7 @@ namespace Spectrum.Views
                         mKeyword = mKeyword.Replace(":", string.Empty).Replace("-", string.Empty).Replace(".", string.Empty).Replace("`", string.Empty);
                     }
 
-                    if (mKeyword != "¤")
+                    if (mKeyword != StringTable.Get(1626842379))
                     {
                         var regex = new WildcardRegex(mKeyword, RegexOptions.IgnoreCase);
 

@@ -169,7 +169,7 @@ namespace Spectrum.Views
                                 bool connected = false;
                                 if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != AnalyzerMode.Replay)
                                 {
-                                    if (!string.IsNullOrEmpty(WinFiApp.GetViewState().Connected_MAC))
+                                    if (!string.IsNullOrEmpty(WinFiApp.GetViewState().Connected_MAC) && WinFiApp.GetViewState().Connected_MAC == beacon.BSSID?.ToString())
                                     {
                                         connected = true;
                                     }
@@ -231,7 +231,7 @@ namespace Spectrum.Views
                                     LastSeen = WinFiApp.GetLastUpdate(),
                                     Vendor = existing.Vendor,
                                     Band = beacon.GetCenterFrequency() >= 5955u ? StringTable.Get(1626801827) :
-                                        existing.CenterChannel <= 14 ? StringTable.Get(1626847191) : StringTable.Get(1626820150),
+                                        beacon.CenterChannel <= 14 ? StringTable.Get(1626847191) : StringTable.Get(1626820150),
                                     SSID = beacon.GetSsid(),
                                     BSSID = beacon.BSSID != null ? beacon.BSSID.ToString() : string.Empty,
                                     RSSI = beacon.GetRssi(),
@@ -274,7 +274,7 @@ namespace Spectrum.Views
                                 bool connected = false;
                                 if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != AnalyzerMode.Replay)
                                 {
-                                    if (!string.IsNullOrEmpty(WinFiApp.GetViewState().Connected_MAC))
+                                    if (!string.IsNullOrEmpty(WinFiApp.GetViewState().Connected_MAC) && WinFiApp.GetViewState().Connected_MAC == beacon.BSSID?.ToString())
                                     {
                                         connected = true;
                                     }

@@ -11,7 +11,7 @@ public sealed class TintSettingsViewModel : NotifyBase
 {
 	public TintSettingsViewModel()
 	{
-		this.Items = new ObservableCollection<FilterOption>();
+		this.Items = new ObservableCollection<ProfileMenuItem>();
 		this.LoadTint();
 		Spectrum.Views.WinFiApp.AddRefreshRequested(new Spectrum.Views.WinFiApp.UpdateHandler(this.OnRefreshRequested));
 	}
@@ -50,7 +50,7 @@ public sealed class TintSettingsViewModel : NotifyBase
 		}
 	}
 
-	public ObservableCollection<FilterOption> Items
+	public ObservableCollection<ProfileMenuItem> Items
 	{
 		get
 		{
@@ -88,5 +88,5 @@ public sealed class TintSettingsViewModel : NotifyBase
 
 	private double tintOpacity;
 
-	private ObservableCollection<FilterOption> items;
+	private ObservableCollection<ProfileMenuItem> items;
 }

@@ -18,14 +18,7 @@ using Syncfusion.UI.Xaml.Grid;
 
 using WinFi;
 using WinFi.Shared;
-using WinFi.Shared.Statics;
-using WinFi.Shared.Enums;
-using WinFi.Shared.Delegates;
-using WinFi.Shared.Controllers;
-using WinFi.Shared.Structures;
 using WinFi.Shared.MVVM;
-using WinFi.Converters;
-using WinFi.Utilitys;
 
 namespace Spectrum.Views
 {
@@ -43,13 +36,13 @@ namespace Spectrum.Views
                 System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListF.Items).SortDescriptions.Clear();
                 System.Windows.Data.CollectionViewSource.GetDefaultView(AccessPointsList.Items).SortDescriptions.Clear();
 
-                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListA.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultText" });
-                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListB.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultText" });
-                System.Windows.Data.CollectionViewSource.GetDefaultView(Ieee80211List.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultSortMemberPath" });
-                System.Windows.Data.CollectionViewSource.GetDefaultView(ChannelList.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultText" });
-                System.Windows.Data.CollectionViewSource.GetDefaultView(ChannelWidthList.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultText" });
-                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListF.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultText" });
-                System.Windows.Data.CollectionViewSource.GetDefaultView(AccessPointsList.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "DefaultText" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListA.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "Value" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListB.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "Value" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(Ieee80211List.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "Value" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(ChannelList.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "Value" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(ChannelWidthList.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "Value" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListF.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "Value" });
+                System.Windows.Data.CollectionViewSource.GetDefaultView(AccessPointsList.Items).SortDescriptions.Add(new SortDescription() { Direction = ListSortDirection.Ascending, PropertyName = "Value" });
 
                 System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListA.Items).Filter = new Predicate<object>(MatchesQuickFilter);
                 System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListB.Items).Filter = new Predicate<object>(MatchesQuickFilter);
@@ -85,40 +78,40 @@ namespace Spectrum.Views
 
                     if (li != null)
                     {
-                        if (li.Name == "lstFilter_Provider")
+                        if (li == NetworkListA)
                         {
                             SsidFilter = string.Empty;
-                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { SsidFilter += "||Provider               Like " + qfm.Value + ""; }
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { SsidFilter += StringTable.Get(1626847665) + qfm.Value + StringTable.Get(1626847625); }
                         }
-                        else if (li.Name == "lstFilter_Authentification")
+                        else if (li == NetworkListB)
                         {
                             VendorFilter = string.Empty;
-                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { VendorFilter += "||Authentication        Like " + qfm.Value + ""; }
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { VendorFilter += StringTable.Get(1626847665) + qfm.Value + StringTable.Get(1626847625); }
                         }
-                        else if (li.Name == "lstFilter_Encryption")
+                        else if (li == Ieee80211List)
                         {
                             Ieee80211Filter = string.Empty;
-                            foreach (WinFi.Shared.MVVM.QuickFilterModel_Type qfm in li.SelectedItems) { Ieee80211Filter += "||Encryption           = " + qfm.Value + ""; }
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel_Type qfm in li.SelectedItems) { Ieee80211Filter += StringTable.Get(1626847665) + qfm.Value + StringTable.Get(1626847625); }
                         }
-                        else if (li.Name == "lstFilter_Band")
+                        else if (li == ChannelList)
                         {
                             ChannelFilter = string.Empty;
-                            foreach (WinFi.Shared.MVVM.QuickFilterModel_Numeric qfm in li.SelectedItems) { ChannelFilter += "||Band                 = " + qfm.Value.ToString() + ""; }
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel_Numeric qfm in li.SelectedItems) { ChannelFilter += StringTable.Get(1626847665) + qfm.Value.ToString() + StringTable.Get(1626847625); }
                         }
-                        else if (li.Name == "lstFilter_Standard")
+                        else if (li == ChannelWidthList)
                         {
                             ChannelWidthFilter = string.Empty;
-                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { ChannelWidthFilter += "||standard             Like " + qfm.Value + ""; }
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { ChannelWidthFilter += StringTable.Get(1626847665) + qfm.Value + StringTable.Get(1626847625); }
                         }
-                        else if (li.Name == "lstFilter_Vendor")
+                        else if (li == NetworkListF)
                         {
                             SecurityFilter = string.Empty;
-                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { SecurityFilter += "||GroupBy_Vendor        = " + (qfm.Value == "None" ? string.Empty : qfm.Value) + ""; }
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { SecurityFilter += StringTable.Get(1626847665) + (qfm.Value == "None" ? string.Empty : qfm.Value) + StringTable.Get(1626847625); }
                         }
-                        else if (li.Name == "lstFilter_Hardcoded")
+                        else if (li == AccessPointsList)
                         {
                             AccessPointFilter = string.Empty;
-                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { AccessPointFilter += "|[GroupBy_Hardcoded] == " + qfm.Value + ""; }
+                            foreach (WinFi.Shared.MVVM.QuickFilterModel qfm in li.SelectedItems) { AccessPointFilter += StringTable.Get(1626847665) + qfm.Value + StringTable.Get(1626847625); }
                         }
 
                         ApplyFilter(false);
@@ -134,6 +127,7 @@ namespace Spectrum.Views
                 catch (Exception ex)
                 {
                     WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                    EventsEnabled = true;
                 }
             }
         }
@@ -188,7 +182,7 @@ namespace Spectrum.Views
                 try
                 {
                     Expander exp = (Expander)sender;
-                    if (exp != null) { if (exp.Name == "Expander_Settings_Visuals") { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_Visuals = exp.IsExpanded; } else if (exp.Name == "Expander_Settings_NetworkList") { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList = exp.IsExpanded; } else if (exp.Name == "Expander_Settings_NetworkList_Columns") { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList_Columns = exp.IsExpanded; } else if (exp.Name == "Expander_Settings_Profiles") { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_Profiles = exp.IsExpanded; } }
+                    if (exp != null) { if (exp == SettingsExpanderC) { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_Visuals = exp.IsExpanded; } else if (exp == SettingsExpander) { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList = exp.IsExpanded; } else if (exp == SettingsExpanderB) { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList_Columns = exp.IsExpanded; } else if (exp.Name == "Expander_Settings_Profiles") { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_Profiles = exp.IsExpanded; } }
                 }
                 catch (Exception ex)
                 {

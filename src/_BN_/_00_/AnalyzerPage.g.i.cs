@@ -471,7 +471,7 @@ namespace Spectrum.Views {
                 FilterSettings.Items.Clear();
                 int index = 0;
                 foreach (WinFi.helper.ViewProfile profile in WinFiApp.GetSettingsHost().jag().Profiles) {
-                    FilterSettings.Items.Add(new ProfileMenuItem(){Tag = index.ToString(), Name = profile.Name, HasFilter = HasFilterChanges(profile.Filter, true), Icon = new IconPath(){Width = 20d, Height = 20d, Data = ResourceStrings.aca(1626806387)}});
+                    FilterSettings.Items.Add(new ProfileMenuItem(){Tag = index.ToString(), Name = profile.Name, HasFilter = HasFilterChanges(profile.Filter, true), Icon = new IconGeometry(){Width = 20d, Height = 20d, Data = ResourceStrings.aca(1626806387)}});
                     if (WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Name == profile.Name) {
                         EmptyPanel.SelectedIndex = index;
                     }
@@ -479,14 +479,14 @@ namespace Spectrum.Views {
                 }
                 bool hasSeparator = false;
                 if (!WinFiApp.GetSettingsHost().jag().AutoSave) {
-                    FilterSettings.Items.Add(new ProfileMenuItem(){Tag = ResourceStrings.aca(1626805854), Name = ResourceStrings.aca(1626807957), HasFilter = true, HasSeperator = true, Icon = new IconPath(){Width = 20d, Height = 20d, Data = ResourceStrings.aca(1626808062)}});
+                    FilterSettings.Items.Add(new ProfileMenuItem(){Tag = ResourceStrings.aca(1626805854), Name = ResourceStrings.aca(1626807957), HasFilter = true, HasSeperator = true, Icon = new IconGeometry(){Width = 20d, Height = 20d, Data = ResourceStrings.aca(1626808062)}});
                     hasSeparator = true;
                 }
                 if (WinFiApp.GetSettingsHost().jag().Profiles.Count > 1) {
-                    FilterSettings.Items.Add(new ProfileMenuItem(){Tag = ResourceStrings.aca(1626806891), Name = ResourceStrings.aca(1626807410), HasFilter = true, HasSeperator = !hasSeparator, Icon = new IconPath(){Width = 20d, Height = 20d, Data = ResourceStrings.aca(1626807376)}});
+                    FilterSettings.Items.Add(new ProfileMenuItem(){Tag = ResourceStrings.aca(1626806891), Name = ResourceStrings.aca(1626807410), HasFilter = true, HasSeperator = !hasSeparator, Icon = new IconGeometry(){Width = 20d, Height = 20d, Data = ResourceStrings.aca(1626807376)}});
                     hasSeparator = true;
                 }
-                FilterSettings.Items.Add(new ProfileMenuItem(){Tag = ResourceStrings.aca(1626806886), Name = ResourceStrings.aca(1626800873), HasFilter = true, HasSeperator = !hasSeparator, Icon = new IconPath(){Width = 20d, Height = 20d, Data = ResourceStrings.aca(1626800880)}});
+                FilterSettings.Items.Add(new ProfileMenuItem(){Tag = ResourceStrings.aca(1626806886), Name = ResourceStrings.aca(1626800873), HasFilter = true, HasSeperator = !hasSeparator, Icon = new IconGeometry(){Width = 20d, Height = 20d, Data = ResourceStrings.aca(1626800880)}});
             } catch (System.Exception ex) {
                 WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
             }

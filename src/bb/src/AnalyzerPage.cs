@@ -106,7 +106,7 @@ namespace Spectrum.Views
                 }
 
                 WinFiApp.GetSettingsHost().jag().Profiles.Add(profile);
-                WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles.Add(profile);
+                WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles.Add(WinFiApp.GetSettingsHost().CloneProfile(profile));
                 WinFiApp.GetSettingsHost().jag().CurrentProfile = WinFiApp.GetSettingsHost().jag().Profiles.Count() - 1;
                 WinFiApp.GetSettingsHost().GetSettings().Profiles.CurrentProfile = WinFiApp.GetSettingsHost().jag().Profiles.Count() - 1;
                 WinFiApp.SetDisplayMode(WinFiApp.GetSettingsHost().jag().CurrentProfile);
@@ -204,7 +204,7 @@ namespace Spectrum.Views
                     }
                     if (column.ID == ResourceStrings.Get(1626838475))
                     {
-                        column.Width = DataGrid.Columns[ResourceStrings.Get(1626838076)].ActualWidth;
+                        column.Width = DataGrid.Columns[ResourceStrings.Get(1626838475)].ActualWidth;
                     }
                     if (column.ID == ResourceStrings.Get(1626844880))
                     {
@@ -341,6 +341,10 @@ namespace Spectrum.Views
                         return true;
                     }
                     if (!settings.band_5)
+                    {
+                        return true;
+                    }
+                    if (!settings.band_6)
                     {
                         return true;
                     }
@@ -728,7 +732,7 @@ namespace Spectrum.Views
             {
                 int frozenCount = 0;
                 int visibleCount = 0;
-                foreach (WinFiDataGridColumn column in WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.OrderBy(item => item.OrderIndex))
+                foreach (WinFiDataGridColumn column in WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.OrderBy(item => item.DisplayIndex))
                 {
                     if (visibleCount < WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.FrozenColumns)
                     {

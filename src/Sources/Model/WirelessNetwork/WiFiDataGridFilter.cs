@@ -79,7 +79,7 @@ namespace Spectrum.Views
 			{
 				ColumnsGrid.Columns.Clear();
 				foreach (WinFi.helper.WinFiDataGridColumn item in from c in WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns
-				orderby c.ID
+				orderby c.DisplayIndex
 				select c)
 				{
 					if (item.ID != StringTable.Get(1626800295))
@@ -160,11 +160,11 @@ namespace Spectrum.Views
 						}
 						else if (item.ColumnName == StringTable.Get(1626844388))
 						{
-							item.Converter = Resources[StringTable.Get(1626801932)] as ColumnValueConverter6;
+							item.Converter = Resources[StringTable.Get(1626801932)] as IValueConverter;
 						}
 						else if (item.ColumnName == StringTable.Get(1626837784))
 						{
-							item.Converter = Resources[StringTable.Get(1626801941)] as ColumnValueConverter6;
+							item.Converter = Resources[StringTable.Get(1626801941)] as IValueConverter;
 						}
 						else if (item.ColumnName == StringTable.Get(1626837931))
 						{
@@ -176,15 +176,15 @@ namespace Spectrum.Views
 						}
 						else if (item.ColumnName == StringTable.Get(1626838794))
 						{
-							item.Converter = Resources[StringTable.Get(1626802004)] as SignalQualityConverter;
+							item.Converter = Resources[StringTable.Get(1626802004)] as IValueConverter;
 						}
 						else if (item.ColumnName == StringTable.Get(1626838955))
 						{
-							item.Converter = Resources[StringTable.Get(1626802106)] as SignalQualityConverter;
+							item.Converter = Resources[StringTable.Get(1626802106)] as IValueConverter;
 						}
 						else if (item.ColumnName == StringTable.Get(1626839014))
 						{
-							item.Converter = Resources[StringTable.Get(1626802048)] as SignalQualityConverter;
+							item.Converter = Resources[StringTable.Get(1626802048)] as IValueConverter;
 						}
 						else if (item.ColumnName == StringTable.Get(1626838010))
 						{
@@ -192,7 +192,7 @@ namespace Spectrum.Views
 						}
 						else if (item.ColumnName == StringTable.Get(1626837731))
 						{
-							item.Converter = Resources[StringTable.Get(1626802170)] as LinkQualityConverter;
+							item.Converter = Resources[StringTable.Get(1626802170)] as IValueConverter;
 						}
 						else if (item.ColumnName == StringTable.Get(1626837348))
 						{
@@ -200,7 +200,7 @@ namespace Spectrum.Views
 						}
 						else if (item.ColumnName == StringTable.Get(1626837477))
 						{
-							item.Converter = Resources[StringTable.Get(1626801704)] as LinkQualityConverter;
+							item.Converter = Resources[StringTable.Get(1626801704)] as IValueConverter;
 						}
 						else if (item.ColumnName == StringTable.Get(1626843821))
 						{
@@ -332,14 +332,14 @@ namespace Spectrum.Views
 							{
 								column.DisplayIndex = DataGrid.Columns.IndexOf(gridColumn);
 							}
-							GridColumnModel columnModel = ColumnItems.Where((GridColumnModel vr) => vr.MappingName == column.SortMemberPath).FirstOrDefault();
+							GridColumnModel columnModel = ColumnItems.Where((GridColumnModel vr) => vr.SortMemberPath == column.SortMemberPath).FirstOrDefault();
 							if (columnModel != null)
 							{
 								columnModel.DisplayIndex = column.DisplayIndex;
 							}
 						}
 						UpdateFrozenColumns();
-						if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort == 1)
+						if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort == 0)
 						{
 							CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).SortDescriptions.Clear();
 							CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).SortDescriptions.Add(new SortDescription

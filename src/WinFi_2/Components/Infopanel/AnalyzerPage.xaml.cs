@@ -428,13 +428,13 @@ namespace Spectrum.Views
                         (ToggleButton) ((Button) sender).TemplatedParent;
                     if (toggle != null)
                     {
-                        if (toggle.Tag.ToString().StartsWith(StringTable.aca(1626801638)))
+                        if (Array.IndexOf(new[] { StringTable.aca(1626801159), StringTable.aca(1626801273), StringTable.aca(1626801240), StringTable.aca(1626801340) }, toggle.Tag.ToString()) >= 0)
                         {
                             EnableFilterGroup(toggle.Tag.ToString());
                         }
                         else
                         {
-                            if (toggle.Tag.ToString().StartsWith(StringTable.aca(1626801605)))
+                            if (toggle.Tag.ToString() != string.Empty)
                             {
                                 ClearFilterFor(toggle.Tag.ToString());
                             }
