@@ -349,20 +349,20 @@ public sealed class CaptureExporter : ExportBase
 
 			ScanFilePlayer player = Spectrum.Views.WinFiApp.GetViewState().Current as ScanFilePlayer;
 			ProfileRecord header = null;
-			if (player.File_Provider_Type == CaptureFormat.PCAPNG)
+			if (player?.File_Provider_Type == CaptureFormat.PCAPNG)
 			{
 				header = (Spectrum.Views.WinFiApp.GetViewState().Current as PcapngFileViewModel).reader.GetHeader();
 			}
-			else if ((player).File_Provider_Type == CaptureFormat.PCAP)
+			else if (player?.File_Provider_Type == CaptureFormat.PCAP)
 			{
 				header = (Spectrum.Views.WinFiApp.GetViewState().Current as PcapAdapterCapture).reader.GetHeader();
 			}
-			else if ((player).File_Provider_Type == CaptureFormat.WinFiPacket)
+			else if (player?.File_Provider_Type == CaptureFormat.WinFiPacket)
 			{
 				header = (Spectrum.Views.WinFiApp.GetViewState().Current as CaptureFileItem).reader.GetHeader();
 			}
 
-			if (Spectrum.Views.WinFiApp.GetViewState().Current.Has_Meta_Data)
+			if (player != null && player.Has_Meta_Data)
 			{
 				header = (Spectrum.Views.WinFiApp.GetViewState().Current as ScanFilePlayer).reader.GetHeader();
 				header.Value1 = 1;
@@ -419,10 +419,11 @@ public sealed class CaptureExporter : ExportBase
 					continue;
 
 				header.Value2 += beacons.Count;
+				writer.GetIndexTable().Entries.Add(new PacketIndexEntry { Index = index, Timestamp = entry.Timestamp, PacketCount = (short)beacons.Count, Offset = writer.GetWriter().BaseStream.Position });
 
 				foreach (BeaconInfo beacon in beacons)
 				{
-					await writer.WriteBeaconAsync(beacon, 0);
+					await writer.WriteBeaconAsync(beacon, index);
 				}
 
 				index++;

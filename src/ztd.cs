@@ -249,8 +249,16 @@ public sealed class ScanExporter : RecorderBase
         {
             await archive.BaseStream.WriteAsync(GetHeader().ToBytes(), 0, GetHeader().Size);
             await archive.BaseStream.WriteAsync(GetProfile().ToBytes(), 0, GetProfile().Revision);
-            await archive.BaseStream.WriteAsync(GetTrailer().ToBytes(), 0, GetTrailer().Size);
             var offset = GetHeader().Size + GetProfile().Revision + GetTrailer().Size + GetIndex().Length;
+            if (GetAttachment().HasData())
+            {
+                // The notes follow the scans; the pointer is written before them (a zip entry cannot seek back).
+                GetAttachment().Prepare();
+                GetTrailer().Offset = offset + new FileInfo(recordFile.GetPath()).Length;
+                GetTrailer().Length = GetAttachment().Length;
+            }
+
+            await archive.BaseStream.WriteAsync(GetTrailer().ToBytes(), 0, GetTrailer().Size);
             foreach (var entry in GetIndex().Entries)
             {
                 entry.Offset += offset;
@@ -276,16 +284,7 @@ public sealed class ScanExporter : RecorderBase
 
             if (GetAttachment().HasData())
             {
-                GetAttachment().Prepare();
-
-                GetTrailer().Offset = archive.BaseStream.Position;
-                GetTrailer().Length = GetAttachment().Length;
-
                 await archive.BaseStream.WriteAsync(GetAttachment().ToBytes(), 0, GetAttachment().Length);
-
-                // Возвращаемся к заголовку и записываем смещения.
-                archive.BaseStream.Position = (long)(GetHeader().Size + GetProfile().Revision);
-                await archive.BaseStream.WriteAsync(GetTrailer().ToBytes(), 0, GetTrailer().Size);
             }
 
             return true;

@@ -557,6 +557,7 @@ public sealed class CaptureExporter2 : ExportBase {
 
     private static async Task FinishFileAsync(PacketWriter packet_Writer) {
         if (packet_Writer.GetDataBuffer().HasPendingData()) {
+            packet_Writer.GetWriter().BaseStream.Position = packet_Writer.GetWriter().BaseStream.Length;
             packet_Writer.GetDataBuffer().Seal();
             packet_Writer.GetSectionInfo().Offset = packet_Writer.GetWriter().BaseStream.Position;
             packet_Writer.GetSectionInfo().Length = packet_Writer.GetDataBuffer().Length;

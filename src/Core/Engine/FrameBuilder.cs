@@ -85,7 +85,7 @@ public sealed class PcapWriter : RecordFile
             }
             byte[] CompleteData = RadioTapBytes.Concat(BeaconFrameBytes).Concat(RawData).ToArray();
             //
-            byte[] ResultPacketBlock = BuildTimestampBlock(Beacon.GetBeaconDuration(), CompleteData);
+            byte[] ResultPacketBlock = BuildTimestampBlock(Beacon.GetHostTicks() / TimeSpan.TicksPerSecond, CompleteData);
 
             //Write to Pcap
             await jeo().BaseStream.WriteAsync(ResultPacketBlock, 0, ResultPacketBlock.Length);
@@ -137,7 +137,7 @@ public sealed class PcapWriter : RecordFile
             }
             byte[] CompleteData = RadioTapBytes.Concat(BeaconFrameBytes).Concat(RawData).ToArray();
             //
-            byte[] ResultPacketBlock = BuildTimestampBlock(iWiFi_model.TimeStampValue, CompleteData);
+            byte[] ResultPacketBlock = BuildTimestampBlock(iWiFi_model.HostTimeStampValue / TimeSpan.TicksPerSecond, CompleteData);
 
             //Write to Pcap
             await jeo().BaseStream.WriteAsync(ResultPacketBlock, 0, ResultPacketBlock.Length);
@@ -302,7 +302,9 @@ public sealed class PcapWriter : RecordFile
             InterfaceIdArray[2] = 0;
             InterfaceIdArray[3] = 0;
             CombinedData.AddRange(InterfaceIdArray);
-            CombinedData.AddRange(BitConverter.GetBytes(Timestamp * 1000000ul));
+            ulong Microseconds = Timestamp * 1000000ul;
+            CombinedData.AddRange(BitConverter.GetBytes((uint)(Microseconds >> 32)));
+            CombinedData.AddRange(BitConverter.GetBytes((uint)Microseconds));
             CombinedData.AddRange(BitConverter.GetBytes(Length));
             CombinedData.AddRange(BitConverter.GetBytes(PacketData.Length));
             CombinedData.AddRange(PaddedHexData);

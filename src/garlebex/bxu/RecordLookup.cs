@@ -15,7 +15,7 @@ public sealed class RecordLookup
             {
                 return null;
             }
-            if (WinFiApp.GetViewState().Recorder.IsExportable() != RdpSessionStatus.Replay)
+            if (!(WinFiApp.GetViewState().Recorder is ReportExporter))
             {
                 return null;
             }

@@ -103,7 +103,7 @@ namespace Spectrum.Views
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(
               delegate ()
               {
-                  DataContext = provider;
+                  DataContext = provider.Meta_Data_UI_Model;
               }));
 
             }

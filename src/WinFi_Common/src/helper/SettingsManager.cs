@@ -41,7 +41,7 @@ public sealed class SettingsManager {
 
     public AppSettingsHolder Information => GetSettings();
 
-    public AppSettingsHolder Root => GetSettings();
+    public ViewProfiles Root => GetViewProfiles();
 
     public void SetSettings(AppSettingsHolder value) {
         settings = value;

@@ -116,6 +116,8 @@ public sealed class PcapFileHandler : PacketLoader
 
                 bool done = false;
                 DateTime packetDateTime = DateTime.Now.ToLocalTime();
+                DateTime segmentTime = packetDateTime;
+                long segmentEnd = 0;
 
                 while (Reader.BaseStream.Position < Reader.BaseStream.Length)
                 {
@@ -188,6 +190,9 @@ public sealed class PcapFileHandler : PacketLoader
                                     Reader.BaseStream.Position -= len2;
                                 }
 
+                                if (packetIndexStart == 1)
+                                    segmentTime = packetDateTime;
+
                                 if (WinFiApp.GetSettingsHost().Information.LastFileSettings.Options == "Count")
                                 {
                                     currentPacketCountIndex++;
@@ -232,12 +237,12 @@ public sealed class PcapFileHandler : PacketLoader
                                 if (currentPacketCount != type)
                                 {
                                     // add a time stamp
-                                    Records.records.Add(new PacketIndexEntry() { Timestamp = packetDateTime.ToLocalTime() });
+                                    Records.records.Add(new PacketIndexEntry() { Timestamp = segmentTime.ToLocalTime() });
 
                                     // add offset counter - for this entry
                                     FileSegment segment = new FileSegment();
                                     segment.SetStartOffset(startindex);
-                                    segment.Length = packetLength - packetLengthStart;
+                                    segment.Length = (int)(currentPosition - b1.Length - startindex);
                                     Segments.Add(segment);
 
                                     type = currentPacketCount;
@@ -245,6 +250,7 @@ public sealed class PcapFileHandler : PacketLoader
                                     // reset length, and start position
                                     packetLength = packetLengthStart;
                                     startindex = currentPosition - b1.Length;
+                                    segmentTime = packetDateTime;
                                     done = false;
                                 }
 
@@ -268,6 +274,7 @@ public sealed class PcapFileHandler : PacketLoader
                                 Reader.BaseStream.Position += pktsize - len2 - 24;
                                 Reader.BaseStream.Position += wframe;
                                 Reader.BaseStream.Position += 4;
+                                segmentEnd = Reader.BaseStream.Position;
                             }
                         }
                         else
@@ -282,13 +289,13 @@ public sealed class PcapFileHandler : PacketLoader
                     }
                 }
 
-                if (channel > 0 & done)
+                if (packetIndexStart > 0)
                 {
-                    Records.records.Add(new PacketIndexEntry() { Timestamp = packetDateTime.ToLocalTime() });
+                    Records.records.Add(new PacketIndexEntry() { Timestamp = segmentTime.ToLocalTime() });
 
                     FileSegment segment = new FileSegment();
                     segment.SetStartOffset(startindex);
-                    segment.Length = packetLength - packetLengthStart;
+                    segment.Length = (int)(segmentEnd - startindex);
                     Segments.Add(segment);
                 }
 
