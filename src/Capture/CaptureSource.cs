@@ -18,6 +18,7 @@ public sealed class CaptureSource
     private readonly bool persistent;
     private PacketLoader loader;
     private PacketLoader metadata;
+    private bool indexed;
 
     public CaptureSource(string path, bool persistent)
     {
@@ -100,6 +101,7 @@ public sealed class CaptureSource
     /// <summary>Indexes the scans, handing on the first page and the frame count.</summary>
     public void Stop()
     {
+        indexed = true;
         if (loader is NetworkListLoader list)
         {
             list.bqk(list.GetNetworks(0));
@@ -128,7 +130,15 @@ public sealed class CaptureSource
     /// <summary>The number of scans.</summary>
     public int GetPacketCount() => GetIndex()?.Count ?? 0;
 
-    public List<PacketIndexEntry> GetIndex() => loader?.Records.records;
+    /// <summary>The scans; a pcap or pcapng file is indexed on first use.</summary>
+    public List<PacketIndexEntry> GetIndex()
+    {
+        if (!indexed && loader != null && !(loader is NetworkListLoader))
+        {
+            Stop();
+        }
+        return loader?.Records.records;
+    }
 
     public void SetIndex(List<PacketIndexEntry> value)
     {

@@ -140,7 +140,7 @@ public class NetworkListLoader : PacketLoader
             lengthRecord.ReadFrom(Reader);
             v_Length = lengthRecord.Value - CaptureLimits.GlobalHeaderLength;
 
-            new PcapGlobalHeader(Reader.ReadBytes(CaptureLimits.GlobalHeaderLength));
+            InterfaceIndex = new PcapGlobalHeader(Reader.ReadBytes(CaptureLimits.GlobalHeaderLength)).Network;
 
             if (v_Length < 0 || v_Length > Reader.BaseStream.Length - Reader.BaseStream.Position)
                 return BssCollection;
