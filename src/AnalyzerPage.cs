@@ -718,7 +718,7 @@ namespace Spectrum.Views
                     mWindow.Show();
                 }
 
-                ProgressHost.AddStatusChangedHandler(ApplyLayout);
+                ProgressHost.AddStatusChangedHandler(_ => ApplyLayout());
             }
             catch (Exception ex)
             {

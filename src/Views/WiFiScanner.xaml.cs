@@ -191,7 +191,7 @@ namespace Spectrum.Views
             try
             {
                 SearchTextBox = FilterTextBox;
-                FilterSettings = new FilterSettings2();
+                FilterSettings = new TintSettingsViewModel();
                 BuildProfileMenu();
                 EmptyPanel.DataContext = FilterSettings;
                 EmptyPanel.DropDownOpened += this.SyncFilterFlags;
@@ -410,7 +410,7 @@ namespace Spectrum.Views
                     {
                         ChannelToggle.Active = true;
                         FilterViewHost.Visibility = Visibility.Visible;
-                        FilterViewHost.RefreshView();
+                        FilterViewHost.Reload();
                     }
                     else
                     {
@@ -473,7 +473,7 @@ namespace Spectrum.Views
             {
                 try
                 {
-                    if (ProgressHost.GetViewModel().Tabs != null && ProgressHost.GetViewModel().Tabs.Count > 0)
+                    if (ProgressHost.GetHostWindow().Tabs != null && ProgressHost.GetHostWindow().Tabs.Count > 0)
                     {
                         WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.Visibility = (InfoPanelHost.Visibility == Visibility.Collapsed);
                         ProgressGrid.Visibility = Visibility.Visible;
@@ -607,7 +607,7 @@ namespace Spectrum.Views
                 long num2 = 0L;
                 num2 = WinFiApp.GetViewState().Radio_Count;
                 num = WinFiApp.GetViewState().Frame_Count;
-                bool analyzePacketRunningStatus = WinFiApp.GetViewState().Provider_Type == ScanSource.Pcap;
+                bool analyzePacketRunningStatus = WinFiApp.GetViewState().Provider_Type == ProviderKind.Adapter;
                 if (analyzePacketRunningStatus)
                 {
                     statusBars.AnalyzerStatusBar.ScanCount_Visibility = true;
@@ -615,7 +615,7 @@ namespace Spectrum.Views
                 else
                 {
                     ScanSource provider_Type = WinFiApp.GetViewState().Provider_Type;
-                    if (provider_Type == ScanSource.Wlan)
+                    if (provider_Type == ProviderKind.Interface)
                     {
                         statusBars.AnalyzerStatusBar.ScanCount_Visibility = false;
                     }
@@ -838,7 +838,7 @@ namespace Spectrum.Views
             {
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(delegate ()
                 {
-                    if (WinFiApp.GetScanSession().Current.Is_zero)
+                    if (WinFiApp.GetViewState().Current.Is_zero)
                     {
                         ShowButton(ToolbarPanel);
                     }
@@ -910,7 +910,7 @@ namespace Spectrum.Views
             }
         }
 
-        private static void ShowButton(SysCtrls.Button button)
+        private static void ShowButton(UIElement button)
         {
             try
             {
@@ -922,7 +922,7 @@ namespace Spectrum.Views
             }
         }
 
-        private static void HideButton(SysCtrls.Button button)
+        private static void HideButton(UIElement button)
         {
             try
             {

@@ -388,7 +388,7 @@ namespace Spectrum.Views
                                     ? Visibility.Visible
                                     : Visibility.Collapsed;
                                 added.Vendor = AnalyzerStore.GetVendor(beacon.BSSID);
-                                added.MacAge = AnalyzerCache.GetMacAge(beacon.BSSID);
+                                added.MacAge = AnalyzerCache.ResolveDate(beacon.BSSID);
                                 added.Annotation = WinFiApp.Tracker.GetAnnotation(beacon.GetIdHash());
                                 added.RSSIColor = StringTable.Get(1626863780);
                                 added.SNRColor = StringTable.Get(1626863757);

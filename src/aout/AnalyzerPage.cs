@@ -742,9 +742,9 @@ namespace Spectrum.Views
             this.ShowScanningStatus();
           else
             this.ResetFilters();
-          WinFiApp.GetViewState().AddCurrentChanged(new InterfaceListViewModel.CurrentChangedHandler(this.ApplyVisibilityRules));
-          WinFiApp.GetViewState().AddGuidRemoved(new InterfaceListViewModel.GuidRemovedHandler(this.ResetFilters));
-          WinFiApp.GetViewState().AddGuidAdded(new InterfaceListViewModel.GuidAddedHandler(this.RefreshScanIfActive));
+          WinFiApp.GetViewState().AddCurrentChanged(new InterfaceListViewModel.CurrentChangedHandler(_ => this.ApplyVisibilityRules()));
+          WinFiApp.GetViewState().AddGuidRemoved(new InterfaceListViewModel.GuidRemovedHandler(_ => this.ResetFilters()));
+          WinFiApp.GetViewState().AddGuidAdded(new InterfaceListViewModel.GuidAddedHandler(_ => this.RefreshScanIfActive()));
           WinFiApp.AddConnectionChanged(new WinFiApp.ConnectionChangedHandler(this.SetScanningState));
           if (!WinFiApp.PrefetchRequested)
             return;
@@ -802,11 +802,11 @@ namespace Spectrum.Views
 
         private void ResetScanView()
         {
-          this.ZoomSlider.Visibility = Visibility.Visible;
-          this.EventsEnabled = false;
+          ZoomSlider.Visibility = Visibility.Visible;
+          EventsEnabled = false;
           this.ChannelChartHost.SelectedIndex = -1;
           this.ChannelChartHost.SelectedIndex = 0;
-          this.EventsEnabled = true;
+          EventsEnabled = true;
           this.RefreshScanIndex();
           this.SetInterfaceState(ResourceStrings.GetString(1626818053));
         }
@@ -825,7 +825,7 @@ namespace Spectrum.Views
         private void ResetSessionCount()
         {
           this.RefreshScanIndex();
-          this.statusBars.SessionStatusBar.Session_Count = ResourceStrings.GetString(1626796329);
+          statusBars.SessionStatusBar.Session_Count = ResourceStrings.GetString(1626796329);
           this.SetInterfaceState(ResourceStrings.GetString(1626807135));
         }
 

@@ -438,8 +438,8 @@ namespace Spectrum.Views
 					{
 						WinFiApp.GetViewState().AddStateChanged(new InterfaceListViewModel.StateChangedHandler(this.OnScanStatusChanged));
 						WinFiApp.GetViewState().AddItemsChanged(new InterfaceListViewModel.ItemsChangedHandler(this.OnResultsUpdated));
-						WinFiApp.GetViewState().AddGuidRemoved(new InterfaceListViewModel.GuidRemovedHandler(this.ResetFilters));
-						WinFiApp.GetViewState().AddGuidAdded(new InterfaceListViewModel.GuidAddedHandler(this.RefreshScanIfActive));
+						WinFiApp.GetViewState().AddGuidRemoved(new InterfaceListViewModel.GuidRemovedHandler(_ => this.ResetFilters()));
+						WinFiApp.GetViewState().AddGuidAdded(new InterfaceListViewModel.GuidAddedHandler(_ => this.RefreshScanIfActive()));
 
 						if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == AnalyzerMode.Scanning)
 						{

@@ -45,7 +45,7 @@ namespace Spectrum.Views
                     }
                     channel.Filter = FrameCount;
                 }
-                Instance.ApplyGridSortAndFilter();
+                AnalyzerPage.Instance.ApplyGridSortAndFilter();
                 DataGrid.View?.RefreshFilter();
             }
 

@@ -280,7 +280,7 @@ namespace Spectrum.Views
 					AnalyzerPage.SecurityFilter = string.Empty;
 					AnalyzerPage.AccessPointFilter = string.Empty;
 					this.ApplyFilter(false);
-					this.UpdateStatusBar2();
+					UpdateStatusBar2();
 					this.UpdateDragDropState();
 					this.NetworkListA.SelectedIndex = -1;
 					this.NetworkListB.SelectedIndex = -1;
@@ -289,7 +289,7 @@ namespace Spectrum.Views
 					this.ChannelWidthList.SelectedIndex = -1;
 					this.NetworkListF.SelectedIndex = -1;
 					this.AccessPointsList.SelectedIndex = -1;
-					this.SetServicesActive(false);
+					SetServicesActive(false);
 					bool flag2 = WinFiApp.GetRuntimeContext().Network != null;
 					if (flag2)
 					{
@@ -384,9 +384,9 @@ namespace Spectrum.Views
 						}
 					}
 					this.ApplyFilter(false);
-					this.UpdateStatusBar2();
+					UpdateStatusBar2();
 					this.UpdateDragDropState();
-					this.SetServicesActive(false);
+					SetServicesActive(false);
 					bool flag10 = WinFiApp.GetRuntimeContext().Network != null;
 					if (flag10)
 					{
@@ -579,8 +579,8 @@ namespace Spectrum.Views
 						}
 						this.UpdateExpanderDrop();
 						this.ApplyFilter(false);
-						this.UpdateStatusBar2();
-						this.SetServicesActive(false);
+						UpdateStatusBar2();
+						SetServicesActive(false);
 						bool flag23 = WinFiApp.GetRuntimeContext().Network != null;
 						if (flag23)
 						{

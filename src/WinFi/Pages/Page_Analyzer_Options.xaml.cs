@@ -270,11 +270,11 @@ namespace Spectrum.Views
 
                         if (cbm != null)
                         {
-                            GridColumn col = DataGrid.Columns.Where(p => p.MappingName == cbm.SortMemberPath).FirstOrDefault();
+                            GridColumn col = DataGrid.Columns.Where(p => p.SortMemberPath == cbm.SortMemberPath).FirstOrDefault();
 
                             if (col != null)
                             {
-                                WinFi.helper.WinFiDataGridColumn dgcol = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.Where(p => p.MappingName == cbm.SortMemberPath).FirstOrDefault();
+                                WinFi.helper.WinFiDataGridColumn dgcol = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.Where(p => p.SortMemberPath == cbm.SortMemberPath).FirstOrDefault();
 
                                 cbm.Value = cb.IsChecked;
 
@@ -519,7 +519,7 @@ namespace Spectrum.Views
                         WinFiApp app = (WinFiApp)Application.Current;
                         app.ReloadThemeDictionary();
 
-                        this.SetServicesActive(false);
+                        SetServicesActive(false);
                     }
                 }
                 catch (Exception ex)

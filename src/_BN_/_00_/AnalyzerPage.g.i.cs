@@ -153,7 +153,7 @@ namespace Spectrum.Views {
                     dialog.Filter = ResourceStrings.aca(1626807019);
                     dialog.FilterIndex = ScanRepeatCount;
                     if (dialog.ShowDialog(MainWindow2.GetCurrent()).GetValueOrDefault()) {
-                        FilterViewHost.fds();
+                        FilterViewHost.ClearSelection();
                         ScanRepeatCount = dialog.FilterIndex;
                         if (dialog.FileName.ToLower().EndsWith(ResourceStrings.aca(1626863020))) {
                             StartReplay(dialog.FileName);
@@ -286,7 +286,7 @@ namespace Spectrum.Views {
         }
         public void StartScan(string interfaceId) {
             try {
-                FilterViewHost.fds();
+                FilterViewHost.ClearSelection();
                 WinFiApp.GetViewState().bci();
                 if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
                     WinFiApp.GetViewState().bco();
@@ -372,48 +372,45 @@ namespace Spectrum.Views {
         private void OnPageUnloaded(object sender, System.EventArgs e) {
             WinFiApp.GetViewState().bdb();
         }
-        private void OnScanStatusChanged(ScanSource source, ScanEventArgs args, ScanState2 state, ScanEvent scanEvent) {
+        private void OnScanStatusChanged(ScanSource source, ScanEventArgs args, ScanState2 state, ProviderState scanEvent) {
             WinFiApp.LogMessage(logSource, ResourceStrings.aca(1626806303), ResourceStrings.aca(1626861987));
             lock (this) {
                 try {
-                    if (scanEvent == ScanEvent.Connecting) {
+                    if (scanEvent == ProviderState.ConnectionStart || scanEvent == ProviderState.STARTING_PROVIDER) {
                         System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ShowConnectingStatus));
                     }
-                    if (scanEvent == ScanEvent.Scanning) {
+                    if (scanEvent == ProviderState.Scan || scanEvent == ProviderState.Provider_Processing) {
                         System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ShowScanningStatus2));
                     }
-                    if (scanEvent == ScanEvent.Ready) {
+                    if (scanEvent == ProviderState.ConnectionReady || scanEvent == ProviderState.SSH_CONNECTED) {
                         if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
                             System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ShowReadyStatus));
                         }
                     }
-                    if (scanEvent == ScanEvent.Failed) {
+                    if (scanEvent == ProviderState.ConnectionFail || scanEvent == ProviderState.Provider_Failed_To_Start || scanEvent == ProviderState.ERROR_OPENING_CAPTURE || scanEvent == ProviderState.ERROR_OCCURRED || scanEvent == ProviderState.ERROR_CHANGING_CHANNEL) {
                         if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
                             System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ShowErrorStatus));
                         }
                     }
-                    if (scanEvent == ScanEvent.Idle) {
+                    if (scanEvent == ProviderState.Disconnected) {
                         System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ShowIdleStatus));
                     }
-                    if (scanEvent == ScanEvent.ViewReset) {
+                    if (scanEvent == ProviderState.Full_Registry_Refreshed) {
                         System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ResetScanView));
                     }
-                    if (scanEvent == ScanEvent.Completed) {
+                    if (scanEvent == ProviderState.ScanDone) {
                         System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ShowCompletedStatus));
                     }
-                    if (scanEvent == ScanEvent.Restarted) {
+                    if (scanEvent == ProviderState.Scan_Processing_Completed) {
                         System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ResetAndShowReadyStatus));
                     }
-                    if (scanEvent == ScanEvent.SessionReset) {
-                        System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ResetSessionCount));
-                    }
-                    if (scanEvent == ScanEvent.Stopped) {
+                    if (scanEvent == ProviderState.Unloaded || scanEvent == ProviderState.STOPPING_PROVIDER) {
                         System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ShowStoppedStatus));
                     }
-                    if (scanEvent == ScanEvent.FirstNotice) {
+                    if (scanEvent == ProviderState.ScanFail) {
                         System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ShowFirstMessageDialog));
                     }
-                    if (scanEvent == ScanEvent.SecondNotice) {
+                    if (scanEvent == ProviderState.PlayFail) {
                         System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ShowSecondMessageDialog));
                     }
                 } catch (System.Exception ex) {

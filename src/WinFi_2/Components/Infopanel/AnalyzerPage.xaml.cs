@@ -71,7 +71,7 @@ namespace Spectrum.Views
                 var detachedWindow = new DetachedWindow(new WinFi_Window
                 {
                     CurrentTab = ProgressHost.GetHostWindow().CurrentTab.ToString(),
-                    WindowState = new WindowState
+                    WindowState = new WinFi.helper.WindowState
                     {
                         top = (MainWindow2.GetCurrent().Top + InfoPanelLayout.ActualHeight + StatusGrid.ActualHeight + 36) *
                               MainWindow2.GetCurrent().DpiScale,
