@@ -16,26 +16,12 @@ using System.Windows.Media.TextFormatting;
 
 namespace Spectrum.Views
 {
-	public sealed class ChannelPickerWindow : AcrylicWindowBase, System.Windows.Markup.IComponentConnector
+	public sealed partial class ChannelPickerWindow : AcrylicWindowBase, System.Windows.Markup.IComponentConnector
 	{
 		private bool ready;
 
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 		private static FileOptions state;
-
-		internal System.Windows.Controls.ComboBox modeComboBox;
-
-		internal System.Windows.Controls.TextBlock zeroOptionText;
-
-		internal System.Windows.Controls.TextBlock rangeOptionText;
-
-		internal System.Windows.Controls.TextBlock oneOptionText;
-
-		internal System.Windows.Controls.Button dismissButton;
-
-		internal System.Windows.Controls.Button confirmButton;
-
-		private bool contentLoaded;
 
 		public ChannelPickerWindow()
 		{
@@ -169,59 +155,6 @@ namespace Spectrum.Views
 			catch (System.Exception ex)
 			{
 				WinFiApp.LogException(className, WinFiApp.GetCallerName(), ex);
-			}
-		}
-
-		[DebuggerNonUserCode][System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-		public void InitializeComponent()
-		{
-			if (contentLoaded)
-			{
-				return;
-			}
-
-			contentLoaded = true;
-			System.Uri resourceLocator = new System.Uri(StringTable.Get(1626805359), System.UriKind.Relative);
-			System.Windows.Application.LoadComponent(this, resourceLocator);
-		}
-
-		[DebuggerNonUserCode, System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-		internal System.Delegate CreateHandler(System.Type delegateType, string handler)
-		{
-			return System.Delegate.CreateDelegate(delegateType, this, handler);
-		}
-
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		[DebuggerNonUserCode]
-		[System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-		void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-		{
-			switch (connectionId)
-			{
-				case 1:
-					modeComboBox = (System.Windows.Controls.ComboBox) target;
-					modeComboBox.SelectionChanged += OnModeSelectionChanged;
-					break;
-				case 2:
-					zeroOptionText = (System.Windows.Controls.TextBlock) target;
-					break;
-				case 3:
-					rangeOptionText = (System.Windows.Controls.TextBlock) target;
-					break;
-				case 4:
-					oneOptionText = (System.Windows.Controls.TextBlock) target;
-					break;
-				case 5:
-					dismissButton = (System.Windows.Controls.Button) target;
-					dismissButton.Click += OnDismissClick;
-					break;
-				case 6:
-					confirmButton = (System.Windows.Controls.Button) target;
-					confirmButton.Click += OnConfirmClick;
-					break;
-				default:
-					contentLoaded = true;
-					break;
 			}
 		}
 	}
