@@ -1,0 +1,61 @@
+using WinFi.Native.Windows.Win32.NetworkWatcher;
+
+/// <summary>
+/// The names under which the pages call the capture-source model, each on the member of Device_Manager.cs.cs that
+/// does the work.
+/// </summary>
+public sealed partial class InterfaceListViewModel
+{
+    /// <summary>
+    /// The network changed: detect the sensors again (those whose network is gone are removed, new ones added).
+    /// Adapters come and go through the WLAN service's notifications; the list and the running source stay.
+    /// </summary>
+    private void HandleConnectionChanged(NetworkWatcherEventArgs e)
+    {
+        if (items != null)
+            AutoDetect_SSHDevices(ref items);
+    }
+
+    public void Refresh() => LoadItems();
+
+    public void bcp() => LoadItems();
+
+    public void bch(string GUID, bool Apply) => SelectInterface(GUID, Apply);
+
+    /// <summary>Sets the scan interval (an index into the interval list).</summary>
+    public void bch(int Item) => SetScanIndex(Item);
+
+    public void bcm(string FileName) => OpenFile(FileName);
+
+    public void bci() => ClearFileItems();
+
+    /// <summary>Lets the current source go before another one is selected.</summary>
+    public void bcz() => UnsubscribeItemEvents();
+
+    public void bcj() => StartCurrentItem();
+
+    public void bck() => StopCurrentItem();
+
+    /// <summary>Next recorded scan (a file player steps forward).</summary>
+    public void bcm() => PauseCurrentItem();
+
+    /// <summary>Previous recorded scan (a file player steps back).</summary>
+    public void bcl() => ResumeCurrentItem();
+
+    public void bco() => StopCurrentItem();
+
+    public void Start() => StartCurrentItem();
+
+    public void Stop() => StopCurrentItem();
+
+    public void Abort() => StopCurrentItem();
+
+    /// <summary>Page unloaded: stop the source and the network watcher.</summary>
+    public void bdb() => StopMonitoring();
+
+    /// <summary>Program closing: also close the WLAN client.</summary>
+    public void bct() => Shutdown();
+
+    /// <summary>Stops the file being played so that its reader can be let go.</summary>
+    public void Load_Summary() => Current?.OnUnloaded();
+}
