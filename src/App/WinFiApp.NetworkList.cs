@@ -38,6 +38,39 @@ namespace Spectrum.Views
             refreshRequested?.Invoke();
         }
 
+        private static readonly RuntimeContext runtimeContext = new RuntimeContext();
+
+        public static RuntimeContext GetRuntimeContext()
+        {
+            return runtimeContext;
+        }
+
+        public static void SetDisplayMode(int value)
+        {
+            displayMode = value;
+        }
+
+        /// <summary>True when the column belongs to a feature that the licence lacks (the column is then hidden).</summary>
+        public static bool IsValidEdition(string columnId)
+        {
+            return !IsSupportedCommand(columnId);
+        }
+
+        /// <summary>A scan file handed over by a second start is to be opened: the network list loads it.</summary>
+        public delegate void ClearHandler();
+
+        private static ClearHandler clearRequested;
+
+        public static void AddClearRequested(ClearHandler handler)
+        {
+            clearRequested += handler;
+        }
+
+        public static void RaiseClearRequested()
+        {
+            clearRequested?.Invoke();
+        }
+
         /// <summary>The BSSID grouping mask of the profile in use (a * keeps that character out of the group key).</summary>
         public static string GetErrorMessage()
         {
