@@ -182,7 +182,7 @@ public class ScanFilePlayer : WifiProviderModel
             {
                 if (seekThread.IsAlive)
                 {
-                    seekThread.Abort();
+                    seekThread.Join();
                 }
             }
 
@@ -210,7 +210,7 @@ public class ScanFilePlayer : WifiProviderModel
                 return;
             }
 
-            if (pendingScanIndex > Scan_Index_List.Count())
+            if (pendingScanIndex >= Scan_Index_List.Count())
             {
                 return;
             }
@@ -288,7 +288,7 @@ public class ScanFilePlayer : WifiProviderModel
         {
             if (seekThread.IsAlive)
             {
-                seekThread.Abort();
+                seekThread.Join();
             }
         }
 
@@ -298,7 +298,7 @@ public class ScanFilePlayer : WifiProviderModel
         {
             if (playbackThread.IsAlive)
             {
-                playbackThread.Abort();
+                playbackThread.Join();
             }
         }
 

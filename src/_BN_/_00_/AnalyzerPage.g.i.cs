@@ -87,7 +87,7 @@ namespace Spectrum.Views {
         private void RefreshScanIndex() {
             WinFiApp.LogMessage(logSource, ResourceStrings.aca(1626806966), ResourceStrings.aca(1626861987));
             try {
-                if (WinFiApp.GetViewState().Scan_Index_List.Count >= WinFiApp.GetViewState().Current_Scan_Index) {
+                if (WinFiApp.GetViewState().Scan_Index_List.Count > WinFiApp.GetViewState().Current_Scan_Index) {
                     statusBars.SessionStatusBar.Frame_Count = WinFiApp.GetViewState().Frame_Count.ToString();
                     WinFiApp.GetViewState().Name = System.Linq.Enumerable.ElementAt(WinFiApp.GetViewState().Scan_Index_List, WinFiApp.GetViewState().Current_Scan_Index).arz.ToShortDateString() + ResourceStrings.aca(1626857115) + System.Linq.Enumerable.ElementAt(WinFiApp.GetViewState().Scan_Index_List, WinFiApp.GetViewState().Current_Scan_Index).arz.ToShortTimeString();
                     ZoomSlider.Value = WinFiApp.GetViewState().Current_Scan_Index;
