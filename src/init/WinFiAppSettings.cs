@@ -202,7 +202,7 @@ public static class SettingsDefaults
             dataGrid.FrozenColumns = 0;
             dataGrid.UnreachableTimeout = 1;
             dataGrid.UnreachableCounter = 5;
-            dataGrid.RegExMacGrouping = "(([0-9a-f]{2}[:-][0-9a-f]{2}[:-][0-9a-f]{2}[:-])[0-9a-f]{2}[:-][0-9a-f]{2}[:-][0-9a-f]{2}[:-])";
+            dataGrid.RegExMacGrouping = "xx:xx:xx:**:**:**";
             dataGrid.Columns = CreateDataGridColumns(FontSize);
             dataGrid.ColumnSelectorSort = 0;
             dataGrid.ShowHeaderToolTips = true;

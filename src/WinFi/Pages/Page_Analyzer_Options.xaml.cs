@@ -207,7 +207,7 @@ namespace Spectrum.Views
                 if (WinFiApp.GetSettingsHost().bpi().HiddenSsidsText == null) { WinFiApp.GetSettingsHost().bpi().HiddenSsidsText = "<SSID_Hidden>"; }
                 SettingsTextB.Text = (WinFiApp.GetSettingsHost().bpi().HiddenSsidsText == null ? string.Empty : WinFiApp.GetSettingsHost().bpi().HiddenSsidsText);
 
-                if (WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping == null || !WinFiApp.IsSupportedCommand("PCap")) { WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping = "^(.{8})|^\\w*"; }
+                if (WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping == null || !WinFiApp.IsSupportedCommand("PCap")) { WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping = "xx:xx:xx:**:**:**"; }
                 SettingsTextA.Text = WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping;
                 SaveRegExMacGrouping();
 
@@ -404,13 +404,13 @@ namespace Spectrum.Views
                         GroupColumnDescription existingDesc = null;
                         foreach(GroupColumnDescription descItem in DataGrid.GroupColumnDescriptions)
                         {
-                            if (descItem.ColumnName == "Vendor") { existingDesc = descItem; }
+                            if (descItem.ColumnName == StringTable.Get(1626845139)) { existingDesc = descItem; }
                         }
 
                         if (existingDesc != null)
                         {
                             DataGrid.GroupColumnDescriptions.Remove(existingDesc);
-                            DataGrid.GroupColumnDescriptions.Add(new GroupColumnDescription() { ColumnName = "Vendor" });
+                            DataGrid.GroupColumnDescriptions.Add(new GroupColumnDescription() { ColumnName = StringTable.Get(1626845139) });
                         }
                     }
                 }
