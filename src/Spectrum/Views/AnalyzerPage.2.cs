@@ -121,7 +121,7 @@ namespace Spectrum.Views
                             {
                                 StartReplay(WinFiApp.GetSettingsHost().bpi().Scan.FileName);
 
-                                MainWindow2.GetCurrent().MainTabs.fmz().fmz(StringTable.aca(1626863490));
+                                MainWindow2.GetCurrent().MainTabs.GetPartnerControl().SelectTabByName(StringTable.aca(1626863490));
 
                                 SetButtonStates(false);
                             }
@@ -142,7 +142,7 @@ namespace Spectrum.Views
                                 {
                                     StartReplay(WinFiApp.GetSettingsHost().bpi().Scan.FileName);
 
-                                    MainWindow2.GetCurrent().MainTabs.fmz().fmz(StringTable.aca(1626863490));
+                                    MainWindow2.GetCurrent().MainTabs.GetPartnerControl().SelectTabByName(StringTable.aca(1626863490));
 
                                     SetButtonStates(false);
                                 }

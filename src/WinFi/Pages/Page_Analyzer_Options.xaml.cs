@@ -270,7 +270,7 @@ namespace Spectrum.Views
 
                         if (cbm != null)
                         {
-                            GridColumn col = DataGrid.Columns.Where(p => p.SortMemberPath == cbm.SortMemberPath).FirstOrDefault();
+                            GridColumn col = DataGrid.Columns.Where(p => p.MappingName == cbm.SortMemberPath).FirstOrDefault();
 
                             if (col != null)
                             {

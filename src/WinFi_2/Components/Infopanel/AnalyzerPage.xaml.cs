@@ -85,7 +85,7 @@ namespace Spectrum.Views
                     Tabs = tabs
                 });
                 detachedWindow.Show();
-                detachedWindow.fdi();
+                detachedWindow.RefreshTabs();
                 ProgressHost.GetHostWindow().CurrentTab = string.Empty;
                 ProgressGrid.Visibility = Visibility.Collapsed;
                 ProgressBar.IsIndeterminate = false;
