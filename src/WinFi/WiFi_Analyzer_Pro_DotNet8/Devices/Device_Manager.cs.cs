@@ -549,6 +549,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
     {
         try
         {
+            WifiProviderModel Running = Current;
             if (items == null)
                 Items = new ObservableCollection<WifiProviderModel>();
             else
@@ -559,6 +560,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
             Other_SSH_Devices_To_Current(ref items);
             AutoDetect_SSHDevices(ref items);
             Defaults_For_Devices(ref items);
+            KeepRunning(Running);
 
             if (_firstLoad)
             {

@@ -16,6 +16,23 @@ public sealed partial class InterfaceListViewModel
             AutoDetect_SSHDevices(ref items);
     }
 
+    /// <summary>
+    /// A rebuilt list holds a new object for each source; the one that runs (subscribed, scanning) takes its place
+    /// again, or it would go on unseen while start and stop reach the copy.
+    /// </summary>
+    private void KeepRunning(WifiProviderModel Running)
+    {
+        if (Running?.Guid == null)
+            return;
+        for (int i = 0; i < items.Count; i++)
+        {
+            if (items[i].Guid == Running.Guid)
+                items[i] = Running;
+        }
+        if (Current?.Guid == Running.Guid)
+            Current = Running;
+    }
+
     public void Refresh() => LoadItems();
 
     public void bcp() => LoadItems();
