@@ -31,7 +31,7 @@ public enum ConfirmResult
 /// <summary>
 /// Dialogs around the program's start and end: messages before quitting, resetting or clearing the settings.
 /// </summary>
-public static class StartupDialogs
+public static partial class StartupDialogs
 {
     /// <summary>Shows the message, then quits; the next start takes up what was saved.</summary>
     public static void ShowMessageAndExit(string message, string title)

@@ -81,8 +81,12 @@ namespace Spectrum.Views
             WinFiApp app = new WinFiApp();
             app.ShutdownMode = ShutdownMode.OnExplicitShutdown;
             app.ReloadThemeDictionary();
+            OpenMainWindow(app);
             app.Run();
         }
+
+        /// <summary>Creates the main window: shown, or only its handle when started as the background prefetcher.</summary>
+        static partial void OpenMainWindow(WinFiApp app);
 
         #region Broadcasts
         /// <summary>The theme or the settings were reset: pages redraw.</summary>

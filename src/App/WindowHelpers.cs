@@ -19,3 +19,13 @@ public static class IconLoader
         return Icon.ExtractAssociatedIcon(Environment.ProcessPath) ?? SystemIcons.Application;
     }
 }
+
+/// <summary>The screen's metrics as the window layout reads them.</summary>
+public static class DisplayHelper
+{
+    /// <summary>The primary screen's work area (device-independent units), read again on each call.</summary>
+    public static Rect izp()
+    {
+        return SystemParameters.WorkArea;
+    }
+}

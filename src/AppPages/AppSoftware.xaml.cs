@@ -87,7 +87,7 @@ namespace Spectrum.Views
                 if (initialized == true)
                 {
                     if (AnalyzerPage.Instance != null)
-                        AnalyzerPage.Instance.ExportProfiles();
+                        AnalyzerPage.Instance.ImportProfiles();
                 }
             }
             catch (Exception e1)

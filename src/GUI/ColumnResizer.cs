@@ -386,7 +386,7 @@ namespace Spectrum.Views
             {
                 this.refreshButton.IsEnabled = false;
                 var sb = (Storyboard)this.FindResource(StringTable.Get(1626849322/*rotate*/));
-                sb.Begin();
+                sb.Begin(this, true);
             }
             catch (Exception ex)
             {
@@ -405,7 +405,7 @@ namespace Spectrum.Views
                     this.refreshButton.IsEnabled = true;
 
                     var sb = this.TryFindResource(StringTable.Get(1626849322/*rotate*/)) as Storyboard;
-                    sb?.Stop();
+                    sb?.Stop(this);
                 }));
             }
             catch (Exception ex)

@@ -107,10 +107,10 @@ namespace Spectrum.Views
             {
                 if (!(WindowState == System.Windows.WindowState.Maximized))
                 {
-                    this.tabControl.GetHostWindow().WindowState.left = Left;
-                    this.tabControl.GetHostWindow().WindowState.top = Top;
-                    this.tabControl.GetHostWindow().WindowState.width = this.ActualWidth;
-                    this.tabControl.GetHostWindow().WindowState.height = this.ActualHeight;
+                    this.tabControl.GetHostWindow().WindowState.left = Left * MainWindow2.GetCurrent().DpiScale;
+                    this.tabControl.GetHostWindow().WindowState.top = Top * MainWindow2.GetCurrent().DpiScale;
+                    this.tabControl.GetHostWindow().WindowState.width = this.ActualWidth * MainWindow2.GetCurrent().DpiScale;
+                    this.tabControl.GetHostWindow().WindowState.height = this.ActualHeight * MainWindow2.GetCurrent().DpiScale;
                 }
             }
             catch (Exception ex)
@@ -124,10 +124,10 @@ namespace Spectrum.Views
             {
                 if (!(WindowState == System.Windows.WindowState.Maximized))
                 {
-                    this.tabControl.GetHostWindow().WindowState.left = Left;
-                    this.tabControl.GetHostWindow().WindowState.top = Top;
-                    this.tabControl.GetHostWindow().WindowState.width = this.ActualWidth;
-                    this.tabControl.GetHostWindow().WindowState.height = this.ActualHeight;
+                    this.tabControl.GetHostWindow().WindowState.left = Left * MainWindow2.GetCurrent().DpiScale;
+                    this.tabControl.GetHostWindow().WindowState.top = Top * MainWindow2.GetCurrent().DpiScale;
+                    this.tabControl.GetHostWindow().WindowState.width = this.ActualWidth * MainWindow2.GetCurrent().DpiScale;
+                    this.tabControl.GetHostWindow().WindowState.height = this.ActualHeight * MainWindow2.GetCurrent().DpiScale;
                 }
             }
             catch (Exception ex)

@@ -262,7 +262,8 @@ namespace Spectrum.Views
             this.UpdateLayout();
             if (WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.maximized)
             {
-                SourceInitialized += new EventHandler(OnSourceInitializedMaximize);
+                if (new WindowInteropHelper(this).Handle == IntPtr.Zero) { SourceInitialized += new EventHandler(OnSourceInitializedMaximize); }
+                else { WindowState = WindowState.Maximized; }
             }
             else
             {

@@ -26,13 +26,13 @@ namespace Spectrum.Views
             AssignGraphControls();
             LoadColorSelection();
 
-            if (LicenseActivator.ActivationLevel2 == 0)
+            if (LicenseActivator.ActivationLevel2() == 0)
             {
                 RootGrid.Margin = new Thickness(10, 1, 90, 0);
             }
             else
             {
-                if (LicenseActivator.ActivationLevel2 == 1)
+                if (LicenseActivator.ActivationLevel2() == 1)
                 {
                     RootGrid.Margin = new Thickness(10, 1, 90, 0);
                 }
@@ -163,6 +163,8 @@ namespace Spectrum.Views
                                                                  {
                                                                      ErrorMessageLabel.Text = strmessage;
                                                                  }));
+                        ControlGrid.Visibility = Visibility.Visible;
+                        ServicesGrid.Visibility = Visibility.Collapsed;
                     }
                 }
             }

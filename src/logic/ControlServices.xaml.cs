@@ -134,13 +134,13 @@ namespace Spectrum.Views
                 {
                     WinFiApp.GetSettingsHost().GetSettings().Reset = true;
 
-                    if (LicenseActivator.ActivationLevel2 == 1)
+                    if (LicenseActivator.ActivationLevel2() == 1)
                     {
                         WinFiApp.GetSettingsHost().GetSettings().DesiredEdition = 2;
                     }
                     else
                     {
-                        if (LicenseActivator.ActivationLevel2 == 2)
+                        if (LicenseActivator.ActivationLevel2() == 2)
                         {
                             WinFiApp.GetSettingsHost().GetSettings().DesiredEdition = 1;
                         }
@@ -184,11 +184,11 @@ namespace Spectrum.Views
             try
             {
                 LicenseActivator.EnsureLicenseDocument();
-                LicenseActivator.ActivationKey = "<PRODUCT_ID>";
-                LicenseActivator.ProductId = licensingClient.ActivationKey;
-                LicenseActivator.HardwareId = licensingClient.HardwareId;
-                LicenseActivator.StoredExpiry2 = licensingClient.LicenseExpirationDate;
-                LicenseActivator.IsTrialMode2 = false;
+                LicenseActivator.ActivationKey("<PRODUCT_ID>");
+                LicenseActivator.ProductId(licensingClient.ActivationKey);
+                LicenseActivator.HardwareId(licensingClient.HardwareId);
+                LicenseActivator.StoredExpiry2(licensingClient.LicenseExpirationDate);
+                LicenseActivator.IsTrialMode2(false);
 
                 LicenseActivator.SaveLicenseDocument();
 
@@ -276,7 +276,7 @@ namespace Spectrum.Views
                 DefaultPanel.Visibility = Visibility.Collapsed;
                 LicensedPanel.Visibility = Visibility.Collapsed;
 
-                if (LicenseActivator.ActivationLevel2 == 0)
+                if (LicenseActivator.ActivationLevel2() == 0)
                 {
                     DefaultPanel.Visibility = Visibility.Visible;
                 }
@@ -284,7 +284,7 @@ namespace Spectrum.Views
                 {
                     LicensedPanel.Visibility = Visibility.Visible;
 
-                    if (LicenseActivator.IsKeyStored2)
+                    if (LicenseActivator.IsKeyStored2())
                     {
                         ActivePanel.Visibility = Visibility.Visible;
 
@@ -292,15 +292,15 @@ namespace Spectrum.Views
 
                         MessageLabel.Content = string.Empty;
 
-                        if (LicenseActivator.ActivationLevel2 == 1)
+                        if (LicenseActivator.ActivationLevel2() == 1)
                         {
-                            EditionText.Text = "Control_ServicesUploadActive_thirdmonth_Pro";
+                            EditionText.Text = "Control_ServicesUploadActive_thirdmonth_SemiPro";
                         }
                         else
                         {
-                            if (LicenseActivator.ActivationLevel2 == 2)
+                            if (LicenseActivator.ActivationLevel2() == 2)
                             {
-                                EditionText.Text = "Control_ServicesUploadActive_thirdmonth_SemiPro";
+                                EditionText.Text = "Control_ServicesUploadActive_thirdmonth_Pro";
                             }
                         }
 
@@ -310,13 +310,13 @@ namespace Spectrum.Views
                     {
                         ActivationPanel.Visibility = Visibility.Visible;
 
-                        StatusLabel.Content = LicenseActivator.UserName;
+                        StatusLabel.Content = LicenseActivator.UserName();
 
-                        MessageLabel.Content = LicenseActivator.UserEmail;
+                        MessageLabel.Content = LicenseActivator.UserEmail();
                     }
-                    KeyLabel.Content = LicenseActivator.ActivationKey;
-                    HardwareLabel.Content = LicenseActivator.ProductId;
-                    ExpiryLabel.Content = LicenseActivator.HardwareId;
+                    KeyLabel.Content = LicenseActivator.ActivationKey();
+                    HardwareLabel.Content = LicenseActivator.HardwareId();
+                    ExpiryLabel.Content = LicenseActivator.StoredExpiry2();
 
 
                 }
