@@ -706,7 +706,7 @@ internal sealed class ElementVisibility
                 return false;
             }
             Rect Item_Bound = default(Rect), Canvas_Bound = default(Rect);
-            Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() =>
+            Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new Action(() =>
             {
                 Item_Bound = Item.VisualBounds();
                 Canvas_Bound = DockPanel_Cartographer.Canvas.VisualBounds();

@@ -7,7 +7,7 @@ namespace Spectrum.Views
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            WifiTreeItem status = (WifiTreeItem)value;
+            TreeNodeViewModel status = (TreeNodeViewModel)value;
             if (status != null)
             {
                 if (status.IsError)
