@@ -78,7 +78,8 @@ public sealed class WlanInterfaceProvider : AdapterCapture
         catch (Exception ex)
         {
             WinFiApp.LogException(Log, WinFiApp.GetCallerName(), ex);
-            OnDeactivated();
+            Is_Active = false;
+            System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(OnDeactivated));
             RaiseProviderStateChanged(ProviderState.ScanFail);
         }
     }
