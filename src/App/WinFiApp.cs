@@ -81,9 +81,13 @@ namespace Spectrum.Views
             WinFiApp app = new WinFiApp();
             app.ShutdownMode = ShutdownMode.OnExplicitShutdown;
             app.ReloadThemeDictionary();
+            StartCaptureSources();
             OpenMainWindow(app);
             app.Run();
         }
+
+        /// <summary>Creates the capture-source model and starts its network watcher.</summary>
+        static partial void StartCaptureSources();
 
         /// <summary>Creates the main window: shown, or only its handle when started as the background prefetcher.</summary>
         static partial void OpenMainWindow(WinFiApp app);
