@@ -89,7 +89,7 @@ namespace Spectrum.Views {
             try {
                 if (WinFiApp.GetViewState().Scan_Index_List.Count > WinFiApp.GetViewState().Current_Scan_Index) {
                     statusBars.SessionStatusBar.Frame_Count = WinFiApp.GetViewState().Frame_Count.ToString();
-                    WinFiApp.GetViewState().Name = System.Linq.Enumerable.ElementAt(WinFiApp.GetViewState().Scan_Index_List, WinFiApp.GetViewState().Current_Scan_Index).arz.ToShortDateString() + ResourceStrings.aca(1626857115) + System.Linq.Enumerable.ElementAt(WinFiApp.GetViewState().Scan_Index_List, WinFiApp.GetViewState().Current_Scan_Index).arz.ToShortTimeString();
+                    WinFiApp.GetViewState().Name = System.Linq.Enumerable.ElementAt(WinFiApp.GetViewState().Scan_Index_List, WinFiApp.GetViewState().Current_Scan_Index).Timestamp.ToShortDateString() + ResourceStrings.aca(1626857115) + System.Linq.Enumerable.ElementAt(WinFiApp.GetViewState().Scan_Index_List, WinFiApp.GetViewState().Current_Scan_Index).Timestamp.ToShortTimeString();
                     ZoomSlider.Value = WinFiApp.GetViewState().Current_Scan_Index;
                     ZoomSlider.Maximum = WinFiApp.GetViewState().Scan_Index_List.Count - 1;
                     SetButtonStates(false);
@@ -240,7 +240,7 @@ namespace Spectrum.Views {
                         exportWindow.ShowDialog();
                         outcome = ExportWindow.gsr();
                     } else if (source.Tag == ResourceStrings.aca(1626845764)) {
-                        string recordingFile = ((object)WinFiApp.GetViewState().Current as ScanRecord).File_Name;
+                        string recordingFile = ((object)WinFiApp.GetViewState().Current as ScanFilePlayer).File_Name;
                         ExportWindow exportWindow = new ExportWindow(dialog.FileName, recordingFile, dialog.FilterIndex == 2);
                         exportWindow.Owner = MainWindow2.GetCurrent();
                         exportWindow.ShowDialog();
