@@ -94,8 +94,6 @@ namespace Spectrum.Views
     public enum SaveOutcome
     {
         Success,
-        Failure,
-        Yes = Success,
-        No = Failure
+        Failure
     }
 }

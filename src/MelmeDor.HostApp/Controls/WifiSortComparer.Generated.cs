@@ -429,9 +429,9 @@ public sealed class ReportExporter : RecorderBase
                 ExportWindow exportWindow = new ExportWindow(sfd.FileName, sfd.FilterIndex == 2);
                 exportWindow.Owner = (Window)MainWindow2.GetCurrent();
                 exportWindow.ShowDialog();
-                gh exportResult = ExportWindow.gsr();
+                SaveOutcome exportResult = ExportWindow.gsr();
 
-                if (exportResult == gh.Yes)
+                if (exportResult == SaveOutcome.Success)
                 {
                     MessageDialog mess = new MessageDialog(DialogKind.ReportGenerated, StringTable.aca(1626845353), StringTable.aca(1626845373));
                     mess.Owner = (Window)MainWindow2.GetCurrent();
