@@ -754,7 +754,7 @@ namespace Spectrum.Views
                     Name = this1.GetSshConfig().Name,
                     Description = this1.GetSshConfig().Description,
                     Guid = this1.GetSshConfig().Guid,
-                    Icon = new IconPath()
+                    Icon = new IconGeometry()
                     {
                         Data = IconGeometries.czc,
                         Width = 18,
