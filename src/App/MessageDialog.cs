@@ -19,7 +19,8 @@ public class MessageDialog : Window
         result = ConfirmResult.Cancel;
 
         StackPanel buttons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right, Margin = new Thickness(0, 16, 0, 0) };
-        if (kind == DialogKind.Question)
+        // The recording and prefetcher prompts ask as questions do (their callers go on at Yes).
+        if (kind == DialogKind.Question || kind == DialogKind.ReportDataNotAvailable || kind == DialogKind.WindowPopUp)
         {
             buttons.Children.Add(CreateButton("Yes", ConfirmResult.Yes));
             buttons.Children.Add(CreateButton("No", ConfirmResult.No));
