@@ -58,7 +58,11 @@ public abstract class RecorderBase
     public void Add_Frames(ObservableCollection<BeaconInfo> beacons) => WriteRecord(beacons);
 
     /// <summary>Ends the recording and saves it with the given metadata.</summary>
-    public virtual void SaveScanAsync(ProfileRecord record) => ExportWithDialog(record);
+    public virtual void SaveScanAsync(ProfileRecord record)
+    {
+        SetProfile(record);
+        ExportWithDialog(record);
+    }
 
     public virtual void ExportWithDialog(ProfileRecord record)
     {
