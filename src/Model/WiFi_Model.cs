@@ -154,8 +154,8 @@ namespace WinFi
         private bool? _Connected;
         public bool? Connected { get => _Connected; set => Set(ref _Connected, value); }
 
-        private string _Seen;
-        public string Seen { get => _Seen; set => Set(ref _Seen, value); }
+        /// <summary>The "seen" text while the network is reachable (the gauges and signal bars colour it then), else empty.</summary>
+        public string Seen => IsUnreachable ? string.Empty : StringTable.aca(1626850111);
 
         private Dictionary<int, Dictionary<DateTime, int>> _History;
         public Dictionary<int, Dictionary<DateTime, int>> History { get => _History; set => Set(ref _History, value); }

@@ -59,10 +59,11 @@ namespace Spectrum.Views
                 item.Filter = FrameCount;
             }
 
-            /// <summary>After a scan: the selected network stays selected.</summary>
+            /// <summary>After a scan: the selected network stays selected, and the views of the grid's networks redraw.</summary>
             public void Reset()
             {
                 SyncSelection();
+                SetServicesActive(false);
             }
         }
 
