@@ -1,3 +1,4 @@
+using System;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using System.Timers;
@@ -80,12 +81,15 @@ public class WifiProviderModel : NotifyBase
 
     public string Connected_MAC { get => connectedMac; set => Set(ref connectedMac, value); }
 
-    /// <summary>Sets the time between scans from the scan-interval list's index (index + 1 seconds).</summary>
+    /// <summary>The seconds between scans that the scan-interval list offers, by its index.</summary>
+    private static readonly int[] ScanIntervals = { 1, 2, 3, 4, 5, 10, 15, 20, 30, 60 };
+
+    /// <summary>Sets the time between scans from the scan-interval list's index.</summary>
     public void SetScanInterval(int index)
     {
         if (scanTimer != null)
         {
-            scanTimer.Interval = (index < 0 ? 1 : index + 1) * 1000.0;
+            scanTimer.Interval = ScanIntervals[Math.Clamp(index, 0, ScanIntervals.Length - 1)] * 1000.0;
         }
     }
 
