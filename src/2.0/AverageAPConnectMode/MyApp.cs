@@ -39,13 +39,13 @@ public sealed class SignalSortComparer : IComparer<object>, Syncfusion.Data.ISor
     {
         try
         {
-            if (rssiValue.Equals("Excellent"))
+            if (rssiValue.Equals(StringTable.Get(1626813802)))
                 return 0;
-            else if (rssiValue.Equals("Good"))
+            else if (rssiValue.Equals(StringTable.Get(1626813799)))
                 return 1;
-            else if (rssiValue.Equals("Weak"))
+            else if (rssiValue.Equals(StringTable.Get(1626813808)))
                 return 2;
-            else if (rssiValue.Equals("Poor"))
+            else if (rssiValue.Equals(StringTable.Get(1626813773)))
                 return 3;
         }
         catch (Exception ex) { WinFiApp.LogException(lg, WinFiApp.GetCallerName(), ex); }

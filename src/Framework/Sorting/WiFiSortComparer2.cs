@@ -25,20 +25,20 @@ namespace Spectrum.Views
         {
             try // try/catch , in case of exception.
             {
-                if (key.Equals("HacKing")) return 0;
-                if (key.Equals("Critical")) return 1;
-                if (key.Equals("Security")) return 2;
-                if (key.Equals("Open")) return 3;
-                if (key.Equals("Weak")) return 4;
-                if (key.Equals("N/A")) return 5;
-                if (key.Equals("WPS")) return 6;
-                if (key.Equals("WEP")) return 7;
-                if (key.Equals("Good")) return 8;
-                if (key.Equals("Medium")) return 9;
-                if (key.Equals("Low")) return 10;
-                if (key.Equals("WoW")) return 11;
-                if (key.Equals("WPA2")) return 12;
-                if (key.Equals("WPA/WPA2")) return 13;
+                if (key.Equals(StringTable.Get(1626808738))) return 0;
+                if (key.Equals(StringTable.Get(1626808438))) return 1;
+                if (key.Equals(StringTable.Get(1626808418))) return 2;
+                if (key.Equals(StringTable.Get(1626808350))) return 3;
+                if (key.Equals(StringTable.Get(1626808330))) return 4;
+                if (key.Equals(StringTable.Get(1626808364))) return 5;
+                if (key.Equals(StringTable.Get(1626808783))) return 6;
+                if (key.Equals(StringTable.Get(1626808814))) return 7;
+                if (key.Equals(StringTable.Get(1626808705))) return 8;
+                if (key.Equals(StringTable.Get(1626808659))) return 9;
+                if (key.Equals(StringTable.Get(1626808641))) return 10;
+                if (key.Equals(StringTable.Get(1626808703))) return 11;
+                if (key.Equals(StringTable.Get(1626808685))) return 12;
+                if (key.Equals(StringTable.Get(1626808577))) return 13;
             }
             catch (Exception ex)
             {

@@ -30,19 +30,19 @@ public sealed class NetworkSortComparer : IComparer<object>, ISortDirection
     {
         try
         {
-            if (stateEn.Equals("No Profile"))
+            if (stateEn.Equals(StringTable.aca(1626813802)))
             {
                 return 0;
             }
-            else if (stateEn.Equals("Unknown state"))
+            else if (stateEn.Equals(StringTable.aca(1626813799)))
             {
                 return 1;
             }
-            else if (stateEn.Equals("None"))
+            else if (stateEn.Equals(StringTable.aca(1626813808)))
             {
                 return 2;
             }
-            else if (stateEn.Equals("Wi-Fi"))
+            else if (stateEn.Equals(StringTable.aca(1626813773)))
             {
                 return 3;
             }
