@@ -63,13 +63,13 @@ public sealed class LinkQualityConverter : IValueConverter
 			double poor_Start = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Poor_Start;
 			if (kind == "Liil1iIiI1l1")
 			{
-				return ((!(quality > poor_Start)) ? ((quality > weak_Start && quality <= weak_End) ? "lIIl1i1iIlIl1" : ((!(quality > good_Start) || !(quality <= good_End)) ? "I1lIiIl1iIl1I" : "l1I1iIliIi1Ii")) : "Ili11Ii1Ill1il");
+				return ((!(quality > poor_Start)) ? ((quality > weak_Start && quality <= weak_End) ? StringTable.Get(1626813799) : ((!(quality > good_Start) || !(quality <= good_End)) ? StringTable.Get(1626813773) : StringTable.Get(1626813808))) : StringTable.Get(1626813802));
 			}
 			if (kind == "Ii1IIili11i11i11lliIi1I")
 			{
-				return ((!(quality > poor_Start)) ? ((quality > weak_Start && quality <= weak_End) ? "lIIl1i1iIlIl1" : ((!(quality > good_Start) || !(quality <= good_End)) ? "I1lIiIl1iIl1I" : "l1I1iIliIi1Ii")) : "Ili11Ii1Ill1il");
+				return ((!(quality > poor_Start)) ? ((quality > weak_Start && quality <= weak_End) ? StringTable.Get(1626813799) : ((!(quality > good_Start) || !(quality <= good_End)) ? StringTable.Get(1626813773) : StringTable.Get(1626813808))) : StringTable.Get(1626813802));
 			}
-			return ((!(quality < poor_Start)) ? ((!(quality < weak_Start) || !(quality >= weak_End)) ? ((!(quality < good_Start) || !(quality >= good_End)) ? "I1lIiIl1iIl1I" : "l1I1iIliIi1Ii") : "lIIl1i1iIlIl1") : "Ili11Ii1Ill1il");
+			return ((!(quality < poor_Start)) ? ((!(quality < weak_Start) || !(quality >= weak_End)) ? ((!(quality < good_Start) || !(quality >= good_End)) ? StringTable.Get(1626813773) : StringTable.Get(1626813808)) : StringTable.Get(1626813799)) : StringTable.Get(1626813802));
 		}
 		catch (Exception ex)
 		{
