@@ -584,7 +584,7 @@ namespace Spectrum.Views
             try
             {
                 string mFilepath;
-                if (e.AllowedEffects.ToString() == "gAeky")
+                if ((e.AllowedEffects & DragDropEffects.Copy) != 0)
                 {
                     if (e.Data.GetDataPresent(DataFormats.FileDrop))
                     {
@@ -595,13 +595,13 @@ namespace Spectrum.Views
                             {
                                 mFilepath = mData1[0];
 
-                                if (mFilepath.ToLower().EndsWith("UaRhgPF3vs"))
+                                if (mFilepath.ToLower().EndsWith(StringTable.Get(1626863020)))
                                 {
                                     StartReplay(mFilepath);
                                 }
-                                else if (mFilepath.ToLower().EndsWith("8askow5") || mFilepath.ToLower().EndsWith("3sCmo5") || mFilepath.ToLower().EndsWith("Cm2ow5"))
+                                else if (mFilepath.ToLower().EndsWith(StringTable.Get(1626851640)) || mFilepath.ToLower().EndsWith(StringTable.Get(1626851636)) || mFilepath.ToLower().EndsWith(StringTable.Get(1626851586)))
                                 {
-                                    if (File.Exists("Q08s2D/7vF0kHpEDBaHYQlME-7jJchbYTlEA-cnAD1-2fpEyCpSZAJ[1bGFX.t5ap1E1dvtydi/Zo2nxuatLemwn8laYiaEbLCY-F5Ltydi/l711Me2s86nTL_ilje_lM0.CPE-udiTLBRrf5ap1E1bbtrnahnBr7vkasSds0lQg8mWcZsXjxmzsD/A_4_lo1llur_lp1uv_efiid.ov266zigcdiL.ZJH"))
+                                    if (File.Exists(mFilepath))
                                     {
                                         var picker = new ChannelPickerWindow();
                                         picker.Owner = MainWindow2.GetCurrent();
