@@ -551,6 +551,22 @@ namespace Spectrum.Views
         private Dictionary<int, Dictionary<DateTime, int>> CreateSignalIndex(WiFi_Model network)
         {
             Dictionary<int, Dictionary<DateTime, int>> index = new Dictionary<int, Dictionary<DateTime, int>>();
+            for (int key = 0; key < 4; key++)
+            {
+                index.Add(key, new Dictionary<DateTime, int>());
+            }
+            List<PacketIndexEntry> scans = WinFiApp.GetViewState().Scan_Index_List;
+            for (int i = 0; scans != null && i < scans.Count; i++)
+            {
+                ScanResult beacon = GetNetworkItem(i, network);
+                if (beacon != null)
+                {
+                    index[0][scans[i].Timestamp] = beacon.GetRssi();
+                    index[1][scans[i].Timestamp] = beacon.SNR;
+                    index[2][scans[i].Timestamp] = beacon.GetSignalStrength();
+                    index[3][scans[i].Timestamp] = beacon.ChannelUtilization;
+                }
+            }
             return index;
         }
 
@@ -558,6 +574,11 @@ namespace Spectrum.Views
         {
             try
             {
+                ScanFilePlayer player = WinFiApp.GetViewState().Current as ScanFilePlayer;
+                if (player?.reader != null)
+                {
+                    return player.reader.GetPage(index)?.FirstOrDefault(beacon => beacon.GetIdHash() == network.HashCode);
+                }
             }
             catch (Exception ex)
             {
