@@ -37,8 +37,7 @@ public static partial class StartupDialogs
     public static void ShowMessageAndExit(string message, string title)
     {
         MessageBox.Show(message, title);
-        Application.Current.Shutdown();
-        Environment.Exit(0);
+        Exit();
     }
 
     /// <summary>Asks whether to reset all settings; if so the next start rebuilds them from the defaults.</summary>
@@ -48,9 +47,15 @@ public static partial class StartupDialogs
         {
             WinFiApp.GetSettingsHost().GetSettings().Reset = true;
             WinFiApp.GetSettingsHost().SaveSettings();
-            Application.Current.Shutdown();
-            Environment.Exit(0);
+            Exit();
         }
+    }
+
+    private static void Exit()
+    {
+        MainWindow2.GetCurrent()?.HideTrayIcon();
+        Application.Current.Shutdown();
+        Environment.Exit(0);
     }
 
     /// <summary>Deletes the settings file, so that the next start begins from the defaults.</summary>

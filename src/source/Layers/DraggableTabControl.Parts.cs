@@ -4,7 +4,7 @@ using WinFi.helper;
 
 namespace Spectrum.Views {
 	/// <summary>
-	/// The tab control's template parts (template in Themes/DraggableTabControl.xaml) and the names under which
+	/// The tab control's template parts (template in Themes/Generic.xaml) and the names under which
 	/// other files call its members.
 	/// </summary>
 	public sealed partial class DraggableTabControl {
