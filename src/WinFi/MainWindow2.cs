@@ -28,6 +28,7 @@ namespace Spectrum.Views
             MainTabs.SetHostWindow(WinFiApp.GetSettingsHost().bpi().Layout.Window_Main);
             Language = System.Windows.Markup.XmlLanguage.GetLanguage(System.Threading.Thread.CurrentThread.CurrentCulture.Name);
             RestoreWindowLayout();
+            DpiScale = VisualTreeHelper.GetDpi(this).DpiScaleX;
             RestoreTabs();
             Loaded += new RoutedEventHandler(OnWindowLoaded);
             SizeChanged += new SizeChangedEventHandler(OnWindowSizeChanged);
@@ -116,6 +117,7 @@ namespace Spectrum.Views
             WinFiApp.ResetLogFolder(true);
             if (!WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher)
             {
+                WinFiApp.GetSettingsHost().WriteSettingsFile();
                 HideTrayIcon();
                 Application.Current.Shutdown();
                 Environment.Exit(0);

@@ -258,7 +258,7 @@ namespace Spectrum.Views {
 					Point screenPoint = DropOverlay.PointToScreen(new Point(0d, 0d));
 					PresentationSource source = PresentationSource.FromVisual(this);
 					Point origin = source.CompositionTarget.TransformFromDevice.Transform(screenPoint);
-					result = location.X > ScaleToDpi(origin.X) && location.X < ScaleToDpi(origin.X) + DropOverlay.ActualWidth && location.Y > ScaleToDpi(origin.Y) && location.Y < ScaleToDpi(origin.Y) + DropOverlay.ActualHeight;
+					result = location.X > ScaleToDpi(origin.X) && location.X < ScaleToDpi(origin.X + DropOverlay.ActualWidth) && location.Y > ScaleToDpi(origin.Y) && location.Y < ScaleToDpi(origin.Y + DropOverlay.ActualHeight);
 				}
 			} catch (Exception ex) {
 				WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
@@ -278,7 +278,7 @@ namespace Spectrum.Views {
 					Point p = GetActiveDropTarget().GetPartnerControl().HeaderHost.PointToScreen(new Point(0d, 0d));
 					PresentationSource source = PresentationSource.FromVisual(this);
 					Point origin = source.CompositionTarget.TransformFromDevice.Transform(p);
-					bool flag = location.X > ScaleToDpi(origin.X) && location.X < ScaleToDpi(origin.X) + GetActiveDropTarget().GetPartnerControl().HeaderHost.ActualWidth && location.Y > ScaleToDpi(origin.Y) && location.Y < ScaleToDpi(origin.Y) + GetActiveDropTarget().GetPartnerControl().HeaderHost.ActualHeight;
+					bool flag = location.X > ScaleToDpi(origin.X) && location.X < ScaleToDpi(origin.X + GetActiveDropTarget().GetPartnerControl().HeaderHost.ActualWidth) && location.Y > ScaleToDpi(origin.Y) && location.Y < ScaleToDpi(origin.Y + GetActiveDropTarget().GetPartnerControl().HeaderHost.ActualHeight);
 					result = flag;
 				}
 			} catch (Exception ex) {
@@ -429,7 +429,7 @@ namespace Spectrum.Views {
 						HeaderHost.ItemsSource = GetHostWindow().Tabs;
 						int index = Items.IndexOf(target);
 
-						GetHostWindow().Tabs.Insert(index, tabToAdd);
+						GetHostWindow().Tabs.Insert(index < 0 ? GetHostWindow().Tabs.Count : index, tabToAdd);
 						SelectTabByName(tabToAdd.Name);
 					} else {
 						HeaderHost.ItemsSource = GetHostWindow().Tabs;
@@ -561,6 +561,8 @@ namespace Spectrum.Views {
 
 		private void OnDragDelayElapsed(object sender, object e) {
 			try {
+				dragDelayTimer.Stop();
+				dragDelayTimer.Tick -= OnDragDelayElapsed;
 				WinFiApp.LogMessage(logSource, StringTable.aca(1626852015), StringTable.aca(1626861987));
 				bool moveAllowed = WinFiApp.IsSupportedCommand(StringTable.aca(1626863110));
 				if (moveAllowed) {
@@ -825,12 +827,12 @@ namespace Spectrum.Views {
 								if (targetIsAnalyzer) {
 									bool progressCollapsed = AnalyzerPage.Instance.ProgressHost.GetContentVisibility() == Visibility.Collapsed;
 									if (progressCollapsed) {
-										GetActiveDropTarget().GetPartnerControl().InsertTab(draggedTab, !this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
+										GetActiveDropTarget().GetPartnerControl().InsertTab(draggedTab, this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
 									} else {
-										AnalyzerPage.Instance.ProgressHost.InsertTab(draggedTab, !this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
+										AnalyzerPage.Instance.ProgressHost.InsertTab(draggedTab, this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
 									}
 								} else {
-									GetActiveDropTarget().GetPartnerControl().InsertTab(draggedTab, !this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
+									GetActiveDropTarget().GetPartnerControl().InsertTab(draggedTab, this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
 								}
 
 								//remove from orig win
@@ -862,14 +864,14 @@ namespace Spectrum.Views {
 									if (targetIsAnalyzer) {
 										bool progressCollapsed = AnalyzerPage.Instance.ProgressHost.GetContentVisibility() == Visibility.Collapsed;
 										if (progressCollapsed) {
-											GetActiveDropTarget().GetPartnerControl().InsertTab(GetDragOriginControl().draggedTab, !this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
+											GetActiveDropTarget().GetPartnerControl().InsertTab(GetDragOriginControl().draggedTab, this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
 											GetActiveDropTarget().SelectTabByName(GetDragOriginControl().draggedTab.Name);
 										} else {
-											AnalyzerPage.Instance.ProgressHost.InsertTab(GetDragOriginControl().draggedTab, !this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
+											AnalyzerPage.Instance.ProgressHost.InsertTab(GetDragOriginControl().draggedTab, this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
 											AnalyzerPage.Instance.ProgressHost.SelectTabByName(GetDragOriginControl().draggedTab.Name);
 										}
 									} else {
-										GetActiveDropTarget().GetPartnerControl().InsertTab(GetDragOriginControl().draggedTab, !this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
+										GetActiveDropTarget().GetPartnerControl().InsertTab(GetDragOriginControl().draggedTab, this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
 										GetActiveDropTarget().SelectTabByName(GetDragOriginControl().draggedTab.Name);
 									}
 								} else {
@@ -881,14 +883,14 @@ namespace Spectrum.Views {
 										if (targetIsAnalyzer) {
 											bool progressCollapsed = AnalyzerPage.Instance.ProgressHost.GetContentVisibility() == Visibility.Collapsed;
 											if (progressCollapsed) {
-												GetActiveDropTarget().GetPartnerControl().InsertTab(GetDragOriginControl().GetPartnerControl().movedTab, !this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
+												GetActiveDropTarget().GetPartnerControl().InsertTab(GetDragOriginControl().GetPartnerControl().movedTab, this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
 												GetActiveDropTarget().SelectTabByName(GetDragOriginControl().GetPartnerControl().movedTab.Name);
 											} else {
-												AnalyzerPage.Instance.ProgressHost.InsertTab(GetDragOriginControl().GetPartnerControl().movedTab, !this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
+												AnalyzerPage.Instance.ProgressHost.InsertTab(GetDragOriginControl().GetPartnerControl().movedTab, this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
 												AnalyzerPage.Instance.ProgressHost.SelectTabByName(GetDragOriginControl().GetPartnerControl().movedTab.Name);
 											}
 										} else {
-											GetActiveDropTarget().GetPartnerControl().InsertTab(GetDragOriginControl().GetPartnerControl().movedTab, !this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
+											GetActiveDropTarget().GetPartnerControl().InsertTab(GetDragOriginControl().GetPartnerControl().movedTab, this.IsPointOverHeaderHost(p) ? GetActiveDropTarget().GetPartnerControl().targetTab : null);
 											GetActiveDropTarget().SelectTabByName(GetDragOriginControl().GetPartnerControl().movedTab.Name);
 										}
 
