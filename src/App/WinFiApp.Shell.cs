@@ -1,5 +1,7 @@
+using System;
 using System.Windows;
 using System.Windows.Interop;
+using Microsoft.Win32;
 
 namespace Spectrum.Views
 {
@@ -8,6 +10,8 @@ namespace Spectrum.Views
     {
         static partial void OpenMainWindow(WinFiApp app)
         {
+            ApplyAutostart();
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => ApplyAutostart();
             MainWindow2 window = new MainWindow2();
             app.MainWindow = window;
             if (PrefetchRequested)
@@ -19,6 +23,31 @@ namespace Spectrum.Views
             else
             {
                 window.Show();
+            }
+        }
+
+        /// <summary>
+        /// Starts the background prefetcher with Windows (the user's Run key) when the settings' prefetcher and its
+        /// "load with Windows" are on; else removes it. Applied at start and at exit, after the toggles changed them.
+        /// </summary>
+        private static void ApplyAutostart()
+        {
+            try
+            {
+                using RegistryKey run = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run");
+                WinFi.helper.PrefetcherSettings prefetcher = GetSettingsHost().GetSettings().Prefetcher;
+                if (prefetcher.usePrefetcher && prefetcher.loadPrefetcherWithWindows)
+                {
+                    run.SetValue("WinFi", "\"" + Environment.ProcessPath + "\" -prefetch");
+                }
+                else
+                {
+                    run.DeleteValue("WinFi", false);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogException(logSource, GetCallerName(), ex);
             }
         }
 

@@ -65,7 +65,8 @@ namespace Spectrum.Views
                 bool isReady = pageLoaded;
                 if (isReady)
                 {
-                    AnalyzerPage.Instance.StopScan();
+                    bool wasReplay = WinFiApp.GetSettingsHost().bpi().Scan.Mode == AnalyzerMode.Replay;
+                    if (!wasReplay) AnalyzerPage.Instance.StopScan();
 
                     WinFiApp.GetSettingsHost().bpi().Archive.HDD = HddModeComboBox.SelectedIndex == 1;
                     bool isReplay = WinFiApp.GetSettingsHost().bpi().Scan.Mode == AnalyzerMode.Replay;
@@ -80,7 +81,7 @@ namespace Spectrum.Views
 
                     UpdateHddLabels();
 
-                    AnalyzerPage.Instance.StartScan();
+                    if (!wasReplay) AnalyzerPage.Instance.StartScan();
                 }
             }
             catch (Exception ex)
