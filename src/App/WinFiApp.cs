@@ -126,7 +126,7 @@ namespace Spectrum.Views
         /// Feature gate: the licence's feature flags, one per feature or tab name below.
         /// Names that are no licensed feature belong to every edition.
         /// </summary>
-        private static readonly int[] FeatureIds = { 1626863074, 1626863596, 1626863110, 1626863113, 1626863124, 1626863160, 1626863175, 1626863222, 1626863272, 1626863246, 1626863290, 1626863518, 1626863207, 1626863564, 1626863578, 1626863146, 1626863613 };
+        private static readonly int[] FeatureIds = { 1626863074, 1626863124, 1626863110, 1626863113, 1626863596, 1626863160, 1626863175, 1626863222, 1626863272, 1626863246, 1626863290, 1626863518, 1626863207, 1626863564, 1626863578, 1626863146, 1626863613 };
 
         public static bool IsSupportedCommand(string name)
         {

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using WinFi.helper;
 using WinFi.Provider;
 using Xunit;
@@ -16,6 +18,23 @@ public class StringTableTests
         Assert.Equal("2", ResourceStrings.aca(1626813758));
         Assert.Equal("Network List", StringTable.aca(1626863596));
         Assert.Equal("Settings.xml", ResourceStrings.Get(1626814198));
+    }
+
+    [Fact]
+    public void EveryIdThatTheProgramUsesHasItsText()
+    {
+        string root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "WinFi.sln")))
+        {
+            root = Path.GetDirectoryName(root);
+        }
+        string src = Path.Combine(root, "src");
+        var missing = Directory.EnumerateFiles(src, "*.*", SearchOption.AllDirectories)
+            .Where(f => (f.EndsWith(".cs") || f.EndsWith(".xaml")) && !f.Contains(Path.DirectorySeparatorChar + "obj" + Path.DirectorySeparatorChar))
+            .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"\b1626\d{6}\b").Select(m => int.Parse(m.Value)))
+            .Distinct()
+            .Where(id => StringTable.Get(id) == "#" + id);
+        Assert.Empty(missing);
     }
 
     [Fact]

@@ -135,7 +135,7 @@ public sealed partial class AnalyzerPage : System.Windows.Controls.Page
 					}
 					else
 					{
-					    if (LicenseActivator.ActivationLevel2().ToString() == LicenseActivator.StoredStatus())
+					    if (LicenseActivator.ActivationLevel2().ToString() == (LicenseActivator.StoredStatus() ?? "0"))
 					    {
                             LicenseActivator.IsStored2(true);
                         }
