@@ -190,18 +190,8 @@ namespace Spectrum.Views
 								if (config.Guid == provider.Guid)
 								{
 									config.Guid = config.Guid;
-									config.Name = nameTextBox.Text;
-									config.Description = descriptionTextBox.Text;
-									config.IP = ipTextBox.Text;
-									config.Port = System.Convert.ToInt16(portTextBox.Text.ToString());
-									config.User = userTextBox.Text;
-									config.Password = passwordBox.Password;
-									config.Channels = channelsTextBox.Text.Split(',').Select(int.Parse).ToList();
+									CopyFieldsTo(config);
 									config.ChannelStayTime = config.ChannelStayTime;
-									config.SshCommand_ChangeChannel = changeChannelCommandTextBox.Text;
-									config.SshCommand_SetMonitorMode = setMonitorCommandTextBox.Text;
-									config.SshCommand_StartCapture = startCaptureCommandTextBox.Text;
-									config.SshCommand_StopCapture = stopCaptureCommandTextBox.Text;
 									config.AutoDetected = false;
 									WinFiApp.GetSettingsHost().SaveSettings();
 									WinFiApp.GetViewState().Refresh();
@@ -217,17 +207,7 @@ namespace Spectrum.Views
 						}
 						else
 						{
-							sshConfig.Name = nameTextBox.Text;
-							sshConfig.Description = descriptionTextBox.Text;
-							sshConfig.IP = ipTextBox.Text;
-							sshConfig.Port = System.Convert.ToInt16(portTextBox.Text.ToString());
-							sshConfig.User = userTextBox.Text;
-							sshConfig.Password = passwordBox.Password;
-							sshConfig.Channels = channelsTextBox.Text.Split(',').Select(int.Parse).ToList();
-							sshConfig.SshCommand_ChangeChannel = changeChannelCommandTextBox.Text;
-							sshConfig.SshCommand_SetMonitorMode = setMonitorCommandTextBox.Text;
-							sshConfig.SshCommand_StartCapture = startCaptureCommandTextBox.Text;
-							sshConfig.SshCommand_StopCapture = stopCaptureCommandTextBox.Text;
+							CopyFieldsTo(sshConfig);
 							WinFiApp.GetSettingsHost().GetSettings().SSHConfigs.Add(sshConfig);
 							WinFiApp.GetSettingsHost().SaveSettings();
 							WinFiApp.GetViewState().Refresh();
@@ -244,6 +224,22 @@ namespace Spectrum.Views
 					WinFiApp.LogException(className, WinFiApp.GetCallerName(), ex);
 				}
 			}
+		}
+
+		/// <summary>Copies what the page's boxes say into a device's configuration.</summary>
+		private void CopyFieldsTo(WinFi.Provider.SSH_Config config)
+		{
+			config.Name = nameTextBox.Text;
+			config.Description = descriptionTextBox.Text;
+			config.IP = ipTextBox.Text;
+			config.Port = System.Convert.ToInt16(portTextBox.Text.ToString());
+			config.User = userTextBox.Text;
+			config.Password = passwordBox.Password;
+			config.Channels = channelsTextBox.Text.Split(',').Select(int.Parse).ToList();
+			config.SshCommand_ChangeChannel = changeChannelCommandTextBox.Text;
+			config.SshCommand_SetMonitorMode = setMonitorCommandTextBox.Text;
+			config.SshCommand_StartCapture = startCaptureCommandTextBox.Text;
+			config.SshCommand_StopCapture = stopCaptureCommandTextBox.Text;
 		}
 
 		private void OnConnectClick(object sender, System.Windows.RoutedEventArgs e)
