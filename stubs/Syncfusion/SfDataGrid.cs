@@ -1,7 +1,7 @@
 // Stand-in for Syncfusion.SfGrid.WPF's SfDataGrid (not served by NuGet). It shows the rows for real through an inner
 // WPF DataGrid on a ListCollectionView: columns, filter, sorting through the SortComparers, grouping through the
-// group converters and the caption renderer, selection, cell tap, editing and column dragging. Only the members
-// WinFi calls.
+// group converters and the caption renderer, selection, cell tap, editing and column dragging; the rows scroll
+// themselves (header row and frozen columns stay put). Only the members WinFi calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,6 +12,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
@@ -29,6 +30,7 @@ namespace Syncfusion.UI.Xaml.Grid
         {
             AutoGenerateColumns = false, CanUserAddRows = false, CanUserDeleteRows = false, SelectionMode = DataGridSelectionMode.Single,
             HeadersVisibility = DataGridHeadersVisibility.Column, GridLinesVisibility = DataGridGridLinesVisibility.Horizontal,
+            HorizontalScrollBarVisibility = ScrollBarVisibility.Hidden, VerticalScrollBarVisibility = ScrollBarVisibility.Hidden,
         };
 
         private bool syncing;
@@ -47,6 +49,7 @@ namespace Syncfusion.UI.Xaml.Grid
         {
             Columns.CollectionChanged += OnColumnsChanged;
             GroupColumnDescriptions.CollectionChanged += (s, e) => ApplyGrouping();
+            VirtualizingPanel.SetScrollUnit(Rows, ScrollUnit.Pixel);
             Rows.GroupStyle.Add(new GroupStyle { HeaderTemplate = new DataTemplate { VisualTree = new FrameworkElementFactory(typeof(GridCaptionSummaryCell)) } });
             Rows.Sorting += OnRowsSorting;
             Rows.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, new GridSelectionChangedEventArgs(e.AddedItems.Cast<object>().Select(o => (object)new GridRowInfo { RowData = o }).ToList()));
@@ -140,6 +143,16 @@ namespace Syncfusion.UI.Xaml.Grid
         {
             (VisualTreeHelper.GetParent(Rows) as Panel)?.Children.Remove(Rows);
             container.Children.Add(Rows);
+        }
+
+        /// <summary>The template's ScrollViewer leaves the scrolling to its VisualContainer, that is to the rows.</summary>
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (VisualChildrenCount > 0 && GetVisualChild(0) is ScrollViewer scroller)
+            {
+                scroller.CanContentScroll = true;
+            }
         }
 
         private void OnItemsSourceChanged()
@@ -624,14 +637,52 @@ namespace Syncfusion.UI.Xaml.Grid
         public QueryColumnDraggingReason Reason { get; set; }
     }
 
-    /// <summary>The rows' container in the grid's template.</summary>
-    public class VisualContainer : System.Windows.Controls.Grid
+    /// <summary>The rows' container in the grid's template. It takes the size its ScrollViewer shows and hands that
+    /// ScrollViewer's scrolling to the rows' own scroller, so the header row and frozen columns stay put.</summary>
+    public class VisualContainer : System.Windows.Controls.Grid, IScrollInfo
     {
+        private ScrollViewer rows;
+
         protected override void OnInitialized(EventArgs e)
         {
             base.OnInitialized(e);
             (TemplatedParent as SfDataGrid)?.Attach(this);
+            AddHandler(ScrollViewer.ScrollChangedEvent, new ScrollChangedEventHandler(OnRowsScrollChanged));
         }
+
+        private void OnRowsScrollChanged(object sender, ScrollChangedEventArgs e)
+        {
+            if (e.OriginalSource is ScrollViewer scroller && scroller.TemplatedParent == (TemplatedParent as SfDataGrid)?.Rows)
+            {
+                rows = scroller;
+                ScrollOwner?.InvalidateScrollInfo();
+            }
+        }
+
+        public bool CanVerticallyScroll { get; set; }
+        public bool CanHorizontallyScroll { get; set; }
+        public ScrollViewer ScrollOwner { get; set; }
+        public double ExtentWidth => rows?.ExtentWidth ?? 0d;
+        public double ExtentHeight => rows?.ExtentHeight ?? 0d;
+        public double ViewportWidth => rows?.ViewportWidth ?? 0d;
+        public double ViewportHeight => rows?.ViewportHeight ?? 0d;
+        public double HorizontalOffset => rows?.HorizontalOffset ?? 0d;
+        public double VerticalOffset => rows?.VerticalOffset ?? 0d;
+        public void LineUp() => rows?.LineUp();
+        public void LineDown() => rows?.LineDown();
+        public void LineLeft() => rows?.LineLeft();
+        public void LineRight() => rows?.LineRight();
+        public void PageUp() => rows?.PageUp();
+        public void PageDown() => rows?.PageDown();
+        public void PageLeft() => rows?.PageLeft();
+        public void PageRight() => rows?.PageRight();
+        public void MouseWheelUp() => rows?.LineUp();
+        public void MouseWheelDown() => rows?.LineDown();
+        public void MouseWheelLeft() => rows?.LineLeft();
+        public void MouseWheelRight() => rows?.LineRight();
+        public void SetHorizontalOffset(double offset) => rows?.ScrollToHorizontalOffset(offset);
+        public void SetVerticalOffset(double offset) => rows?.ScrollToVerticalOffset(offset);
+        public Rect MakeVisible(Visual visual, Rect rectangle) => rectangle;
     }
 
     public class DataColumnBase
