@@ -1,7 +1,7 @@
 // Stand-in for Syncfusion.SfGrid.WPF's SfDataGrid (not served by NuGet). It shows the rows for real through an inner
 // WPF DataGrid on a ListCollectionView: columns, filter, sorting through the SortComparers, grouping through the
-// group converters and the caption renderer, selection, cell tap, editing and column dragging; the rows scroll
-// themselves (header row and frozen columns stay put). Only the members WinFi calls.
+// group converters and the caption renderer, a group drop area, selection, cell tap, editing and column dragging;
+// the rows scroll themselves (header row and frozen columns stay put). Only the members WinFi calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,9 +33,14 @@ namespace Syncfusion.UI.Xaml.Grid
             HorizontalScrollBarVisibility = ScrollBarVisibility.Hidden, VerticalScrollBarVisibility = ScrollBarVisibility.Hidden,
         };
 
+        /// <summary>The group drop area above the rows: the grouped columns, or a hint while there are none.</summary>
+        internal readonly Border GroupDropArea = new Border { Visibility = Visibility.Collapsed, MinHeight = 30, BorderThickness = new Thickness(0, 0, 0, 1), BorderBrush = Brushes.Gray, Child = new WrapPanel() };
+
         private bool syncing;
         private GridSummaryRow captionSummaryRow;
         private ContextMenu recordContextMenu;
+        private DataGridColumn draggedColumn;
+        private int draggedIndex;
 
         static SfDataGrid()
         {
@@ -48,7 +53,9 @@ namespace Syncfusion.UI.Xaml.Grid
         public SfDataGrid()
         {
             Columns.CollectionChanged += OnColumnsChanged;
-            GroupColumnDescriptions.CollectionChanged += (s, e) => ApplyGrouping();
+            GroupColumnDescriptions.CollectionChanged += (s, e) => { ApplyGrouping(); ShowGroups(); };
+            ShowGroups();
+            DockPanel.SetDock(GroupDropArea, Dock.Top);
             VirtualizingPanel.SetScrollUnit(Rows, ScrollUnit.Pixel);
             Rows.GroupStyle.Add(new GroupStyle { HeaderTemplate = new DataTemplate { VisualTree = new FrameworkElementFactory(typeof(GridCaptionSummaryCell)) } });
             Rows.Sorting += OnRowsSorting;
@@ -57,6 +64,8 @@ namespace Syncfusion.UI.Xaml.Grid
             Rows.BeginningEdit += (s, e) => CurrentCellBeginEdit?.Invoke(this, new CurrentCellBeginEditEventArgs());
             Rows.CellEditEnding += (s, e) => Dispatcher.BeginInvoke(new Action(() => CurrentCellEndEdit?.Invoke(this, new CurrentCellEndEditEventArgs())));
             Rows.ColumnReordered += OnRowsColumnReordered;
+            Rows.ColumnReordering += (s, e) => { draggedColumn = e.Column; draggedIndex = e.Column.DisplayIndex; };
+            Rows.ColumnHeaderDragCompleted += OnRowsColumnHeaderDragCompleted;
         }
 
         public IEnumerable ItemsSource
@@ -77,7 +86,11 @@ namespace Syncfusion.UI.Xaml.Grid
 
         public Dictionary<string, object> CellRenderers { get; } = new Dictionary<string, object> { { "CaptionSummary", new GridCaptionSummaryCellRenderer() } };
 
-        public bool ShowGroupDropArea { get; set; }
+        public bool ShowGroupDropArea
+        {
+            get { return GroupDropArea.Visibility == Visibility.Visible; }
+            set { GroupDropArea.Visibility = value ? Visibility.Visible : Visibility.Collapsed; }
+        }
 
         public bool IsGroupDropAreaExpanded { get; set; }
 
@@ -138,11 +151,11 @@ namespace Syncfusion.UI.Xaml.Grid
         public event EventHandler<CurrentCellEndEditEventArgs> CurrentCellEndEdit;
         public event EventHandler<GridCellTappedEventArgs> CellTapped;
 
-        /// <summary>Puts the rows into the template's container.</summary>
+        /// <summary>Puts the group drop area and the rows into the template's container.</summary>
         internal void Attach(VisualContainer container)
         {
-            (VisualTreeHelper.GetParent(Rows) as Panel)?.Children.Remove(Rows);
-            container.Children.Add(Rows);
+            (VisualTreeHelper.GetParent(Rows) as Panel)?.Children.Clear();
+            container.Children.Add(new DockPanel { Children = { GroupDropArea, Rows } });
         }
 
         /// <summary>The template's ScrollViewer leaves the scrolling to its VisualContainer, that is to the rows.</summary>
@@ -275,6 +288,11 @@ namespace Syncfusion.UI.Xaml.Grid
 
         private void OnRowsColumnReordered(object sender, DataGridColumnEventArgs e)
         {
+            if (OverGroupDropArea())
+            {
+                e.Column.DisplayIndex = draggedIndex;
+                return;
+            }
             syncing = true;
             try
             {
@@ -289,6 +307,35 @@ namespace Syncfusion.UI.Xaml.Grid
                 syncing = false;
             }
             QueryColumnDragging?.Invoke(this, new QueryColumnDraggingEventArgs { Reason = QueryColumnDraggingReason.Dropped });
+        }
+
+        /// <summary>A column header dropped on the group drop area groups by that column.</summary>
+        private void OnRowsColumnHeaderDragCompleted(object sender, DragCompletedEventArgs e)
+        {
+            GridColumn column = Columns.FirstOrDefault(c => c.Inner == draggedColumn);
+            if (!e.Canceled && AllowGrouping && column != null && OverGroupDropArea() && !GroupColumnDescriptions.Any(d => d.ColumnName == column.MappingName))
+            {
+                GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = column.MappingName });
+            }
+        }
+
+        private bool OverGroupDropArea()
+        {
+            return ShowGroupDropArea && new Rect(GroupDropArea.RenderSize).Contains(Mouse.GetPosition(GroupDropArea));
+        }
+
+        private void ShowGroups()
+        {
+            WrapPanel groups = (WrapPanel)GroupDropArea.Child;
+            groups.Children.Clear();
+            foreach (GroupColumnDescription description in GroupColumnDescriptions)
+            {
+                groups.Children.Add(new Border { BorderThickness = new Thickness(1), BorderBrush = Brushes.Gray, Margin = new Thickness(4), Padding = new Thickness(6, 2, 6, 2), Child = new TextBlock { Text = Columns[description.ColumnName]?.HeaderText ?? description.ColumnName } });
+            }
+            if (groups.Children.Count == 0)
+            {
+                groups.Children.Add(new TextBlock { Text = "Drag a column header here to group by that column", Margin = new Thickness(6) });
+            }
         }
 
         private void OnRowsMouseUp(object sender, MouseButtonEventArgs e)
