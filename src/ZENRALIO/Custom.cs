@@ -586,19 +586,19 @@ public sealed class SnrToQualityConverter : IValueConverter
                 bool IsPoor = Value > Poor_Start;
                 if (IsPoor == true)
                 {
-                    return "MSG_00012";
+                    return StringTable.Get(1626813802);
                 }
                 bool IsWeak = Value > Weak_Start && Value <= Weak_End;
                 if (IsWeak == true)
                 {
-                    return "MSG_00008";
+                    return StringTable.Get(1626813799);
                 }
                 bool IsGood = Value > Good_Start && Value <= Good_End;
                 if (IsGood == true)
                 {
-                    return "MSG_00009";
+                    return StringTable.Get(1626813808);
                 }
-                return "MSG_00006";
+                return StringTable.Get(1626813773);
             }
             bool IsEqual2 = Name == "MSG_00182";
             if (IsEqual2 == true)
@@ -606,38 +606,38 @@ public sealed class SnrToQualityConverter : IValueConverter
                 bool IsPoor = Value > Poor_Start;
                 if (IsPoor == true)
                 {
-                    return "MSG_00012";
+                    return StringTable.Get(1626813802);
                 }
                 bool IsWeak = Value > Weak_Start && Value <= Weak_End;
                 if (IsWeak == true)
                 {
-                    return "MSG_00008";
+                    return StringTable.Get(1626813799);
                 }
                 bool IsGood = Value > Good_Start && Value <= Good_End;
                 if (IsGood == true)
                 {
-                    return "MSG_00009";
+                    return StringTable.Get(1626813808);
                 }
-                return "MSG_00006";
+                return StringTable.Get(1626813773);
             }
             else
             {
                 bool IsPoor = Value < Poor_Start;
                 if (IsPoor == true)
                 {
-                    return "MSG_00012";
+                    return StringTable.Get(1626813802);
                 }
                 bool IsWeak = Value < Weak_Start && Value >= Weak_End;
                 if (IsWeak == true)
                 {
-                    return "MSG_00008";
+                    return StringTable.Get(1626813799);
                 }
                 bool IsGood = Value < Good_Start && Value >= Good_End;
                 if (IsGood == true)
                 {
-                    return "MSG_00009";
+                    return StringTable.Get(1626813808);
                 }
-                return "MSG_00006";
+                return StringTable.Get(1626813773);
             }
         }
         catch (Exception ex)
