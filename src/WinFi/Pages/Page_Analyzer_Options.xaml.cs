@@ -270,11 +270,11 @@ namespace Spectrum.Views
 
                         if (cbm != null)
                         {
-                            GridColumn col = DataGrid.Columns.Where(p => p.MappingName == cbm.SortMemberPath).FirstOrDefault();
+                            GridColumn col = DataGrid.Columns.Where(p => p.HeaderText == cbm.Header).FirstOrDefault();
 
                             if (col != null)
                             {
-                                WinFi.helper.WinFiDataGridColumn dgcol = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.Where(p => p.SortMemberPath == cbm.SortMemberPath).FirstOrDefault();
+                                WinFi.helper.WinFiDataGridColumn dgcol = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.Where(p => p.ID == cbm.ID).FirstOrDefault();
 
                                 cbm.Value = cb.IsChecked;
 

@@ -327,12 +327,12 @@ namespace Spectrum.Views
 						EventsEnabled = false;
 						foreach (WinFi.helper.WinFiDataGridColumn column in WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns)
 						{
-							GridColumn gridColumn = DataGrid.Columns.Where((GridColumn c) => c.MappingName == column.SortMemberPath).FirstOrDefault();
+							GridColumn gridColumn = DataGrid.Columns.Where((GridColumn c) => c.HeaderText == column.Header).FirstOrDefault();
 							if ((object)gridColumn != null)
 							{
 								column.DisplayIndex = DataGrid.Columns.IndexOf(gridColumn);
 							}
-							GridColumnModel columnModel = ColumnItems.Where((GridColumnModel vr) => vr.SortMemberPath == column.SortMemberPath).FirstOrDefault();
+							GridColumnModel columnModel = ColumnItems.Where((GridColumnModel vr) => vr.ID == column.ID).FirstOrDefault();
 							if (columnModel != null)
 							{
 								columnModel.DisplayIndex = column.DisplayIndex;
