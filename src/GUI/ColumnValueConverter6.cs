@@ -7,15 +7,17 @@ namespace Spectrum.Views
 {
     /// <summary>
     /// Group key of the RSSI column: the current RSSI rated Poor, Weak, Good or Excellent by the profile's RSSI
-    /// thresholds, the rule the minimum-RSSI column's converter applies.
+    /// thresholds, the rule the minimum-RSSI column's converter applies. With Average set, the average RSSI instead.
     /// </summary>
     public sealed class ColumnValueConverter6 : IValueConverter
     {
         private readonly SignalQualityConverter4 rating = new SignalQualityConverter4();
 
+        public bool Average { get; set; }
+
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return rating.Convert(value is WiFi_Model network ? new WiFi_Model { MinRSSI = network.RSSI } : value, targetType, parameter, culture);
+            return rating.Convert(value is WiFi_Model network ? new WiFi_Model { MinRSSI = Average ? network.AvgRSSI : network.RSSI } : value, targetType, parameter, culture);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -8,13 +8,16 @@ public sealed class LinkQualityConverter : IValueConverter
 {
 	private static string logSource = "WinFi";
 
+	/// <summary>Rates the maximum link quality instead of the current one.</summary>
+	public bool Maximum { get; set; }
+
 	public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
 	{
 		object result;
 		try
 		{
 			WiFi_Model model = value as WiFi_Model;
-			return GetQualityLevel("iIl1Ili1lIlI", model.LinkQuality);
+			return GetQualityLevel("iIl1Ili1lIlI", Maximum ? model.MaxLinkQuality : model.LinkQuality);
 		}
 		catch (Exception ex)
 		{
