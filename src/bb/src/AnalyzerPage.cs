@@ -48,6 +48,7 @@ namespace Spectrum.Views
                     ContentGrid2.Visibility = Visibility.Collapsed;
 
                     EventsEnabled = false;
+                    BuildProfileMenu();
                     SyncProfileSelection();
                     UpdateStatusBar();
                     RefreshView();
