@@ -32,10 +32,11 @@ namespace Spectrum.Views
             UpdateInfoPanelVisibility();
         }
 
-        /// <summary>The threshold rows of a narrow filter panel drop the metric's caption.</summary>
+        /// <summary>A narrow filter panel shows the threshold metric's caption on a line of its own, a wide one beside the metric.</summary>
         private void ApplySidebarLayout()
         {
             BandLabel.Visibility = GridBandRow.ActualWidth > 200d ? Visibility.Visible : Visibility.Collapsed;
+            SidebarLabelB.Visibility = GridBandRow.ActualWidth > 200d ? Visibility.Collapsed : Visibility.Visible;
         }
 
         /// <summary>A narrow settings panel puts each label above its field, a wide one beside it.</summary>
