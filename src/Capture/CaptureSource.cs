@@ -20,6 +20,9 @@ public sealed class CaptureSource
     private PacketLoader metadata;
     private bool indexed;
 
+    /// <summary>The player's metadata model; ReadProfile() hands back the record with its edits.</summary>
+    public EnvironmentInfo Meta_Data_UI_Model;
+
     public CaptureSource(string path, bool persistent)
     {
         this.path = path;
@@ -160,7 +163,7 @@ public sealed class CaptureSource
     /// <summary>The file is compressed.</summary>
     public bool IsFinished() => metadata != null && metadata.IsCompressed;
 
-    public ProfileRecord ReadProfile() => metadata?.Profile;
+    public ProfileRecord ReadProfile() => Meta_Data_UI_Model?.CopyTo(metadata?.Profile) ?? metadata?.Profile;
 
     public ProfileRecord GetHeader() => ReadProfile();
 
