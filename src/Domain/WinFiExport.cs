@@ -305,6 +305,7 @@ public sealed class CaptureExporter2 : ExportBase {
             }
 
             packet_Writer.LoadProfile(WinFiApp.GetViewState().Recorder.GetProfile());
+            packet_Writer.GetProfile().Value2 = 0L;
 
             var stream_Type = GetStreamType();
             await packet_Writer.SwitchChannelAsync(stream_Type, index_List.Count());
