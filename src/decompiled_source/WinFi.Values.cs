@@ -747,7 +747,7 @@ public static partial class ElementTreeBuilder
         ExtFlag5Label = "Receive ASEL Capable";
         ExtFlag6Label = "Transmit Sounding PPDUs Capable";
         ExtFlag7Label = "Reserved";
-        Text227 = "00:0F:AC";
+        Text227 = "00-0F-AC";
         Text228 = "IEEE 802.11";
         Text229 = "Version";
         PairwiseCountLabel = "Pairwise Cipher Suite Count";

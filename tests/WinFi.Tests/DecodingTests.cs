@@ -59,6 +59,8 @@ public class DecodingTests
             0x00, 0x0F, 0xAC, 6)).ieee80211_rsne;
 
         Assert.Equal("00-0F-AC", rsn.GroupDataCipherSuite.iwh());
+        // The details tree notes "IEEE 802.11" beside a suite whose OUI reads as Text227.
+        Assert.Equal(ElementTreeBuilder.Text227, rsn.GroupDataCipherSuite.iwh());
         Assert.Equal("CCMP-128", WlanHelpers.DescribeStatusCode(rsn.GroupDataCipherSuite.jqj()));
         Assert.Equal(new int?[] { 2, 8 }, rsn.AKMSuiteList.List.Select(s => s.jqk()));
         Assert.Equal("PSK", WlanHelpers.DescribeReasonCode(rsn.AKMSuiteList.List[0].jqk()));
