@@ -499,10 +499,10 @@ public static partial class ElementTreeBuilder
         Text055 = "Subtype";
         Text056 = "Flags";
         Text057 = "Receiver Address";
-        Text058 = "BSS Id";
+        Text058 = "Destination Address";
         Text059 = "Transmitter Address";
         Text060 = "Source Address";
-        Text061 = "Destination Address";
+        Text061 = "BSS Id";
         Text062 = "Type/Subtype";
         Text063 = "DS Status";
         Text064 = "More Fragments";
