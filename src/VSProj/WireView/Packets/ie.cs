@@ -595,7 +595,7 @@ public static partial class ElementTreeBuilder
             //RATE
             #region rate
 
-            int rate = supportedRate.rate / 1000;
+            double rate = supportedRate.rate / 1000.0;
             string result = rate.ToString() + (supportedRate.basic ? StringTable.aca(1626847530) : string.Empty).ToString();
 
             return result;
