@@ -124,8 +124,8 @@ namespace Spectrum.Views
                 DrawGridLines();
                 DrawLevelLabels();
                 DrawChannelLabels();
-                DrawBandLabels();
                 RefreshSpectrumItems();
+                DrawBandLabels();
                 PlotCanvas.Width = ActualWidth;
                 PlotCanvas.Height = ActualHeight;
             }
