@@ -11,7 +11,7 @@ namespace Spectrum.Views
     /// written in the format that the target's extension names (WinFi scan file, pcapng or gzipped pcapng, JSON,
     /// CSV). gsr() tells how the last export ended.
     /// </summary>
-    public partial class ExportWindow : Window
+    public partial class ExportWindow : AcrylicWindowBase
     {
         private static SaveOutcome outcome = SaveOutcome.Failure;
 
