@@ -50,6 +50,7 @@ namespace Spectrum.Views
                 {
                     AddRuckusItem.IsEnabled = true;
                     AddSshItem.IsEnabled = true;
+                    AddSshDeviceItem.IsEnabled = true;
                 }
             }
             catch (Exception ex)
