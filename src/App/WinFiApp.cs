@@ -123,14 +123,14 @@ namespace Spectrum.Views
         }
 
         /// <summary>
-        /// Feature gate: the licence's feature flags, one per feature or tab name below.
+        /// Feature gate: the licence's feature flags, one per row of feature or tab names below.
         /// Names that are no licensed feature belong to every edition.
         /// </summary>
-        private static readonly int[] FeatureIds = { 1626863074, 1626863124, 1626863110, 1626863113, 1626863596, 1626863160, 1626863175, 1626863222, 1626863272, 1626863246, 1626863290, 1626863518, 1626863207, 1626863564, 1626863578, 1626863146, 1626863613 };
+        private static readonly int[][] FeatureIds = { new[] { 1626863074 }, new[] { 1626863124 }, new[] { 1626863110 }, new[] { 1626863113 }, new[] { 1626863596 }, new[] { 1626863160 }, new[] { 1626863175 }, new[] { 1626863222 }, new[] { 1626863272 }, new[] { 1626863246 }, new[] { 1626863290 }, new[] { 1626863518, 1626862996 }, new[] { 1626863207 }, new[] { 1626863564 }, new[] { 1626863578 }, new[] { 1626863146 }, new[] { 1626863613 } };
 
         public static bool IsSupportedCommand(string name)
         {
-            int index = Array.FindIndex(FeatureIds, id => StringTable.aca(id) == name);
+            int index = Array.FindIndex(FeatureIds, ids => Array.Exists(ids, id => StringTable.aca(id) == name));
             return index < 0 || LicenseActivator.FeatureFlags[index];
         }
 
