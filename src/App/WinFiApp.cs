@@ -126,7 +126,7 @@ namespace Spectrum.Views
         /// Feature gate: the licence's feature flags, one per row of feature or tab names below.
         /// Names that are no licensed feature belong to every edition.
         /// </summary>
-        private static readonly int[][] FeatureIds = { new[] { 1626863074 }, new[] { 1626863124 }, new[] { 1626863110 }, new[] { 1626863113 }, new[] { 1626863596 }, new[] { 1626863160 }, new[] { 1626863175 }, new[] { 1626863222 }, new[] { 1626863272 }, new[] { 1626863246 }, new[] { 1626863290 }, new[] { 1626863518, 1626862996 }, new[] { 1626863207 }, new[] { 1626863564 }, new[] { 1626863578 }, new[] { 1626863146 }, new[] { 1626863613 } };
+        private static readonly int[][] FeatureIds = { new[] { 1626863074 }, new[] { 1626863124 }, new[] { 1626863110 }, new[] { 1626863113 }, new[] { 1626863146 }, new[] { 1626863160 }, new[] { 1626863175 }, new[] { 1626863222 }, new[] { 1626863272 }, new[] { 1626863246 }, new[] { 1626863290 }, new[] { 1626863518, 1626862996 }, new[] { 1626863207 }, new[] { 1626863564 }, new[] { 1626863578 }, new[] { 1626863596 }, new[] { 1626863613 } };
 
         public static bool IsSupportedCommand(string name)
         {

@@ -16,7 +16,7 @@ public class StringTableTests
         Assert.Equal("/License/UserName", string.Format(StringTable.Get(1626809686), StringTable.aca(1626809688), StringTable.aca(1626809975)));
         Assert.Equal("1", StringTable.GetString(1626849227));
         Assert.Equal("2", ResourceStrings.aca(1626813758));
-        Assert.Equal("Network List", StringTable.aca(1626863596));
+        Assert.Equal("Network List", StringTable.aca(1626863146));
         Assert.Equal("Settings.xml", ResourceStrings.Get(1626814198));
     }
 
