@@ -1,9 +1,17 @@
 using System.Windows;
+using Spectrum.Views;
 
-/// <summary>The area against which ElementVisibility tests whether an element is on screen: the main window.</summary>
+/// <summary>The area against which ElementVisibility tests whether an element is on screen: the whole screen area of all monitors (device pixels).</summary>
 public static class DockPanel_Cartographer
 {
-    public static UIElement Canvas => Application.Current.MainWindow;
+    public static Rect Canvas
+    {
+        get
+        {
+            double scale = MainWindow2.GetCurrent().DpiScale;
+            return new Rect(SystemParameters.VirtualScreenLeft * scale, SystemParameters.VirtualScreenTop * scale, SystemParameters.VirtualScreenWidth * scale, SystemParameters.VirtualScreenHeight * scale);
+        }
+    }
 }
 
 public static class VisualBoundsExtensions
