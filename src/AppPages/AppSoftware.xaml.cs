@@ -17,6 +17,7 @@ namespace Spectrum.Views
         public GeneralSettingsPage()
         {
             InitializeComponent();
+            PrimaryButton.Content = StringTable.Get(1626800624);
 
             Language = XmlLanguage.GetLanguage(Thread.CurrentThread.CurrentCulture.Name);
 
@@ -87,7 +88,7 @@ namespace Spectrum.Views
                 if (initialized == true)
                 {
                     if (AnalyzerPage.Instance != null)
-                        AnalyzerPage.Instance.ImportProfiles();
+                        AnalyzerPage.Instance.ExportProfiles();
                 }
             }
             catch (Exception e1)
