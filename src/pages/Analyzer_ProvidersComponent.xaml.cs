@@ -314,6 +314,9 @@ namespace Spectrum.Views
 
                         WinFiApp.GetSettingsHost().GetSettings().SSHConfigs.Add(SshConfigWindow.GetConfig().GetSshConfig());
                         WinFiApp.GetSettingsHost().WriteSettingsFile();
+                        WinFiApp.GetViewState().Refresh();
+                        ProviderListView.DataContext = null;
+                        ProviderListView.DataContext = WinFiApp.GetViewState();
                     }
                     else if (SshConfigWindow.GetConfig().GetReturnValue() == StringTable.Get(1626804658))
                     {
