@@ -11,7 +11,7 @@ using WinFi.Shared.MVVM;
 /// The update check (<c>WinFiApp.Session</c>): reads the document at the settings' <c>UpdateAddress</c>, whose first
 /// line is the latest version and whose second line, if any, is where to download it, and compares it with the
 /// program's version. Raises, on the UI thread, "checked" when a newer version exists, "not found" when none does,
-/// and "failed" (with whether the address could be reached at all) when the check did not complete.
+/// and "failed" (with false only when the server denied access) when the check did not complete.
 /// </summary>
 public sealed class UpdateSession : NotifyBase
 {
@@ -100,7 +100,7 @@ public sealed class UpdateSession : NotifyBase
             if (string.IsNullOrWhiteSpace(settings.UpdateAddress))
             {
                 Status = "No update address is set.";
-                Raise(() => updateFailed?.Invoke(false));
+                Raise(() => updateFailed?.Invoke(true));
                 return;
             }
             string[] lines = (await client.GetStringAsync(settings.UpdateAddress)).Split('\n');
