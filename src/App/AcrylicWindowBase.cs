@@ -4,7 +4,6 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Shell;
-using WinFi.Controls;
 
 [assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
 
@@ -20,8 +19,7 @@ namespace Spectrum.Views
 }
 
 /// <summary>
-/// A window with its own chrome (title bar by <see cref="AcrylicWindowStyle"/> and <see cref="TitleBarMode"/>, shadow by
-/// <see cref="ShadowMode"/>, template in Themes/Generic.xaml) and an acrylic background: the system blurs what lies
+/// A window with its own chrome (title bar and frame, template in Themes/Generic.xaml) and an acrylic background: the system blurs what lies
 /// behind the window and tints it with <see cref="TintColor"/> at <see cref="TintOpacity"/>. Where the system
 /// refuses the blur, the window is filled with the tint colour.
 /// </summary>
@@ -30,12 +28,6 @@ public class AcrylicWindowBase : Spectrum.Views.ConfigWindowBase
     public static readonly DependencyProperty TintColorProperty = DependencyProperty.Register(nameof(TintColor), typeof(Color), typeof(AcrylicWindowBase), new PropertyMetadata(Colors.White, OnTintChanged));
 
     public static readonly DependencyProperty TintOpacityProperty = DependencyProperty.Register(nameof(TintOpacity), typeof(double), typeof(AcrylicWindowBase), new PropertyMetadata(0.6, OnTintChanged));
-
-    public static readonly DependencyProperty AcrylicWindowStyleProperty = DependencyProperty.Register(nameof(AcrylicWindowStyle), typeof(AcrylicWindowStyle), typeof(AcrylicWindowBase), new PropertyMetadata(AcrylicWindowStyle.Normal));
-
-    public static readonly DependencyProperty TitleBarModeProperty = DependencyProperty.Register(nameof(TitleBarMode), typeof(TitleBarMode), typeof(AcrylicWindowBase), new PropertyMetadata(TitleBarMode.Default));
-
-    public static readonly DependencyProperty ShadowModeProperty = DependencyProperty.Register(nameof(ShadowMode), typeof(ShadowMode), typeof(AcrylicWindowBase), new PropertyMetadata(ShadowMode.Outer));
 
     private bool blurApplied;
 
@@ -81,24 +73,6 @@ public class AcrylicWindowBase : Spectrum.Views.ConfigWindowBase
     {
         get { return (double)GetValue(TintOpacityProperty); }
         set { SetValue(TintOpacityProperty, value); }
-    }
-
-    public AcrylicWindowStyle AcrylicWindowStyle
-    {
-        get { return (AcrylicWindowStyle)GetValue(AcrylicWindowStyleProperty); }
-        set { SetValue(AcrylicWindowStyleProperty, value); }
-    }
-
-    public TitleBarMode TitleBarMode
-    {
-        get { return (TitleBarMode)GetValue(TitleBarModeProperty); }
-        set { SetValue(TitleBarModeProperty, value); }
-    }
-
-    public ShadowMode ShadowMode
-    {
-        get { return (ShadowMode)GetValue(ShadowModeProperty); }
-        set { SetValue(ShadowModeProperty, value); }
     }
 
     protected override void OnSourceInitialized(EventArgs e)
