@@ -17,7 +17,6 @@ namespace Spectrum.Views
         public GeneralSettingsPage()
         {
             InitializeComponent();
-            PrimaryButton.Content = StringTable.Get(1626800624);
 
             Language = XmlLanguage.GetLanguage(Thread.CurrentThread.CurrentCulture.Name);
 
