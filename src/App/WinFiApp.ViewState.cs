@@ -18,11 +18,6 @@ namespace Spectrum.Views
             viewState = value;
         }
 
-        public static InterfaceListViewModel GetScanSession()
-        {
-            return GetViewState();
-        }
-
         static partial void StartCaptureSources()
         {
             SetViewState(new InterfaceListViewModel());

@@ -66,9 +66,6 @@ public class WifiProviderModel : NotifyBase
     /// <summary>Whether the source can be started; the list's fixed entries cannot.</summary>
     public virtual bool Is_Ready => false;
 
-    /// <summary>Shows the start and stop buttons.</summary>
-    public bool Is_zero => Is_Ready;
-
     public virtual bool Has_Meta_Data => Meta_Data_UI_Model != null;
 
     public bool Is_Playing { get => isPlaying; set => Set(ref isPlaying, value); }

@@ -838,7 +838,7 @@ namespace Spectrum.Views
             {
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(delegate ()
                 {
-                    if (WinFiApp.GetViewState().Current.Is_zero)
+                    if (WinFiApp.GetViewState().Is_Ready)
                     {
                         ShowButton(ToolbarPanel);
                     }
