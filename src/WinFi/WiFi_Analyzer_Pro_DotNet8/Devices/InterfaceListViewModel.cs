@@ -61,7 +61,20 @@ public sealed partial class InterfaceListViewModel
 
     public void bco() => StopCurrentItem();
 
-    public void Start() => StartCurrentItem();
+    /// <summary>
+    /// Start: the current source's events reach the page (taken off first, so that they are forwarded once however
+    /// often it starts; in Stopped mode and after the background nothing had added them), and it runs.
+    /// </summary>
+    public void Start()
+    {
+        Current?.RemoveListUpdatedHandler(ForwardProviderEvent);
+        Current?.RemoveProviderChangedHandler(ForwardProviderEvent);
+        Current?.RemoveInitializedHandler(ForwardProviderEvent);
+        Current?.AddListUpdatedHandler(ForwardProviderEvent);
+        Current?.AddProviderChangedHandler(ForwardProviderEvent);
+        Current?.AddInitializedHandler(ForwardProviderEvent);
+        StartCurrentItem();
+    }
 
     public void Stop() => StopCurrentItem();
 
