@@ -846,6 +846,16 @@ namespace Spectrum.Views
                     {
                         HideButton(ToolbarPanel);
                     }
+                    if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning)
+                    {
+                        ShowButton(StartScanButton);
+                        HideButton(StopScanButton);
+                    }
+                    else
+                    {
+                        ShowButton(StopScanButton);
+                        HideButton(StartScanButton);
+                    }
                     if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24)
                     {
                         EnableButton(FilterToggleOne);
