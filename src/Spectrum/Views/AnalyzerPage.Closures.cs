@@ -22,7 +22,7 @@ namespace Spectrum.Views
                 return fileName.Replace(invalid, '-');
             }
 
-            /// <summary>After a scan: the quick-filter lists hold the values of the rows seen in it, and the grid refilters.</summary>
+            /// <summary>After a scan: the quick-filter lists hold the values of the rows seen in it, the grid refilters and the status bar counts its rows.</summary>
             public void Reload()
             {
                 foreach (WiFi_Model network in DataSource.WiFiList)
@@ -47,6 +47,7 @@ namespace Spectrum.Views
                 }
                 AnalyzerPage.Instance.ApplyGridSortAndFilter();
                 DataGrid.View?.RefreshFilter();
+                UpdateStatusBar2();
             }
 
             private static void Stamp(ObservableCollection<QuickFilterModel> list, string value)
