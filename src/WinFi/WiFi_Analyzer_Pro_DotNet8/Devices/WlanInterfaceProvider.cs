@@ -31,6 +31,7 @@ public sealed class WlanInterfaceProvider : AdapterCapture
         Is_Active = true;
         Is_Playing = true;
         RaiseProviderStateChanged(ProviderState.ConnectionReady);
+        RaiseInitialized();
         scanTimer.Enabled = true;
     }
 
@@ -63,6 +64,7 @@ public sealed class WlanInterfaceProvider : AdapterCapture
                 hashes += beacon.GetIdHash().ToString() + StringTable.aca(1626851351);
             }
             HashCode_List = hashes;
+            Scan_Count++;
             Radio_Count = beacons.Count;
             Frame_Count += beacons.Count;
 
