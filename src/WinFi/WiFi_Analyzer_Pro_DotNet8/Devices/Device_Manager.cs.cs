@@ -348,10 +348,8 @@ public sealed partial class InterfaceListViewModel : NotifyBase
 
     public void SetScanIndex(int Item)
     {
-        if (Current == null)
-            return;
-
-        Current.SetScanInterval(Item);
+        foreach (WifiProviderModel Node in Items)
+            Node.SetScanInterval(Item);
     }
 
     public void StartRecorder()
