@@ -21,4 +21,7 @@ public static class VisualBoundsExtensions
     {
         return new Rect(element.PointToScreen(new Point(0d, 0d)), element.PointToScreen(new Point(element.RenderSize.Width, element.RenderSize.Height)));
     }
+
+    /// <summary>An area given in screen coordinates (device pixels) is its own bounds.</summary>
+    public static Rect VisualBounds(this Rect area) => area;
 }

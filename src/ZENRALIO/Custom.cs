@@ -709,7 +709,7 @@ internal sealed class ElementVisibility
             Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new Action(() =>
             {
                 Item_Bound = Item.VisualBounds();
-                Canvas_Bound = DockPanel_Cartographer.Canvas;
+                Canvas_Bound = DockPanel_Cartographer.Canvas.VisualBounds();
             }));
             return Item_Bound.IntersectsWith(Canvas_Bound);
         }
