@@ -348,8 +348,10 @@ public sealed partial class InterfaceListViewModel : NotifyBase
 
     public void SetScanIndex(int Item)
     {
-        foreach (WifiProviderModel Node in Items)
-            Node.SetScanInterval(Item);
+        if (Current == null)
+            return;
+
+        Current.SetScanInterval(Item);
     }
 
     public void StartRecorder()

@@ -32,6 +32,7 @@ public sealed class WlanInterfaceProvider : AdapterCapture
         Is_Playing = true;
         RaiseProviderStateChanged(ProviderState.ConnectionReady);
         RaiseInitialized();
+        SetScanInterval(WinFiApp.GetSettingsHost().bpi().Scan.ScanInterval);
         scanTimer.Enabled = true;
     }
 
