@@ -5,7 +5,7 @@ using System.Windows.Controls;
 /// The program's message box: a heading, a text and the buttons of its kind (Yes/No for a question,
 /// OK/Cancel for a confirmation, else OK). The button that closed the last dialog is <see cref="GetResult"/>.
 /// </summary>
-public class MessageDialog : Window
+public class MessageDialog : AcrylicWindowBase
 {
     private static ConfirmResult result = ConfirmResult.Cancel;
 
