@@ -353,6 +353,7 @@ namespace Spectrum.Views {
                     if (comboBox != null) {
                         NetworkRecord item = (NetworkRecord)comboBox.SelectedItem;
                         if (item != null) {
+                            if (!item.Is_Enabled) { ResetSourceSelection(); return; }
                             if (item.Tag == ResourceStrings.aca(1626846155)) {
                                 OpenReplayFile();
                             } else if (item.Tag == ResourceStrings.aca(1626845709)) {
