@@ -108,7 +108,7 @@ public class PacketLoader : PersistedData
     public void SubscribePages(Action<ObservableCollection<BeaconInfo>> handler) => PagesLoaded += handler;
     public void SubscribeOffset(Action<long> handler) => OffsetChanged += handler;
 
-    /// <summary>Opens the file for reading.</summary>
+    /// <summary>Opens the file for reading; it stays open to others, such as the export that copies the played file.</summary>
     public bool Open()
     {
         Reader_Close();
@@ -116,7 +116,7 @@ public class PacketLoader : PersistedData
         {
             return false;
         }
-        Stream = new FileStream(Path, FileMode.Open, FileAccess.Read, FileShare.Read);
+        Stream = new FileStream(Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
         Reader = new BinaryReader(Stream);
         IsOpen = true;
         return true;

@@ -519,7 +519,7 @@ public sealed class CaptureExporter2 : ExportBase {
 
             var foreign_File = false;
 
-            using (var file_Stream = new FileStream(sourcePath, FileMode.Open, FileAccess.Read, FileShare.Read)) {
+            using (var file_Stream = new FileStream(sourcePath, FileMode.Open)) {
                 using (var file_Reader = new BinaryReader(file_Stream)) {
                     var file_Stamp = file_Reader.ReadInt32();
                     foreign_File = !(file_Stamp == BuildStamps.PrimaryStamp);
