@@ -586,19 +586,19 @@ public sealed class SnrToQualityConverter : IValueConverter
                 bool IsPoor = Value > Poor_Start;
                 if (IsPoor == true)
                 {
-                    return StringTable.Get(1626813802);
+                    return "MSG_00012";
                 }
                 bool IsWeak = Value > Weak_Start && Value <= Weak_End;
                 if (IsWeak == true)
                 {
-                    return StringTable.Get(1626813799);
+                    return "MSG_00008";
                 }
                 bool IsGood = Value > Good_Start && Value <= Good_End;
                 if (IsGood == true)
                 {
-                    return StringTable.Get(1626813808);
+                    return "MSG_00009";
                 }
-                return StringTable.Get(1626813773);
+                return "MSG_00006";
             }
             bool IsEqual2 = Name == "MSG_00182";
             if (IsEqual2 == true)
@@ -606,19 +606,19 @@ public sealed class SnrToQualityConverter : IValueConverter
                 bool IsPoor = Value > Poor_Start;
                 if (IsPoor == true)
                 {
-                    return StringTable.Get(1626813802);
+                    return "MSG_00012";
                 }
                 bool IsWeak = Value > Weak_Start && Value <= Weak_End;
                 if (IsWeak == true)
                 {
-                    return StringTable.Get(1626813799);
+                    return "MSG_00008";
                 }
                 bool IsGood = Value > Good_Start && Value <= Good_End;
                 if (IsGood == true)
                 {
-                    return StringTable.Get(1626813808);
+                    return "MSG_00009";
                 }
-                return StringTable.Get(1626813773);
+                return "MSG_00006";
             }
             else
             {
