@@ -754,7 +754,6 @@ namespace Spectrum.Views
                     Name = this1.GetSshConfig().Name,
                     Description = this1.GetSshConfig().Description,
                     Guid = this1.GetSshConfig().Guid,
-                    Tag = ResourceStrings.aca(1626846126) + this1.GetSshConfig().Guid,
                     Icon = new IconGeometry()
                     {
                         Data = IconGeometries.czc,
