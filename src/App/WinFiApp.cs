@@ -297,7 +297,7 @@ namespace Spectrum.Views
                 ChannelUtilizationBrush = ThemeColors[theme.ChannelUtilization].Color;
                 ForegroundBrush = ThemeColors[theme.Font_Available].Color;
                 UnreachableFontBrush = ThemeColors[theme.Font_Unreachable].Color;
-                SurfaceBrush = ThemeColors[theme.Color_Acrylic].Color;
+                SurfaceBrush = (SolidColorBrush)themeDictionary["WindowForegroundBrush"];
                 BorderBrush = ThemeColors[theme.Selection].Color;
             }
             catch (Exception ex)

@@ -69,6 +69,7 @@ namespace Spectrum.Views
                     SetControls();
                     PrepareData();
                     WinFiApp.GetViewState().AddItemActivated(new InterfaceListViewModel.ItemActivatedHandler(OnItemActivated));
+                    OnItemActivated(WinFiApp.GetViewState().Current);
                     dataLoaded = true;
                 }
             }
@@ -104,6 +105,8 @@ namespace Spectrum.Views
               delegate ()
               {
                   DataContext = provider.Meta_Data_UI_Model;
+                  LoadingPanel.Visibility = Visibility.Collapsed;
+                  MainGrid.Visibility = Visibility.Visible;
               }));
 
             }
