@@ -24,7 +24,7 @@ public abstract class ProfiledFilePlayer : ScanFilePlayer
             reader.SubscribePages(ApplyFrames);
             reader.SubscribeOffset(SetFrameCount);
             reader.Stop();
-            reader.Meta_Data_UI_Model = Meta_Data_UI_Model = new EnvironmentInfo(reader.ReadProfile(), string.Empty, string.Empty);
+            reader.Meta_Data_UI_Model = Meta_Data_UI_Model = new EnvironmentInfo(reader.ReadProfile() ?? new ProfileRecord(), string.Empty, string.Empty);
             RaiseInitialized();
         }
     }

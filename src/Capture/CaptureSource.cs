@@ -163,7 +163,7 @@ public sealed class CaptureSource
     /// <summary>The file is compressed.</summary>
     public bool IsFinished() => metadata != null && metadata.IsCompressed;
 
-    public ProfileRecord ReadProfile() => Meta_Data_UI_Model?.CopyTo(metadata?.Profile) ?? metadata?.Profile;
+    public ProfileRecord ReadProfile() => CanRead() ? Meta_Data_UI_Model?.CopyTo(metadata.Profile) ?? metadata.Profile : null;
 
     public ProfileRecord GetHeader() => ReadProfile();
 

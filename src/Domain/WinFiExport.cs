@@ -530,7 +530,7 @@ public sealed class CaptureExporter2 : ExportBase {
                 ReportStatus(StringTable.Get(1626841632));
 
                 if (foreign_File) {
-                    File.Copy(sourcePath, targetPath);
+                    File.Copy(sourcePath, targetPath, true);
                 } else {
                     return await Task.FromResult(ZipArchiveHelper.CreateZip(sourcePath, targetPath));
                 }
@@ -539,7 +539,7 @@ public sealed class CaptureExporter2 : ExportBase {
                 ReportStatus(StringTable.Get(1626841759));
 
                 if (!foreign_File) {
-                    File.Copy(sourcePath, targetPath);
+                    File.Copy(sourcePath, targetPath, true);
                 } else {
                     return await Task.FromResult(ZipArchiveHelper.ExtractZip(sourcePath, targetPath));
                 }

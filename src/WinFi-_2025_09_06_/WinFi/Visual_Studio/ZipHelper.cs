@@ -71,6 +71,8 @@ public sealed class ZipArchiveHelper
 
             File.Copy(sourcePath, Path.Combine(info, StringTable.aca(1626853282)));
 
+            if (File.Exists(zipPath))
+                File.Delete(zipPath);
             ZipFile.CreateFromDirectory(info, zipPath);
             Directory.Delete(info, true);
 
@@ -104,7 +106,7 @@ public sealed class ZipArchiveHelper
             ZipFile.ExtractToDirectory(zipPath, info);
 
             // Copy temporary decompression file to target
-            File.Copy(Path.Combine(info, flag), targetPath);
+            File.Copy(Path.Combine(info, flag), targetPath, true);
 
             return File.Exists(targetPath);
         }
