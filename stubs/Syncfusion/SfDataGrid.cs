@@ -41,6 +41,7 @@ namespace Syncfusion.UI.Xaml.Grid
         private ContextMenu recordContextMenu;
         private DataGridColumn draggedColumn;
         private int draggedIndex;
+        private bool endingEdit;
 
         static SfDataGrid()
         {
@@ -62,7 +63,7 @@ namespace Syncfusion.UI.Xaml.Grid
             Rows.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, new GridSelectionChangedEventArgs(e.AddedItems.Cast<object>().Select(o => (object)new GridRowInfo { RowData = o }).ToList()));
             Rows.PreviewMouseLeftButtonUp += OnRowsMouseUp;
             Rows.BeginningEdit += (s, e) => CurrentCellBeginEdit?.Invoke(this, new CurrentCellBeginEditEventArgs());
-            Rows.CellEditEnding += (s, e) => Dispatcher.BeginInvoke(new Action(() => CurrentCellEndEdit?.Invoke(this, new CurrentCellEndEditEventArgs())));
+            Rows.CellEditEnding += OnRowsCellEditEnding;
             Rows.ColumnReordered += OnRowsColumnReordered;
             Rows.ColumnReordering += (s, e) => { draggedColumn = e.Column; draggedIndex = e.Column.DisplayIndex; };
             Rows.ColumnHeaderDragCompleted += OnRowsColumnHeaderDragCompleted;
@@ -336,6 +337,34 @@ namespace Syncfusion.UI.Xaml.Grid
             {
                 groups.Children.Add(new TextBlock { Text = "Drag a column header here to group by that column", Margin = new Thickness(6) });
             }
+        }
+
+        /// <summary>Syncfusion's grid has no row transaction: a cell edit that ends ends its row's edit with it (the DataGrid ends the
+        /// cell first, the typed text in the row or Esc's old text back, then closes the view's EditItem), and CurrentCellEndEdit
+        /// follows at once, while the edited row is still selected.</summary>
+        private void OnRowsCellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
+        {
+            if (endingEdit)
+            {
+                return;
+            }
+            endingEdit = true;
+            try
+            {
+                if (e.EditAction == DataGridEditAction.Commit)
+                {
+                    Rows.CommitEdit(DataGridEditingUnit.Row, true);
+                }
+                else
+                {
+                    Rows.CancelEdit(DataGridEditingUnit.Row);
+                }
+            }
+            finally
+            {
+                endingEdit = false;
+            }
+            CurrentCellEndEdit?.Invoke(this, new CurrentCellEndEditEventArgs());
         }
 
         private void OnRowsMouseUp(object sender, MouseButtonEventArgs e)
