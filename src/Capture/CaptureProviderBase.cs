@@ -4,9 +4,10 @@ using Renci.SshNet;
 using WinFi.Provider;
 
 /// <summary>
-/// Base of the remote capture providers, which reach a device over SSH. Selecting the provider connects (so
-/// that it reports ready), starting and stopping run the subclass's capture, and the scan timer drives its
-/// ticks. The two subclasses name the same steps differently; each pair below is one virtual slot.
+/// Base of the remote capture providers, which reach a device over SSH. Selecting the provider starts its
+/// capture, as an adapter's (Start connects; Test/Connect only connect, through OnInitialize); starting and
+/// stopping run the subclass's capture, and the scan timer drives its ticks. The two subclasses name the same
+/// steps differently; each pair below is one virtual slot.
 /// </summary>
 public abstract class CaptureProviderBase : WifiProviderModel
 {
@@ -35,7 +36,7 @@ public abstract class CaptureProviderBase : WifiProviderModel
     /// <summary>Connected to the device.</summary>
     public override bool Is_Ready => SshClient != null && SshClient.IsConnected;
 
-    public override void OnCreated() => OnInitialize();
+    public override void OnCreated() => OnActivated();
 
     public override void OnActivated() => Start();
 

@@ -856,36 +856,6 @@ namespace Spectrum.Views
                         ShowButton(StopScanButton);
                         HideButton(StartScanButton);
                     }
-                    if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24)
-                    {
-                        EnableButton(FilterToggleOne);
-                    }
-                    else
-                    {
-                        DisableButton(FilterToggleOne);
-                    }
-                    if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5)
-                    {
-                        EnableButton(FilterToggleTwo);
-                    }
-                    else
-                    {
-                        DisableButton(FilterToggleTwo);
-                    }
-                    if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
-                    {
-                        EnableButton(FilterToggleThree);
-                    }
-                    else
-                    {
-                        DisableButton(FilterToggleThree);
-                    }
-                    if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 && WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 && WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6)
-                    {
-                        EnableButton(FilterToggleFour);
-                        return;
-                    }
-                    DisableButton(FilterToggleFour);
                 }));
             }
             catch (Exception ex)

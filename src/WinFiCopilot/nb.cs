@@ -94,7 +94,8 @@ public class AdapterCapture : WifiProviderModel
 		this.Scan_Count = 0L;
 		this.Radio_Count = 0;
 		this.Frame_Count = 0L;
-		this.StartRecording();
+		if (Spectrum.Views.WinFiApp.IsSupportedCommand(StringTable.aca(1626863518)))
+			this.StartRecording();
 	}
 
 	public override void OnDeactivated()

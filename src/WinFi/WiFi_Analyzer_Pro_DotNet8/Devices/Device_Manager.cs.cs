@@ -300,6 +300,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
         Current.AddInitializedHandler(new WifiProviderModel.InitializedHandler(ForwardProviderEvent));
 
         Current.OnCreated();
+        UpdateItemEnabledState();
     }
 
     public void UnsubscribeItemEvents()
@@ -320,6 +321,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
             return;
 
         Current.OnActivated();
+        UpdateItemEnabledState();
     }
 
     public void StopCurrentItem()
@@ -328,6 +330,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
             return;
 
         Current.OnDeactivated();
+        UpdateItemEnabledState();
     }
 
     public void PauseCurrentItem()
@@ -561,6 +564,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
             AutoDetect_SSHDevices(ref items);
             Defaults_For_Devices(ref items);
             KeepRunning(Running);
+            UpdateItemEnabledState();
 
             if (_firstLoad)
             {
@@ -1312,12 +1316,12 @@ public sealed partial class InterfaceListViewModel : NotifyBase
             {
                 if (Device.Tag == StringTable.aca(1626845709))
                 {
-                    Device.Is_Enabled = (LicenseActivator.ActivationLevel2() > 0 ? WinFiApp.IsSupportedCommand(StringTable.aca(1626863246)) : false) && !Current.Is_Playing;
+                    Device.Is_Enabled = (LicenseActivator.ActivationLevel2() > 0 ? WinFiApp.IsSupportedCommand(StringTable.aca(1626863246)) : false) && Current?.Is_Playing != true;
                 }
 
                 if (Device.Tag == StringTable.aca(1626845764))
                 {
-                    Device.Is_Enabled = (LicenseActivator.ActivationLevel2() > 0 ? WinFiApp.IsSupportedCommand(StringTable.aca(1626863246)) : false) && (!Current.Is_Playing && Current.Provider_Type == ProviderKind.File);
+                    Device.Is_Enabled = (LicenseActivator.ActivationLevel2() > 0 ? WinFiApp.IsSupportedCommand(StringTable.aca(1626863246)) : false) && (Current?.Is_Playing == false && Current.Provider_Type == ProviderKind.File);
                 }
             }
         }
