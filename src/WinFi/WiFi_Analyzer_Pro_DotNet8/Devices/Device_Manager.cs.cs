@@ -563,6 +563,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
             Other_SSH_Devices_To_Current(ref items);
             AutoDetect_SSHDevices(ref items);
             Defaults_For_Devices(ref items);
+            Current = items.FirstOrDefault(x => x.Guid == WinFiApp.GetSettingsHost().GetSettings().Scan.InterfaceGuid) ?? Current;
             KeepRunning(Running);
             UpdateItemEnabledState();
 
