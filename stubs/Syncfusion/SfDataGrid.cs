@@ -339,9 +339,9 @@ namespace Syncfusion.UI.Xaml.Grid
             }
         }
 
-        /// <summary>Syncfusion's grid has no row transaction: a cell edit that ends ends its row's edit with it (the DataGrid ends the
-        /// cell first, the typed text in the row or Esc's old text back, then closes the view's EditItem), and CurrentCellEndEdit
-        /// follows at once, while the edited row is still selected.</summary>
+        /// <summary>Syncfusion's grid has no row transaction: a cell edit that ends ends its row's edit with it (the cell ends first, the
+        /// typed text in the row or Esc's old text back; the row is then committed, as a row that is no IEditableObject can't be
+        /// cancelled, which closes the view's EditItem), and CurrentCellEndEdit follows at once, while the edited row is still selected.</summary>
         private void OnRowsCellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
         {
             if (endingEdit)
@@ -351,14 +351,11 @@ namespace Syncfusion.UI.Xaml.Grid
             endingEdit = true;
             try
             {
-                if (e.EditAction == DataGridEditAction.Commit)
+                if (e.EditAction == DataGridEditAction.Cancel)
                 {
-                    Rows.CommitEdit(DataGridEditingUnit.Row, true);
+                    Rows.CancelEdit(DataGridEditingUnit.Cell);
                 }
-                else
-                {
-                    Rows.CancelEdit(DataGridEditingUnit.Row);
-                }
+                Rows.CommitEdit(DataGridEditingUnit.Row, true);
             }
             finally
             {
