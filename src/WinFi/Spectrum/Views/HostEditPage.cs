@@ -90,6 +90,9 @@ namespace Spectrum.Views
                 }
                 else if (!provider.Has_Meta_Data)
                 {
+                    Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(
+                delegate ()
+                {
                     if (provider.Provider_Type == ProviderKind.DETECTED)
                     {
                         System_Loaded(StringTable.GetString(1626797716));
@@ -98,6 +101,7 @@ namespace Spectrum.Views
                     {
                         System_Loaded(StringTable.GetString(1626797659));
                     }
+                }));
                     return;
                 }
 
