@@ -198,9 +198,9 @@ public static partial class HeCapabilityTypes
         public bool Flag15() => ipx();
         public bool Flag16() => ipy();
         public bool Flag17() => ipz();
-        public bool Flag18() => iqb();
-        public bool Flag19() => iqc();
-        public bool Flag20() => iqd();
+        public bool Flag18() => iqa();
+        public bool Flag19() => iqb();
+        public bool Flag20() => iqc();
         public bool Flag21() => iqd();
         public bool Flag22() => iqe();
         public bool Flag23() => iqf();
