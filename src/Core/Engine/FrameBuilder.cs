@@ -506,14 +506,12 @@ public sealed class PcapWriter : RecordFile
             #region DataPayLoad
             //
 
-            byte[] AlignedDataFrame = PadTo4(Pointer);
+            byte[] PCAPDefaultBuffer = this.BuildInterfaceBlock(BuildStamps.TertiaryStamp);
+            byte[] AlignedDataFrame = PadTo4(PCAPDefaultBuffer.Concat(Pointer).ToArray());
 
             //
-            byte[] PCAPDefaultBuffer = this.BuildInterfaceBlock(BuildStamps.TertiaryStamp);
-            CombinedDataFrames.AddRange(PCAPDefaultBuffer);
-            //
             CombinedDataFrames.AddRange(BitConverter.GetBytes((short)19373));
-            short mgt = (short)(AlignedDataFrame.Length + PCAPDefaultBuffer.Length);
+            short mgt = (short)AlignedDataFrame.Length;
             CombinedDataFrames.AddRange(BitConverter.GetBytes(mgt));
             int length = BuildStamps.QuaternaryStamp;
             CombinedDataFrames.AddRange(BitConverter.GetBytes(length));
