@@ -194,6 +194,10 @@ public sealed class CaptureExporter2 : ExportBase {
                 }
             }
 
+            if (packet_List.Any(m => m.BSSEntry == null)) {
+                stream_Type = 1;
+            }
+
             await packet_Writer.SwitchChannelAsync(stream_Type, 1);
 
             packet_Writer.GetPacketIndex().Entries.Add(new PacketIndexEntry {
