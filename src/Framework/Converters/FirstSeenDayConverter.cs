@@ -12,7 +12,7 @@ namespace Spectrum.Views
             try
             {
                 WinFi.WiFi_Model item = value as WinFi.WiFi_Model;
-                int daysDifference = (int)Math.Floor((DateTime.Now - item.FirstSeen).TotalDays);
+                int daysDifference = (int)Math.Floor((DateTime.Now.Date - item.FirstSeen.Date).TotalDays);
                 int currentDayOfWeek = (int)DateTime.Now.DayOfWeek;
                 int daysToStartOfWeek = daysDifference - currentDayOfWeek;
 
