@@ -286,7 +286,7 @@ public class ScanFilePlayer : WifiProviderModel
 
         if (seekThread != null)
         {
-            if (seekThread.IsAlive)
+            if (seekThread.IsAlive && seekThread != Thread.CurrentThread)
             {
                 seekThread.Join();
             }
