@@ -146,7 +146,7 @@ namespace WinFi
         public string Annotation { get => _Annotation; set => Set(ref _Annotation, value); }
 
         private bool _IsUnreachable;
-        public bool IsUnreachable { get => _IsUnreachable; set => Set(ref _IsUnreachable, value); }
+        public bool IsUnreachable { get => _IsUnreachable; set { if (_IsUnreachable != value) { Set(ref _IsUnreachable, value); OnPropertyChanged(nameof(Seen)); } } }
 
         private int _UnreachableCount;
         public int UnreachableCount { get => _UnreachableCount; set => Set(ref _UnreachableCount, value); }
