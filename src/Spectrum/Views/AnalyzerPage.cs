@@ -282,6 +282,7 @@ namespace Spectrum.Views
 					this.ApplyFilter(false);
 					UpdateStatusBar2();
 					this.UpdateDragDropState();
+					this.LoadNetworkFilterChecks();
 					this.NetworkListA.SelectedIndex = -1;
 					this.NetworkListB.SelectedIndex = -1;
 					this.Ieee80211List.SelectedIndex = -1;
