@@ -346,6 +346,9 @@ namespace Spectrum.Views
 			catch (System.Exception ex)
 			{
 				WinFiApp.LogException(className, WinFiApp.GetCallerName(), ex);
+				RemoveStatusHandler(new SshConfigPage.StatusCallback(this.OnStatus));
+				StopSpinner();
+				connectButton.IsEnabled = saveButton.IsEnabled = true;
 			}
 		}
 
