@@ -224,7 +224,12 @@ public sealed class SshCaptureProvider : CaptureProviderBase
             byte[] data = this.byteBuffer.Peek(4);
             num = BitConverter.ToInt16(data, 2);
             if ((int) num <= 0 || localPacket.packet_header.incl_len < (int) num + 36)
+            {
+              while (this.byteBuffer.Count < localPacket.packet_header.incl_len && this.Is_Active)
+                Thread.Sleep(1);
+              this.byteBuffer.Dequeue(localPacket.packet_header.incl_len);
               throw new InvalidDataException();
+            }
           }
           else if (this.byteBuffer.Count >= (int) num && (int) num > 0)
             localPacket.radio_tap_header = new Radio_Tap_Header(this.byteBuffer.Dequeue((int) num));
