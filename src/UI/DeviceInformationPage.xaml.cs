@@ -403,6 +403,11 @@ namespace Spectrum.Views
 					{
 						if (_wm.BSSEntry is not null)
 						{
+							if (_wm.Packet == null)
+							{
+								_wm.Packet = new();
+								_wm.Packet.radio_tap_header = new();
+							}
 							_wm.Packet.radio_tap_header.fake_RadioTapHeader(_wm.BSSEntry, _wm.RSSI, _wm.Noise, _wm.LinkQuality, _wm.HostTimeStampValue);
 							bool BSSEntry = false;
 							if (LicenseActivator.ActivationLevel2() == 2)
