@@ -65,7 +65,7 @@ namespace Spectrum.Views
                         rectangle_1.Effect = blureffect;
 
                         Grid x_grid = new Grid();
-                        x_grid.Children.Add(rectangle_1);
+                        x_grid.Children.Add(new Rectangle() { Fill = vis, Effect = blureffect });
                         x_grid.Children.Add(new Rectangle() { Fill = tint });
 
 
