@@ -212,7 +212,7 @@ public static partial class ElementTreeBuilder
 
             return new TreeNodeViewModel()
             {
-                IsUnkown = name != StringTable.aca(1626744362),
+                IsUnkown = name == StringTable.aca(1626744362),
                 ID = 2001 + element.ItsNumber,
                 IENumber = element.ItsNumber,
                 Length = element.ItsLength,
