@@ -28,6 +28,7 @@ public sealed class SshMonitorProvider : CaptureProviderBase
     private bool isReady = false;
     private StringBuilder responseBuffer = new();
     private List<RawCapture> rawPackets = new();
+    private LibPcapLiveDevice captureDevice;
 
     /// <summary>
     /// Beacons detected during the current scan
@@ -100,6 +101,19 @@ public sealed class SshMonitorProvider : CaptureProviderBase
             {
                 SshCommand sshCommand = SshClient.CreateCommand(SSHConfig.SshCommand_StopCapture);
                 sshCommand.Execute();
+            }
+        }
+        catch { }
+
+        // Release local capture device
+        try
+        {
+            if (captureDevice != null)
+            {
+                LibPcapLiveDevice device = captureDevice;
+                captureDevice = null;
+                device.OnPacketArrival -= CaptureDeviceOnPacketArrival;
+                device.Close();
             }
         }
         catch { }
@@ -250,6 +264,7 @@ public sealed class SshMonitorProvider : CaptureProviderBase
                 {
                     // Register our handler function to the 'packet arrival' event
                     LibPcapLiveDevice device = new LibPcapLiveDevice(netDevice);
+                    captureDevice = device;
                     device.OnPacketArrival += new PacketArrivalEventHandler(CaptureDeviceOnPacketArrival);
 
                     // Open the device for capturing
