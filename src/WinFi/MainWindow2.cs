@@ -279,7 +279,7 @@ namespace Spectrum.Views
             {
                 try
                 {
-                    if (this.WindowState != WindowState.Maximized)
+                    if (this.WindowState == WindowState.Normal)
                     {
                         WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.left = this.Left;
                         WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.top = this.Top;
@@ -296,7 +296,7 @@ namespace Spectrum.Views
             {
                 try
                 {
-                    if (this.WindowState != WindowState.Maximized)
+                    if (this.WindowState == WindowState.Normal)
                     {
                         WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.left = this.Left;
                         WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.top = this.Top;
