@@ -21,6 +21,7 @@ namespace Spectrum.Views
 
             if (!IsEditingCell && !IsResizing)
             {
+                bool initStarted = false;
                 try
                 {
                     WinFiApp.SetLastUpdate(DateTime.Now.ToLocalTime());
@@ -30,6 +31,7 @@ namespace Spectrum.Views
                     }
 
                     ((FrameworkElement) DataGrid).BeginInit();
+                    initStarted = true;
 
                     // Unreachable timeout setting mapped to minutes
                     var dataGridSettings = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid;
@@ -532,11 +534,19 @@ namespace Spectrum.Views
                     }
 
                     Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(DelegateCache.Instance.Reload));
+                    initStarted = false;
                     ((FrameworkElement) DataGrid).EndInit();
                 }
                 catch (Exception ex)
                 {
                     WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
+                }
+                finally
+                {
+                    if (initStarted)
+                    {
+                        ((FrameworkElement) DataGrid).EndInit();
+                    }
                 }
 
                 FrameCount++;
