@@ -43,8 +43,8 @@ public sealed class NoiseTintExtension : System.Windows.Markup.MarkupExtension
             TintColor = TintColor,
             TintOpacity = TintOpacity,
             NoiseOpacity = GetNoiseOpacity(),
-            Width = targetElement.Width,
-            Height = targetElement.Height,
+            Width = targetElement?.Width ?? double.NaN,
+            Height = targetElement?.Height ?? double.NaN,
         };
 
         var binding1 = new Binding
