@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Linq;
 
 /// <summary>
 ///     Contains methods for Process management
@@ -27,7 +28,8 @@ public static class ProcessKiller
     {
         try
         {
-            foreach (var ApplicationProcess in Process.GetProcessesByName(StringTable.GetString(1626863490))) ApplicationProcess.Kill();
+            var CurrentProcess = Process.GetCurrentProcess();
+            foreach (var ApplicationProcess in Process.GetProcessesByName(StringTable.GetString(1626863490)).OrderBy(Instance => Instance.Id == CurrentProcess.Id)) ApplicationProcess.Kill();
         }
         catch { }
     }
