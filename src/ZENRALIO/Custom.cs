@@ -400,7 +400,8 @@ public sealed class WindowTracker
                     {
                         break;
                     }
-                    Root_Handle = EventLogger.GetAncestor(Root_Handle, GA_ROOT);
+                    IntPtr Next_Handle = EventLogger.GetAncestor(Root_Handle, GA_ROOT);
+                    Root_Handle = Next_Handle == Root_Handle ? IntPtr.Zero : Next_Handle;
                 }
                 bool HasSelection = Selected_Item != null;
                 if (HasSelection == true)
