@@ -55,6 +55,7 @@ public sealed class EntryTable
         try
         {
             EntryCount = Reader.ReadInt32();
+            Entries = new List<WifiProfile>();
             for (Index = 1; Index <= EntryCount; Index++)
             {
                 Note = new WifiProfile();
