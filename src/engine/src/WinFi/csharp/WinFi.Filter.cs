@@ -276,6 +276,10 @@ public sealed class PcapFileHandler : PacketLoader
                                 Reader.BaseStream.Position += 4;
                                 segmentEnd = Reader.BaseStream.Position;
                             }
+                            else
+                            {
+                                Reader.BaseStream.Position += len - b1.Length;
+                            }
                         }
                         else
                         {
