@@ -703,6 +703,7 @@ namespace Spectrum.Views {
 										dragCursor = CursorFactory.bqt(dragImage);
 										Mouse.SetCursor(dragCursor);
 										UpdateLayout();
+										int originalIndex = GetHostWindow().Tabs.IndexOf(draggedTab);
 										bool removeFromHere = Items.Count > 1 || KeepWindowOpen;
 										if (removeFromHere) {
 											RemoveTab(draggedTab);
@@ -719,6 +720,21 @@ namespace Spectrum.Views {
 										DataObject data = new DataObject(this);
 
 										DragDrop.DoDragDrop(this, data, DragDropEffects.Move);
+
+										bool cancelled = isDragging && draggedTab != null;
+										if (cancelled) {
+											this.QueryContinueDrag -= queryContinueDragHandler;
+											if (removeFromHere) {
+												GetHostWindow().Tabs.Insert(originalIndex < 0 ? GetHostWindow().Tabs.Count : originalIndex, draggedTab);
+												SelectTabByName(draggedTab.Name);
+											} else {
+												DisableDetachMode();
+											}
+											draggedTab = null;
+											isDragging = false;
+											movedTab = null;
+											targetTab = null;
+										}
 									}
 								}
 							}
