@@ -105,7 +105,7 @@ namespace Spectrum.Views
         {
             try
             {
-                if (!(WindowState == System.Windows.WindowState.Maximized))
+                if (WindowState == System.Windows.WindowState.Normal)
                 {
                     this.tabControl.GetHostWindow().WindowState.left = Left * MainWindow2.GetCurrent().DpiScale;
                     this.tabControl.GetHostWindow().WindowState.top = Top * MainWindow2.GetCurrent().DpiScale;
@@ -122,7 +122,7 @@ namespace Spectrum.Views
         {
             try
             {
-                if (!(WindowState == System.Windows.WindowState.Maximized))
+                if (WindowState == System.Windows.WindowState.Normal)
                 {
                     this.tabControl.GetHostWindow().WindowState.left = Left * MainWindow2.GetCurrent().DpiScale;
                     this.tabControl.GetHostWindow().WindowState.top = Top * MainWindow2.GetCurrent().DpiScale;
