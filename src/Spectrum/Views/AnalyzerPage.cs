@@ -320,6 +320,7 @@ namespace Spectrum.Views
 						WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks = true;
 						WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks = true;
 						WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks = true;
+						this.LoadNetworkFilterChecks();
 					}
 					else
 					{
