@@ -121,7 +121,7 @@ public class DecodingTests
     public void HeCapabilitiesOperationAndRates()
     {
         byte[] mac = { 0, 0, 0, 0x04, 0, 0 };
-        byte[] phy = { 0x0C, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0 };
+        byte[] phy = { 0x0C, 0, 0, 0, 0, 0, 0x04, 0, 0, 0, 0 };
         byte[] mcs = { 0xFA, 0xFF, 0xFA, 0xFF, 0xFD, 0xFF, 0xFD, 0xFF };
         var settings = Decode(
             Element(255, new byte[] { 35 }.Concat(mac).Concat(phy).Concat(mcs).ToArray()),
@@ -132,6 +132,7 @@ public class DecodingTests
 
         Assert.True(capabilities.ieee80211_he_capabilities_mac_capabilities_information.iru());
         Assert.True(capabilities.ie_he_capabilities_phy_capabilities_information.jov().irb());
+        Assert.True(capabilities.ie_he_capabilities_phy_capabilities_information.Flag18()); // bit 50: triggered SU beamforming feedback
         Assert.Equal(8, maps.rawBytes.Length);
         Assert.Null(capabilities.ieee80211_he_capabilities_ppe_thresholds);
         Assert.Null(maps.cni());
