@@ -109,6 +109,8 @@ public class CaptureFileTests : IDisposable
         WifiProfile read = new WifiProfile();
         read.ReadFrom(new BinaryReader(new MemoryStream(bytes, 4, 70)));
         Assert.Equal(("-1734", "kitchen AP"), (read.ssid, read.password));
+        notes.ReadFrom(new BinaryReader(new MemoryStream(bytes)));
+        Assert.Equal(notes.EntryCount, notes.Entries.Count);
     }
 
     [Fact]
