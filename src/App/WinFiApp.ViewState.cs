@@ -1,7 +1,7 @@
 namespace Spectrum.Views
 {
     /// <summary>
-    /// The capture-source model of the application (src/WinFi/WiFi_Analyzer_Pro_DotNet8/Devices/Device_Manager.cs.cs).
+    /// The capture-source model of the application (src/Capture/InterfaceListViewModel.cs).
     /// </summary>
     public partial class WinFiApp
     {

@@ -1,7 +1,7 @@
 using WinFi.Native.Windows.Win32.NetworkWatcher;
 
 /// <summary>
-/// The names under which the pages call the capture-source model, each on the member of Device_Manager.cs.cs that
+/// The names under which the pages call the capture-source model, each on the member of InterfaceListViewModel.cs that
 /// does the work.
 /// </summary>
 public sealed partial class InterfaceListViewModel

@@ -1,6 +1,6 @@
 using System.Text;
 
-/// <summary>The parts of BeaconInfo (src/Ne3.cs) that its file lacks.</summary>
+/// <summary>The parts of BeaconInfo (src/Decoding/BeaconInfo.cs) that its file lacks.</summary>
 public sealed partial class BeaconInfo
 {
 	/// <summary>

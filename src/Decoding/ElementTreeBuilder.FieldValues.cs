@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The values of the fields declared in WinFi.cs: the labels of the 802.11 fields at the bit positions that each
+/// The values of the fields declared in ElementTreeBuilder.Fields.cs: the labels of the 802.11 fields at the bit positions that each
 /// builder reads, the node ids (clear of the ids the builders compute: 2001 + element number, idBase + extension id,
 /// BaseId2 + n, TripletIdBase + n, 10001, 20000), and the value tables of the standard.
 /// </summary>

@@ -7,7 +7,7 @@ using SoftActivate.Licensing;
 namespace Spectrum.Views
 {
     /// <summary>
-    /// Interaction logic for ControlServices.xaml
+    /// Interaction logic for LicensePage.xaml
     /// </summary>
     public sealed partial class LicensePage : Page
     {

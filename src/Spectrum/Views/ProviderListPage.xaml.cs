@@ -12,7 +12,7 @@ using WinFi.helper;
 namespace Spectrum.Views
 {
     /// <summary>
-    /// Interaktionslogik für Analyzer_ProvidersComponent.xaml
+    /// Interaktionslogik für ProviderListPage.xaml
     /// </summary>
     public sealed partial class ProviderListPage : Page
     {
