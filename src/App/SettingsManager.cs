@@ -37,8 +37,6 @@ public sealed class SettingsManager {
         return settings;
     }
 
-    public AppSettingsHolder bpi() => GetSettings();
-
     public AppSettingsHolder Information => GetSettings();
 
     public ViewProfiles Root => GetViewProfiles();

@@ -36,9 +36,9 @@ namespace Spectrum.Views
         {
             try
             {
-                AutoSaveToggle.IsChecked = WinFiApp.GetSettingsHost().bpi().Profiles.AutoSave;
+                AutoSaveToggle.IsChecked = WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave;
 
-                cbNewModeSetting.SelectedIndex = WinFiApp.GetSettingsHost().bpi().Profiles.NewMode;
+                cbNewModeSetting.SelectedIndex = WinFiApp.GetSettingsHost().GetSettings().Profiles.NewMode;
             }
             catch (Exception ex)
             {
@@ -64,7 +64,7 @@ namespace Spectrum.Views
                     if (cbModeSetting != null)
                     {
                         WinFiApp.GetSettingsHost().jag().NewMode = cbNewModeSetting.SelectedIndex;
-                        WinFiApp.GetSettingsHost().bpi().Profiles.NewMode = cbNewModeSetting.SelectedIndex;
+                        WinFiApp.GetSettingsHost().GetSettings().Profiles.NewMode = cbNewModeSetting.SelectedIndex;
                     }
                 }
             }
@@ -132,7 +132,7 @@ namespace Spectrum.Views
                     ToggleButton toggleButton = (ToggleButton)sender;
                     if (toggleButton != null)
                     {
-                        WinFiApp.GetSettingsHost().bpi().Profiles.AutoSave = AutoSaveToggle.IsChecked.GetValueOrDefault();
+                        WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave = AutoSaveToggle.IsChecked.GetValueOrDefault();
                         eiAutoSaveonStart();
                     }
                 }
@@ -150,7 +150,7 @@ namespace Spectrum.Views
         {
             try
             {
-                WinFiApp.GetSettingsHost().jag().AutoSave = WinFiApp.GetSettingsHost().bpi().Profiles.AutoSave;
+                WinFiApp.GetSettingsHost().jag().AutoSave = WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave;
 
                 AnalyzerPage.EventsEnabled = false;
 

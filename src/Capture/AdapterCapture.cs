@@ -16,7 +16,7 @@ public class AdapterCapture : WifiProviderModel
 		this.scanTimer.Enabled = false;
 		this.scanTimer.AutoReset = false;
 		this.scanTimer.Elapsed += this.OnScanTimerElapsed;
-		this.SetScanInterval(Spectrum.Views.WinFiApp.GetSettingsHost().bpi().Scan.ScanInterval);
+		this.SetScanInterval(Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().Scan.ScanInterval);
 	}
 
 	public string Adapter_Name
@@ -126,7 +126,7 @@ public class AdapterCapture : WifiProviderModel
 			this.WinFiPacket_Meta_Data.Flag1 = (byte)LicenseActivator.ActivationLevel2();
 			this.WinFiPacket_Meta_Data.Tag = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
 			this.Meta_Data_UI_Model = new EnvironmentInfo(this.WinFiPacket_Meta_Data, SourceHelper.GetProviderName(this), SourceHelper.GetStatusText(this));
-			bool hdd = Spectrum.Views.WinFiApp.GetSettingsHost().bpi().Archive.HDD;
+			bool hdd = Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().Archive.HDD;
 			if (hdd)
 			{
 				this.Record_Provider = new ScanExporter(dateTime, this.Adapter_Name);

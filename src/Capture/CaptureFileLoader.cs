@@ -42,7 +42,7 @@ public sealed class CaptureFileLoader: ReportLoader{
 					short radiotapLength=0;
 					int lastChannel=0;
 					DateTime intervalStart=Spectrum.Views.WinFiApp.UnixEpoch;
-					int interval=Spectrum.Views.WinFiApp.GetSettingsHost().bpi().LastFileSettings.Interval;
+					int interval=Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Interval;
 					long segmentStart=0L;
 					int segmentLength=0;
 					int seconds=0;
@@ -92,7 +92,7 @@ public sealed class CaptureFileLoader: ReportLoader{
 							this.jao().BaseStream.Position+=radiotapLength-4;
 						}
 
-						bool splitByCount=Spectrum.Views.WinFiApp.GetSettingsHost().bpi().LastFileSettings.Options==StringTable.aca(1626851504);
+						bool splitByCount=Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Options==StringTable.aca(1626851504);
 						if(splitByCount){
 							recordsInSegment++;
 							bool segmentFull=recordsInSegment==recordsPerSegment;
@@ -102,7 +102,7 @@ public sealed class CaptureFileLoader: ReportLoader{
 							}
 						}
 
-						bool splitByChannel=Spectrum.Views.WinFiApp.GetSettingsHost().bpi().LastFileSettings.Options==StringTable.aca(1626851459);
+						bool splitByChannel=Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Options==StringTable.aca(1626851459);
 						if(splitByChannel){
 							this.jao().BaseStream.Position+=22L;
 							short channel=this.jao().ReadInt16();
@@ -114,7 +114,7 @@ public sealed class CaptureFileLoader: ReportLoader{
 							}
 						}
 
-						bool splitByInterval=Spectrum.Views.WinFiApp.GetSettingsHost().bpi().LastFileSettings.Options==StringTable.aca(1626851472);
+						bool splitByInterval=Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Options==StringTable.aca(1626851472);
 						if(splitByInterval){
 							bool isFirstRecord=recordCount==1L;
 							if(isFirstRecord){

@@ -17,10 +17,10 @@ public class ScanFilePlayer : WifiProviderModel
         Provider_Type = ProviderKind.File;
         Device_Provider_Type = DeviceProviderType.Single_Channel;
         File_Name = file_path;
-        WinFiApp.GetSettingsHost().bpi().Scan.FileName = file_path;
+        WinFiApp.GetSettingsHost().GetSettings().Scan.FileName = file_path;
         base.scanTimer = new System.Timers.Timer();
 
-        SetScanInterval(WinFiApp.GetSettingsHost().bpi().Scan.ScanInterval);
+        SetScanInterval(WinFiApp.GetSettingsHost().GetSettings().Scan.ScanInterval);
 
         base.scanTimer.AutoReset = false;
         base.scanTimer.Elapsed += new ElapsedEventHandler(OnScanTimerElapsed);

@@ -32,7 +32,7 @@ public sealed class WlanInterfaceProvider : AdapterCapture
         Is_Playing = true;
         RaiseProviderStateChanged(ProviderState.ConnectionReady);
         RaiseInitialized();
-        SetScanInterval(WinFiApp.GetSettingsHost().bpi().Scan.ScanInterval);
+        SetScanInterval(WinFiApp.GetSettingsHost().GetSettings().Scan.ScanInterval);
         scanTimer.Enabled = true;
     }
 

@@ -244,7 +244,7 @@ public sealed class WiFiScanViewModel : NotifyBase
                 existing.IsUnreachable = network.IsUnreachable;
                 existing.UnreachableCount = network.UnreachableCount;
 
-                if (!network.IsUnreachable && Spectrum.Views.WinFiApp.GetSettingsHost().bpi().Scan.Mode != AnalyzerMode.Replay)
+                if (!network.IsUnreachable && Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != AnalyzerMode.Replay)
                 {
                     try
                     {

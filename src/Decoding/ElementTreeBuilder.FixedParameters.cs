@@ -351,7 +351,7 @@ public static partial class ElementTreeBuilder
         try
         {
             var my_ssid = System.Text.Encoding.UTF8.GetString(my_ie.ItsData).Replace(StringTable.aca(1626851816), string.Empty);
-            my_ssid = (my_ssid != string.Empty) ? my_ssid : WinFiApp.GetSettingsHost().bpi().HiddenSsidsText;
+            my_ssid = (my_ssid != string.Empty) ? my_ssid : WinFiApp.GetSettingsHost().GetSettings().HiddenSsidsText;
 
             return new TreeNodeViewModel { ID = 2001 + my_ie.ItsNumber, IENumber = my_ie.ItsNumber, Length = my_ie.ItsLength, Name = LookupElementName(my_ie), Details = my_ssid, Children = new ObservableCollection<TreeNodeViewModel>() { CreateNumberItem(my_ie), CreateLengthItem(my_ie), new TreeNodeViewModel { IENumber = 0, IENumberVisibility = false, Name = StringTable.aca(1626751675), Length = 0, LengthVisibility = false, Details = my_ssid }, CreateBytesItem(my_ie.ItsData, StringTable.aca(1626755966)) }, LengthVisibility = true, IENumberVisibility = true };
         }

@@ -76,8 +76,8 @@ public sealed class TintSettingsViewModel : NotifyBase
 	{
 		try
 		{
-			this.TintColor = Enumerable.ElementAt<LegendItem>(Spectrum.Views.WinFiApp.ThemeColors, Spectrum.Views.WinFiApp.GetSettingsHost().bpi().Visuals.Colors[Spectrum.Views.WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Color_Acrylic).Color.Color;
-			this.TintOpacity = (double)Spectrum.Views.WinFiApp.GetSettingsHost().bpi().Visuals.Colors[Spectrum.Views.WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Transperency_Acrylic / 100.0;
+			this.TintColor = Enumerable.ElementAt<LegendItem>(Spectrum.Views.WinFiApp.ThemeColors, Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Color_Acrylic).Color.Color;
+			this.TintOpacity = (double)Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Transperency_Acrylic / 100.0;
 		}
 		catch (Exception)
 		{

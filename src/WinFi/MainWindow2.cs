@@ -25,7 +25,7 @@ namespace Spectrum.Views
             SetInstanceRef(this);
             SetCurrent(this);
             ShowTrayIcon(false);
-            MainTabs.SetHostWindow(WinFiApp.GetSettingsHost().bpi().Layout.Window_Main);
+            MainTabs.SetHostWindow(WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main);
             Language = System.Windows.Markup.XmlLanguage.GetLanguage(System.Threading.Thread.CurrentThread.CurrentCulture.Name);
             RestoreWindowLayout();
             DpiScale = VisualTreeHelper.GetDpi(this).DpiScaleX;
@@ -86,36 +86,36 @@ namespace Spectrum.Views
                 HideTrayIcon();
                 if (MainWindow2.IsReady)
                 {
-                    WinFiApp.GetSettingsHost().bpi().Layout.Window_Main_External = new List<WinFi.helper.WinFi_Window>();
-                    WinFiApp.GetSettingsHost().bpi().Layout.ExternalToolWindows_Analyzer = new List<WinFi.helper.WinFi_Window>();
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main_External = new List<WinFi.helper.WinFi_Window>();
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer = new List<WinFi.helper.WinFi_Window>();
                     foreach (Window window in Application.Current.Windows)
                     {
-                        if (window.Title == ResourceStrings.aca(1626863490)) { WinFiApp.GetSettingsHost().bpi().Layout.Window_Main = WinFiApp.GetSettingsHost().CloneWindow(((MainWindow2)window).MainTabs.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626812982)) { WinFiApp.GetSettingsHost().bpi().Layout.Window_Main_External.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626812954)) { WinFiApp.GetSettingsHost().bpi().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626813038)) { WinFiApp.GetSettingsHost().bpi().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626813042)) { WinFiApp.GetSettingsHost().bpi().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626813016)) { WinFiApp.GetSettingsHost().bpi().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626813100)) { WinFiApp.GetSettingsHost().bpi().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626813107)) { WinFiApp.GetSettingsHost().bpi().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626813080)) { WinFiApp.GetSettingsHost().bpi().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
+                        if (window.Title == ResourceStrings.aca(1626863490)) { WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main = WinFiApp.GetSettingsHost().CloneWindow(((MainWindow2)window).MainTabs.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626812982)) { WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main_External.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626812954)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626813038)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626813042)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626813016)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626813100)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626813107)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626813080)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
                     }
-                    if (!WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher) { WinFiApp.GetViewState().bct(); }
-                    if (WinFiApp.GetSettingsHost().bpi().Profiles.AutoSave)
+                    if (!WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher) { WinFiApp.GetViewState().bct(); }
+                    if (WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave)
                     {
                         AnalyzerPage.SyncColumnWidths();
                         AnalyzerPage.SaveSortAndGrouping();
-                        WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]);
+                        WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]);
                     }
-                    if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning)
                     {
-                        if (!WinFiApp.GetSettingsHost().bpi().Archive.HDD) { WinFiApp.GetViewState().bco(); }
+                        if (!WinFiApp.GetSettingsHost().GetSettings().Archive.HDD) { WinFiApp.GetViewState().bco(); }
                     }
                 }
             }
             catch (Exception ex) { WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex); }
             WinFiApp.ResetLogFolder(true);
-            if (!WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher)
+            if (!WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher)
             {
                 WinFiApp.GetSettingsHost().WriteSettingsFile();
                 HideTrayIcon();
@@ -124,7 +124,7 @@ namespace Spectrum.Views
             }
             else
             {
-                WinFiApp.GetSettingsHost().bpi().Prefetcher.AnalyzerMode = WinFiApp.GetSettingsHost().bpi().Scan.Mode;
+                WinFiApp.GetSettingsHost().GetSettings().Prefetcher.AnalyzerMode = WinFiApp.GetSettingsHost().GetSettings().Scan.Mode;
                 WinFiApp.ScanPaused = false;
                 WinFiApp.SetActive(true);
             }
@@ -159,9 +159,9 @@ namespace Spectrum.Views
                                     {
                                         var fileName = System.IO.File.ReadAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ResourceStrings.aca(1626863035)));
                                         System.IO.File.Delete(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ResourceStrings.aca(1626863035)));
-                                        WinFiApp.GetSettingsHost().bpi().Prefetcher.AnalyzerMode = WinFi.helper.AnalyzerMode.Replay;
-                                        WinFiApp.GetSettingsHost().bpi().Scan.Mode = WinFi.helper.AnalyzerMode.Replay;
-                                        WinFiApp.GetSettingsHost().bpi().Scan.FileName = fileName;
+                                        WinFiApp.GetSettingsHost().GetSettings().Prefetcher.AnalyzerMode = WinFi.helper.AnalyzerMode.Replay;
+                                        WinFiApp.GetSettingsHost().GetSettings().Scan.Mode = WinFi.helper.AnalyzerMode.Replay;
+                                        WinFiApp.GetSettingsHost().GetSettings().Scan.FileName = fileName;
                                     }
                                 }
                             }
@@ -226,7 +226,7 @@ namespace Spectrum.Views
             double newHeight = 0;
             double left = 0;
             double top = 0;
-            if (WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.width == 0)
+            if (WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.width == 0)
             {
                 bool maximize = false;
                 if (System.Windows.SystemParameters.PrimaryScreenWidth > width) { newWidth = width; }
@@ -235,14 +235,14 @@ namespace Spectrum.Views
                 else { maximize = true; newHeight = System.Windows.SystemParameters.PrimaryScreenHeight * 0.95; }
                 left = System.Windows.SystemParameters.PrimaryScreenWidth / 2 - newWidth / 2;
                 top = System.Windows.SystemParameters.PrimaryScreenHeight / 2 - newHeight / 2;
-                WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.maximized = maximize;
+                WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.maximized = maximize;
             }
             else
             {
-                newWidth = WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.width;
-                newHeight = WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.height;
-                left = WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.left;
-                top = WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.top;
+                newWidth = WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.width;
+                newHeight = WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.height;
+                left = WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.left;
+                top = WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.top;
                 var virtualwidth = System.Windows.SystemParameters.VirtualScreenWidth;
                 var virtualheight = System.Windows.SystemParameters.VirtualScreenHeight;
                 if (((left + newWidth) > virtualwidth) || ((top + newHeight) > virtualheight))
@@ -254,7 +254,7 @@ namespace Spectrum.Views
                     else { maximize = true; newHeight = System.Windows.SystemParameters.PrimaryScreenHeight * 0.95; }
                     left = System.Windows.SystemParameters.PrimaryScreenWidth / 2 - newWidth / 2;
                     top = System.Windows.SystemParameters.PrimaryScreenHeight / 2 - newHeight / 2;
-                    WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.maximized = maximize;
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.maximized = maximize;
                 }
             }
             Width = newWidth;
@@ -262,7 +262,7 @@ namespace Spectrum.Views
             Left = left;
             Top = top;
             this.UpdateLayout();
-            if (WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.maximized)
+            if (WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.maximized)
             {
                 if (new WindowInteropHelper(this).Handle == IntPtr.Zero) { SourceInitialized += new EventHandler(OnSourceInitializedMaximize); }
                 else { WindowState = WindowState.Maximized; }
@@ -281,10 +281,10 @@ namespace Spectrum.Views
                 {
                     if (this.WindowState == WindowState.Normal)
                     {
-                        WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.left = this.Left;
-                        WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.top = this.Top;
-                        WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.width = this.ActualWidth;
-                        WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.height = this.ActualHeight;
+                        WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.left = this.Left;
+                        WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.top = this.Top;
+                        WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.width = this.ActualWidth;
+                        WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.height = this.ActualHeight;
                     }
                 }
                 catch (Exception ex) { WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex); }
@@ -298,10 +298,10 @@ namespace Spectrum.Views
                 {
                     if (this.WindowState == WindowState.Normal)
                     {
-                        WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.left = this.Left;
-                        WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.top = this.Top;
-                        WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.width = this.ActualWidth;
-                        WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.WindowState.height = this.ActualHeight;
+                        WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.left = this.Left;
+                        WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.top = this.Top;
+                        WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.width = this.ActualWidth;
+                        WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.height = this.ActualHeight;
                     }
                 }
                 catch (Exception ex) { WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex); }
@@ -312,9 +312,9 @@ namespace Spectrum.Views
         {
             try
             {
-                WinFiApp.GetSettingsHost().bpi().Layout.Window_Main.CurrentTab = ResourceStrings.aca(1626863490);
+                WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.CurrentTab = ResourceStrings.aca(1626863490);
                 MainTabs.LoadTabsFromWindow();
-                foreach (var hostWindow in WinFiApp.GetSettingsHost().bpi().Layout.Window_Main_External)
+                foreach (var hostWindow in WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main_External)
                 {
                     var detached = new DetachedWindow(hostWindow);
                     detached.Show();
@@ -397,7 +397,7 @@ namespace Spectrum.Views
                     SavedResultsVisibility = AnalyzerPage.Instance.ResultsGrid.Visibility;
                     if (AnalyzerPage.Instance.ResultsGrid.Visibility == Visibility.Collapsed)
                     {
-                        AnalyzerPage.Instance.gen.Height = new GridLength(WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.height, GridUnitType.Pixel);
+                        AnalyzerPage.Instance.gen.Height = new GridLength(WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height, GridUnitType.Pixel);
                         AnalyzerPage.Instance.ResultsGrid.Visibility = Visibility.Visible;
                         AnalyzerPage.Instance.ScanSessionGrid.SetValue(Grid.RowProperty, 0);
                         AnalyzerPage.Instance.ScanSessionGrid.SetValue(Grid.RowSpanProperty, 1);
@@ -456,16 +456,16 @@ namespace Spectrum.Views
                 TrayIcon.ContextMenu.Items.Clear();
                 var prefetcherItem = new MenuItem();
                 prefetcherItem.IsCheckable = true;
-                prefetcherItem.IsChecked = WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher;
+                prefetcherItem.IsChecked = WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher;
                 prefetcherItem.Header = ResourceStrings.aca(1626812728);
                 prefetcherItem.Height = 32;
                 prefetcherItem.Tag = ResourceStrings.aca(1626812699);
                 prefetcherItem.Click += new RoutedEventHandler(OnTogglePrefetcher);
                 TrayIcon.ContextMenu.Items.Add(prefetcherItem);
                 var autostartItem = new MenuItem();
-                autostartItem.IsEnabled = WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher;
+                autostartItem.IsEnabled = WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher;
                 autostartItem.IsCheckable = true;
-                autostartItem.IsChecked = WinFiApp.GetSettingsHost().bpi().Prefetcher.loadPrefetcherWithWindows;
+                autostartItem.IsChecked = WinFiApp.GetSettingsHost().GetSettings().Prefetcher.loadPrefetcherWithWindows;
                 autostartItem.Header = ResourceStrings.aca(1626812778);
                 autostartItem.Height = 32;
                 autostartItem.Tag = ResourceStrings.aca(1626862940);
@@ -502,7 +502,7 @@ namespace Spectrum.Views
                 check.ShowDialog();
                 if (MessageDialog.fjd() == ConfirmResult.Yes)
                 {
-                    WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher = !WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher;
+                    WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher = !WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher;
                     WinFiApp.GetSettingsHost().WriteSettingsFile();
                     HideTrayIcon();
                     Application.Current.Shutdown();
@@ -516,7 +516,7 @@ namespace Spectrum.Views
         {
             try
             {
-                WinFiApp.GetSettingsHost().bpi().Prefetcher.loadPrefetcherWithWindows = !WinFiApp.GetSettingsHost().bpi().Prefetcher.loadPrefetcherWithWindows;
+                WinFiApp.GetSettingsHost().GetSettings().Prefetcher.loadPrefetcherWithWindows = !WinFiApp.GetSettingsHost().GetSettings().Prefetcher.loadPrefetcherWithWindows;
                 WinFiApp.GetSettingsHost().WriteSettingsFile();
             }
             catch (Exception ex) { WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex); }

@@ -121,10 +121,10 @@ namespace Spectrum.Views
             GraphGridSignal0.Visibility = GraphGridSignal1.Visibility = GraphGridSignal2.Visibility = GraphGridSignal3.Visibility = Visibility.Collapsed;
 
             // Dashboard signal Type.
-            if (WinFiApp.GetSettingsHost().bpi().Graphs.Dashboard.SignalType == 0) GraphGridSignal0.Visibility = Visibility.Visible;
-            if (WinFiApp.GetSettingsHost().bpi().Graphs.Dashboard.SignalType == 1) GraphGridSignal1.Visibility = Visibility.Visible;
-            if (WinFiApp.GetSettingsHost().bpi().Graphs.Dashboard.SignalType == 2) GraphGridSignal2.Visibility = Visibility.Visible;
-            if (WinFiApp.GetSettingsHost().bpi().Graphs.Dashboard.SignalType == 3) GraphGridSignal3.Visibility = Visibility.Visible;
+            if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Dashboard.SignalType == 0) GraphGridSignal0.Visibility = Visibility.Visible;
+            if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Dashboard.SignalType == 1) GraphGridSignal1.Visibility = Visibility.Visible;
+            if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Dashboard.SignalType == 2) GraphGridSignal2.Visibility = Visibility.Visible;
+            if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Dashboard.SignalType == 3) GraphGridSignal3.Visibility = Visibility.Visible;
         }
     }
 }

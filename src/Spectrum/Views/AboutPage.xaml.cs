@@ -145,7 +145,7 @@ namespace Spectrum.Views
             {
                 Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, (Action)delegate
                 {
-                    if (WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0)
                     {
                         LightLogo.Visibility = Visibility.Visible;
                         DarkLogo.Visibility = Visibility.Collapsed;

@@ -27,8 +27,8 @@ namespace Spectrum.Views
         {
             try
             {
-                TintColor = Enumerable.ElementAt<LegendItem>(WinFiApp.ThemeColors, WinFiApp.GetSettingsHost().bpi().Visuals.Colors[WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Color_Acrylic).Color.Color;
-                TintOpacity = WinFiApp.GetSettingsHost().bpi().Visuals.Colors[WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Transperency_Acrylic / 100.0;
+                TintColor = Enumerable.ElementAt<LegendItem>(WinFiApp.ThemeColors, WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Color_Acrylic).Color.Color;
+                TintOpacity = WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Transperency_Acrylic / 100.0;
             }
             catch (Exception ex)
             {

@@ -49,7 +49,7 @@ namespace Spectrum.Views {
                             if (WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks == false &&
                                 network.IsUnreachable == true) { passesFilter = false; }
                             if (WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks == false &&
-                                network.SSID == WinFiApp.GetSettingsHost().bpi().HiddenSsidsText) { passesFilter = false; }
+                                network.SSID == WinFiApp.GetSettingsHost().GetSettings().HiddenSsidsText) { passesFilter = false; }
                         }
                         // band
                         if (passesFilter) {

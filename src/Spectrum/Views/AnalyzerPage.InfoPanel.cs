@@ -24,8 +24,8 @@ namespace Spectrum.Views
                     InfoPanelLayout.SetValue(Grid.RowProperty, 0);
                     InfoPanelLayout.SetValue(Grid.RowSpanProperty, 3);
                     InfoToggle.Active = false;
-                    WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.Visibility = false;
-                    InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.height,
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.Visibility = false;
+                    InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height,
                         GridUnitType.Pixel);
                 }
                 else
@@ -36,8 +36,8 @@ namespace Spectrum.Views
                         InfoPanelLayout.SetValue(Grid.RowProperty, 0);
                         InfoPanelLayout.SetValue(Grid.RowSpanProperty, 3);
                         InfoToggle.Active = false;
-                        WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.Visibility = false;
-                        InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.height,
+                        WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.Visibility = false;
+                        InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height,
                             GridUnitType.Pixel);
                     }
                     else
@@ -93,8 +93,8 @@ namespace Spectrum.Views
                 InfoPanelLayout.SetValue(Grid.RowProperty, 0);
                 InfoPanelLayout.SetValue(Grid.RowSpanProperty, 3);
                 InfoToggle.Active = false;
-                WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.Visibility = false;
-                InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.height,
+                WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.Visibility = false;
+                InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height,
                     GridUnitType.Pixel);
             }
             catch (Exception ex)
@@ -107,9 +107,9 @@ namespace Spectrum.Views
         {
             try
             {
-                WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.oldHeight = InfoPanelRow.Height.Value;
-                WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.height = MainContentGrid.ActualHeight - 37;
-                InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.height,
+                WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.oldHeight = InfoPanelRow.Height.Value;
+                WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height = MainContentGrid.ActualHeight - 37;
+                InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height,
                     GridUnitType.Pixel);
                 QueueDeferredRefresh();
             }
@@ -123,9 +123,9 @@ namespace Spectrum.Views
         {
             try
             {
-                WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.height =
-                    WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.oldHeight;
-                InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.height,
+                WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height =
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.oldHeight;
+                InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height,
                     GridUnitType.Pixel);
                 QueueDeferredRefresh();
             }
@@ -143,8 +143,8 @@ namespace Spectrum.Views
                 InfoPanelLayout.SetValue(Grid.RowProperty, 0);
                 InfoPanelLayout.SetValue(Grid.RowSpanProperty, 3);
                 InfoToggle.Active = false;
-                WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.Visibility = false;
-                InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.height,
+                WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.Visibility = false;
+                InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height,
                     GridUnitType.Pixel);
             }
             catch (Exception ex)
@@ -231,7 +231,7 @@ namespace Spectrum.Views
                 InfoPanelLayout.SetValue(Grid.RowSpanProperty, 1);
                 InfoToggle.Active = true;
                 UpdateLayout();
-                WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.Visibility = true;
+                WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.Visibility = true;
                 ProgressHost.AddTabs(tabs, currentTab);
                 ProgressHost.RefreshTabSource();
             }
@@ -504,7 +504,7 @@ namespace Spectrum.Views
                     SsidTextBox.Text;
                 if (WinFiApp.GetSettingsHost().jag().AutoSave)
                 {
-                    WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].Filter.TextFilterValue =
+                    WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].Filter.TextFilterValue =
                         SsidTextBox.Text;
                 }
 
@@ -605,7 +605,7 @@ namespace Spectrum.Views
         {
             try
             {
-                ExpanderSecurity.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Threshold;
+                ExpanderSecurity.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Threshold;
                 BandCombo.SelectedIndex = 0;
                 ApplyExpanderStates();
                 ApplySignalMetricSource(0);
@@ -624,15 +624,15 @@ namespace Spectrum.Views
             {
                 UpdateExpanderDrop();
                 ExpanderBands.IsExpanded =
-                    WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Characteristics;
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Characteristics;
                 ExpanderFlags.IsExpanded =
-                    WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Characteristics_RSSI;
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Characteristics_RSSI;
                 ExpanderRssi.IsExpanded =
-                    WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Characteristics_SNR;
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Characteristics_SNR;
                 ExpanderSnr.IsExpanded =
-                    WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Characteristics_Signal;
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Characteristics_Signal;
                 ExpanderSignal.IsExpanded =
-                    WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Characteristics_ChannelUtilization;
+                    WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Characteristics_ChannelUtilization;
             }
             catch (Exception ex)
             {
@@ -652,21 +652,21 @@ namespace Spectrum.Views
                     {
                         if (expander.Name == StringTable.aca(1626801638))
                         {
-                            WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Characteristics =
+                            WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Characteristics =
                                 expander.IsExpanded;
                         }
                         else
                         {
                             if (expander.Name == StringTable.aca(1626801198))
                             {
-                                WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Threshold =
+                                WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Threshold =
                                     expander.IsExpanded;
                             }
                             else
                             {
                                 if (expander.Name == StringTable.aca(1626801159))
                                 {
-                                    WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel
+                                    WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel
                                             .Expander_Filter_Characteristics_RSSI =
                                         expander.IsExpanded;
                                 }
@@ -674,7 +674,7 @@ namespace Spectrum.Views
                                 {
                                     if (expander.Name == StringTable.aca(1626801273))
                                     {
-                                        WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel
+                                        WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel
                                                 .Expander_Filter_Characteristics_SNR =
                                             expander.IsExpanded;
                                     }
@@ -682,7 +682,7 @@ namespace Spectrum.Views
                                     {
                                         if (expander.Name == StringTable.aca(1626801240))
                                         {
-                                            WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel
+                                            WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel
                                                     .Expander_Filter_Characteristics_Signal =
                                                 expander.IsExpanded;
                                         }
@@ -690,7 +690,7 @@ namespace Spectrum.Views
                                         {
                                             if (expander.Name == StringTable.aca(1626801340))
                                             {
-                                                WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel
+                                                WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel
                                                         .Expander_Filter_Characteristics_ChannelUtilization =
                                                     expander.IsExpanded;
                                             }

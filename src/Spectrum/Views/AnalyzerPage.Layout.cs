@@ -8,7 +8,7 @@ namespace Spectrum.Views
         /// <summary>Shows or hides the filter panel and the settings panel at their saved widths.</summary>
         private void ApplyFilterSettingsVisibility()
         {
-            WinFi.helper.AnalyzerLayout layout = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer;
+            WinFi.helper.AnalyzerLayout layout = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer;
             FilterPanelGrid.Visibility = layout.FilterPanel.Visibility ? Visibility.Visible : Visibility.Collapsed;
             FilterSplitter.Visibility = FilterPanelGrid.Visibility;
             ColumnA.Width = new GridLength(layout.FilterPanel.Visibility ? layout.FilterPanel.width : 0d);
@@ -21,11 +21,11 @@ namespace Spectrum.Views
         /// <summary>Shows or hides the info panel (the detail tabs below the list) as the layout settings say.</summary>
         private void ApplyInfoPanelLayout()
         {
-            bool visible = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.Visibility;
+            bool visible = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.Visibility;
             InfoPanelHost.Visibility = visible ? Visibility.Visible : Visibility.Collapsed;
             InfoPanelLayout.SetValue(Grid.RowProperty, 0);
             InfoPanelLayout.SetValue(Grid.RowSpanProperty, visible ? 1 : 3);
-            InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.height, GridUnitType.Pixel);
+            InfoPanelRow.Height = new GridLength(WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height, GridUnitType.Pixel);
             InfoToggle.Active = visible;
             ProgressGrid.Visibility = Visibility.Collapsed;
             ProgressBar.IsIndeterminate = false;
@@ -57,7 +57,7 @@ namespace Spectrum.Views
         {
             if (!IsResizing && DetailsGrid.Visibility == Visibility.Visible)
             {
-                WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.width = DetailsGrid.ActualWidth;
+                WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.width = DetailsGrid.ActualWidth;
             }
         }
 

@@ -71,7 +71,7 @@ namespace Spectrum.Views
                                 mFilter = false;
                             }
 
-                            if (!WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks && result1.SSID == WinFiApp.GetSettingsHost().bpi().HiddenSsidsText)
+                            if (!WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks && result1.SSID == WinFiApp.GetSettingsHost().GetSettings().HiddenSsidsText)
                             {
                                 mFilter = false;
                             }
@@ -709,10 +709,10 @@ namespace Spectrum.Views
                 DetailGrid = ChartHostGrid;
                 ProgressHost.KeepWindowOpen = true;
 
-                ProgressHost.SetHostWindow(WinFiApp.GetSettingsHost().bpi().Layout.ToolWindow_Analyzer);
+                ProgressHost.SetHostWindow(WinFiApp.GetSettingsHost().GetSettings().Layout.ToolWindow_Analyzer);
                 ProgressHost.LoadTabsFromWindow();
 
-                foreach (var mLocation in WinFiApp.GetSettingsHost().bpi().Layout.ExternalToolWindows_Analyzer)
+                foreach (var mLocation in WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer)
                 {
                     var mWindow = new DetachedWindow(mLocation);
                     mWindow.Show();

@@ -24,13 +24,13 @@ namespace Spectrum.Views
 
             bool isNetNotNull = context != null && context.Network != null;
             if (isNetNotNull)
-                if (WinFiApp.GetSettingsHost().bpi().Scan.Mode != WinFi.helper.AnalyzerMode.Replay)
-                    WinFiApp.GetSettingsHost().bpi().Prefetcher.SelectedNetworkHash = WinFiApp.GetRuntimeContext().Network.HashCode;
-                else WinFiApp.GetSettingsHost().bpi().Prefetcher.SelectedSessionNetworkHash = WinFiApp.GetRuntimeContext().Network.HashCode;
+                if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode != WinFi.helper.AnalyzerMode.Replay)
+                    WinFiApp.GetSettingsHost().GetSettings().Prefetcher.SelectedNetworkHash = WinFiApp.GetRuntimeContext().Network.HashCode;
+                else WinFiApp.GetSettingsHost().GetSettings().Prefetcher.SelectedSessionNetworkHash = WinFiApp.GetRuntimeContext().Network.HashCode;
             else
             {
-                WinFiApp.GetSettingsHost().bpi().Prefetcher.SelectedNetworkHash = 0;
-                WinFiApp.GetSettingsHost().bpi().Prefetcher.SelectedSessionNetworkHash = 0;
+                WinFiApp.GetSettingsHost().GetSettings().Prefetcher.SelectedNetworkHash = 0;
+                WinFiApp.GetSettingsHost().GetSettings().Prefetcher.SelectedSessionNetworkHash = 0;
             }
             bool hasSession = WinFiApp.GetViewState()?.Current != null; if (hasSession)
             {
@@ -39,7 +39,7 @@ namespace Spectrum.Views
             }
             WinFiApp.GetViewState().StopMonitoring();
 
-            WinFiApp.GetSettingsHost().bpi().Prefetcher.AnalyzerMode = WinFiApp.GetSettingsHost().bpi().Scan.Mode;
+            WinFiApp.GetSettingsHost().GetSettings().Prefetcher.AnalyzerMode = WinFiApp.GetSettingsHost().GetSettings().Scan.Mode;
             WinFiApp.GetSettingsHost().WriteSettingsFile();
 
             DataSource.ClearAll();
@@ -90,7 +90,7 @@ namespace Spectrum.Views
             statusBars.AnalyzerStatusBar.Session_Length = StringTable.aca(1626842558);
             statusBars.AnalyzerStatusBar.ScanCount_Visibility = false;
 
-            WinFiApp.GetSettingsHost().bpi().Scan.Mode = WinFiApp.GetSettingsHost().bpi().Prefetcher.AnalyzerMode;
+            WinFiApp.GetSettingsHost().GetSettings().Scan.Mode = WinFiApp.GetSettingsHost().GetSettings().Prefetcher.AnalyzerMode;
 
             WinFiApp.ScanPaused = true;
             bool hasView = DataGrid.View != null; if (hasView)
@@ -107,19 +107,19 @@ namespace Spectrum.Views
             }
             else
             {
-                if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Replay)
+                if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Replay)
                 {
-                    if (WinFiApp.GetSettingsHost().bpi().Scan.FileName != string.Empty)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Scan.FileName != string.Empty)
                     {
-                        if (WinFiApp.GetSettingsHost().bpi().Scan.FileName.EndsWith(StringTable.aca(1626863020))
-                        || WinFiApp.GetSettingsHost().bpi().Scan.FileName.EndsWith(StringTable.aca(1626851640))
-                        || WinFiApp.GetSettingsHost().bpi().Scan.FileName.EndsWith(StringTable.aca(1626851636))
-                        || WinFiApp.GetSettingsHost().bpi().Scan.FileName.EndsWith(StringTable.aca(1626851586)))
+                        if (WinFiApp.GetSettingsHost().GetSettings().Scan.FileName.EndsWith(StringTable.aca(1626863020))
+                        || WinFiApp.GetSettingsHost().GetSettings().Scan.FileName.EndsWith(StringTable.aca(1626851640))
+                        || WinFiApp.GetSettingsHost().GetSettings().Scan.FileName.EndsWith(StringTable.aca(1626851636))
+                        || WinFiApp.GetSettingsHost().GetSettings().Scan.FileName.EndsWith(StringTable.aca(1626851586)))
                         {
-                            bool isExist = System.IO.File.Exists(WinFiApp.GetSettingsHost().bpi().Scan.FileName);
+                            bool isExist = System.IO.File.Exists(WinFiApp.GetSettingsHost().GetSettings().Scan.FileName);
                             if (isExist)
                             {
-                                StartReplay(WinFiApp.GetSettingsHost().bpi().Scan.FileName);
+                                StartReplay(WinFiApp.GetSettingsHost().GetSettings().Scan.FileName);
 
                                 MainWindow2.GetCurrent().MainTabs.GetPartnerControl().SelectTabByName(StringTable.aca(1626863490));
 
@@ -127,20 +127,20 @@ namespace Spectrum.Views
                             }
                             else
                             {
-                                WinFiApp.GetSettingsHost().bpi().Scan.Mode = WinFi.helper.AnalyzerMode.Scanning;
+                                WinFiApp.GetSettingsHost().GetSettings().Scan.Mode = WinFi.helper.AnalyzerMode.Scanning;
 
                                 QueueBandSelectionUpdate(); StartScan();
                             }
                         }
                         else
                         {
-                            if (!WinFiApp.GetSettingsHost().bpi().Scan.FileName.Contains(WinFiApp.GetLogFolder()))
+                            if (!WinFiApp.GetSettingsHost().GetSettings().Scan.FileName.Contains(WinFiApp.GetLogFolder()))
                             {
                                 // check if the entered filename is a a path
-                                bool isExist = System.IO.Directory.Exists(WinFiApp.GetSettingsHost().bpi().Scan.FileName);
+                                bool isExist = System.IO.Directory.Exists(WinFiApp.GetSettingsHost().GetSettings().Scan.FileName);
                                 if (isExist)
                                 {
-                                    StartReplay(WinFiApp.GetSettingsHost().bpi().Scan.FileName);
+                                    StartReplay(WinFiApp.GetSettingsHost().GetSettings().Scan.FileName);
 
                                     MainWindow2.GetCurrent().MainTabs.GetPartnerControl().SelectTabByName(StringTable.aca(1626863490));
 
@@ -148,14 +148,14 @@ namespace Spectrum.Views
                                 }
                                 else
                                 {
-                                    WinFiApp.GetSettingsHost().bpi().Scan.Mode = WinFi.helper.AnalyzerMode.Scanning;
+                                    WinFiApp.GetSettingsHost().GetSettings().Scan.Mode = WinFi.helper.AnalyzerMode.Scanning;
 
                                     QueueBandSelectionUpdate(); StartScan();
                                 }
                             }
                             else
                             {
-                                WinFiApp.GetSettingsHost().bpi().Scan.Mode = WinFi.helper.AnalyzerMode.Scanning;
+                                WinFiApp.GetSettingsHost().GetSettings().Scan.Mode = WinFi.helper.AnalyzerMode.Scanning;
 
                                 QueueBandSelectionUpdate(); StartScan();
                             }
@@ -163,14 +163,14 @@ namespace Spectrum.Views
                     }
                     else
                     {
-                        WinFiApp.GetSettingsHost().bpi().Scan.Mode = WinFi.helper.AnalyzerMode.Scanning;
+                        WinFiApp.GetSettingsHost().GetSettings().Scan.Mode = WinFi.helper.AnalyzerMode.Scanning;
 
                         QueueBandSelectionUpdate(); StartScan();
                     }
 
                     UpdatePanelVisibility();
                 }
-                else if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning)
+                else if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning)
                 {
                     WinFiApp.GetViewState().RestartNetworkWatcher();
 

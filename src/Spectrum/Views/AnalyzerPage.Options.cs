@@ -162,9 +162,9 @@ namespace Spectrum.Views
         {
             try
             {
-                SettingsExpanderC.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_Visuals;
-                SettingsExpander.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList;
-                SettingsExpanderB.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList_Columns;
+                SettingsExpanderC.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.Expander_Settings_Visuals;
+                SettingsExpander.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList;
+                SettingsExpanderB.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList_Columns;
                 PopulateSettings();
                 BindVisualSources();
                 ScheduleDeferredInit();
@@ -182,7 +182,7 @@ namespace Spectrum.Views
                 try
                 {
                     Expander exp = (Expander)sender;
-                    if (exp != null) { if (exp == SettingsExpanderC) { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_Visuals = exp.IsExpanded; } else if (exp == SettingsExpander) { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList = exp.IsExpanded; } else if (exp == SettingsExpanderB) { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList_Columns = exp.IsExpanded; } else if (exp.Name == "Expander_Settings_Profiles") { WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.SettingsPanel.Expander_Settings_Profiles = exp.IsExpanded; } }
+                    if (exp != null) { if (exp == SettingsExpanderC) { WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.Expander_Settings_Visuals = exp.IsExpanded; } else if (exp == SettingsExpander) { WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList = exp.IsExpanded; } else if (exp == SettingsExpanderB) { WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.Expander_Settings_NetworkList_Columns = exp.IsExpanded; } else if (exp.Name == "Expander_Settings_Profiles") { WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.SettingsPanel.Expander_Settings_Profiles = exp.IsExpanded; } }
                 }
                 catch (Exception ex)
                 {
@@ -195,7 +195,7 @@ namespace Spectrum.Views
         {
             try
             {
-                if (WinFiApp.GetSettingsHost().bpi().Zoom < 0) { WinFiApp.GetSettingsHost().bpi().Zoom = 5; } DetailComboA.SelectedIndex = WinFiApp.GetSettingsHost().bpi().Zoom;
+                if (WinFiApp.GetSettingsHost().GetSettings().Zoom < 0) { WinFiApp.GetSettingsHost().GetSettings().Zoom = 5; } DetailComboA.SelectedIndex = WinFiApp.GetSettingsHost().GetSettings().Zoom;
 
                 ColumnItems = new ObservableCollection<GridColumnModel>();
 
@@ -204,16 +204,16 @@ namespace Spectrum.Views
                 DetailComboD.SelectedIndex = WinFiApp.IsSupportedCommand("Wlan") ? WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter : 0;
                 SettingsComboF.SelectedIndex = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort;
 
-                if (WinFiApp.GetSettingsHost().bpi().HiddenSsidsText == null) { WinFiApp.GetSettingsHost().bpi().HiddenSsidsText = "<SSID_Hidden>"; }
-                SettingsTextB.Text = (WinFiApp.GetSettingsHost().bpi().HiddenSsidsText == null ? string.Empty : WinFiApp.GetSettingsHost().bpi().HiddenSsidsText);
+                if (WinFiApp.GetSettingsHost().GetSettings().HiddenSsidsText == null) { WinFiApp.GetSettingsHost().GetSettings().HiddenSsidsText = "<SSID_Hidden>"; }
+                SettingsTextB.Text = (WinFiApp.GetSettingsHost().GetSettings().HiddenSsidsText == null ? string.Empty : WinFiApp.GetSettingsHost().GetSettings().HiddenSsidsText);
 
-                if (WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping == null || !WinFiApp.IsSupportedCommand("PCap")) { WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping = "xx:xx:xx:**:**:**"; }
-                SettingsTextA.Text = WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping;
+                if (WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping == null || !WinFiApp.IsSupportedCommand("PCap")) { WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping = "xx:xx:xx:**:**:**"; }
+                SettingsTextA.Text = WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping;
                 SaveRegExMacGrouping();
 
                 SettingsCheck.IsChecked = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ShowHeaderToolTips;
 
-                DetailComboE.SelectedIndex = WinFiApp.GetSettingsHost().bpi().Scan.ScanInterval;
+                DetailComboE.SelectedIndex = WinFiApp.GetSettingsHost().GetSettings().Scan.ScanInterval;
 
                 foreach (WinFi.helper.WinFiDataGridColumn column in WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns)
                 {
@@ -310,12 +310,12 @@ namespace Spectrum.Views
                     }
                     else if (cb.Name == "DetailComboC")
                     {
-                        if (WinFiApp.GetSettingsHost().bpi().Profiles.AutoSave) { WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableTimeout = cb.SelectedIndex; }
+                        if (WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave) { WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableTimeout = cb.SelectedIndex; }
                         WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableTimeout = cb.SelectedIndex;
                     }
                     else if (cb.Name == "DetailComboD")
                     {
-                        if (WinFiApp.GetSettingsHost().bpi().Profiles.AutoSave) { WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter = cb.SelectedIndex; }
+                        if (WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave) { WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter = cb.SelectedIndex; }
                         WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter = cb.SelectedIndex;
                     }
                 }
@@ -382,7 +382,7 @@ namespace Spectrum.Views
             {
                 try
                 {
-                    WinFiApp.GetSettingsHost().bpi().HiddenSsidsText = SettingsTextB.Text;
+                    WinFiApp.GetSettingsHost().GetSettings().HiddenSsidsText = SettingsTextB.Text;
                 }
                 catch (Exception ex)
                 {
@@ -443,8 +443,8 @@ namespace Spectrum.Views
 
                     if (cbi != null)
                     {
-                        WinFiApp.GetSettingsHost().bpi().Scan.ScanInterval = cb.SelectedIndex;
-                        WinFiApp.GetViewState().bch(WinFiApp.GetSettingsHost().bpi().Scan.ScanInterval);
+                        WinFiApp.GetSettingsHost().GetSettings().Scan.ScanInterval = cb.SelectedIndex;
+                        WinFiApp.GetViewState().bch(WinFiApp.GetSettingsHost().GetSettings().Scan.ScanInterval);
                     }
                 }
                 catch (Exception ex)
@@ -464,7 +464,7 @@ namespace Spectrum.Views
 
                     if (cb != null)
                     {
-                        WinFiApp.GetSettingsHost().bpi().Zoom = cb.SelectedIndex;
+                        WinFiApp.GetSettingsHost().GetSettings().Zoom = cb.SelectedIndex;
                         ApplyZoom(cb.SelectedIndex);
                     }
                 }
@@ -511,10 +511,10 @@ namespace Spectrum.Views
                     ComboBox cb = (ComboBox)sender;
                     if (cb != null)
                     {
-                        if (cb.Name == "SettingsComboG") { WinFiApp.GetSettingsHost().bpi().Visuals.Colors[WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Selection = cb.SelectedIndex; }
-                        else if (cb.Name == "SettingsComboH") { WinFiApp.GetSettingsHost().bpi().Visuals.Colors[WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Font_Connected = cb.SelectedIndex; }
-                        else if (cb.Name == "SettingsComboI") { WinFiApp.GetSettingsHost().bpi().Visuals.Colors[WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Font_Available = cb.SelectedIndex; }
-                        else if (cb.Name == "SettingsComboJ") { WinFiApp.GetSettingsHost().bpi().Visuals.Colors[WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Font_Unreachable = cb.SelectedIndex; }
+                        if (cb.Name == "SettingsComboG") { WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Selection = cb.SelectedIndex; }
+                        else if (cb.Name == "SettingsComboH") { WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Font_Connected = cb.SelectedIndex; }
+                        else if (cb.Name == "SettingsComboI") { WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Font_Available = cb.SelectedIndex; }
+                        else if (cb.Name == "SettingsComboJ") { WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Font_Unreachable = cb.SelectedIndex; }
 
                         WinFiApp app = (WinFiApp)Application.Current;
                         app.ReloadThemeDictionary();

@@ -538,13 +538,13 @@ namespace Spectrum.Views
                             WinFiApp.GetViewState().Abort();
                         }
 
-                        if (WinFiApp.GetSettingsHost().bpi().LastFileSettings == null)
+                        if (WinFiApp.GetSettingsHost().GetSettings().LastFileSettings == null)
                         {
-                            WinFiApp.GetSettingsHost().bpi().LastFileSettings = new WinFi.helper.LastFileSettings();
+                            WinFiApp.GetSettingsHost().GetSettings().LastFileSettings = new WinFi.helper.LastFileSettings();
                         }
-                        WinFiApp.GetSettingsHost().bpi().LastFileSettings.FileName = pendingName;
-                        WinFiApp.GetSettingsHost().bpi().LastFileSettings.Options = ResourceStrings.aca(1626851504);
-                        WinFiApp.GetSettingsHost().bpi().LastFileSettings.Interval = 0;
+                        WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.FileName = pendingName;
+                        WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Options = ResourceStrings.aca(1626851504);
+                        WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Interval = 0;
                         Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal,
                         new Action(delegate () { StartReplay(pendingName); }));
                     }

@@ -70,7 +70,7 @@ namespace Spectrum.Views {
         private void UpdatePanelVisibility() {
             WinFiApp.LogMessage(logSource, ResourceStrings.aca(1626806948), ResourceStrings.aca(1626861987));
             try {
-                if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Replay) {
+                if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Replay) {
                     ToolbarPanel.Visibility = System.Windows.Visibility.Collapsed;
                     ZoomPanel.Visibility = System.Windows.Visibility.Visible;
                     statusBars.SessionStatusBar.Center_Visibility = true;
@@ -108,7 +108,7 @@ namespace Spectrum.Views {
                     } else if (digits == 5) {
                         ChannelPanel.MinWidth = 94d;
                     }
-                    if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Replay) {
+                    if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Replay) {
                         if (ZoomSlider.Maximum > 0d) {
                             gap.Visibility = System.Windows.Visibility.Visible;
                             ReplayStepLabel.Visibility = System.Windows.Visibility.Visible;
@@ -158,12 +158,12 @@ namespace Spectrum.Views {
                         if (dialog.FileName.ToLower().EndsWith(ResourceStrings.aca(1626863020))) {
                             StartReplay(dialog.FileName);
                         } else if (dialog.FileName.ToLower().EndsWith(ResourceStrings.aca(1626851640)) || dialog.FileName.ToLower().EndsWith(ResourceStrings.aca(1626851636)) || dialog.FileName.ToLower().EndsWith(ResourceStrings.aca(1626851586))) {
-                            if (WinFiApp.GetSettingsHost().bpi().LastFileSettings == null) {
-                                WinFiApp.GetSettingsHost().bpi().LastFileSettings = new WinFi.helper.LastFileSettings();
+                            if (WinFiApp.GetSettingsHost().GetSettings().LastFileSettings == null) {
+                                WinFiApp.GetSettingsHost().GetSettings().LastFileSettings = new WinFi.helper.LastFileSettings();
                             }
-                            WinFiApp.GetSettingsHost().bpi().LastFileSettings.FileName = dialog.FileName;
-                            WinFiApp.GetSettingsHost().bpi().LastFileSettings.Options = ResourceStrings.aca(1626851504);
-                            WinFiApp.GetSettingsHost().bpi().LastFileSettings.Interval = 0;
+                            WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.FileName = dialog.FileName;
+                            WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Options = ResourceStrings.aca(1626851504);
+                            WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Interval = 0;
                             StartReplay(dialog.FileName);
                         } else {
                             ResetSourceSelection();
@@ -179,12 +179,12 @@ namespace Spectrum.Views {
         public void OpenFileWithSettings(string fileName, FileOptions options) {
             try {
                 if (options.amg() == ResourceStrings.aca(1626851472) || options.amg() == ResourceStrings.aca(1626851459) || options.amg() == ResourceStrings.aca(1626851504)) {
-                    if (WinFiApp.GetSettingsHost().bpi().LastFileSettings == null) {
-                        WinFiApp.GetSettingsHost().bpi().LastFileSettings = new WinFi.helper.LastFileSettings();
+                    if (WinFiApp.GetSettingsHost().GetSettings().LastFileSettings == null) {
+                        WinFiApp.GetSettingsHost().GetSettings().LastFileSettings = new WinFi.helper.LastFileSettings();
                     }
-                    WinFiApp.GetSettingsHost().bpi().LastFileSettings.FileName = fileName;
-                    WinFiApp.GetSettingsHost().bpi().LastFileSettings.Options = options.amg();
-                    WinFiApp.GetSettingsHost().bpi().LastFileSettings.Interval = options.iyt();
+                    WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.FileName = fileName;
+                    WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Options = options.amg();
+                    WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Interval = options.iyt();
                     StartReplay(fileName);
                 } else {
                     ResetSourceSelection();
@@ -259,7 +259,7 @@ namespace Spectrum.Views {
         }
         public void StopScanAndReplay(string fileName) {
             try {
-                if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
+                if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
                     WinFiApp.GetViewState().bco();
                 }
                 StartReplay(fileName);
@@ -278,7 +278,7 @@ namespace Spectrum.Views {
                 }
                 WinFiApp.GetViewState().bcm(fileName);
                 ResetScanState();
-                WinFiApp.GetSettingsHost().bpi().Scan.Mode = WinFi.helper.AnalyzerMode.Replay;
+                WinFiApp.GetSettingsHost().GetSettings().Scan.Mode = WinFi.helper.AnalyzerMode.Replay;
                 BeginScanning(fileName, true);
             } catch (System.Exception ex) {
                 WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
@@ -288,14 +288,14 @@ namespace Spectrum.Views {
             try {
                 FilterViewHost.ClearSelection();
                 WinFiApp.GetViewState().bci();
-                if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
+                if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
                     WinFiApp.GetViewState().bco();
                 }
                 statusBars.Radios = ResourceStrings.aca(1626849267);
                 statusBars.AnalyzerStatusBar.Frame_Count = ResourceStrings.aca(1626849267);
                 statusBars.AnalyzerStatusBar.Session_Scan = ResourceStrings.aca(1626849267);
                 WinFiApp.GetViewState().bcz();
-                WinFiApp.GetSettingsHost().bpi().Scan.Mode = WinFi.helper.AnalyzerMode.Scanning;
+                WinFiApp.GetSettingsHost().GetSettings().Scan.Mode = WinFi.helper.AnalyzerMode.Scanning;
                 QueueBandSelectionUpdate();
                 BeginScanning(interfaceId, false);
             } catch (System.Exception ex) {
@@ -304,9 +304,9 @@ namespace Spectrum.Views {
         }
         private void BeginScanning(string source, bool isReplay) {
             try {
-                if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
+                if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
                     SetInterfaceState(ResourceStrings.aca(1626806742));
-                } else if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Replay) {
+                } else if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Replay) {
                     SetInterfaceState(ResourceStrings.aca(1626807135));
                 }
                 DataSource.aqa();
@@ -317,9 +317,9 @@ namespace Spectrum.Views {
         }
         private void RefreshSourceList() {
             try {
-                if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
+                if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
                     SetInterfaceState(ResourceStrings.aca(1626806320));
-                } else if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Replay) {
+                } else if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Replay) {
                     SetInterfaceState(ResourceStrings.aca(1626807135));
                 } else {
                     SetInterfaceState(ResourceStrings.aca(1626806273));
@@ -328,7 +328,7 @@ namespace Spectrum.Views {
                 ChannelChartHost.DataContext = WinFiApp.GetViewState();
                 int selectedIndex = 0;
                 foreach (NetworkRecord item in WinFiApp.GetViewState().Items) {
-                    if (item.Guid == WinFiApp.GetSettingsHost().bpi().Scan.InterfaceGuid) {
+                    if (item.Guid == WinFiApp.GetSettingsHost().GetSettings().Scan.InterfaceGuid) {
                         selectedIndex = WinFiApp.GetViewState().Items.IndexOf(item);
                     }
                 }
@@ -384,12 +384,12 @@ namespace Spectrum.Views {
                         System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ShowScanningStatus2));
                     }
                     if (scanEvent == ProviderState.ConnectionReady || scanEvent == ProviderState.SSH_CONNECTED) {
-                        if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
+                        if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
                             System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ShowReadyStatus));
                         }
                     }
                     if (scanEvent == ProviderState.ConnectionFail || scanEvent == ProviderState.Provider_Failed_To_Start || scanEvent == ProviderState.ERROR_OPENING_CAPTURE || scanEvent == ProviderState.ERROR_OCCURRED || scanEvent == ProviderState.ERROR_CHANGING_CHANNEL) {
-                        if (WinFiApp.GetSettingsHost().bpi().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
+                        if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
                             System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(ShowErrorStatus));
                         }
                     }
@@ -507,17 +507,17 @@ namespace Spectrum.Views {
         }
         private void OnProfileChanged(int profileIndex) {
             try {
-                if (WinFiApp.GetSettingsHost().bpi().Profiles.AutoSave) {
+                if (WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave) {
                     SyncColumnWidths();
                     SaveSortAndGrouping();
-                    WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]);
+                    WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]);
                 }
                 WinFiApp.GetSettingsHost().jag().CurrentProfile = profileIndex;
-                WinFiApp.GetSettingsHost().bpi().Profiles.CurrentProfile = profileIndex;
+                WinFiApp.GetSettingsHost().GetSettings().Profiles.CurrentProfile = profileIndex;
                 UpdateStatusBar();
                 EventsEnabled = false;
                 UpdateStatusBar();
-                WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().bpi().Profiles.Profiles[WinFiApp.GetDisplayMode()]);
+                WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()]);
                 RefreshView();
                 UpdateBandSelection();
                 EventsEnabled = true;

@@ -12,15 +12,15 @@ namespace Spectrum.Views
 			try
 			{
 				this.UpdateDragDropState();
-				this.ExpanderUtil.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data;
-				this.ExpanderProfiles.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Networks;
-				this.ExpanderNetworks.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_SSID;
-				this.ExpanderListA.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Vendor;
-				this.ExpanderListB.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_802_11;
-				this.ChannelExpander.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Channel;
-				this.ChannelWidthExpander.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_ChannelWidth;
-				this.ExpanderListE.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Security;
-				this.AccessPointsExpander.IsExpanded = WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_AccessPoints;
+				this.ExpanderUtil.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data;
+				this.ExpanderProfiles.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Networks;
+				this.ExpanderNetworks.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_SSID;
+				this.ExpanderListA.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Vendor;
+				this.ExpanderListB.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_802_11;
+				this.ChannelExpander.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Channel;
+				this.ChannelWidthExpander.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_ChannelWidth;
+				this.ExpanderListE.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Security;
+				this.AccessPointsExpander.IsExpanded = WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_AccessPoints;
 			}
 			catch (Exception ex)
 			{
@@ -164,63 +164,63 @@ namespace Spectrum.Views
 						bool flag3 = expander.Name == "gdr";
 						if (flag3)
 						{
-							WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data = expander.IsExpanded;
+							WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data = expander.IsExpanded;
 						}
 						else
 						{
 							bool flag4 = expander.Name == "gds";
 							if (flag4)
 							{
-								WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Networks = expander.IsExpanded;
+								WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Networks = expander.IsExpanded;
 							}
 							else
 							{
 								bool flag5 = expander.Name == "gdx";
 								if (flag5)
 								{
-									WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_SSID = expander.IsExpanded;
+									WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_SSID = expander.IsExpanded;
 								}
 								else
 								{
 									bool flag6 = expander.Name == "gdz";
 									if (flag6)
 									{
-										WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Vendor = expander.IsExpanded;
+										WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Vendor = expander.IsExpanded;
 									}
 									else
 									{
 										bool flag7 = expander.Name == "geb";
 										if (flag7)
 										{
-											WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_802_11 = expander.IsExpanded;
+											WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_802_11 = expander.IsExpanded;
 										}
 										else
 										{
 											bool flag8 = expander.Name == "ged";
 											if (flag8)
 											{
-												WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Channel = expander.IsExpanded;
+												WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Channel = expander.IsExpanded;
 											}
 											else
 											{
 												bool flag9 = expander.Name == "gef";
 												if (flag9)
 												{
-													WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_ChannelWidth = expander.IsExpanded;
+													WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_ChannelWidth = expander.IsExpanded;
 												}
 												else
 												{
 													bool flag10 = expander.Name == "geh";
 													if (flag10)
 													{
-														WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Security = expander.IsExpanded;
+														WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Security = expander.IsExpanded;
 													}
 													else
 													{
 														bool flag11 = expander.Name == "gej";
 														if (flag11)
 														{
-															WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.FilterPanel.Expander_Filter_Data_AccessPoints = expander.IsExpanded;
+															WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_AccessPoints = expander.IsExpanded;
 														}
 													}
 												}

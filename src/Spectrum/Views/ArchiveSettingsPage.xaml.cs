@@ -28,7 +28,7 @@ namespace Spectrum.Views
         {
             try
             {
-                bool hddEnabled = WinFiApp.GetSettingsHost().bpi().Archive.HDD;
+                bool hddEnabled = WinFiApp.GetSettingsHost().GetSettings().Archive.HDD;
                 if (hddEnabled)
                 {
                     HddModeComboBox.SelectedIndex = 1;
@@ -38,7 +38,7 @@ namespace Spectrum.Views
                     HddModeComboBox.SelectedIndex = 0;
                 }
 
-                bool zipEnabled = WinFiApp.GetSettingsHost().bpi().Archive.ZIP;
+                bool zipEnabled = WinFiApp.GetSettingsHost().GetSettings().Archive.ZIP;
                 if (zipEnabled)
                 {
                     ZipModeComboBox.SelectedIndex = 1;
@@ -65,11 +65,11 @@ namespace Spectrum.Views
                 bool isReady = pageLoaded;
                 if (isReady)
                 {
-                    bool wasReplay = WinFiApp.GetSettingsHost().bpi().Scan.Mode == AnalyzerMode.Replay;
+                    bool wasReplay = WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == AnalyzerMode.Replay;
                     if (!wasReplay) AnalyzerPage.Instance.StopScan();
 
-                    WinFiApp.GetSettingsHost().bpi().Archive.HDD = HddModeComboBox.SelectedIndex == 1;
-                    bool isReplay = WinFiApp.GetSettingsHost().bpi().Scan.Mode == AnalyzerMode.Replay;
+                    WinFiApp.GetSettingsHost().GetSettings().Archive.HDD = HddModeComboBox.SelectedIndex == 1;
+                    bool isReplay = WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == AnalyzerMode.Replay;
                     if (isReplay)
                     {
                         AnalyzerPage.SetButtonStates(false);
@@ -133,7 +133,7 @@ namespace Spectrum.Views
                 bool isReady = pageLoaded;
                 if (isReady)
                 {
-                    WinFiApp.GetSettingsHost().bpi().Archive.ZIP = ZipModeComboBox.SelectedIndex == 1;
+                    WinFiApp.GetSettingsHost().GetSettings().Archive.ZIP = ZipModeComboBox.SelectedIndex == 1;
                     UpdateZipLabels();
                 }
             }
@@ -163,7 +163,7 @@ namespace Spectrum.Views
         {
             try
             {
-                bool hddEnabled = WinFiApp.GetSettingsHost().bpi().Archive.HDD;
+                bool hddEnabled = WinFiApp.GetSettingsHost().GetSettings().Archive.HDD;
                 if (hddEnabled)
                 {
                     HddDisabledLabel.Visibility = Visibility.Collapsed;
@@ -186,7 +186,7 @@ namespace Spectrum.Views
         {
             try
             {
-                bool zipEnabled = WinFiApp.GetSettingsHost().bpi().Archive.ZIP;
+                bool zipEnabled = WinFiApp.GetSettingsHost().GetSettings().Archive.ZIP;
                 if (zipEnabled)
                 {
                     ZipDisabledLabel.Visibility = Visibility.Collapsed;

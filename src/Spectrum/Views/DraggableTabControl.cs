@@ -220,7 +220,7 @@ namespace Spectrum.Views {
 				if (isAnalyzer) {
 					bool progressShown = ElementVisibility.IsOnScreen(AnalyzerPage.Instance.ProgressHost);
 					if (progressShown) {
-						SetContentMargin(new Thickness(0d, 0d, 0d, WinFiApp.GetSettingsHost().bpi().Layout.Analyzer.InfoPanel.height + 36));
+						SetContentMargin(new Thickness(0d, 0d, 0d, WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height + 36));
 					} else {
 						SetContentMargin(new Thickness(0d, 0d, 0d, 0d));
 					}

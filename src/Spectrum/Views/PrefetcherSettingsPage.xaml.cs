@@ -29,12 +29,12 @@ namespace Spectrum.Views
                     PrefetchOptionsPanel.Visibility = Visibility.Collapsed;
                 }
 
-                UsePrefetcherToggle.IsChecked = WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher;
-                LoadWithWindowsToggle.IsChecked = WinFiApp.GetSettingsHost().bpi().Prefetcher.loadPrefetcherWithWindows;
-                BackgroundRecordingToggle.IsChecked = WinFiApp.GetSettingsHost().bpi().Prefetcher.enableBackgroundRecording;
-                BackgroundRoamingToggle.IsChecked = WinFiApp.GetSettingsHost().bpi().Prefetcher.BackgroundRoamingAnalysys;
+                UsePrefetcherToggle.IsChecked = WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher;
+                LoadWithWindowsToggle.IsChecked = WinFiApp.GetSettingsHost().GetSettings().Prefetcher.loadPrefetcherWithWindows;
+                BackgroundRecordingToggle.IsChecked = WinFiApp.GetSettingsHost().GetSettings().Prefetcher.enableBackgroundRecording;
+                BackgroundRoamingToggle.IsChecked = WinFiApp.GetSettingsHost().GetSettings().Prefetcher.BackgroundRoamingAnalysys;
 
-                BssEntryToggle.IsChecked = WinFiApp.GetSettingsHost().bpi().PCAPSupport.BSSEntry;
+                BssEntryToggle.IsChecked = WinFiApp.GetSettingsHost().GetSettings().PCAPSupport.BSSEntry;
 
             }
             catch (Exception ex)
@@ -60,7 +60,7 @@ namespace Spectrum.Views
                     bool confirmed = MessageDialog.fjd() == ConfirmResult.Yes;
                     if (confirmed)
                     {
-                        WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher = !WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher;
+                        WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher = !WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher;
                         WinFiApp.GetSettingsHost().WriteSettingsFile();
                         MainWindow2.GetCurrent().HideTrayIcon();
                         System.Windows.Application.Current.Shutdown();
@@ -70,7 +70,7 @@ namespace Spectrum.Views
                     else
                     {
                         pageLoaded = false;
-                        UsePrefetcherToggle.IsChecked = WinFiApp.GetSettingsHost().bpi().Prefetcher.usePrefetcher;
+                        UsePrefetcherToggle.IsChecked = WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher;
                         pageLoaded = true;
                     }
                 }
@@ -94,7 +94,7 @@ namespace Spectrum.Views
                     bool hasToggle = toggle != null;
                     if (hasToggle)
                     {
-                        WinFiApp.GetSettingsHost().bpi().Prefetcher.loadPrefetcherWithWindows = toggle.IsChecked.GetValueOrDefault();
+                        WinFiApp.GetSettingsHost().GetSettings().Prefetcher.loadPrefetcherWithWindows = toggle.IsChecked.GetValueOrDefault();
                     }
                 }
             }
@@ -117,7 +117,7 @@ namespace Spectrum.Views
                     bool hasToggle = toggle != null;
                     if (hasToggle)
                     {
-                        WinFiApp.GetSettingsHost().bpi().Prefetcher.enableBackgroundRecording = toggle.IsChecked.GetValueOrDefault();
+                        WinFiApp.GetSettingsHost().GetSettings().Prefetcher.enableBackgroundRecording = toggle.IsChecked.GetValueOrDefault();
                     }
                 }
             }
@@ -142,7 +142,7 @@ namespace Spectrum.Views
                     bool hasToggle = toggle != null;
                     if (hasToggle)
                     {
-                        WinFiApp.GetSettingsHost().bpi().Prefetcher.BackgroundRoamingAnalysys = toggle.IsChecked.GetValueOrDefault();
+                        WinFiApp.GetSettingsHost().GetSettings().Prefetcher.BackgroundRoamingAnalysys = toggle.IsChecked.GetValueOrDefault();
                     }
                 }
             }
@@ -166,7 +166,7 @@ namespace Spectrum.Views
                     bool hasToggle = toggle != null;
                     if (hasToggle)
                     {
-                        WinFiApp.GetSettingsHost().bpi().PCAPSupport.BSSEntry = toggle.IsChecked.GetValueOrDefault();
+                        WinFiApp.GetSettingsHost().GetSettings().PCAPSupport.BSSEntry = toggle.IsChecked.GetValueOrDefault();
                     }
                 }
             }

@@ -194,7 +194,7 @@ namespace Spectrum.Views
                     topLeft = bottomLeft + 5.0 * graphSetup.Frequency_Step;
                     topRight = bottomRight - 5.0 * graphSetup.Frequency_Step;
                   }
-                  spectrum3Ditem.Data.Caption = WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.CaptionType == 0 ? wiFiModel.SSID : (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.CaptionType == 1 ? wiFiModel.BSSID : wiFiModel.Vendor);
+                  spectrum3Ditem.Data.Caption = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType == 0 ? wiFiModel.SSID : (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType == 1 ? wiFiModel.BSSID : wiFiModel.Vendor);
                   spectrum3Ditem.Data.BL = bottomLeft;
                   spectrum3Ditem.Data.TL = topLeft;
                   spectrum3Ditem.Data.BR = bottomRight;
@@ -262,7 +262,7 @@ namespace Spectrum.Views
     {
       if (bandBrush1 == null)
       {
-        bandBrush1 = (((IEnumerable<LegendItem>) WinFiApp.ThemeColors).ElementAt<LegendItem>(WinFiApp.GetSettingsHost().bpi().Visuals.Colors[WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Selection)).Color.Clone();
+        bandBrush1 = (((IEnumerable<LegendItem>) WinFiApp.ThemeColors).ElementAt<LegendItem>(WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Selection)).Color.Clone();
         bandBrush1 = new SolidColorBrush(Color.FromArgb(BrushAlpha, bandBrush1.Color.R, bandBrush1.Color.G, bandBrush1.Color.B));
       }
       return bandBrush1;
@@ -272,7 +272,7 @@ namespace Spectrum.Views
     {
       if (bandBrush2 == null)
       {
-        bandBrush2 = WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.White : (SolidColorBrush) Brushes.Black;
+        bandBrush2 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.White : (SolidColorBrush) Brushes.Black;
         bandBrush2 = new SolidColorBrush(Color.FromArgb(byte.MaxValue, bandBrush2.Color.R, bandBrush2.Color.G, bandBrush2.Color.B));
       }
       return bandBrush2;
@@ -282,7 +282,7 @@ namespace Spectrum.Views
     {
       if (bandBrush3 == null)
       {
-        bandBrush3 = (((IEnumerable<LegendItem>) WinFiApp.ThemeColors).ElementAt<LegendItem>(WinFiApp.GetSettingsHost().bpi().Visuals.Colors[WinFiApp.GetSettingsHost().bpi().Visuals.Theme].Font_Connected)).Color.Clone();
+        bandBrush3 = (((IEnumerable<LegendItem>) WinFiApp.ThemeColors).ElementAt<LegendItem>(WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Font_Connected)).Color.Clone();
         bandBrush3 = new SolidColorBrush(Color.FromArgb(BrushAlpha, bandBrush3.Color.R, bandBrush3.Color.G, bandBrush3.Color.B));
       }
       return bandBrush3;
@@ -292,7 +292,7 @@ namespace Spectrum.Views
     {
       if (bandBrush4 == null)
       {
-        bandBrush4 = WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.White : (SolidColorBrush) Brushes.Black;
+        bandBrush4 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.White : (SolidColorBrush) Brushes.Black;
         bandBrush4 = new SolidColorBrush(Color.FromArgb(byte.MaxValue, bandBrush4.Color.R, bandBrush4.Color.G, bandBrush4.Color.B));
       }
       return bandBrush4;
@@ -301,14 +301,14 @@ namespace Spectrum.Views
     public SolidColorBrush DefaultFillColor()
     {
       if (bandBrush5 == null)
-        bandBrush5 = (SolidColorBrush) (WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(BrushAlpha, (byte) 35, (byte) 35, (byte) 35)) : new SolidColorBrush(Color.FromArgb(BrushAlpha, (byte) 225, (byte) 225, (byte) 225)));
+        bandBrush5 = (SolidColorBrush) (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(BrushAlpha, (byte) 35, (byte) 35, (byte) 35)) : new SolidColorBrush(Color.FromArgb(BrushAlpha, (byte) 225, (byte) 225, (byte) 225)));
       return bandBrush5;
     }
 
     public SolidColorBrush DefaultFrameColor()
     {
       if (bandBrush6 == null)
-        bandBrush6 = (SolidColorBrush) (WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 100, (byte) 100, (byte) 100)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 50, (byte) 50, (byte) 50)));
+        bandBrush6 = (SolidColorBrush) (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 100, (byte) 100, (byte) 100)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 50, (byte) 50, (byte) 50)));
       return bandBrush6;
     }
 
@@ -316,7 +316,7 @@ namespace Spectrum.Views
     {
       if (channelBrush7 == null)
       {
-        channelBrush7 = WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.Yellow : (SolidColorBrush) Brushes.Orange;
+        channelBrush7 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.Yellow : (SolidColorBrush) Brushes.Orange;
         channelBrush7 = new SolidColorBrush(Color.FromArgb((byte) 75, channelBrush7.Color.R, channelBrush7.Color.G, channelBrush7.Color.B));
       }
       return channelBrush7;
@@ -326,7 +326,7 @@ namespace Spectrum.Views
     {
       if (channelBrush8 == null)
       {
-        channelBrush8 = WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.Yellow : (SolidColorBrush) Brushes.Orange;
+        channelBrush8 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.Yellow : (SolidColorBrush) Brushes.Orange;
         channelBrush8 = new SolidColorBrush(Color.FromArgb(byte.MaxValue, channelBrush8.Color.R, channelBrush8.Color.G, channelBrush8.Color.B));
       }
       return channelBrush8;
@@ -355,28 +355,28 @@ namespace Spectrum.Views
     public SolidColorBrush NeutralFillColor()
     {
       if (bandBrush7 == null)
-        bandBrush7 = (SolidColorBrush) (WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 35, (byte) 35, (byte) 35)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 150, (byte) 150, (byte) 150)));
+        bandBrush7 = (SolidColorBrush) (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 35, (byte) 35, (byte) 35)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 150, (byte) 150, (byte) 150)));
       return bandBrush7;
     }
 
     public SolidColorBrush SecondaryNeutralColor()
     {
       if (bandBrush8 == null)
-        bandBrush8 = (SolidColorBrush) (WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 35, (byte) 35, (byte) 35)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 150, (byte) 150, (byte) 150)));
+        bandBrush8 = (SolidColorBrush) (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 35, (byte) 35, (byte) 35)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 150, (byte) 150, (byte) 150)));
       return bandBrush8;
     }
 
     public SolidColorBrush ChannelIndicatorColor()
     {
       if (bandBrush9 == null)
-        bandBrush9 = (SolidColorBrush) (WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 100, (byte) 100, (byte) 100)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 75, (byte) 75, (byte) 75)));
+        bandBrush9 = (SolidColorBrush) (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 100, (byte) 100, (byte) 100)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 75, (byte) 75, (byte) 75)));
       return bandBrush9;
     }
 
     public SolidColorBrush ForegroundColor()
     {
       if (bandBrush10 == null)
-        bandBrush10 = WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.White : (SolidColorBrush) Brushes.Black;
+        bandBrush10 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.White : (SolidColorBrush) Brushes.Black;
       return bandBrush10;
     }
 

@@ -28,13 +28,13 @@ namespace Spectrum.Views {
                     if (lastRevision != GeometryRevision) {
                         ClearOnRefresh = true;
                     }
-                    if (cachedBand24 != WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 || cachedBand5 != WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 || cachedBand6 != WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 || cachedCaptionType != WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.CaptionType || cachedTheme != WinFiApp.GetSettingsHost().bpi().Visuals.Theme) {
+                    if (cachedBand24 != WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 || cachedBand5 != WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 || cachedBand6 != WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 || cachedCaptionType != WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType || cachedTheme != WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme) {
                         ClearOnRefresh = true;
                     }
                     if (cachedFrameType != MetricIndex) {
                         ClearOnRefresh = true;
                     }
-                    if (WinFiApp.GetSettingsHost().bpi().Visuals.Theme == (byte)0) {
+                    if (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == (byte)0) {
                         BrushAlpha = (byte)175;
                     }
                     else {
@@ -371,8 +371,8 @@ namespace Spectrum.Views {
                         cachedBand24 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24;
                         cachedBand5 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5;
                         cachedBand6 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6;
-                        cachedCaptionType = WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.CaptionType;
-                        cachedTheme = WinFiApp.GetSettingsHost().bpi().Visuals.Theme;
+                        cachedCaptionType = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType;
+                        cachedTheme = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme;
                         lastSize = new CanvasSize() {
                             Width = ActualWidth,
                             Height = ActualHeight

@@ -231,7 +231,7 @@ namespace Spectrum.Views
 				if (!this.isDragging)
 				{
 					this.isDragging = true;
-					this.MetricIndex = WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType;
+					this.MetricIndex = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType;
 					this.GeometryRevision = this.CountVisibleNetworks();
 					if (ready || visible)
 					{

@@ -30,9 +30,9 @@ namespace Spectrum.Views
                         PlotCanvas = new CanvasSize { Width = -1, Height = -1 };
                     }
 
-                    LegendColor = CreateMarker((int)WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType);
+                    LegendColor = CreateMarker((int)WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType);
 
-                    if (WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0)
                     {
                         opacity = 0.4d;
                     }
@@ -41,22 +41,22 @@ namespace Spectrum.Views
                         opacity = 0.7d;
                     }
 
-                    if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 0)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 0)
                     {
                         LevelSteps = 10;
                     }
 
-                    if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 1)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 1)
                     {
                         LevelSteps = 9;
                     }
 
-                    if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 2)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 2)
                     {
                         LevelSteps = 11;
                     }
 
-                    if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 3)
+                    if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 3)
                     {
                         LevelSteps = 11;
                     }
@@ -64,17 +64,17 @@ namespace Spectrum.Views
                     if (PreviousFilter24 == WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 &&
                         PreviousFilter5 == WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 &&
                         PreviousFilter6 == WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 &&
-                        PreviousCaptionType == WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.CaptionType &&
-                        PreviousCaptionCoChannels == WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.Caption_CoChannels &&
-                        PreviousCaptionOverlapping == WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.Caption_OverlappingChannels &&
-                        PreviousCaptionOthers == WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.Caption_Others &&
-                        PreviousAutoHideUniis == WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.AutoHideUNIIs &&
-                        PreviousTheme == WinFiApp.GetSettingsHost().bpi().Visuals.Theme)
+                        PreviousCaptionType == WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType &&
+                        PreviousCaptionCoChannels == WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_CoChannels &&
+                        PreviousCaptionOverlapping == WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_OverlappingChannels &&
+                        PreviousCaptionOthers == WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_Others &&
+                        PreviousAutoHideUniis == WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.AutoHideUNIIs &&
+                        PreviousTheme == WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme)
                     {
                     }
                     else
                     { PlotCanvas.Height = -1; }
-                    if (PreviousSignalType != WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType)
+                    if (PreviousSignalType != WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType)
                     { PlotCanvas.Height = 1; }
 
                     ShowBand24 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24;
@@ -89,7 +89,7 @@ namespace Spectrum.Views
                     ShowBand6C = ShowBand6;
                     ShowBand6D = ShowBand6;
 
-                    if (AnalyzerPage.DataGrid != null && AnalyzerPage.DataGrid.View?.Records?.Count > 0 && WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.AutoHideUNIIs)
+                    if (AnalyzerPage.DataGrid != null && AnalyzerPage.DataGrid.View?.Records?.Count > 0 && WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.AutoHideUNIIs)
                     {
                         if (AnalyzerPage.DataGrid.View != null)
                         {
@@ -404,19 +404,19 @@ namespace Spectrum.Views
                         }
                     }
 
-                    PreviousSignalType = WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType;
+                    PreviousSignalType = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType;
                     PreviousShowBand24 = ShowBand24; PreviousShowBand5 = ShowBand5; PreviousShowBand6 = ShowBand6;
                     PreviousShowBand5A = ShowBand5A; PreviousShowBand5B = ShowBand5B; PreviousShowBand5C = ShowBand5C; PreviousShowBand5D = ShowBand5D;
                     PreviousShowBand6A = ShowBand6A; PreviousShowBand6B = ShowBand6B; PreviousShowBand6C = ShowBand6C; PreviousShowBand6D = ShowBand6D;
                     PreviousFilter24 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24;
                     PreviousFilter5 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5;
                     PreviousFilter6 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6;
-                    PreviousCaptionType = WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.CaptionType;
-                    PreviousCaptionCoChannels = WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.Caption_CoChannels;
-                    PreviousCaptionOverlapping = WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.Caption_OverlappingChannels;
-                    PreviousCaptionOthers = WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.Caption_Others;
-                    PreviousAutoHideUniis = WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.AutoHideUNIIs;
-                    PreviousTheme = WinFiApp.GetSettingsHost().bpi().Visuals.Theme;
+                    PreviousCaptionType = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType;
+                    PreviousCaptionCoChannels = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_CoChannels;
+                    PreviousCaptionOverlapping = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_OverlappingChannels;
+                    PreviousCaptionOthers = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_Others;
+                    PreviousAutoHideUniis = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.AutoHideUNIIs;
+                    PreviousTheme = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme;
                 }
             }
             catch { }

@@ -52,13 +52,13 @@ namespace Spectrum.Views
                             if (this.ActualHeight <= 150)
                                 font_size_lvl = 8;
 
-                            if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 0)
+                            if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 0)
                                 btm_txt = ResourceStrings.aca(1626850057);
-                            if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 1)
+                            if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 1)
                                 btm_txt = ResourceStrings.aca(1626850076);
-                            if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 2)
+                            if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 2)
                                 btm_txt = ResourceStrings.aca(1626850145);
-                            if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 3)
+                            if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 3)
                                 btm_txt = ResourceStrings.aca(1626850162);
 
                             LevelLabels.List.Add(new OverlayLabel()
@@ -85,19 +85,19 @@ namespace Spectrum.Views
 
                             for (int i = 1; i < LevelSteps; i++)
                             {
-                                if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 0)
+                                if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 0)
                                 {
                                     capn_str = ResourceStrings.aca(1626851165) + (i * 10).ToString();
                                 }
-                                if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 1)
+                                if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 1)
                                 {
                                     capn_str = ((LevelSteps - i) * 10).ToString();
                                 }
-                                if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 2)
+                                if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 2)
                                 {
                                     capn_str = ((LevelSteps - i) * 10).ToString();
                                 }
-                                if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 3)
+                                if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 3)
                                 {
                                     capn_str = ((LevelSteps - i) * 10).ToString();
                                 }
@@ -334,19 +334,19 @@ namespace Spectrum.Views
                     list.Add((WiFi_Model)RowObject.Data);
                 }
 
-                if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 0)
+                if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 0)
                 {
                     list = list.OrderByDescending(model => model.RSSI).OrderByDescending(model => model.InternalWiFi_Index).ToList();
                 }
-                else if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 1)
+                else if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 1)
                 {
                     list = list.OrderByDescending(model => model.SNR).OrderByDescending(model => model.InternalWiFi_Index).ToList();
                 }
-                else if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 2)
+                else if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 2)
                 {
                     list = list.OrderByDescending(model => model.Vendor).OrderByDescending(model => model.LinkQuality).ToList();
                 }
-                else if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 3)
+                else if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 3)
                 {
                     list = list.OrderByDescending(model => model.ChannelUtilization).OrderByDescending(model => model.InternalWiFi_Index).ToList();
                 }
@@ -386,16 +386,16 @@ namespace Spectrum.Views
                         {
                             signal_level = 0;
 
-                            if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 0)
+                            if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 0)
                                 signal_level = network.RSSI < -100 ? -100 : network.RSSI;
 
-                            if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 1)
+                            if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 1)
                                 signal_level = 100 - network.SNR;
 
-                            if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 2)
+                            if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 2)
                                 signal_level = 100 - network.LinkQuality;
 
-                            if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 3)
+                            if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 3)
                                 signal_level = 100 - network.ChannelUtilization;
 
                             if (graph_setup.Channels.ContainsKey(network.CenterChannel))
@@ -415,8 +415,8 @@ namespace Spectrum.Views
 
                                 if (select_item != null)
                                 {
-                                    if (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType != 3 ||
-                                        (WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.SignalType == 3 && network.BSSLoad == Visibility.Visible))
+                                    if (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType != 3 ||
+                                        (WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType == 3 && network.BSSLoad == Visibility.Visible))
                                     {
                                         if (ChannelNameCounts.ContainsKey(graph_setup.Name))
                                             ChannelNameCounts[graph_setup.Name]++;
@@ -502,17 +502,17 @@ namespace Spectrum.Views
                                             is_Match = true;
                                         }
 
-                                        if (flag3 && WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.Caption_CoChannels && !is_Match)
+                                        if (flag3 && WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_CoChannels && !is_Match)
                                         {
                                             is_Match = true;
                                         }
 
-                                        if (flag4 && WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.Caption_OverlappingChannels && !is_Match)
+                                        if (flag4 && WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_OverlappingChannels && !is_Match)
                                         {
                                             is_Match = true;
                                         }
 
-                                        if (!is_Match && !flag3 && !flag4 && !is_selected && !is_connected && WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.Caption_Others)
+                                        if (!is_Match && !flag3 && !flag4 && !is_selected && !is_connected && WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_Others)
                                         {
                                             is_Match = true;
                                         }
@@ -521,7 +521,7 @@ namespace Spectrum.Views
                                         {
                                             CaptionSource.List.Add(new CanvasLabel()
                                             {
-                                                Text = WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.CaptionType == 0 ? network.SSID : WinFiApp.GetSettingsHost().bpi().Graphs.Spectrum.CaptionType == 1 ? network.BSSID : network.Vendor,
+                                                Text = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType == 0 ? network.SSID : WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType == 1 ? network.BSSID : network.Vendor,
                                                 X1 = (width1 + ((width2 - width1) / 2)) - 250,
                                                 Y1 = Y_start - 22,
                                                 FontSize = 14,

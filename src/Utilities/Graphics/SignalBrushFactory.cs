@@ -99,7 +99,7 @@ public sealed class SignalBrushFactory
             GradientStops = {
                 new GradientStop(Colors.Red, 0.0),
 
-                new GradientStop(WinFiApp.GetSettingsHost().bpi().Visuals.Theme == 0 ? Colors.Yellow : Colors.Orange, poorStop + (weakStop - poorStop) / 2), // orange
+                new GradientStop(WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? Colors.Yellow : Colors.Orange, poorStop + (weakStop - poorStop) / 2), // orange
                 new GradientStop(Colors.Green, weakStop + (goodStop - weakStop) / 2), // green
                 new GradientStop(Colors.Blue, goodStop + (1 - weakStop) / 2), // blue
 
