@@ -49,8 +49,6 @@ public sealed class SettingsManager {
         return viewProfiles;
     }
 
-    public ViewProfiles jag() => GetViewProfiles();
-
     public void SetViewProfiles(ViewProfiles value) {
         viewProfiles = value;
     }

@@ -63,7 +63,7 @@ namespace Spectrum.Views
 
                     if (cbModeSetting != null)
                     {
-                        WinFiApp.GetSettingsHost().jag().NewMode = cbNewModeSetting.SelectedIndex;
+                        WinFiApp.GetSettingsHost().GetViewProfiles().NewMode = cbNewModeSetting.SelectedIndex;
                         WinFiApp.GetSettingsHost().GetSettings().Profiles.NewMode = cbNewModeSetting.SelectedIndex;
                     }
                 }
@@ -150,7 +150,7 @@ namespace Spectrum.Views
         {
             try
             {
-                WinFiApp.GetSettingsHost().jag().AutoSave = WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave;
+                WinFiApp.GetSettingsHost().GetViewProfiles().AutoSave = WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave;
 
                 AnalyzerPage.EventsEnabled = false;
 

@@ -488,12 +488,12 @@ public sealed class SignalQualityConverter2 : IValueConverter
             }
 
             // Reading thresholds
-            _ = Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Excellent_Start;
-            goodStart = Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_Start;
-            goodEnd = Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_End;
-            weakStart = Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_Start;
-            weakEnd = Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_End;
-            poorStart = Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Poor_Start;
+            _ = Spectrum.Views.WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Excellent_Start;
+            goodStart = Spectrum.Views.WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_Start;
+            goodEnd = Spectrum.Views.WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_End;
+            weakStart = Spectrum.Views.WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_Start;
+            weakEnd = Spectrum.Views.WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_End;
+            poorStart = Spectrum.Views.WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Poor_Start;
 
             if (metric == StringTable.aca(1626850057))
             {

@@ -78,12 +78,12 @@ namespace Spectrum.Views
                 if (Value == StringTable.Get(1626850057))
                     CurrentValue = 100 - CurrentValue;
 
-                double Excellent_Start = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Excellent_Start,
-                       Good_Start      = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Good_Start,
-                       Good_End        = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Good_End,
-                       Weak_Start      = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Weak_Start,
-                       Weak_End        = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Weak_End,
-                       Poor_Start      = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Poor_Start;
+                double Excellent_Start = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Excellent_Start,
+                       Good_Start      = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Good_Start,
+                       Good_End        = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Good_End,
+                       Weak_Start      = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Weak_Start,
+                       Weak_End        = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Weak_End,
+                       Poor_Start      = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[Key].Poor_Start;
 
                 if (Value == StringTable.Get(1626850057))
                 {

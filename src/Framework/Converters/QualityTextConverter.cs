@@ -71,12 +71,12 @@ public sealed class QualityTextConverter : System.Windows.Data.IValueConverter
                 value = 100 - value;
             }
 
-            double range0 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Excellent_Start;
-            double range1 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_Start;
-            double range2 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_End;
-            double range3 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_Start;
-            double range4 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_End;
-            double range5 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Poor_Start;
+            double range0 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Excellent_Start;
+            double range1 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_Start;
+            double range2 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_End;
+            double range3 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_Start;
+            double range4 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_End;
+            double range5 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Poor_Start;
 
             if (metric == StringTable.aca(1626850057))
             {

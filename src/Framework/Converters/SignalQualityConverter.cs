@@ -49,11 +49,11 @@ public sealed class SignalQualityConverter: System.Windows.Data.IValueConverter{
 				value=100.0-value;
 			}
 
-			double goodStart=Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_Start;
-			double goodEnd=Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_End;
-			double weakStart=Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_Start;
-			double weakEnd=Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_End;
-			double poorStart=Spectrum.Views.WinFiApp.GetSettingsHost().jag().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Poor_Start;
+			double goodStart=Spectrum.Views.WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_Start;
+			double goodEnd=Spectrum.Views.WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_End;
+			double weakStart=Spectrum.Views.WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_Start;
+			double weakEnd=Spectrum.Views.WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_End;
+			double poorStart=Spectrum.Views.WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Poor_Start;
 			bool isRssiKind=kind==StringTable.aca(1626850057);
 			string quality;
 			if(isRssiKind){

@@ -50,7 +50,7 @@ public sealed class SignalQualityConverter5 : IValueConverter
             if (mode == StringTable.Get(1626850057))
                 signal = 100d - signal;
 
-            var threshold = Spectrum.Views.WinFiApp.GetSettingsHost().jag()
+            var threshold = Spectrum.Views.WinFiApp.GetSettingsHost().GetViewProfiles()
                 .Profiles[Spectrum.Views.WinFiApp.GetDisplayMode()].Filter.Thresholds[index];
 
             var goodStart = threshold.Good_Start;

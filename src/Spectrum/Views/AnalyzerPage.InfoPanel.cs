@@ -469,9 +469,9 @@ namespace Spectrum.Views
         {
             try
             {
-                SsidTextBox.Text = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                SsidTextBox.Text = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                     .Filter.TextFilterValue;
-                var filterType = WinFiApp.GetSettingsHost().jag().Profiles[
+                var filterType = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[
                     WinFiApp.GetDisplayMode()].Filter.TextFilterType;
                 if (LicenseActivator.ActivationLevel2() == 0)
                 {
@@ -500,9 +500,9 @@ namespace Spectrum.Views
         {
             try
             {
-                WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.TextFilterValue =
+                WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.TextFilterValue =
                     SsidTextBox.Text;
-                if (WinFiApp.GetSettingsHost().jag().AutoSave)
+                if (WinFiApp.GetSettingsHost().GetViewProfiles().AutoSave)
                 {
                     WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].Filter.TextFilterValue =
                         SsidTextBox.Text;
@@ -549,42 +549,42 @@ namespace Spectrum.Views
         {
             try
             {
-                if (WinFiApp.GetSettingsHost().jag().Profiles[
+                if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[
                     WinFiApp.GetDisplayMode()].Filter.TextFilterType == 0)
                 {
                     FilterField = StringTable.aca(1626847156);
                 }
                 else
                 {
-                    if (WinFiApp.GetSettingsHost().jag().Profiles[
+                    if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[
                         WinFiApp.GetDisplayMode()].Filter.TextFilterType == 1)
                     {
                         FilterField = StringTable.aca(1626845139);
                     }
                     else
                     {
-                        if (WinFiApp.GetSettingsHost().jag().Profiles[
+                        if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[
                             WinFiApp.GetDisplayMode()].Filter.TextFilterType == 2)
                         {
                             FilterField = StringTable.aca(1626844801);
                         }
                         else
                         {
-                            if (WinFiApp.GetSettingsHost().jag().Profiles[
+                            if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[
                                 WinFiApp.GetDisplayMode()].Filter.TextFilterType == 3)
                             {
                                 FilterField = StringTable.aca(1626844880);
                             }
                             else
                             {
-                                if (WinFiApp.GetSettingsHost().jag().Profiles[
+                                if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[
                                     WinFiApp.GetDisplayMode()].Filter.TextFilterType == 4)
                                 {
                                     FilterField = StringTable.aca(1626844606);
                                 }
                                 else
                                 {
-                                    if (WinFiApp.GetSettingsHost().jag().Profiles[
+                                    if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[
                                         WinFiApp.GetDisplayMode()].Filter.TextFilterType == 5)
                                     {
                                         FilterField = StringTable.aca(1626833067);
@@ -713,34 +713,34 @@ namespace Spectrum.Views
             try
             {
                 ExpanderFlags.AllowDrop =
-                    !(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                    !(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                           .Filter.excellent_RSSI &&
-                      WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                      WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                           .Filter.good_RSSI &&
-                      WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                      WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                           .Filter.weak_RSSI &&
-                      WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                      WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                           .poor_RSSI);
                 ExpanderRssi.AllowDrop =
-                    !(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_SNR &&
-                      WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.good_SNR &&
-                      WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_SNR &&
-                      WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_SNR);
+                    !(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_SNR &&
+                      WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_SNR &&
+                      WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_SNR &&
+                      WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_SNR);
                 ExpanderSnr.AllowDrop =
-                    !(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                    !(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                           .Filter.excellent_Signal &&
-                      WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.good_Signal &&
-                      WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_Signal &&
-                      WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                      WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_Signal &&
+                      WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_Signal &&
+                      WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                           .Filter.poor_Signal);
                 ExpanderSignal.AllowDrop =
-                    !(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                    !(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                           .Filter.excellent_ChannelUtilization &&
-                      WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                      WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                           .Filter.good_ChannelUtilization &&
-                      WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                      WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                           .Filter.weak_ChannelUtilization &&
-                      WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                      WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                           .poor_ChannelUtilization);
                 ExpanderBands.AllowDrop = ExpanderFlags.AllowDrop || ExpanderRssi.AllowDrop || ExpanderSnr.AllowDrop ||
                                           ExpanderSignal.AllowDrop;
@@ -760,40 +760,40 @@ namespace Spectrum.Views
                 try
                 {
                     EventsEnabled = false;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .band_24 = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 = true;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 = true;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .excellent_RSSI = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .good_RSSI = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .weak_RSSI = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .poor_RSSI = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_SNR = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_SNR = true;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .good_SNR = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .weak_SNR = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .poor_SNR = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .excellent_Signal = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .good_Signal = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .weak_Signal = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .poor_Signal = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .excellent_ChannelUtilization = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .good_ChannelUtilization = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .weak_ChannelUtilization = true;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter
                         .poor_ChannelUtilization = true;
                     UpdateExpanderDrop();
                     LoadNetworkFilterChecks();
@@ -824,52 +824,52 @@ namespace Spectrum.Views
                     EventsEnabled = false;
                     if (groupName == StringTable.aca(1626801159))
                     {
-                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                        WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                             .Filter.excellent_RSSI = true;
-                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                        WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                             .Filter.good_RSSI = true;
-                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                        WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                             .Filter.weak_RSSI = true;
-                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                        WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                             .Filter.poor_RSSI = true;
                     }
                     else
                     {
                         if (groupName == StringTable.aca(1626801273))
                         {
-                            WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                            WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                                 .Filter.excellent_SNR = true;
-                            WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                            WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                                 .Filter.good_SNR = true;
-                            WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                            WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                                 .Filter.weak_SNR = true;
-                            WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                            WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                                 .Filter.poor_SNR = true;
                         }
                         else
                         {
                             if (groupName == StringTable.aca(1626801240))
                             {
-                                WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                                WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                                     .Filter.excellent_Signal = true;
-                                WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                                WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                                     .Filter.good_Signal = true;
-                                WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                                WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                                     .Filter.weak_Signal = true;
-                                WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                                WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                                     .Filter.poor_Signal = true;
                             }
                             else
                             {
                                 if (groupName == StringTable.aca(1626801340))
                                 {
-                                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                                         .Filter.excellent_ChannelUtilization = true;
-                                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                                         .Filter.good_ChannelUtilization = true;
-                                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                                         .Filter.weak_ChannelUtilization = true;
-                                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]
+                                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]
                                         .Filter.poor_ChannelUtilization = true;
                                 }
                             }

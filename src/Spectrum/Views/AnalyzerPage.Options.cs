@@ -199,10 +199,10 @@ namespace Spectrum.Views
 
                 ColumnItems = new ObservableCollection<GridColumnModel>();
 
-                DetailComboB.SelectedIndex = WinFiApp.IsSupportedCommand("PCap") ? WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.FrozenColumns : 0;
-                DetailComboC.SelectedIndex = WinFiApp.IsSupportedCommand("Wlan") ? WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableTimeout : 0;
-                DetailComboD.SelectedIndex = WinFiApp.IsSupportedCommand("Wlan") ? WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter : 0;
-                SettingsComboF.SelectedIndex = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort;
+                DetailComboB.SelectedIndex = WinFiApp.IsSupportedCommand("PCap") ? WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.FrozenColumns : 0;
+                DetailComboC.SelectedIndex = WinFiApp.IsSupportedCommand("Wlan") ? WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableTimeout : 0;
+                DetailComboD.SelectedIndex = WinFiApp.IsSupportedCommand("Wlan") ? WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter : 0;
+                SettingsComboF.SelectedIndex = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort;
 
                 if (WinFiApp.GetSettingsHost().GetSettings().HiddenSsidsText == null) { WinFiApp.GetSettingsHost().GetSettings().HiddenSsidsText = "<SSID_Hidden>"; }
                 SettingsTextB.Text = (WinFiApp.GetSettingsHost().GetSettings().HiddenSsidsText == null ? string.Empty : WinFiApp.GetSettingsHost().GetSettings().HiddenSsidsText);
@@ -211,11 +211,11 @@ namespace Spectrum.Views
                 SettingsTextA.Text = WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping;
                 SaveRegExMacGrouping();
 
-                SettingsCheck.IsChecked = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ShowHeaderToolTips;
+                SettingsCheck.IsChecked = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ShowHeaderToolTips;
 
                 DetailComboE.SelectedIndex = WinFiApp.GetSettingsHost().GetSettings().Scan.ScanInterval;
 
-                foreach (WinFi.helper.WinFiDataGridColumn column in WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns)
+                foreach (WinFi.helper.WinFiDataGridColumn column in WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns)
                 {
                     if (column.ID != "Enabled")
                     {
@@ -237,7 +237,7 @@ namespace Spectrum.Views
 
                 NetworkListView.ItemsSource = ColumnItems;
 
-                if (WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort == 0)
+                if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort == 0)
                 {
                     System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).SortDescriptions.Add(new SortDescription() { PropertyName = "DisplayIndex" });
                 }
@@ -274,7 +274,7 @@ namespace Spectrum.Views
 
                             if (col != null)
                             {
-                                WinFi.helper.WinFiDataGridColumn dgcol = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.Where(p => p.ID == cbm.ID).FirstOrDefault();
+                                WinFi.helper.WinFiDataGridColumn dgcol = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.Where(p => p.ID == cbm.ID).FirstOrDefault();
 
                                 cbm.Value = cb.IsChecked;
 
@@ -305,18 +305,18 @@ namespace Spectrum.Views
 
                     if (cb.Name == "DetailComboB")
                     {
-                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.FrozenColumns = cb.SelectedIndex;
+                        WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.FrozenColumns = cb.SelectedIndex;
                         UpdateFrozenColumns();
                     }
                     else if (cb.Name == "DetailComboC")
                     {
                         if (WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave) { WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableTimeout = cb.SelectedIndex; }
-                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableTimeout = cb.SelectedIndex;
+                        WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableTimeout = cb.SelectedIndex;
                     }
                     else if (cb.Name == "DetailComboD")
                     {
                         if (WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave) { WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter = cb.SelectedIndex; }
-                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter = cb.SelectedIndex;
+                        WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.UnreachableCounter = cb.SelectedIndex;
                     }
                 }
                 catch (Exception ex)
@@ -335,9 +335,9 @@ namespace Spectrum.Views
                     if (cb != null)
                     {
                         EventsEnabled = false;
-                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort = SettingsComboF.SelectedIndex;
+                        WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort = SettingsComboF.SelectedIndex;
                         System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).SortDescriptions.Clear();
-                        if (WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort == 0)
+                        if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ColumnSelectorSort == 0)
                         {
                             System.Windows.Data.CollectionViewSource.GetDefaultView(NetworkListView.ItemsSource).SortDescriptions.Add(new SortDescription() { PropertyName = "DisplayIndex" });
                         }
@@ -365,8 +365,8 @@ namespace Spectrum.Views
                     CheckBox cb = (CheckBox)sender;
                     if (cb != null)
                     {
-                        WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ShowHeaderToolTips = SettingsCheck.IsChecked.GetValueOrDefault() ? true : false;
-                        for (int i = 0; i < DataGrid.Columns.Count; i++) { DataGrid.Columns[i].ShowHeaderToolTip = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ShowHeaderToolTips; }
+                        WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ShowHeaderToolTips = SettingsCheck.IsChecked.GetValueOrDefault() ? true : false;
+                        for (int i = 0; i < DataGrid.Columns.Count; i++) { DataGrid.Columns[i].ShowHeaderToolTip = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.ShowHeaderToolTips; }
                     }
                 }
                 catch (Exception ex)
@@ -396,7 +396,7 @@ namespace Spectrum.Views
             {
                 try
                 {
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping = SettingsTextA.Text;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.RegExMacGrouping = SettingsTextA.Text;
 
                     SaveRegExMacGrouping();
                     if (DataGrid.GroupColumnDescriptions.Count > 0)

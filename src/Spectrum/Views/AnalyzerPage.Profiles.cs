@@ -39,9 +39,9 @@ namespace Spectrum.Views
                         FilterSettings.Items.Remove(selectedItem);
                     }
                     FilterTextBox.Text = string.Empty;
-                    WinFiApp.GetSettingsHost().jag().Profiles.RemoveAt(WinFiApp.GetSettingsHost().jag().CurrentProfile);
-                    WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles.RemoveAt(WinFiApp.GetSettingsHost().jag().CurrentProfile);
-                    WinFiApp.GetSettingsHost().jag().CurrentProfile = 0;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles.RemoveAt(WinFiApp.GetSettingsHost().GetViewProfiles().CurrentProfile);
+                    WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles.RemoveAt(WinFiApp.GetSettingsHost().GetViewProfiles().CurrentProfile);
+                    WinFiApp.GetSettingsHost().GetViewProfiles().CurrentProfile = 0;
                     WinFiApp.GetSettingsHost().GetSettings().Profiles.CurrentProfile = 0;
                     WinFiApp.SetDisplayMode(0);
                     EmptyPanel.Visibility = Visibility.Visible;
@@ -75,7 +75,7 @@ namespace Spectrum.Views
             {
                 SyncColumnWidths();
                 SaveSortAndGrouping();
-                WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]);
+                WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]);
                 EventsEnabled = false;
                 UpdateStatusBar();
                 EventsEnabled = true;
@@ -95,22 +95,22 @@ namespace Spectrum.Views
                 ViewProfile profile = new ViewProfile();
                 profile.Name = FilterTextBox.Text.Trim();
 
-                if (WinFiApp.GetSettingsHost().jag().NewMode == 0)
+                if (WinFiApp.GetSettingsHost().GetViewProfiles().NewMode == 0)
                 {
                     profile.Filter = SettingsDefaults.CreateFilterSettings();
                     profile.DataGrid = SettingsDefaults.CreateDataGridSettings(14);
                 }
-                else if (WinFiApp.GetSettingsHost().jag().NewMode == 1)
+                else if (WinFiApp.GetSettingsHost().GetViewProfiles().NewMode == 1)
                 {
-                    profile.Filter = WinFiApp.GetSettingsHost().CloneFilterSettings(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter);
-                    profile.DataGrid = WinFiApp.GetSettingsHost().CloneDataGrid(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid);
+                    profile.Filter = WinFiApp.GetSettingsHost().CloneFilterSettings(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter);
+                    profile.DataGrid = WinFiApp.GetSettingsHost().CloneDataGrid(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid);
                 }
 
-                WinFiApp.GetSettingsHost().jag().Profiles.Add(profile);
+                WinFiApp.GetSettingsHost().GetViewProfiles().Profiles.Add(profile);
                 WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles.Add(WinFiApp.GetSettingsHost().CloneProfile(profile));
-                WinFiApp.GetSettingsHost().jag().CurrentProfile = WinFiApp.GetSettingsHost().jag().Profiles.Count() - 1;
-                WinFiApp.GetSettingsHost().GetSettings().Profiles.CurrentProfile = WinFiApp.GetSettingsHost().jag().Profiles.Count() - 1;
-                WinFiApp.SetDisplayMode(WinFiApp.GetSettingsHost().jag().CurrentProfile);
+                WinFiApp.GetSettingsHost().GetViewProfiles().CurrentProfile = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles.Count() - 1;
+                WinFiApp.GetSettingsHost().GetSettings().Profiles.CurrentProfile = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles.Count() - 1;
+                WinFiApp.SetDisplayMode(WinFiApp.GetSettingsHost().GetViewProfiles().CurrentProfile);
 
                 EventsEnabled = false;
                 BuildProfileMenu();
@@ -161,7 +161,7 @@ namespace Spectrum.Views
         {
             try
             {
-                foreach (WinFiDataGridColumn column in WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns)
+                foreach (WinFiDataGridColumn column in WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns)
                 {
                     if (column.ID == ResourceStrings.Get(1626846819))
                     {
@@ -263,10 +263,10 @@ namespace Spectrum.Views
                             groupings.Add(((PropertyGroupDescription)groupDescription).PropertyName);
                         }
                     }
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Grouping = groupings;
-                    WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Sorting = sortings;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Grouping = groupings;
+                    WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Sorting = sortings;
 
-                    if (WinFiApp.GetSettingsHost().jag().AutoSave)
+                    if (WinFiApp.GetSettingsHost().GetViewProfiles().AutoSave)
                     {
                         WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.Grouping = groupings;
                         WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()].DataGrid.Sorting = sortings;
@@ -314,8 +314,8 @@ namespace Spectrum.Views
         {
             try
             {
-                WinFiApp.SetDisplayMode(WinFiApp.GetSettingsHost().jag().CurrentProfile);
-                statusBars.AnalyzerStatusBar.Profile_Name = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Name;
+                WinFiApp.SetDisplayMode(WinFiApp.GetSettingsHost().GetViewProfiles().CurrentProfile);
+                statusBars.AnalyzerStatusBar.Profile_Name = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Name;
             }
             catch (Exception ex)
             {
@@ -761,9 +761,9 @@ namespace Spectrum.Views
             {
                 int frozenCount = 0;
                 int visibleCount = 0;
-                foreach (WinFiDataGridColumn column in WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.OrderBy(item => item.DisplayIndex))
+                foreach (WinFiDataGridColumn column in WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns.OrderBy(item => item.DisplayIndex))
                 {
-                    if (visibleCount < WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].DataGrid.FrozenColumns)
+                    if (visibleCount < WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.FrozenColumns)
                     {
                         if (column != null)
                         {

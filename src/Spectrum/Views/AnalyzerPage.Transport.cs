@@ -468,19 +468,19 @@ namespace Spectrum.Views {
             try {
                 FilterSettings.Items.Clear();
                 int index = 0;
-                foreach (WinFi.helper.ViewProfile profile in WinFiApp.GetSettingsHost().jag().Profiles) {
+                foreach (WinFi.helper.ViewProfile profile in WinFiApp.GetSettingsHost().GetViewProfiles().Profiles) {
                     FilterSettings.Items.Add(new ProfileMenuItem(){Tag = index.ToString(), Name = profile.Name, HasFilter = HasFilterChanges(profile.Filter, true), Icon = new IconGeometry(){Width = 20d, Height = 20d, Data = ResourceStrings.aca(1626806387)}});
-                    if (WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Name == profile.Name) {
+                    if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Name == profile.Name) {
                         EmptyPanel.SelectedIndex = index;
                     }
                     index++;
                 }
                 bool hasSeparator = false;
-                if (!WinFiApp.GetSettingsHost().jag().AutoSave) {
+                if (!WinFiApp.GetSettingsHost().GetViewProfiles().AutoSave) {
                     FilterSettings.Items.Add(new ProfileMenuItem(){Tag = ResourceStrings.aca(1626805854), Name = ResourceStrings.aca(1626807957), HasFilter = true, HasSeperator = true, Icon = new IconGeometry(){Width = 20d, Height = 20d, Data = ResourceStrings.aca(1626808062)}});
                     hasSeparator = true;
                 }
-                if (WinFiApp.GetSettingsHost().jag().Profiles.Count > 1) {
+                if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles.Count > 1) {
                     FilterSettings.Items.Add(new ProfileMenuItem(){Tag = ResourceStrings.aca(1626806891), Name = ResourceStrings.aca(1626807410), HasFilter = true, HasSeperator = !hasSeparator, Icon = new IconGeometry(){Width = 20d, Height = 20d, Data = ResourceStrings.aca(1626807376)}});
                     hasSeparator = true;
                 }
@@ -494,7 +494,7 @@ namespace Spectrum.Views {
                 EventsEnabled = false;
                 int selectedIndex = -1;
                 foreach (ProfileMenuItem item in FilterSettings.Items) {
-                    if (WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Name == item.Name) {
+                    if (WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Name == item.Name) {
                         selectedIndex = FilterSettings.Items.IndexOf(item);
                         break;
                     }
@@ -510,14 +510,14 @@ namespace Spectrum.Views {
                 if (WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave) {
                     SyncColumnWidths();
                     SaveSortAndGrouping();
-                    WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()]);
+                    WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()]);
                 }
-                WinFiApp.GetSettingsHost().jag().CurrentProfile = profileIndex;
+                WinFiApp.GetSettingsHost().GetViewProfiles().CurrentProfile = profileIndex;
                 WinFiApp.GetSettingsHost().GetSettings().Profiles.CurrentProfile = profileIndex;
                 UpdateStatusBar();
                 EventsEnabled = false;
                 UpdateStatusBar();
-                WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()]);
+                WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()] = WinFiApp.GetSettingsHost().CloneProfile(WinFiApp.GetSettingsHost().GetSettings().Profiles.Profiles[WinFiApp.GetDisplayMode()]);
                 RefreshView();
                 UpdateBandSelection();
                 EventsEnabled = true;

@@ -92,12 +92,12 @@ namespace Spectrum.Views
 		{
 			try
 			{
-				this.ExcellentStartBox.SelectedIndex = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[i].Excellent_Start;
-				this.GoodStartBox.SelectedIndex = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[i].Good_Start;
-				this.GoodEndBox.SelectedIndex = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[i].Good_End;
-				this.ChannelComboA.SelectedIndex = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[i].Weak_Start;
-				this.ChannelComboB.SelectedIndex = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[i].Weak_End;
-				this.PoorStartBox.SelectedIndex = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[i].Poor_Start;
+				this.ExcellentStartBox.SelectedIndex = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[i].Excellent_Start;
+				this.GoodStartBox.SelectedIndex = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[i].Good_Start;
+				this.GoodEndBox.SelectedIndex = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[i].Good_End;
+				this.ChannelComboA.SelectedIndex = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[i].Weak_Start;
+				this.ChannelComboB.SelectedIndex = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[i].Weak_End;
+				this.PoorStartBox.SelectedIndex = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[i].Poor_Start;
 			}
 			catch (Exception ex)
 			{
@@ -123,26 +123,26 @@ namespace Spectrum.Views
 		{
 			try
 			{
-				this.Band24Check.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks);
-				this.Band5Check.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks);
-				this.Band6Check.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks);
-				this.BandOtherCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks);
-				this.ExcellentRssiCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_RSSI);
-				this.GoodRssiCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.good_RSSI);
-				this.HiddenCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_RSSI);
-				this.PoorRssiCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_RSSI);
-				this.ExcellentRssiCheck2.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_SNR);
-				this.GoodRssiCheck2.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.good_SNR);
-				this.WeakRssiCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_SNR);
-				this.PoorRssiCheck2.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_SNR);
-				this.ExcellentSignalCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_Signal);
-				this.GoodSignalCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.good_Signal);
-				this.WeakSignalCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_Signal);
-				this.PoorSignalCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_Signal);
-				this.ExcellentChannelUtilizationCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_ChannelUtilization);
-				this.GoodChannelUtilizationCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.good_ChannelUtilization);
-				this.WeakChannelUtilizationCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_ChannelUtilization);
-				this.PoorChannelUtilizationCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_ChannelUtilization);
+				this.Band24Check.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks);
+				this.Band5Check.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks);
+				this.Band6Check.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks);
+				this.BandOtherCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks);
+				this.ExcellentRssiCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_RSSI);
+				this.GoodRssiCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_RSSI);
+				this.HiddenCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_RSSI);
+				this.PoorRssiCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_RSSI);
+				this.ExcellentRssiCheck2.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_SNR);
+				this.GoodRssiCheck2.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_SNR);
+				this.WeakRssiCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_SNR);
+				this.PoorRssiCheck2.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_SNR);
+				this.ExcellentSignalCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_Signal);
+				this.GoodSignalCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_Signal);
+				this.WeakSignalCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_Signal);
+				this.PoorSignalCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_Signal);
+				this.ExcellentChannelUtilizationCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_ChannelUtilization);
+				this.GoodChannelUtilizationCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_ChannelUtilization);
+				this.WeakChannelUtilizationCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_ChannelUtilization);
+				this.PoorChannelUtilizationCheck.IsChecked = new bool?(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_ChannelUtilization);
 			}
 			catch (Exception ex)
 			{
@@ -243,7 +243,7 @@ namespace Spectrum.Views
 		{
 			try
 			{
-				this.ExpanderProfiles.AllowDrop = !(WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks && WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks && WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks && WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks);
+				this.ExpanderProfiles.AllowDrop = !(WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks && WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks && WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks && WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks);
 				this.ExpanderNetworks.AllowDrop = (AnalyzerPage.SsidFilter != string.Empty);
 				this.ExpanderListA.AllowDrop = (AnalyzerPage.VendorFilter != string.Empty);
 				this.ExpanderListB.AllowDrop = (AnalyzerPage.Ieee80211Filter != string.Empty);
@@ -268,10 +268,10 @@ namespace Spectrum.Views
 				try
 				{
 					AnalyzerPage.EventsEnabled = false;
-					WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks = true;
-					WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks = true;
-					WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks = true;
-					WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks = true;
+					WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks = true;
+					WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks = true;
+					WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks = true;
+					WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks = true;
 					AnalyzerPage.SsidFilter = string.Empty;
 					AnalyzerPage.VendorFilter = string.Empty;
 					AnalyzerPage.Ieee80211Filter = string.Empty;
@@ -316,10 +316,10 @@ namespace Spectrum.Views
 					bool flag2 = s == "gds";
 					if (flag2)
 					{
-						WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks = true;
-						WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks = true;
-						WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks = true;
-						WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks = true;
+						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks = true;
 						this.LoadNetworkFilterChecks();
 					}
 					else
@@ -417,42 +417,42 @@ namespace Spectrum.Views
 						bool flag3 = comboBox.Name == "gcl";
 						if (flag3)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Excellent_Start = comboBox.SelectedIndex;
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Excellent_Start = comboBox.SelectedIndex;
 						}
 						else
 						{
 							bool flag4 = comboBox.Name == "gco";
 							if (flag4)
 							{
-								WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Good_Start = comboBox.SelectedIndex;
+								WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Good_Start = comboBox.SelectedIndex;
 							}
 							else
 							{
 								bool flag5 = comboBox.Name == "gcp";
 								if (flag5)
 								{
-									WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Good_End = comboBox.SelectedIndex;
+									WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Good_End = comboBox.SelectedIndex;
 								}
 								else
 								{
 									bool flag6 = comboBox.Name == "gcs";
 									if (flag6)
 									{
-										WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Weak_Start = comboBox.SelectedIndex;
+										WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Weak_Start = comboBox.SelectedIndex;
 									}
 									else
 									{
 										bool flag7 = comboBox.Name == "gct";
 										if (flag7)
 										{
-											WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Weak_End = comboBox.SelectedIndex;
+											WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Weak_End = comboBox.SelectedIndex;
 										}
 										else
 										{
 											bool flag8 = comboBox.Name == "gcw";
 											if (flag8)
 											{
-												WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Poor_Start = comboBox.SelectedIndex;
+												WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Poor_Start = comboBox.SelectedIndex;
 											}
 										}
 									}
@@ -482,102 +482,102 @@ namespace Spectrum.Views
 						bool flag3 = checkBox.Name == "gdt";
 						if (flag3)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks = (checkBox.IsChecked ?? false);
 						}
 						bool flag4 = checkBox.Name == "gdu";
 						if (flag4)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks = (checkBox.IsChecked ?? false);
 						}
 						bool flag5 = checkBox.Name == "gdv";
 						if (flag5)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks = (checkBox.IsChecked ?? false);
 						}
 						bool flag6 = checkBox.Name == "gdw";
 						if (flag6)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks = (checkBox.IsChecked ?? false);
 						}
 						bool flag7 = checkBox.Name == "gcy";
 						if (flag7)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_RSSI = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_RSSI = (checkBox.IsChecked ?? false);
 						}
 						bool flag8 = checkBox.Name == "gcz";
 						if (flag8)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.good_RSSI = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_RSSI = (checkBox.IsChecked ?? false);
 						}
 						bool flag9 = checkBox.Name == "gda";
 						if (flag9)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_RSSI = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_RSSI = (checkBox.IsChecked ?? false);
 						}
 						bool flag10 = checkBox.Name == "gdb";
 						if (flag10)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_RSSI = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_RSSI = (checkBox.IsChecked ?? false);
 						}
 						bool flag11 = checkBox.Name == "gdd";
 						if (flag11)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_SNR = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_SNR = (checkBox.IsChecked ?? false);
 						}
 						bool flag12 = checkBox.Name == "gde";
 						if (flag12)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.good_SNR = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_SNR = (checkBox.IsChecked ?? false);
 						}
 						bool flag13 = checkBox.Name == "gdf";
 						if (flag13)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_SNR = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_SNR = (checkBox.IsChecked ?? false);
 						}
 						bool flag14 = checkBox.Name == "gdg";
 						if (flag14)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_SNR = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_SNR = (checkBox.IsChecked ?? false);
 						}
 						bool flag15 = checkBox.Name == "gdi";
 						if (flag15)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_Signal = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_Signal = (checkBox.IsChecked ?? false);
 						}
 						bool flag16 = checkBox.Name == "gdj";
 						if (flag16)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.good_Signal = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_Signal = (checkBox.IsChecked ?? false);
 						}
 						bool flag17 = checkBox.Name == "gdk";
 						if (flag17)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_Signal = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_Signal = (checkBox.IsChecked ?? false);
 						}
 						bool flag18 = checkBox.Name == "gdl";
 						if (flag18)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_Signal = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_Signal = (checkBox.IsChecked ?? false);
 						}
 						bool flag19 = checkBox.Name == "gdn";
 						if (flag19)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_ChannelUtilization = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_ChannelUtilization = (checkBox.IsChecked ?? false);
 						}
 						bool flag20 = checkBox.Name == "gdo";
 						if (flag20)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.good_ChannelUtilization = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_ChannelUtilization = (checkBox.IsChecked ?? false);
 						}
 						bool flag21 = checkBox.Name == "gdp";
 						if (flag21)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_ChannelUtilization = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_ChannelUtilization = (checkBox.IsChecked ?? false);
 						}
 						bool flag22 = checkBox.Name == "gdq";
 						if (flag22)
 						{
-							WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_ChannelUtilization = (checkBox.IsChecked ?? false);
+							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_ChannelUtilization = (checkBox.IsChecked ?? false);
 						}
 						this.UpdateExpanderDrop();
 						this.ApplyFilter(false);

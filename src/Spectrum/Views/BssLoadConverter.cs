@@ -81,12 +81,12 @@ namespace Spectrum.Views
                 if (param == "Wi-Fi Score")
                     value = 100d - value;
 
-                double ExcellentMin = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[ind].Excellent_Start;
-                double GoodMin = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[ind].Good_Start;
-                double GoodMax = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[ind].Good_End;
-                double WeakStart = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[ind].Weak_Start;
-                double WeakEnd = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[ind].Weak_End;
-                double PoorStart = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[ind].Poor_Start;
+                double ExcellentMin = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[ind].Excellent_Start;
+                double GoodMin = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[ind].Good_Start;
+                double GoodMax = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[ind].Good_End;
+                double WeakStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[ind].Weak_Start;
+                double WeakEnd = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[ind].Weak_End;
+                double PoorStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[ind].Poor_Start;
 
                 if (param == "Wi-Fi Score")
                 {

@@ -66,12 +66,12 @@ namespace Spectrum.Views
             }
 
 
-            var excellentStart=WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[prfId].Excellent_Start;
-            var goodStart= WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[prfId].Good_Start;
-            var goodEnd=WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[prfId].Good_End;
-            var weakStart= WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[prfId].Weak_Start;
-            var weakEnd= WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[prfId].Weak_End;
-            var poorStart = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[prfId].Poor_Start;
+            var excellentStart=WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[prfId].Excellent_Start;
+            var goodStart= WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[prfId].Good_Start;
+            var goodEnd=WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[prfId].Good_End;
+            var weakStart= WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[prfId].Weak_Start;
+            var weakEnd= WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[prfId].Weak_End;
+            var poorStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[prfId].Poor_Start;
 
 
             if(field == ResourceStrings.aca(1626850057/*Signal*/))

@@ -58,12 +58,12 @@ public sealed class LinkQualityConverter : IValueConverter
 			{
 				quality = 100.0 - quality;
 			}
-			double excellent_Start = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Excellent_Start;
-			double good_Start = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_Start;
-			double good_End = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_End;
-			double weak_Start = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_Start;
-			double weak_End = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_End;
-			double poor_Start = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Poor_Start;
+			double excellent_Start = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Excellent_Start;
+			double good_Start = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_Start;
+			double good_End = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Good_End;
+			double weak_Start = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_Start;
+			double weak_End = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Weak_End;
+			double poor_Start = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[index].Poor_Start;
 			if (kind == "Liil1iIiI1l1")
 			{
 				return ((!(quality > poor_Start)) ? ((quality > weak_Start && quality <= weak_End) ? StringTable.Get(1626813799) : ((!(quality > good_Start) || !(quality <= good_End)) ? StringTable.Get(1626813773) : StringTable.Get(1626813808))) : StringTable.Get(1626813802));

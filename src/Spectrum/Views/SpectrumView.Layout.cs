@@ -28,7 +28,7 @@ namespace Spectrum.Views {
                     if (lastRevision != GeometryRevision) {
                         ClearOnRefresh = true;
                     }
-                    if (cachedBand24 != WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 || cachedBand5 != WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 || cachedBand6 != WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 || cachedCaptionType != WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType || cachedTheme != WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme) {
+                    if (cachedBand24 != WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 || cachedBand5 != WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 || cachedBand6 != WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 || cachedCaptionType != WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType || cachedTheme != WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme) {
                         ClearOnRefresh = true;
                     }
                     if (cachedFrameType != MetricIndex) {
@@ -368,9 +368,9 @@ namespace Spectrum.Views {
                         cachedUnii6 = hasUnii6Networks;
                         cachedUnii7 = hasUnii7Networks;
                         cachedUnii8 = hasUnii8Networks;
-                        cachedBand24 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24;
-                        cachedBand5 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5;
-                        cachedBand6 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6;
+                        cachedBand24 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24;
+                        cachedBand5 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5;
+                        cachedBand6 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6;
                         cachedCaptionType = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType;
                         cachedTheme = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme;
                         lastSize = new CanvasSize() {

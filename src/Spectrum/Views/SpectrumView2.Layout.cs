@@ -61,9 +61,9 @@ namespace Spectrum.Views
                         LevelSteps = 11;
                     }
 
-                    if (PreviousFilter24 == WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 &&
-                        PreviousFilter5 == WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 &&
-                        PreviousFilter6 == WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 &&
+                    if (PreviousFilter24 == WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24 &&
+                        PreviousFilter5 == WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5 &&
+                        PreviousFilter6 == WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6 &&
                         PreviousCaptionType == WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType &&
                         PreviousCaptionCoChannels == WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_CoChannels &&
                         PreviousCaptionOverlapping == WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_OverlappingChannels &&
@@ -77,9 +77,9 @@ namespace Spectrum.Views
                     if (PreviousSignalType != WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType)
                     { PlotCanvas.Height = 1; }
 
-                    ShowBand24 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24;
-                    ShowBand5 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5;
-                    ShowBand6 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6;
+                    ShowBand24 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24;
+                    ShowBand5 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5;
+                    ShowBand6 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6;
                     ShowBand5A = ShowBand5;
                     ShowBand5B = ShowBand5;
                     ShowBand5C = ShowBand5;
@@ -408,9 +408,9 @@ namespace Spectrum.Views
                     PreviousShowBand24 = ShowBand24; PreviousShowBand5 = ShowBand5; PreviousShowBand6 = ShowBand6;
                     PreviousShowBand5A = ShowBand5A; PreviousShowBand5B = ShowBand5B; PreviousShowBand5C = ShowBand5C; PreviousShowBand5D = ShowBand5D;
                     PreviousShowBand6A = ShowBand6A; PreviousShowBand6B = ShowBand6B; PreviousShowBand6C = ShowBand6C; PreviousShowBand6D = ShowBand6D;
-                    PreviousFilter24 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24;
-                    PreviousFilter5 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5;
-                    PreviousFilter6 = WinFiApp.GetSettingsHost().jag().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6;
+                    PreviousFilter24 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_24;
+                    PreviousFilter5 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_5;
+                    PreviousFilter6 = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.band_6;
                     PreviousCaptionType = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.CaptionType;
                     PreviousCaptionCoChannels = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_CoChannels;
                     PreviousCaptionOverlapping = WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.Caption_OverlappingChannels;
