@@ -455,31 +455,31 @@ namespace Spectrum.Views
             {
               if (network.SecondaryChannel > network.CenterChannel)
               {
-                start = graph.Channels[network.CenterChannel].eym();
-                end = graph.Channels[network.CenterChannel].eym() + 20;
+                start = graph.Channels[network.CenterChannel].GetFrequency();
+                end = graph.Channels[network.CenterChannel].GetFrequency() + 20;
               }
               else
               {
-                start = graph.Channels[network.CenterChannel].eym() - 20;
-                end = graph.Channels[network.CenterChannel].eym();
+                start = graph.Channels[network.CenterChannel].GetFrequency() - 20;
+                end = graph.Channels[network.CenterChannel].GetFrequency();
               }
             }
             else
             {
-              start = graph.Channels[network.CenterChannel].eym();
-              end = graph.Channels[network.CenterChannel].eym();
+              start = graph.Channels[network.CenterChannel].GetFrequency();
+              end = graph.Channels[network.CenterChannel].GetFrequency();
             }
           }
           else
           {
-            start = graph.Channels[network.CenterChannel].eym();
-            end = graph.Channels[network.CenterChannel].eym();
+            start = graph.Channels[network.CenterChannel].GetFrequency();
+            end = graph.Channels[network.CenterChannel].GetFrequency();
           }
         }
         else
         {
-          start = graph.Channels[network.CenterChannel].eym();
-          end = graph.Channels[network.CenterChannel].eym();
+          start = graph.Channels[network.CenterChannel].GetFrequency();
+          end = graph.Channels[network.CenterChannel].GetFrequency();
         }
       }
       catch

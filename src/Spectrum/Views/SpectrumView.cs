@@ -23,12 +23,12 @@ namespace Spectrum.Views
 			void AddChannel(int channel, int frequency, params int[][] spans)
 			{
 				ChannelInfo info = new ChannelInfo();
-				info.eym(true);
-				info.eym(frequency);
+				info.SetVisible(true);
+				info.SetFrequency(frequency);
 				info.Width = new Dictionary<int, Dimensions>();
 				Dimensions primary = new Dimensions();
-				primary.Horizontal(info.eym());
-				primary.Vertical(info.eym());
+				primary.Horizontal(info.GetFrequency());
+				primary.Vertical(info.GetFrequency());
 				info.Width.Add(1, primary);
 				for (int i = 0; i < spans.Length; i++)
 				{

@@ -185,7 +185,7 @@ namespace Spectrum.Views
 
                 foreach (var kvp in graph_setup.Channels)
                 {
-                    if (kvp.Value.jhl())
+                    if (kvp.Value.Is_In_View())
                     {
                         if (!is_Two_Four ||
                             (is_Two_Four &&
@@ -197,7 +197,7 @@ namespace Spectrum.Views
                             kvp.Key == 11 ||
                             kvp.Key == 13)))
                         {
-                            double X_1 = graph_setup.left + ((kvp.Value.eym() - graph_setup.Frequency_Start) * XStep);
+                            double X_1 = graph_setup.left + ((kvp.Value.GetFrequency() - graph_setup.Frequency_Start) * XStep);
 
                             ChannelLabels.List.Add(new OverlayLabel()
                             {

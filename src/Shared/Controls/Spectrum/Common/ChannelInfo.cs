@@ -40,21 +40,13 @@ public sealed class ChannelInfo
         _InView = value;
     }
 
-    public int eym() => GetFrequency();
-
     public int Frequency() => GetFrequency();
 
     public int GetCenterFrequency() => GetFrequency();
 
-    public void eym(int value) => SetFrequency(value);
-
     public void Frequency(int value) => SetFrequency(value);
 
     public void SetCenterFrequency(int value) => SetFrequency(value);
-
-    public bool jhl() => Is_In_View();
-
-    public void eym(bool value) => SetVisible(value);
 
     public void Primary(bool value) => SetVisible(value);
 
