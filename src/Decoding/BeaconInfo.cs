@@ -766,13 +766,13 @@ public sealed partial class BeaconInfo
 						GuardInterval = GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijs() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
 					}
 
-					GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set.bvg = ChannelRates.GetChannelRates(GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set.bvh(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijr(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijs(), Width);
+					GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set.McsRates = ChannelRates.GetChannelRates(GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set.RxMcsBitmask(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijr(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijs(), Width);
 
 					if (GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set != null)
 					{
-						if (GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set.bvg != null)
+						if (GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set.McsRates != null)
 						{
-							GetMcsRates().AddRange(GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set.bvg.Where(FilterCache.HtMcsFilter ?? (FilterCache.HtMcsFilter = new Func<double, bool>(FilterCache.Instance.AcceptHtRate))));
+							GetMcsRates().AddRange(GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set.McsRates.Where(FilterCache.HtMcsFilter ?? (FilterCache.HtMcsFilter = new Func<double, bool>(FilterCache.Instance.AcceptHtRate))));
 						}
 					}
 

@@ -458,21 +458,21 @@ public static partial class ElementTreeBuilder
             switch (offset)
             {
                 case 0:
-                    return FormatBitSlice(i => capability.bvh()[i], offset, 8, 1, StringTable.aca(1626743235));
+                    return FormatBitSlice(i => capability.RxMcsBitmask()[i], offset, 8, 1, StringTable.aca(1626743235));
                 case 8:
-                    return FormatBitSlice(i => capability.bvh()[i], offset, 8, 1, StringTable.aca(1626742829));
+                    return FormatBitSlice(i => capability.RxMcsBitmask()[i], offset, 8, 1, StringTable.aca(1626742829));
                 case 16:
-                    return FormatBitSlice(i => capability.bvh()[i], offset, 8, 1, StringTable.aca(1626742838));
+                    return FormatBitSlice(i => capability.RxMcsBitmask()[i], offset, 8, 1, StringTable.aca(1626742838));
                 case 24:
-                    return FormatBitSlice(i => capability.bvh()[i], offset, 8, 1, StringTable.aca(1626742802));
+                    return FormatBitSlice(i => capability.RxMcsBitmask()[i], offset, 8, 1, StringTable.aca(1626742802));
                 case 32:
-                    return FormatBitSlice(i => capability.bvh()[i], offset, 1, 1, StringTable.aca(1626742910));
+                    return FormatBitSlice(i => capability.RxMcsBitmask()[i], offset, 1, 1, StringTable.aca(1626742910));
                 case 33:
-                    return FormatBitSlice(i => capability.bvh()[i], offset, 6, 1, StringTable.aca(1626742854));
+                    return FormatBitSlice(i => capability.RxMcsBitmask()[i], offset, 6, 1, StringTable.aca(1626742854));
                 case 39:
-                    return FormatBitSlice(i => capability.bvh()[i], offset, 14, 2, StringTable.aca(1626742946));
+                    return FormatBitSlice(i => capability.RxMcsBitmask()[i], offset, 14, 2, StringTable.aca(1626742946));
                 case 53:
-                    return FormatBitSlice(i => capability.bvh()[i], offset, 24, 3, StringTable.aca(1626742926));
+                    return FormatBitSlice(i => capability.RxMcsBitmask()[i], offset, 24, 3, StringTable.aca(1626742926));
                 case 79:
                     return FormatBitSlice(i => capability.Bits[i], offset, 10, 2, RegionLabel);
                 case 95:

@@ -26,9 +26,9 @@ public static partial class WifiRates
 				if (flag)
 				{
 					this.streams = new int?(0);
-					for (int i = 0; i < this.bvh().Length; i++)
+					for (int i = 0; i < this.RxMcsBitmask().Length; i++)
 					{
-						bool flag2 = !this.bvh()[i];
+						bool flag2 = !this.RxMcsBitmask()[i];
 						if (!flag2)
 						{
 							bool flag3 = i >= 0 && i < 8;
@@ -94,9 +94,9 @@ public static partial class WifiRates
 		public List<double> valueList;
 
 		/// <summary>The Rx MCS bitmask (bits 0-76).</summary>
-		public BitArray bvh() => cachedBits ?? (cachedBits = WlanHelpers.SliceBits(Bits, 0, 76));
+		public BitArray RxMcsBitmask() => cachedBits ?? (cachedBits = WlanHelpers.SliceBits(Bits, 0, 76));
 
-		public List<double> bvg
+		public List<double> McsRates
 		{
 			get => valueList;
 			set => valueList = value;

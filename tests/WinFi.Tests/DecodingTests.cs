@@ -87,11 +87,11 @@ public class DecodingTests
         Assert.Equal(HtOperationTypes.ProtectionType.NonHtMixed, operation.jor());
         Assert.Equal(2, settings.ieee80211_ht_capabilities.ieee80211_ht_mcs_set.Streams);
 
-        List<double> rates = ChannelRates.GetChannelRates(settings.ieee80211_ht_capabilities.ieee80211_ht_mcs_set.bvh(), true, true, 2);
+        List<double> rates = ChannelRates.GetChannelRates(settings.ieee80211_ht_capabilities.ieee80211_ht_mcs_set.RxMcsBitmask(), true, true, 2);
         Assert.Equal(16, rates.Count);
         Assert.Equal(new[] { 15.0, 30.0, 45.0, 60.0, 90.0, 120.0, 135.0, 150.0 }, rates.Take(8));
         Assert.Equal(300.0, rates.Max());
-        Assert.Equal(7.2, ChannelRates.GetChannelRates(settings.ieee80211_ht_capabilities.ieee80211_ht_mcs_set.bvh(), true, true, 1).Min());
+        Assert.Equal(7.2, ChannelRates.GetChannelRates(settings.ieee80211_ht_capabilities.ieee80211_ht_mcs_set.RxMcsBitmask(), true, true, 1).Min());
     }
 
     [Fact]
