@@ -97,25 +97,25 @@ public static partial class ElementTreeBuilder
                 case 4:
                     return string.Format(StringTable.aca(1626751815), BitFourLabel, FlagTable116[my_bit[my_index]]);
                 case 5:
-                    return string.Format(StringTable.aca(1626751815), BitFiveLabel, LookupTables.dco[my_bit[my_index]]);
+                    return string.Format(StringTable.aca(1626751815), BitFiveLabel, LookupTables.AllowedStates[my_bit[my_index]]);
                 case 6:
-                    return string.Format(StringTable.aca(1626751815), ApsdLabel, LookupTables.dco[my_bit[my_index]]);
+                    return string.Format(StringTable.aca(1626751815), ApsdLabel, LookupTables.AllowedStates[my_bit[my_index]]);
                 case 7:
-                    return string.Format(StringTable.aca(1626751815), DsssOfdmLabel, LookupTables.dcx[my_bit[my_index]]);
+                    return string.Format(StringTable.aca(1626751815), DsssOfdmLabel, LookupTables.InUseStates[my_bit[my_index]]);
                 case 8:
-                    return string.Format(StringTable.aca(1626751815), BitEightLabel, LookupTables.dcl[my_bit[my_index]]);
+                    return string.Format(StringTable.aca(1626751815), BitEightLabel, LookupTables.ImplementedStates[my_bit[my_index]]);
                 case 10:
-                    return string.Format(StringTable.aca(1626751815), ImmediateBlockAckLabel, LookupTables.dcx[my_bit[my_index]]);
+                    return string.Format(StringTable.aca(1626751815), ImmediateBlockAckLabel, LookupTables.InUseStates[my_bit[my_index]]);
                 case 11:
-                    return string.Format(StringTable.aca(1626751815), BitElevenLabel, LookupTables.dcl[my_bit[my_index]]);
+                    return string.Format(StringTable.aca(1626751815), BitElevenLabel, LookupTables.ImplementedStates[my_bit[my_index]]);
                 case 12:
-                    return string.Format(StringTable.aca(1626751815), RadioMeasurementLabel, LookupTables.dcl[my_bit[my_index]]);
+                    return string.Format(StringTable.aca(1626751815), RadioMeasurementLabel, LookupTables.ImplementedStates[my_bit[my_index]]);
                 case 13:
-                    return string.Format(StringTable.aca(1626751815), ShortSlotTimeLabel, LookupTables.dco[my_bit[my_index]]);
+                    return string.Format(StringTable.aca(1626751815), ShortSlotTimeLabel, LookupTables.AllowedStates[my_bit[my_index]]);
                 case 14:
-                    return string.Format(StringTable.aca(1626751815), HtInfoLabel, LookupTables.dcl[my_bit[my_index]]);
+                    return string.Format(StringTable.aca(1626751815), HtInfoLabel, LookupTables.ImplementedStates[my_bit[my_index]]);
                 case 15:
-                    return string.Format(StringTable.aca(1626751815), ExtendedCapabilitiesLabel, LookupTables.dcl[my_bit[my_index]]);
+                    return string.Format(StringTable.aca(1626751815), ExtendedCapabilitiesLabel, LookupTables.ImplementedStates[my_bit[my_index]]);
             }
         }
         catch (Exception ex)

@@ -20,8 +20,8 @@ public static partial class ElementTreeBuilder
          tv2_children.Add(CreateItem(BaseId2 + 11, StringTable.aca(1626758942), header.htk().ToString()));
          tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626755832), WlanHelpers.FormatYesNo(header.jnj()[3]), WlanHelpers.FormatYesNo(header.jnj()[2]), WlanHelpers.FormatYesNo(header.jnj()[1]), WlanHelpers.FormatYesNo(header.jnj()[0])), StringTable.aca(1626759023) + ByteTable006[WlanHelpers.BitsToFirstByte(header.jnj(), 0, 3)]));
          tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626755763), WlanHelpers.FormatYesNo(header.jnl()[3]), WlanHelpers.FormatYesNo(header.jnl()[2]), WlanHelpers.FormatYesNo(header.jnl()[1]), WlanHelpers.FormatYesNo(header.jnl()[0])), StringTable.aca(1626759025) + ByteTable007[WlanHelpers.BitsToFirstByte(header.jnl(), 0, 3)]));
-         tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(header.jnk())), StringTable.aca(1626759003) + LookupTables.dbf[header.jnk()]));
-         tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786674), WlanHelpers.FormatYesNo(header.jnm())), StringTable.aca(1626759072) + LookupTables.dbw[header.jnm()]));
+         tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(header.jnk())), StringTable.aca(1626759003) + LookupTables.AdmissionControlStates[header.jnk()]));
+         tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786674), WlanHelpers.FormatYesNo(header.jnm())), StringTable.aca(1626759072) + LookupTables.YesNoStates[header.jnm()]));
 
          node.Children = tv2_children;
          node.LengthVisibility = false;
@@ -46,21 +46,21 @@ public static partial class ElementTreeBuilder
             Details = String.Format(StringTable.aca(1626756781), WlanHelpers.ToHexString(header.hre), StringTable.aca(1626762507), CollectSetNames(IntTable010, header.hrc, 4, 18)),
             Children = new ObservableCollection<TreeNodeViewModel>()
          {
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626759069), WlanHelpers.FormatYesNo(header.hrc[4])), IntTable010[4]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[4]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626759155), WlanHelpers.FormatYesNo(header.hrc[5])), IntTable010[5]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[5]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758697), WlanHelpers.FormatYesNo(header.hrc[6])), IntTable010[6]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[6]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758671), WlanHelpers.FormatYesNo(header.hrc[7])), IntTable010[7]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[7]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758757), WlanHelpers.FormatYesNo(header.hrc[8])), IntTable010[8]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[8]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758747), WlanHelpers.FormatYesNo(header.hrc[9])), IntTable010[9]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[9]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758833), WlanHelpers.FormatYesNo(header.hrc[10])), IntTable010[10]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[10]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758807), WlanHelpers.FormatYesNo(header.hrc[11])), IntTable010[11]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[11]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758861), WlanHelpers.FormatYesNo(header.hrc[12])), IntTable010[12]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[12]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758435), WlanHelpers.FormatYesNo(header.hrc[13])), IntTable010[13]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[13]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758425), WlanHelpers.FormatYesNo(header.hrc[14])), IntTable010[14]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[14]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758527), WlanHelpers.FormatYesNo(header.hrc[15])), IntTable010[15]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[15]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758485), WlanHelpers.FormatYesNo(header.hrc[16])), IntTable010[16]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[16]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758539), WlanHelpers.FormatYesNo(header.hrc[17])), IntTable010[17]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[17]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758625), WlanHelpers.FormatYesNo(header.hrc[18])), IntTable010[18]+StringTable.aca(1626857088)+LookupTables.dbe[header.hrc[18]])
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626759069), WlanHelpers.FormatYesNo(header.hrc[4])), IntTable010[4]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[4]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626759155), WlanHelpers.FormatYesNo(header.hrc[5])), IntTable010[5]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[5]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758697), WlanHelpers.FormatYesNo(header.hrc[6])), IntTable010[6]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[6]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758671), WlanHelpers.FormatYesNo(header.hrc[7])), IntTable010[7]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[7]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758757), WlanHelpers.FormatYesNo(header.hrc[8])), IntTable010[8]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[8]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758747), WlanHelpers.FormatYesNo(header.hrc[9])), IntTable010[9]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[9]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758833), WlanHelpers.FormatYesNo(header.hrc[10])), IntTable010[10]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[10]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758807), WlanHelpers.FormatYesNo(header.hrc[11])), IntTable010[11]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[11]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758861), WlanHelpers.FormatYesNo(header.hrc[12])), IntTable010[12]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[12]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758435), WlanHelpers.FormatYesNo(header.hrc[13])), IntTable010[13]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[13]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758425), WlanHelpers.FormatYesNo(header.hrc[14])), IntTable010[14]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[14]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758527), WlanHelpers.FormatYesNo(header.hrc[15])), IntTable010[15]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[15]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758485), WlanHelpers.FormatYesNo(header.hrc[16])), IntTable010[16]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[16]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758539), WlanHelpers.FormatYesNo(header.hrc[17])), IntTable010[17]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[17]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758625), WlanHelpers.FormatYesNo(header.hrc[18])), IntTable010[18]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[18]])
          },
             LengthVisibility = false,
             IENumberVisibility = false
@@ -146,14 +146,14 @@ public static partial class ElementTreeBuilder
             Details = String.Format(StringTable.aca(1626756781), WlanHelpers.ToHexString(flags.hsw), StringTable.aca(1626762507), details),
             Children = new ObservableCollection<TreeNodeViewModel>()
             {
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(flags.hsv[0])), IntTable011[0]+StringTable.aca(1626857088)+LookupTables.dbe[flags.hsv[0]]),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(flags.hsv[0])), IntTable011[0]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[0]]),
                 CreateBitmaskItem(0, string.Format(StringTable.aca(1626786674), WlanHelpers.FormatYesNo(flags.hsv[1])), IntTable011[1]+StringTable.aca(1626857088)+(flags.hsv[1] ? StringTable.aca(1626758328) : StringTable.aca(1626758319))),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786628), WlanHelpers.FormatYesNo(flags.hsv[2])), IntTable011[2]+StringTable.aca(1626857088)+LookupTables.dbe[flags.hsv[2]]),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786646), WlanHelpers.FormatYesNo(flags.hsv[3])), IntTable011[3]+StringTable.aca(1626857088)+LookupTables.dbe[flags.hsv[3]]),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626755433), WlanHelpers.FormatYesNo(flags.hsv[4])), IntTable011[4]+StringTable.aca(1626857088)+LookupTables.dbe[flags.hsv[4]]),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626755451), WlanHelpers.FormatYesNo(flags.hsv[5])), IntTable011[5]+StringTable.aca(1626857088)+LookupTables.dbe[flags.hsv[5]]),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626755405), WlanHelpers.FormatYesNo(flags.hsv[6])), IntTable011[6]+StringTable.aca(1626857088)+LookupTables.dbe[flags.hsv[6]]),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626758324), WlanHelpers.FormatYesNo(flags.hsv[7])), IntTable011[7]+StringTable.aca(1626857088)+LookupTables.dbe[flags.hsv[7]])
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786628), WlanHelpers.FormatYesNo(flags.hsv[2])), IntTable011[2]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[2]]),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786646), WlanHelpers.FormatYesNo(flags.hsv[3])), IntTable011[3]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[3]]),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626755433), WlanHelpers.FormatYesNo(flags.hsv[4])), IntTable011[4]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[4]]),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626755451), WlanHelpers.FormatYesNo(flags.hsv[5])), IntTable011[5]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[5]]),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626755405), WlanHelpers.FormatYesNo(flags.hsv[6])), IntTable011[6]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[6]]),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626758324), WlanHelpers.FormatYesNo(flags.hsv[7])), IntTable011[7]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[7]])
             },
             LengthVisibility = false,
             IENumberVisibility = false
@@ -177,18 +177,18 @@ public static partial class ElementTreeBuilder
             Details = String.Format(StringTable.aca(1626756781), WlanHelpers.ToHexString(channel.hsd), StringTable.aca(1626762507), CollectSetNames(IntTable009, channel.hsc, 4, 15)),
             Children = new ObservableCollection<TreeNodeViewModel>()
             {
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626756038), WlanHelpers.FormatYesNo(channel.hsc[4])), IntTable009[4]+StringTable.aca(1626857088)+LookupTables.dbe[channel.hsc[4]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755618), WlanHelpers.FormatYesNo(channel.hsc[5])), IntTable009[5]+StringTable.aca(1626857088)+LookupTables.dbe[channel.hsc[5]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755598), WlanHelpers.FormatYesNo(channel.hsc[6])), IntTable009[6]+StringTable.aca(1626857088)+LookupTables.dbe[channel.hsc[6]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755690), WlanHelpers.FormatYesNo(channel.hsc[7])), IntTable009[7]+StringTable.aca(1626857088)+LookupTables.dbe[channel.hsc[7]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755702), WlanHelpers.FormatYesNo(channel.hsc[8])), IntTable009[8]+StringTable.aca(1626857088)+LookupTables.dbe[channel.hsc[8]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755469), WlanHelpers.FormatYesNo(channel.hsc[9])), IntTable009[9]+StringTable.aca(1626857088)+LookupTables.dbe[channel.hsc[9]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755561), WlanHelpers.FormatYesNo(channel.hsc[10])), IntTable009[10]+StringTable.aca(1626857088)+LookupTables.dbe[channel.hsc[10]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755573), WlanHelpers.FormatYesNo(channel.hsc[11])), IntTable009[11]+StringTable.aca(1626857088)+LookupTables.dbe[channel.hsc[11]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755537), WlanHelpers.FormatYesNo(channel.hsc[12])), IntTable009[12]+StringTable.aca(1626857088)+LookupTables.dbe[channel.hsc[12]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755133), WlanHelpers.FormatYesNo(channel.hsc[13])), IntTable009[13]+StringTable.aca(1626857088)+LookupTables.dbe[channel.hsc[13]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755097), WlanHelpers.FormatYesNo(channel.hsc[14])), IntTable009[14]+StringTable.aca(1626857088)+LookupTables.dbe[channel.hsc[14]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755173), WlanHelpers.FormatYesNo(channel.hsc[15])), IntTable009[15]+StringTable.aca(1626857088)+LookupTables.dbe[channel.hsc[15]])
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626756038), WlanHelpers.FormatYesNo(channel.hsc[4])), IntTable009[4]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[4]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755618), WlanHelpers.FormatYesNo(channel.hsc[5])), IntTable009[5]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[5]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755598), WlanHelpers.FormatYesNo(channel.hsc[6])), IntTable009[6]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[6]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755690), WlanHelpers.FormatYesNo(channel.hsc[7])), IntTable009[7]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[7]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755702), WlanHelpers.FormatYesNo(channel.hsc[8])), IntTable009[8]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[8]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755469), WlanHelpers.FormatYesNo(channel.hsc[9])), IntTable009[9]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[9]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755561), WlanHelpers.FormatYesNo(channel.hsc[10])), IntTable009[10]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[10]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755573), WlanHelpers.FormatYesNo(channel.hsc[11])), IntTable009[11]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[11]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755537), WlanHelpers.FormatYesNo(channel.hsc[12])), IntTable009[12]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[12]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755133), WlanHelpers.FormatYesNo(channel.hsc[13])), IntTable009[13]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[13]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755097), WlanHelpers.FormatYesNo(channel.hsc[14])), IntTable009[14]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[14]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755173), WlanHelpers.FormatYesNo(channel.hsc[15])), IntTable009[15]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[15]])
             },
             LengthVisibility = false,
             IENumberVisibility = false
@@ -218,7 +218,7 @@ public static partial class ElementTreeBuilder
             Details = details,
             Children = new ObservableCollection<TreeNodeViewModel>()
             {
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626758384), WlanHelpers.FormatYesNo(antenna.hpv[1])), StringTable.aca(1626758358)+LookupTables.dbe[antenna.hpv[1]])
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626758384), WlanHelpers.FormatYesNo(antenna.hpv[1])), StringTable.aca(1626758358)+LookupTables.YesNoLabels[antenna.hpv[1]])
             },
             LengthVisibility = false,
             IENumberVisibility = false

@@ -62,7 +62,7 @@ public static partial class ElementTreeBuilder
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[1]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[0])
 				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().itl())));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.dbf[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().jpv()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.AdmissionControlStates[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().jpv()])));
 				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().itm()])));
 				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().jpw())));
 				aciNode.Children = aciChildren;
@@ -105,7 +105,7 @@ public static partial class ElementTreeBuilder
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[1]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[0])
 				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().itl())));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.dbf[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().jpv()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.AdmissionControlStates[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().jpv()])));
 				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().itm()])));
 				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().jpw())));
 				aciNode.Children = aciChildren;
@@ -148,7 +148,7 @@ public static partial class ElementTreeBuilder
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[1]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[0])
 				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().itl())));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.dbf[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().jpv()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.AdmissionControlStates[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().jpv()])));
 				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().itm()])));
 				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().jpw())));
 				aciNode.Children = aciChildren;
@@ -191,7 +191,7 @@ public static partial class ElementTreeBuilder
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[1]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[0])
 				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().itl())));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.dbf[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().jpv()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.AdmissionControlStates[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().jpv()])));
 				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().itm()])));
 				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().jpw())));
 				aciNode.Children = aciChildren;

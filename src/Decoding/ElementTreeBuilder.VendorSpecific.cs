@@ -328,7 +328,7 @@ public static partial class ElementTreeBuilder
             node.Name = StringTable.aca(1626743479);
             node.Details = string.Format(StringTable.aca(1626743448), new object[]
             {
-                BandFieldLabel, LookupTables.dbi[bits[7]], StringTable.aca(1626762507),
+                BandFieldLabel, LookupTables.SupportedLabels[bits[7]], StringTable.aca(1626762507),
                 Text801, lowBits, StringTable.aca(1626762507),
                 ByteToLabel(element.ItsData[6])
             });
@@ -336,7 +336,7 @@ public static partial class ElementTreeBuilder
             ObservableCollection<TreeNodeViewModel> children = new ObservableCollection<TreeNodeViewModel>();
             children.Add(CreateBitmaskItem(0,
                 string.Format(StringTable.aca(1626758324), WlanHelpers.FormatYesNo(bits[7])),
-                string.Format(StringTable.aca(1626751815), BandFieldLabel, LookupTables.dbi[bits[7]])));
+                string.Format(StringTable.aca(1626751815), BandFieldLabel, LookupTables.SupportedLabels[bits[7]])));
             children.Add(CreateBitmaskItem(0,
                 string.Format(StringTable.aca(1626755832), new object[] { WlanHelpers.FormatYesNo(bits[3]), WlanHelpers.FormatYesNo(bits[2]), WlanHelpers.FormatYesNo(bits[1]), WlanHelpers.FormatYesNo(bits[0]) }),
                 string.Format(StringTable.aca(1626751815), Text801, lowBits)));
@@ -380,7 +380,7 @@ public static partial class ElementTreeBuilder
             record.Details = string.Format(StringTable.aca(1626743502), new object[]
             {
                 IntTable805[blockIndex], separator,
-                StringTable.aca(1626743066), LookupTables.dbf[bits[4]], separator,
+                StringTable.aca(1626743066), LookupTables.AdmissionControlStates[bits[4]], separator,
                 StringTable.aca(1626760576), aifsn.ToString(), separator,
                 StringTable.aca(1626743060), ecwMin.ToString(), ecwMax.ToString(), separator,
                 StringTable.aca(1626743161), cwMin.ToString(), cwMax.ToString(), separator,
@@ -400,7 +400,7 @@ public static partial class ElementTreeBuilder
                 string.Format(StringTable.aca(1626751815), StringTable.aca(1626760576), aifsn.ToString())));
             aciChildren.Add(CreateBitmaskItem(0,
                 string.Format(StringTable.aca(1626755433), WlanHelpers.FormatYesNo(bits[4])),
-                string.Format(StringTable.aca(1626751815), StringTable.aca(1626760604), LookupTables.dbf[bits[4]])));
+                string.Format(StringTable.aca(1626751815), StringTable.aca(1626760604), LookupTables.AdmissionControlStates[bits[4]])));
             byte aci = WlanHelpers.BitsToFirstByte(bits, 5, 2);
             aciChildren.Add(CreateBitmaskItem(0,
                 string.Format(StringTable.aca(1626743321), WlanHelpers.FormatYesNo(bits[6]), WlanHelpers.FormatYesNo(bits[5])),
@@ -476,13 +476,13 @@ public static partial class ElementTreeBuilder
                 case 79:
                     return FormatBitSlice(i => capability.Bits[i], offset, 10, 2, RegionLabel);
                 case 95:
-                    return string.Format(StringTable.aca(1626751815), CodeLabel, LookupTables.ddq[capability.Bits[offset]]);
+                    return string.Format(StringTable.aca(1626751815), CodeLabel, LookupTables.DefinedStates[capability.Bits[offset]]);
                 case 96:
                     return string.Format(StringTable.aca(1626751815), FlagLabel, BoolLabels[capability.Bits[offset]]);
                 case 97:
                     return FormatBitSlice(i => capability.Bits[i], offset, 2, 1, SiteLabel);
                 case 99:
-                    return string.Format(StringTable.aca(1626751815), ModeLabel, LookupTables.dce[capability.Bits[offset]]);
+                    return string.Format(StringTable.aca(1626751815), ModeLabel, LookupTables.SupportedStates[capability.Bits[offset]]);
             }
         }
         catch (Exception ex)

@@ -23,14 +23,14 @@ public static class LookupTables
     public static Dictionary<bool, string> SupportedNames = new Dictionary<bool, string> { { true, "Supported" }, { false, "Not supported" } };
     public static Dictionary<bool, string> SupportedText = new Dictionary<bool, string> { { true, "Supported" }, { false, "Not supported" } };
     public static Dictionary<bool, string> TxopPsNames = new Dictionary<bool, string> { { true, "Not allowed" }, { false, "Allowed" } };
-    public static Dictionary<bool, string> dbe = new Dictionary<bool, string> { { true, "Yes" }, { false, "No" } };
-    public static Dictionary<bool, string> dbf = new Dictionary<bool, string> { { true, "Admission control required" }, { false, "Admission control not required" } };
-    public static Dictionary<bool, string> dbi = new Dictionary<bool, string> { { true, "Supported" }, { false, "Not supported" } };
-    public static Dictionary<bool, string> dbw = new Dictionary<bool, string> { { true, "Yes" }, { false, "No" } };
-    public static Dictionary<bool, string> dbx = new Dictionary<bool, string> { { true, "Present" }, { false, "Not present" } };
-    public static Dictionary<bool, string> dce = new Dictionary<bool, string> { { true, "Supported" }, { false, "Not supported" } };
-    public static Dictionary<bool, string> dcl = new Dictionary<bool, string> { { true, "Implemented" }, { false, "Not implemented" } };
-    public static Dictionary<bool, string> dco = new Dictionary<bool, string> { { true, "Allowed" }, { false, "Not allowed" } };
-    public static Dictionary<bool, string> dcx = new Dictionary<bool, string> { { true, "In use" }, { false, "Not in use" } };
-    public static Dictionary<bool, string> ddq = new Dictionary<bool, string> { { true, "Defined" }, { false, "Not defined" } };
+    public static Dictionary<bool, string> YesNoLabels = new Dictionary<bool, string> { { true, "Yes" }, { false, "No" } };
+    public static Dictionary<bool, string> AdmissionControlStates = new Dictionary<bool, string> { { true, "Admission control required" }, { false, "Admission control not required" } };
+    public static Dictionary<bool, string> SupportedLabels = new Dictionary<bool, string> { { true, "Supported" }, { false, "Not supported" } };
+    public static Dictionary<bool, string> YesNoStates = new Dictionary<bool, string> { { true, "Yes" }, { false, "No" } };
+    public static Dictionary<bool, string> PresenceStates = new Dictionary<bool, string> { { true, "Present" }, { false, "Not present" } };
+    public static Dictionary<bool, string> SupportedStates = new Dictionary<bool, string> { { true, "Supported" }, { false, "Not supported" } };
+    public static Dictionary<bool, string> ImplementedStates = new Dictionary<bool, string> { { true, "Implemented" }, { false, "Not implemented" } };
+    public static Dictionary<bool, string> AllowedStates = new Dictionary<bool, string> { { true, "Allowed" }, { false, "Not allowed" } };
+    public static Dictionary<bool, string> InUseStates = new Dictionary<bool, string> { { true, "In use" }, { false, "Not in use" } };
+    public static Dictionary<bool, string> DefinedStates = new Dictionary<bool, string> { { true, "Defined" }, { false, "Not defined" } };
 }
