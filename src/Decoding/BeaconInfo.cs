@@ -836,27 +836,27 @@ public sealed partial class BeaconInfo
 					}
 					else if (Width == 3)
 					{
-						GuardInterval = GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.jqe() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
+						GuardInterval = GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.ShortGi80() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
 					}
 					else if (Width == 4)
 					{
-						GuardInterval = GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.ivp() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
+						GuardInterval = GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.ShortGi160() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
 					}
 					else if (Width == 5)
 					{
-						GuardInterval = GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.ivp() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
+						GuardInterval = GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.ShortGi160() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
 					}
 
 					if (GetSettings().ieee80211_ht_capabilities != null)
 					{
-						GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set.alz = RateTable.BuildRates(GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set.iys(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijr(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijs(), GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.jqe(), GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.ivp(), Width);
+						GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set.McsRates = RateTable.BuildRates(GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set.GetRxMcsMap(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijr(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijs(), GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.ShortGi80(), GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.ShortGi160(), Width);
 					}
 
 					if (GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set != null)
 					{
-						if (GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set.alz != null)
+						if (GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set.McsRates != null)
 						{
-							GetMcsRates().AddRange(GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set.alz.Where(FilterCache.VhtMcsFilter ?? (FilterCache.VhtMcsFilter = new Func<double, bool>(FilterCache.Instance.AcceptVhtRate))));
+							GetMcsRates().AddRange(GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set.McsRates.Where(FilterCache.VhtMcsFilter ?? (FilterCache.VhtMcsFilter = new Func<double, bool>(FilterCache.Instance.AcceptVhtRate))));
 						}
 					}
 

@@ -48,7 +48,7 @@ public static partial class ElementTreeBuilder
         return roots;
     }
 
-    public static string FormatBitPair(bi.RawFrame frame, int offset, string prefix)
+    public static string FormatBitPair(VhtMcsMap.RawFrame frame, int offset, string prefix)
     {
         try
         {
@@ -59,8 +59,8 @@ public static partial class ElementTreeBuilder
             {
                 BitArray bits = new BitArray(8)
                 {
-                    [0] = frame.aat[offset],
-                    [1] = frame.aat[offset + 1]
+                    [0] = frame.Bits[offset],
+                    [1] = frame.Bits[offset + 1]
                 };
 
                 byte[] result = new byte[1];
@@ -71,8 +71,8 @@ public static partial class ElementTreeBuilder
             {
                 BitArray bits = new BitArray(8)
                 {
-                    [0] = frame.aat[offset],
-                    [1] = frame.aat[offset + 1]
+                    [0] = frame.Bits[offset],
+                    [1] = frame.Bits[offset + 1]
                 };
 
                 byte[] result = new byte[1];
@@ -83,8 +83,8 @@ public static partial class ElementTreeBuilder
             {
                 BitArray bits = new BitArray(8)
                 {
-                    [0] = frame.aat[offset],
-                    [1] = frame.aat[offset + 1]
+                    [0] = frame.Bits[offset],
+                    [1] = frame.Bits[offset + 1]
                 };
 
                 byte[] result = new byte[1];
@@ -95,8 +95,8 @@ public static partial class ElementTreeBuilder
             {
                 BitArray bits = new BitArray(8)
                 {
-                    [0] = frame.aat[offset],
-                    [1] = frame.aat[offset + 1]
+                    [0] = frame.Bits[offset],
+                    [1] = frame.Bits[offset + 1]
                 };
 
                 byte[] result = new byte[1];
@@ -107,8 +107,8 @@ public static partial class ElementTreeBuilder
             {
                 BitArray bits = new BitArray(8)
                 {
-                    [0] = frame.aat[offset],
-                    [1] = frame.aat[offset + 1]
+                    [0] = frame.Bits[offset],
+                    [1] = frame.Bits[offset + 1]
                 };
 
                 byte[] result = new byte[1];
@@ -119,8 +119,8 @@ public static partial class ElementTreeBuilder
             {
                 BitArray bits = new BitArray(8)
                 {
-                    [0] = frame.aat[offset],
-                    [1] = frame.aat[offset + 1]
+                    [0] = frame.Bits[offset],
+                    [1] = frame.Bits[offset + 1]
                 };
 
                 byte[] result = new byte[1];
@@ -131,8 +131,8 @@ public static partial class ElementTreeBuilder
             {
                 BitArray bits = new BitArray(8)
                 {
-                    [0] = frame.aat[offset],
-                    [1] = frame.aat[offset + 1]
+                    [0] = frame.Bits[offset],
+                    [1] = frame.Bits[offset + 1]
                 };
 
                 byte[] result = new byte[1];
@@ -143,8 +143,8 @@ public static partial class ElementTreeBuilder
             {
                 BitArray bits = new BitArray(8)
                 {
-                    [0] = frame.aat[offset],
-                    [1] = frame.aat[offset + 1]
+                    [0] = frame.Bits[offset],
+                    [1] = frame.Bits[offset + 1]
                 };
 
                 byte[] result = new byte[1];
@@ -163,7 +163,7 @@ public static partial class ElementTreeBuilder
         return string.Empty;
     }
 
-    public static TreeNodeViewModel BuildSection(bi.RawFrame frame, string name, string prefix)
+    public static TreeNodeViewModel BuildSection(VhtMcsMap.RawFrame frame, string name, string prefix)
     {
         TreeNodeViewModel _return = new TreeNodeViewModel();
 
@@ -173,17 +173,17 @@ public static partial class ElementTreeBuilder
             {
                 ID = SectionId,
                 Name = name,
-                Details = BitsToText(frame.aat),
+                Details = BitsToText(frame.Bits),
                 Children = new ObservableCollection<TreeNodeViewModel>
                     {
-                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626755503), WlanHelpers.FormatYesNo(frame.aat[1]), WlanHelpers.FormatYesNo(frame.aat[0])), FormatBitPair(frame, 0, prefix)),
-                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626752801), WlanHelpers.FormatYesNo(frame.aat[3]), WlanHelpers.FormatYesNo(frame.aat[2])), FormatBitPair(frame, 2, prefix)),
-                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626756933), WlanHelpers.FormatYesNo(frame.aat[5]), WlanHelpers.FormatYesNo(frame.aat[4])), FormatBitPair(frame, 4, prefix)),
-                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626757027), WlanHelpers.FormatYesNo(frame.aat[7]), WlanHelpers.FormatYesNo(frame.aat[6])), FormatBitPair(frame, 6, prefix)),
-                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626752783), WlanHelpers.FormatYesNo(frame.aat[9]), WlanHelpers.FormatYesNo(frame.aat[8])), FormatBitPair(frame, 8, prefix)),
-                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626750704), WlanHelpers.FormatYesNo(frame.aat[11]), WlanHelpers.FormatYesNo(frame.aat[10])), FormatBitPair(frame, 10, prefix)),
-                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626757089), WlanHelpers.FormatYesNo(frame.aat[13]), WlanHelpers.FormatYesNo(frame.aat[12])), FormatBitPair(frame, 12, prefix)),
-                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626754124), WlanHelpers.FormatYesNo(frame.aat[15]), WlanHelpers.FormatYesNo(frame.aat[14])), FormatBitPair(frame, 14, prefix))
+                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626755503), WlanHelpers.FormatYesNo(frame.Bits[1]), WlanHelpers.FormatYesNo(frame.Bits[0])), FormatBitPair(frame, 0, prefix)),
+                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626752801), WlanHelpers.FormatYesNo(frame.Bits[3]), WlanHelpers.FormatYesNo(frame.Bits[2])), FormatBitPair(frame, 2, prefix)),
+                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626756933), WlanHelpers.FormatYesNo(frame.Bits[5]), WlanHelpers.FormatYesNo(frame.Bits[4])), FormatBitPair(frame, 4, prefix)),
+                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626757027), WlanHelpers.FormatYesNo(frame.Bits[7]), WlanHelpers.FormatYesNo(frame.Bits[6])), FormatBitPair(frame, 6, prefix)),
+                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626752783), WlanHelpers.FormatYesNo(frame.Bits[9]), WlanHelpers.FormatYesNo(frame.Bits[8])), FormatBitPair(frame, 8, prefix)),
+                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626750704), WlanHelpers.FormatYesNo(frame.Bits[11]), WlanHelpers.FormatYesNo(frame.Bits[10])), FormatBitPair(frame, 10, prefix)),
+                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626757089), WlanHelpers.FormatYesNo(frame.Bits[13]), WlanHelpers.FormatYesNo(frame.Bits[12])), FormatBitPair(frame, 12, prefix)),
+                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626754124), WlanHelpers.FormatYesNo(frame.Bits[15]), WlanHelpers.FormatYesNo(frame.Bits[14])), FormatBitPair(frame, 14, prefix))
                     },
                 IENumberVisibility = false,
                 LengthVisibility = false

@@ -389,7 +389,7 @@ public static partial class ElementTreeBuilder
         }
         return result;
     }
-    public static string FormatMcsField(dk.McsNssSet mcsNssSet, int frame)
+    public static string FormatMcsField(VhtMcsNss.McsNssSet mcsNssSet, int frame)
     {
         string result = string.Empty;
         try

@@ -8,7 +8,7 @@ public static partial class VhtElements
 
 		private VhtCapabilitiesInfoField capabilitiesInfo;
 
-		private dk.McsNssSet mcsNssSet;
+		private VhtMcsNss.McsNssSet mcsNssSet;
 
 		public VhtCapabilitiesInfoField ieee80211_vht_capabilities_info_field
 		{
@@ -22,13 +22,13 @@ public static partial class VhtElements
 			}
 		}
 
-		public dk.McsNssSet ieee80211_vht_mcss_nss_set
+		public VhtMcsNss.McsNssSet ieee80211_vht_mcss_nss_set
 		{
 			get
 			{
 				if (mcsNssSet == null)
 				{
-					mcsNssSet = new dk.McsNssSet(WlanHelpers.SliceBytes(Information_Element.ItsData, 4, 8));
+					mcsNssSet = new VhtMcsNss.McsNssSet(WlanHelpers.SliceBytes(Information_Element.ItsData, 4, 8));
 				}
 				return mcsNssSet;
 			}
@@ -50,7 +50,7 @@ public static partial class VhtElements
 
 		private int? supportedChannelWidthSet;
 
-		private uu? rxStbc;
+		private VhtRxStbc? rxStbc;
 
 		private int? beamformeeStsCapability;
 
@@ -58,7 +58,7 @@ public static partial class VhtElements
 
 		private int? maxAmpduLengthExponent;
 
-		private uv? linkAdaptation;
+		private VhtLinkAdaptation? linkAdaptation;
 
 		private int? extendedNssBandwidthSupport;
 
@@ -68,8 +68,8 @@ public static partial class VhtElements
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
 
-		public bool jqe() => Bits[5];
+		public bool ShortGi80() => Bits[5];
 
-		public bool ivp() => Bits[6];
+		public bool ShortGi160() => Bits[6];
 	}
 }

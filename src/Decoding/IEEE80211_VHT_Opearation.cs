@@ -8,7 +8,7 @@ public static partial class VhtOperationElements
 
 		private VhtOperationInformationField operationInformation;
 
-		private bi.RawFrame mcsMap;
+		private VhtMcsMap.RawFrame mcsMap;
 
 		public VhtOperationInformationField ieee80211_vht_opearation_information
 		{
@@ -22,13 +22,13 @@ public static partial class VhtOperationElements
 			}
 		}
 
-		public bi.RawFrame ieee80211_vht_mcs_map
+		public VhtMcsMap.RawFrame ieee80211_vht_mcs_map
 		{
 			get
 			{
 				if (mcsMap == null)
 				{
-					mcsMap = new bi.RawFrame(WlanHelpers.SliceBytes(Information_Element.ItsData, 3, 2));
+					mcsMap = new VhtMcsMap.RawFrame(WlanHelpers.SliceBytes(Information_Element.ItsData, 3, 2));
 				}
 				return mcsMap;
 			}

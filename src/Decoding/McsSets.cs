@@ -2,12 +2,12 @@ using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>VHT Rx STBC (VHT capabilities bits 8-10), read as a number.</summary>
-public enum uu
+public enum VhtRxStbc
 {
 }
 
 /// <summary>VHT link adaptation capable (VHT capabilities bits 26-27).</summary>
-public enum uv
+public enum VhtLinkAdaptation
 {
 	NoFeedback,
 	Reserved,
@@ -16,10 +16,10 @@ public enum uv
 }
 
 /// <summary>The VHT-MCS map (16 bits, 2 per spatial stream).</summary>
-public static class bi
+public static class VhtMcsMap
 {
 	/// <summary>Maximum VHT-MCS of one spatial stream.</summary>
-	public enum bj
+	public enum MaxMcs
 	{
 		Mcs0To7,
 		Mcs0To8,
@@ -29,27 +29,27 @@ public static class bi
 
 	public sealed class RawFrame
 	{
-		public BitArray aat;
+		public BitArray Bits;
 
 		public RawFrame(byte[] bytes)
 		{
-			aat = WlanHelpers.ToBitArray(bytes);
+			Bits = WlanHelpers.ToBitArray(bytes);
 		}
 
-		private bj? Stream(int index) => (bj)WlanHelpers.BitsToFirstByte(aat, 2 * index, 2);
+		private MaxMcs? Stream(int index) => (MaxMcs)WlanHelpers.BitsToFirstByte(Bits, 2 * index, 2);
 
-		public bj? abc() => Stream(0);
+		public MaxMcs? Stream1() => Stream(0);
 
-		public bj? abd() => Stream(1);
+		public MaxMcs? Stream2() => Stream(1);
 
-		public bj? abe() => Stream(2);
+		public MaxMcs? Stream3() => Stream(2);
 
-		public bj? abf() => Stream(3);
+		public MaxMcs? Stream4() => Stream(3);
 	}
 }
 
 /// <summary>The VHT supported MCS and NSS set of the VHT capabilities (8 bytes).</summary>
-public static class dk
+public static class VhtMcsNss
 {
 	public sealed class McsNssSet
 	{
@@ -58,7 +58,7 @@ public static class dk
 		private readonly byte[] bytes;
 
 		/// <summary>The VHT rates (Mb/s) of the Rx map, as BeaconInfo computes them.</summary>
-		public List<double> alz;
+		public List<double> McsRates;
 
 		private int? streams;
 
@@ -68,11 +68,9 @@ public static class dk
 			Bits = WlanHelpers.ToBitArray(bytes);
 		}
 
-		public bi.RawFrame GetRxMcsMap() => new bi.RawFrame(WlanHelpers.SliceBytes(bytes, 0, 2));
+		public VhtMcsMap.RawFrame GetRxMcsMap() => new VhtMcsMap.RawFrame(WlanHelpers.SliceBytes(bytes, 0, 2));
 
-		public bi.RawFrame GetTxMcsMap() => new bi.RawFrame(WlanHelpers.SliceBytes(bytes, 4, 2));
-
-		public bi.RawFrame iys() => GetRxMcsMap();
+		public VhtMcsMap.RawFrame GetTxMcsMap() => new VhtMcsMap.RawFrame(WlanHelpers.SliceBytes(bytes, 4, 2));
 
 		/// <summary>The highest spatial stream that the Rx map supports.</summary>
 		public int? Streams

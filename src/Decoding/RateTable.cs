@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// </summary>
 public static class RateTable
 {
-	public static List<double> BuildRates(bi.RawFrame frame, bool shortGi20, bool shortGi40, bool shortGi80, bool shortGi160, int channelWidth)
+	public static List<double> BuildRates(VhtMcsMap.RawFrame frame, bool shortGi20, bool shortGi40, bool shortGi80, bool shortGi160, int channelWidth)
 	{
 		List<double> list = new List<double>();
 		try
@@ -16,31 +16,31 @@ public static class RateTable
 			{
 				for (int i = 1; i <= 4; i++)
 				{
-					bi.bj? mcsMap = frame.abc();
+					VhtMcsMap.MaxMcs? mcsMap = frame.Stream1();
 					bool flag2 = i == 2;
 					if (flag2)
 					{
-						mcsMap = frame.abd();
+						mcsMap = frame.Stream2();
 					}
 					bool flag3 = i == 3;
 					if (flag3)
 					{
-						mcsMap = frame.abe();
+						mcsMap = frame.Stream3();
 					}
 					bool flag4 = i == 4;
 					if (flag4)
 					{
-						mcsMap = frame.abf();
+						mcsMap = frame.Stream4();
 					}
-					bool flag5 = mcsMap.GetValueOrDefault() != bi.bj.NotSupported;
+					bool flag5 = mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.NotSupported;
 					if (flag5)
 					{
 						for (int j = 0; j <= 9; j++)
 						{
-							bool flag6 = j == 8 && mcsMap.GetValueOrDefault() == bi.bj.Mcs0To7 && mcsMap != null;
+							bool flag6 = j == 8 && mcsMap.GetValueOrDefault() == VhtMcsMap.MaxMcs.Mcs0To7 && mcsMap != null;
 							if (!flag6)
 							{
-								bool flag7 = j == 9 && mcsMap.GetValueOrDefault() != bi.bj.Mcs0To9;
+								bool flag7 = j == 9 && mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.Mcs0To9;
 								if (!flag7)
 								{
 									bool flag8 = shortGi20;
@@ -65,31 +65,31 @@ public static class RateTable
 				{
 					for (int k = 1; k <= 4; k++)
 					{
-						bi.bj? mcsMap = frame.abc();
+						VhtMcsMap.MaxMcs? mcsMap = frame.Stream1();
 						bool flag10 = k == 2;
 						if (flag10)
 						{
-							mcsMap = frame.abd();
+							mcsMap = frame.Stream2();
 						}
 						bool flag11 = k == 3;
 						if (flag11)
 						{
-							mcsMap = frame.abe();
+							mcsMap = frame.Stream3();
 						}
 						bool flag12 = k == 4;
 						if (flag12)
 						{
-							mcsMap = frame.abf();
+							mcsMap = frame.Stream4();
 						}
-						bool flag13 = mcsMap.GetValueOrDefault() != bi.bj.NotSupported;
+						bool flag13 = mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.NotSupported;
 						if (flag13)
 						{
 							for (int l = 0; l <= 9; l++)
 							{
-								bool flag14 = l == 8 && mcsMap.GetValueOrDefault() == bi.bj.Mcs0To7 && mcsMap != null;
+								bool flag14 = l == 8 && mcsMap.GetValueOrDefault() == VhtMcsMap.MaxMcs.Mcs0To7 && mcsMap != null;
 								if (!flag14)
 								{
-									bool flag15 = l == 9 && mcsMap.GetValueOrDefault() != bi.bj.Mcs0To9;
+									bool flag15 = l == 9 && mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.Mcs0To9;
 									if (!flag15)
 									{
 										bool flag16 = shortGi40;
@@ -114,31 +114,31 @@ public static class RateTable
 					{
 						for (int m = 1; m <= 4; m++)
 						{
-							bi.bj? mcsMap = frame.abc();
+							VhtMcsMap.MaxMcs? mcsMap = frame.Stream1();
 							bool flag18 = m == 2;
 							if (flag18)
 							{
-								mcsMap = frame.abd();
+								mcsMap = frame.Stream2();
 							}
 							bool flag19 = m == 3;
 							if (flag19)
 							{
-								mcsMap = frame.abe();
+								mcsMap = frame.Stream3();
 							}
 							bool flag20 = m == 4;
 							if (flag20)
 							{
-								mcsMap = frame.abf();
+								mcsMap = frame.Stream4();
 							}
-							bool flag21 = mcsMap.GetValueOrDefault() != bi.bj.NotSupported;
+							bool flag21 = mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.NotSupported;
 							if (flag21)
 							{
 								for (int n = 0; n <= 9; n++)
 								{
-									bool flag22 = n == 8 && mcsMap.GetValueOrDefault() == bi.bj.Mcs0To7 && mcsMap != null;
+									bool flag22 = n == 8 && mcsMap.GetValueOrDefault() == VhtMcsMap.MaxMcs.Mcs0To7 && mcsMap != null;
 									if (!flag22)
 									{
-										bool flag23 = n == 9 && mcsMap.GetValueOrDefault() != bi.bj.Mcs0To9;
+										bool flag23 = n == 9 && mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.Mcs0To9;
 										if (!flag23)
 										{
 											bool flag24 = shortGi80;
@@ -163,31 +163,31 @@ public static class RateTable
 						{
 							for (int stream = 1; stream <= 4; stream++)
 							{
-								bi.bj? mcsMap = frame.abc();
+								VhtMcsMap.MaxMcs? mcsMap = frame.Stream1();
 								bool flag26 = stream == 2;
 								if (flag26)
 								{
-									mcsMap = frame.abd();
+									mcsMap = frame.Stream2();
 								}
 								bool flag27 = stream == 3;
 								if (flag27)
 								{
-									mcsMap = frame.abe();
+									mcsMap = frame.Stream3();
 								}
 								bool flag28 = stream == 4;
 								if (flag28)
 								{
-									mcsMap = frame.abf();
+									mcsMap = frame.Stream4();
 								}
-								bool flag29 = mcsMap.GetValueOrDefault() != bi.bj.NotSupported;
+								bool flag29 = mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.NotSupported;
 								if (flag29)
 								{
 									for (int mcs = 0; mcs <= 9; mcs++)
 									{
-										bool flag30 = mcs == 8 && mcsMap.GetValueOrDefault() == bi.bj.Mcs0To7 && mcsMap != null;
+										bool flag30 = mcs == 8 && mcsMap.GetValueOrDefault() == VhtMcsMap.MaxMcs.Mcs0To7 && mcsMap != null;
 										if (!flag30)
 										{
-											bool flag31 = mcs == 9 && mcsMap.GetValueOrDefault() != bi.bj.Mcs0To9;
+											bool flag31 = mcs == 9 && mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.Mcs0To9;
 											if (!flag31)
 											{
 												bool flag32 = shortGi160;

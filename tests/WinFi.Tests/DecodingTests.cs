@@ -103,18 +103,18 @@ public class DecodingTests
         var capabilities = settings.ieee80211_vht_capabilities;
         var operation = settings.ieee80211_vht_opearation.ieee80211_vht_opearation_information;
 
-        Assert.True(capabilities.ieee80211_vht_capabilities_info_field.jqe());
-        Assert.False(capabilities.ieee80211_vht_capabilities_info_field.ivp());
+        Assert.True(capabilities.ieee80211_vht_capabilities_info_field.ShortGi80());
+        Assert.False(capabilities.ieee80211_vht_capabilities_info_field.ShortGi160());
         Assert.Equal(2, capabilities.ieee80211_vht_mcss_nss_set.Streams);
         Assert.Equal(VhtOperationElements.VhtChannelWidth.Width80, operation.ixs());
         Assert.Equal(50, operation.jqo());
         Assert.Equal(42, operation.ixt());
-        Assert.Equal(bi.bj.NotSupported, settings.ieee80211_vht_opearation.ieee80211_vht_mcs_map.abe());
+        Assert.Equal(VhtMcsMap.MaxMcs.NotSupported, settings.ieee80211_vht_opearation.ieee80211_vht_mcs_map.Stream3());
 
-        List<double> rates = RateTable.BuildRates(capabilities.ieee80211_vht_mcss_nss_set.iys(), false, false, true, false, 3);
+        List<double> rates = RateTable.BuildRates(capabilities.ieee80211_vht_mcss_nss_set.GetRxMcsMap(), false, false, true, false, 3);
         Assert.Equal(20, rates.Count);
         Assert.Equal(866.7, rates.Max());
-        Assert.Equal(new[] { 3466.7 }, RateTable.BuildRates(new bi.RawFrame(new byte[] { 0xAA, 0xFF }), true, true, true, true, 4).Where(r => r > 3400));
+        Assert.Equal(new[] { 3466.7 }, RateTable.BuildRates(new VhtMcsMap.RawFrame(new byte[] { 0xAA, 0xFF }), true, true, true, true, 4).Where(r => r > 3400));
     }
 
     [Fact]
