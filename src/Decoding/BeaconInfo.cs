@@ -977,23 +977,23 @@ public sealed partial class BeaconInfo
 
 					if (Width <= 3)
 					{
-						if (GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cne() != null)
+						if (GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.RxMcsMap80() != null)
 						{
-							mcsSet = GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cne();
+							mcsSet = GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.RxMcsMap80();
 						}
 					}
 					else if (Width == 4)
 					{
-						if (GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cng() != null)
+						if (GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.RxMcsMap160() != null)
 						{
-							mcsSet = GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cng();
+							mcsSet = GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.RxMcsMap160();
 						}
 					}
 					else
 					{
-						if (GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cni() != null)
+						if (GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.RxMcsMap80p80() != null)
 						{
-							mcsSet = GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.cni();
+							mcsSet = GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set.RxMcsMap80p80();
 						}
 					}
 

@@ -506,84 +506,84 @@ public static partial class ElementTreeBuilder
 		try
 		{
 			List<string> list = new List<string>();
-			MediaTypes.StreamKind? num = reader.bek();
+			MediaTypes.StreamKind? num = reader.Stream1();
 			if (num != (MediaTypes.StreamKind)3)
 			{
 				List<string> list2 = list;
 				string format = StringTable.aca(1626747406);
 				string text = StringTable.aca(1626747422);
 				Dictionary<int, string> text2 = IntTable757;
-				num = reader.bek();
+				num = reader.Stream1();
 				list2.Add(string.Format(format, (object)text, (object)text2[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
-			num = reader.bel();
+			num = reader.Stream2();
 			if (num != (MediaTypes.StreamKind)3)
 			{
 				List<string> list3 = list;
 				string format2 = StringTable.aca(1626747406);
 				string text3 = StringTable.aca(1626747509);
 				Dictionary<int, string> text4 = IntTable757;
-				num = reader.bel();
+				num = reader.Stream2();
 				list3.Add(string.Format(format2, (object)text3, (object)text4[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
-			num = reader.bem();
+			num = reader.Stream3();
 			if (num != (MediaTypes.StreamKind)3)
 			{
 				List<string> list4 = list;
 				string format3 = StringTable.aca(1626747406);
 				string text5 = StringTable.aca(1626747470);
 				Dictionary<int, string> text6 = IntTable757;
-				num = reader.bem();
+				num = reader.Stream3();
 				list4.Add(string.Format(format3, (object)text5, (object)text6[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
-			num = reader.ben();
+			num = reader.Stream4();
 			if (num != (MediaTypes.StreamKind)3)
 			{
 				List<string> list5 = list;
 				string format4 = StringTable.aca(1626747406);
 				string text7 = StringTable.aca(1626747483);
 				Dictionary<int, string> text8 = IntTable757;
-				num = reader.ben();
+				num = reader.Stream4();
 				list5.Add(string.Format(format4, (object)text7, (object)text8[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
-			num = reader.beo();
+			num = reader.Stream5();
 			if (num != (MediaTypes.StreamKind)3)
 			{
 				List<string> list6 = list;
 				string format5 = StringTable.aca(1626747406);
 				string text9 = StringTable.aca(1626747476);
 				Dictionary<int, string> text10 = IntTable757;
-				num = reader.beo();
+				num = reader.Stream5();
 				list6.Add(string.Format(format5, (object)text9, (object)text10[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
-			num = reader.bep();
+			num = reader.Stream6();
 			if (num != (MediaTypes.StreamKind)3)
 			{
 				List<string> list7 = list;
 				string format6 = StringTable.aca(1626747406);
 				string text11 = StringTable.aca(1626747553);
 				Dictionary<int, string> text12 = IntTable757;
-				num = reader.bep();
+				num = reader.Stream6();
 				list7.Add(string.Format(format6, (object)text11, (object)text12[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
-			num = reader.beq();
+			num = reader.Stream7();
 			if (num != (MediaTypes.StreamKind)3)
 			{
 				List<string> list8 = list;
 				string format7 = StringTable.aca(1626747406);
 				string text13 = StringTable.aca(1626747578);
 				Dictionary<int, string> text14 = IntTable757;
-				num = reader.beq();
+				num = reader.Stream7();
 				list8.Add(string.Format(format7, (object)text13, (object)text14[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
-			num = reader.ber();
+			num = reader.Stream8();
 			if (num != (MediaTypes.StreamKind)3)
 			{
 				List<string> list9 = list;
 				string format8 = StringTable.aca(1626747406);
 				string text15 = StringTable.aca(1626747575);
 				Dictionary<int, string> text16 = IntTable757;
-				num = reader.ber();
+				num = reader.Stream8();
 				list9.Add(string.Format(format8, (object)text15, (object)text16[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
 			return JoinStrings(list);

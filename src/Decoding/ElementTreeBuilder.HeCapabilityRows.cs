@@ -149,28 +149,28 @@ public static partial class ElementTreeBuilder {
         try {
             TreeNodeViewModel mcsNode = CreateGroupNode(9, Text716, StringTable.aca(1626759826), new ObservableCollection<TreeNodeViewModel>());
             var mcsSet = model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set;
-            var rx80 = mcsSet.cne();
-            var tx80 = mcsSet.cnf();
-            mcsNode.Children.Add(CreateGroupNode(10, Text717, PairDetails(rx80.bdz, tx80.bdz), new ObservableCollection<TreeNodeViewModel> {
-                CreateMcsMapNode(11, Text718, FormatCapabilitySummary(rx80), rx80.bdy, new MediaTypes.StreamKind?[] { rx80.bek(), rx80.bel(), rx80.bem(), rx80.ben(), rx80.beo(), rx80.bep(), rx80.beq(), rx80.ber() }),
-                CreateMcsMapNode(12, Text719, FormatCapabilitySummary(tx80), tx80.bdy, new MediaTypes.StreamKind?[] { tx80.bek(), tx80.bel(), tx80.bem(), tx80.ben(), tx80.beo(), tx80.bep(), tx80.beq(), tx80.ber() })
+            var rx80 = mcsSet.RxMcsMap80();
+            var tx80 = mcsSet.TxMcsMap80();
+            mcsNode.Children.Add(CreateGroupNode(10, Text717, PairDetails(rx80.Data, tx80.Data), new ObservableCollection<TreeNodeViewModel> {
+                CreateMcsMapNode(11, Text718, FormatCapabilitySummary(rx80), rx80.Bits, new MediaTypes.StreamKind?[] { rx80.Stream1(), rx80.Stream2(), rx80.Stream3(), rx80.Stream4(), rx80.Stream5(), rx80.Stream6(), rx80.Stream7(), rx80.Stream8() }),
+                CreateMcsMapNode(12, Text719, FormatCapabilitySummary(tx80), tx80.Bits, new MediaTypes.StreamKind?[] { tx80.Stream1(), tx80.Stream2(), tx80.Stream3(), tx80.Stream4(), tx80.Stream5(), tx80.Stream6(), tx80.Stream7(), tx80.Stream8() })
             }));
-            if (mcsSet.cng() != null && mcsSet.cnh() != null) {
+            if (mcsSet.RxMcsMap160() != null && mcsSet.TxMcsMap160() != null) {
                 mcsNode.Details += StringTable.aca(1626750686);
-                var rx160 = mcsSet.cng();
-                var tx160 = mcsSet.cnh();
-                mcsNode.Children.Add(CreateGroupNode(13, Text720, PairDetails(rx160.bdz, tx160.bdz), new ObservableCollection<TreeNodeViewModel> {
-                    CreateMcsMapNode(14, Text721, FormatCapabilitySummary(rx160), rx160.bdy, new MediaTypes.StreamKind?[] { rx160.bek(), rx160.bel(), rx160.bem(), rx160.ben(), rx160.beo(), rx160.bep(), rx160.beq(), rx160.ber() }),
-                    CreateMcsMapNode(15, Text722, FormatCapabilitySummary(tx160), tx160.bdy, new MediaTypes.StreamKind?[] { tx160.bek(), tx160.bel(), tx160.bem(), tx160.ben(), tx160.beo(), tx160.bep(), tx160.beq(), tx160.ber() })
+                var rx160 = mcsSet.RxMcsMap160();
+                var tx160 = mcsSet.TxMcsMap160();
+                mcsNode.Children.Add(CreateGroupNode(13, Text720, PairDetails(rx160.Data, tx160.Data), new ObservableCollection<TreeNodeViewModel> {
+                    CreateMcsMapNode(14, Text721, FormatCapabilitySummary(rx160), rx160.Bits, new MediaTypes.StreamKind?[] { rx160.Stream1(), rx160.Stream2(), rx160.Stream3(), rx160.Stream4(), rx160.Stream5(), rx160.Stream6(), rx160.Stream7(), rx160.Stream8() }),
+                    CreateMcsMapNode(15, Text722, FormatCapabilitySummary(tx160), tx160.Bits, new MediaTypes.StreamKind?[] { tx160.Stream1(), tx160.Stream2(), tx160.Stream3(), tx160.Stream4(), tx160.Stream5(), tx160.Stream6(), tx160.Stream7(), tx160.Stream8() })
                 }));
             }
-            if (mcsSet.cni() != null && mcsSet.cnj() != null) {
+            if (mcsSet.RxMcsMap80p80() != null && mcsSet.TxMcsMap80p80() != null) {
                 mcsNode.Details += StringTable.aca(1626750262);
-                var rx8080 = mcsSet.cni();
-                var tx8080 = mcsSet.cnj();
-                mcsNode.Children.Add(CreateGroupNode(16, Text723, PairDetails(rx8080.bdz, tx8080.bdz), new ObservableCollection<TreeNodeViewModel> {
-                    CreateMcsMapNode(17, Text724, FormatCapabilitySummary(rx8080), rx8080.bdy, new MediaTypes.StreamKind?[] { rx8080.bek(), rx8080.bel(), rx8080.bem(), rx8080.ben(), rx8080.beo(), rx8080.bep(), rx8080.beq(), rx8080.ber() }),
-                    CreateMcsMapNode(18, Text725, FormatCapabilitySummary(tx8080), tx8080.bdy, new MediaTypes.StreamKind?[] { tx8080.bek(), tx8080.bel(), tx8080.bem(), tx8080.ben(), tx8080.beo(), tx8080.bep(), tx8080.beq(), tx8080.ber() })
+                var rx8080 = mcsSet.RxMcsMap80p80();
+                var tx8080 = mcsSet.TxMcsMap80p80();
+                mcsNode.Children.Add(CreateGroupNode(16, Text723, PairDetails(rx8080.Data, tx8080.Data), new ObservableCollection<TreeNodeViewModel> {
+                    CreateMcsMapNode(17, Text724, FormatCapabilitySummary(rx8080), rx8080.Bits, new MediaTypes.StreamKind?[] { rx8080.Stream1(), rx8080.Stream2(), rx8080.Stream3(), rx8080.Stream4(), rx8080.Stream5(), rx8080.Stream6(), rx8080.Stream7(), rx8080.Stream8() }),
+                    CreateMcsMapNode(18, Text725, FormatCapabilitySummary(tx8080), tx8080.Bits, new MediaTypes.StreamKind?[] { tx8080.Stream1(), tx8080.Stream2(), tx8080.Stream3(), tx8080.Stream4(), tx8080.Stream5(), tx8080.Stream6(), tx8080.Stream7(), tx8080.Stream8() })
                 }));
             }
             items.Add(mcsNode);

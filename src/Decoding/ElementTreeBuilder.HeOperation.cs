@@ -102,7 +102,7 @@ public static partial class ElementTreeBuilder
         lm = StringTable.aca(1626761143); // Basic HE-MCS and NSS Set Field
         try
         {
-            BitArray work = model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.bdy;
+            BitArray work = model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.Bits;
 
             items.Add(new TreeNodeViewModel()
             {
@@ -116,42 +116,42 @@ public static partial class ElementTreeBuilder
                     CreateBitmaskItem(
                         0,
                         string.Format(StringTable.aca(1626755503), WlanHelpers.FormatYesNo(work[1]), WlanHelpers.FormatYesNo(work[0])),
-                        string.Format(StringTable.aca(1626750688), McsNssLabel2, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.bek().Value])),
+                        string.Format(StringTable.aca(1626750688), McsNssLabel2, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.Stream1().Value])),
                     // MaxHEMCS_For2ss
                     CreateBitmaskItem(
                         0,
                         string.Format(StringTable.aca(1626752801), WlanHelpers.FormatYesNo(work[3]), WlanHelpers.FormatYesNo(work[2])),
-                        string.Format(StringTable.aca(1626750688), McsLabel2, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.bel().Value])),
+                        string.Format(StringTable.aca(1626750688), McsLabel2, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.Stream2().Value])),
                     // MaxHEMCS_For3ss
                     CreateBitmaskItem(
                         0,
                         string.Format(StringTable.aca(1626756933), WlanHelpers.FormatYesNo(work[5]), WlanHelpers.FormatYesNo(work[4])),
-                        string.Format(StringTable.aca(1626750688),McsLabel3, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.bem().Value])),
+                        string.Format(StringTable.aca(1626750688),McsLabel3, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.Stream3().Value])),
                     // MaxHEMCS_For4ss
                     CreateBitmaskItem(
                         0,
                         string.Format(StringTable.aca(1626757027), WlanHelpers.FormatYesNo(work[7]), WlanHelpers.FormatYesNo(work[6])),
-                        string.Format(StringTable.aca(1626750688),McsLabel4, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.ben().Value])),
+                        string.Format(StringTable.aca(1626750688),McsLabel4, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.Stream4().Value])),
                     // MaxHEMCS_For5ss
                     CreateBitmaskItem(
                         0,
                         string.Format(StringTable.aca(1626752783), WlanHelpers.FormatYesNo(work[9]), WlanHelpers.FormatYesNo(work[8])),
-                        string.Format(StringTable.aca(1626750688),McsLabel5, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.beo().Value])),
+                        string.Format(StringTable.aca(1626750688),McsLabel5, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.Stream5().Value])),
                     // MaxHEMCS_For6ss
                     CreateBitmaskItem(
                         0,
                         string.Format(StringTable.aca(1626750704), WlanHelpers.FormatYesNo(work[11]), WlanHelpers.FormatYesNo(work[10])),
-                        string.Format(StringTable.aca(1626750688),McsLabel6, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.bep().Value])),
+                        string.Format(StringTable.aca(1626750688),McsLabel6, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.Stream6().Value])),
                     //MaxHEMCS_For7ss
                     CreateBitmaskItem(
                         0,
                         string.Format(StringTable.aca(1626757089), WlanHelpers.FormatYesNo(work[13]), WlanHelpers.FormatYesNo(work[12])),
-                        string.Format(StringTable.aca(1626750688),McsLabel7, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.beq().Value])),
+                        string.Format(StringTable.aca(1626750688),McsLabel7, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.Stream7().Value])),
                     // MaxHEMCS_For8ss
                     CreateBitmaskItem(
                         0,
                         string.Format(StringTable.aca(1626754124), WlanHelpers.FormatYesNo(work[15]), WlanHelpers.FormatYesNo(work[14])),
-                        string.Format(StringTable.aca(1626750688),McsLabel8, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.ber().Value])),
+                        string.Format(StringTable.aca(1626750688),McsLabel8, IntTable757[(int)model.IeSettings.ieee80211_he_opearation.basic_he_mcs_nss_set.Stream8().Value])),
                 },
                 LengthVisibility = false,
                 IENumberVisibility = false

@@ -124,16 +124,16 @@ public static class FrameCodecs
 			return present ? maps[index] : null;
 		}
 
-		public MediaTypes.MediaReader cne() => Map(0, true, 0);
+		public MediaTypes.MediaReader RxMcsMap80() => Map(0, true, 0);
 
-		public MediaTypes.MediaReader cnf() => Map(1, true, 2);
+		public MediaTypes.MediaReader TxMcsMap80() => Map(1, true, 2);
 
-		public MediaTypes.MediaReader cng() => Map(2, has160, 4);
+		public MediaTypes.MediaReader RxMcsMap160() => Map(2, has160, 4);
 
-		public MediaTypes.MediaReader cnh() => Map(3, has160, 6);
+		public MediaTypes.MediaReader TxMcsMap160() => Map(3, has160, 6);
 
-		public MediaTypes.MediaReader cni() => Map(4, has80p80, has160 ? 8 : 4);
+		public MediaTypes.MediaReader RxMcsMap80p80() => Map(4, has80p80, has160 ? 8 : 4);
 
-		public MediaTypes.MediaReader cnj() => Map(5, has80p80, has160 ? 10 : 6);
+		public MediaTypes.MediaReader TxMcsMap80p80() => Map(5, has80p80, has160 ? 10 : 6);
 	}
 }

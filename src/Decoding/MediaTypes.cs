@@ -35,25 +35,21 @@ public static partial class MediaTypes
 			Bits = WlanHelpers.ToBitArray(Data);
 		}
 
-		public BitArray bdy => Bits;
+		public StreamKind? Stream1() => stream1Kind ?? (stream1Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 0, 2));
 
-		public byte[] bdz => Data;
+		public StreamKind? Stream2() => stream2Kind ?? (stream2Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 2, 2));
 
-		public StreamKind? bek() => stream1Kind ?? (stream1Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 0, 2));
+		public StreamKind? Stream3() => stream3Kind ?? (stream3Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 4, 2));
 
-		public StreamKind? bel() => stream2Kind ?? (stream2Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 2, 2));
+		public StreamKind? Stream4() => stream4Kind ?? (stream4Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 6, 2));
 
-		public StreamKind? bem() => stream3Kind ?? (stream3Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 4, 2));
+		public StreamKind? Stream5() => stream5Kind ?? (stream5Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 8, 2));
 
-		public StreamKind? ben() => stream4Kind ?? (stream4Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 6, 2));
+		public StreamKind? Stream6() => stream6Kind ?? (stream6Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 10, 2));
 
-		public StreamKind? beo() => stream5Kind ?? (stream5Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 8, 2));
+		public StreamKind? Stream7() => stream7Kind ?? (stream7Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 12, 2));
 
-		public StreamKind? bep() => stream6Kind ?? (stream6Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 10, 2));
-
-		public StreamKind? beq() => stream7Kind ?? (stream7Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 12, 2));
-
-		public StreamKind? ber() => stream8Kind ?? (stream8Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 14, 2));
+		public StreamKind? Stream8() => stream8Kind ?? (stream8Kind = (StreamKind)WlanHelpers.BitsToFirstByte(Bits, 14, 2));
 
 		public int? Streams
 		{
@@ -62,35 +58,35 @@ public static partial class MediaTypes
 				if (streamCount == null)
 				{
 					streamCount = 0;
-					if (bek().GetValueOrDefault() != StreamKind.None)
+					if (Stream1().GetValueOrDefault() != StreamKind.None)
 					{
 						streamCount = 1;
 					}
-					if (bel().GetValueOrDefault() != StreamKind.None)
+					if (Stream2().GetValueOrDefault() != StreamKind.None)
 					{
 						streamCount = 2;
 					}
-					if (bem().GetValueOrDefault() != StreamKind.None)
+					if (Stream3().GetValueOrDefault() != StreamKind.None)
 					{
 						streamCount = 3;
 					}
-					if (ben().GetValueOrDefault() != StreamKind.None)
+					if (Stream4().GetValueOrDefault() != StreamKind.None)
 					{
 						streamCount = 4;
 					}
-					if (beo().GetValueOrDefault() != StreamKind.None)
+					if (Stream5().GetValueOrDefault() != StreamKind.None)
 					{
 						streamCount = 5;
 					}
-					if (bep().GetValueOrDefault() != StreamKind.None)
+					if (Stream6().GetValueOrDefault() != StreamKind.None)
 					{
 						streamCount = 6;
 					}
-					if (beq().GetValueOrDefault() != StreamKind.None)
+					if (Stream7().GetValueOrDefault() != StreamKind.None)
 					{
 						streamCount = 7;
 					}
-					if (ber().GetValueOrDefault() != StreamKind.None)
+					if (Stream8().GetValueOrDefault() != StreamKind.None)
 					{
 						streamCount = 8;
 					}

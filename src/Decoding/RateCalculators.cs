@@ -46,7 +46,7 @@ public static class RateTables
 		int subcarriers = width == 1 ? 234 : width == 2 ? 468 : width == 3 ? 980 : 1960;
 		string number = new string(guardInterval.TakeWhile(c => char.IsDigit(c) || c == '.').ToArray());
 		double symbol = 12.8 + (double.TryParse(number, NumberStyles.Float, CultureInfo.InvariantCulture, out double gi) ? gi : 0.8);
-		MediaTypes.StreamKind?[] streams = { mcsMap.bek(), mcsMap.bel(), mcsMap.bem(), mcsMap.ben(), mcsMap.beo(), mcsMap.bep(), mcsMap.beq(), mcsMap.ber() };
+		MediaTypes.StreamKind?[] streams = { mcsMap.Stream1(), mcsMap.Stream2(), mcsMap.Stream3(), mcsMap.Stream4(), mcsMap.Stream5(), mcsMap.Stream6(), mcsMap.Stream7(), mcsMap.Stream8() };
 		for (int stream = 0; stream < streams.Length; stream++)
 		{
 			if (streams[stream] == MediaTypes.StreamKind.None)

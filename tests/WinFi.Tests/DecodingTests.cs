@@ -135,16 +135,16 @@ public class DecodingTests
         Assert.True(capabilities.ie_he_capabilities_phy_capabilities_information.Flag18()); // bit 50: triggered SU beamforming feedback
         Assert.Equal(8, maps.rawBytes.Length);
         Assert.Null(capabilities.ieee80211_he_capabilities_ppe_thresholds);
-        Assert.Null(maps.cni());
-        Assert.Equal(2, maps.cne().Streams);
-        Assert.Equal(MediaTypes.StreamKind.Mcs0To9, maps.cng().bek());
-        Assert.Equal(MediaTypes.StreamKind.None, maps.cng().bel());
+        Assert.Null(maps.RxMcsMap80p80());
+        Assert.Equal(2, maps.RxMcsMap80().Streams);
+        Assert.Equal(MediaTypes.StreamKind.Mcs0To9, maps.RxMcsMap160().Stream1());
+        Assert.Equal(MediaTypes.StreamKind.None, maps.RxMcsMap160().Stream2());
 
-        List<double> rates = RateTables.CollectRates(maps.cne(), StringTable.aca(1626817063), 3, true);
+        List<double> rates = RateTables.CollectRates(maps.RxMcsMap80(), StringTable.aca(1626817063), 3, true);
         Assert.Equal(24, rates.Count);
         Assert.Equal(1201.0, rates.Max());
         Assert.Equal(36.0, rates.Min());
-        Assert.Equal(960.8, RateTables.CollectRates(maps.cng(), StringTable.aca(1626817063), 4, true).Max());
+        Assert.Equal(960.8, RateTables.CollectRates(maps.RxMcsMap160(), StringTable.aca(1626817063), 4, true).Max());
 
         Assert.True(operation.ieee80211_he_operation_parameters.iia());
         Assert.Equal(5, operation.bssColorInformation.ihq());
