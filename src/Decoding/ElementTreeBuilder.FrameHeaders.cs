@@ -43,24 +43,24 @@ public static partial class ElementTreeBuilder
          {
             ID = BaseId2 + 12,
             Name = StringTable.aca(1626759049),
-            Details = String.Format(StringTable.aca(1626756781), WlanHelpers.ToHexString(header.hre), StringTable.aca(1626762507), CollectSetNames(IntTable010, header.hrc, 4, 18)),
+            Details = String.Format(StringTable.aca(1626756781), WlanHelpers.ToHexString(header.FlagBytes), StringTable.aca(1626762507), CollectSetNames(IntTable010, header.FlagBits, 4, 18)),
             Children = new ObservableCollection<TreeNodeViewModel>()
          {
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626759069), WlanHelpers.FormatYesNo(header.hrc[4])), IntTable010[4]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[4]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626759155), WlanHelpers.FormatYesNo(header.hrc[5])), IntTable010[5]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[5]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758697), WlanHelpers.FormatYesNo(header.hrc[6])), IntTable010[6]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[6]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758671), WlanHelpers.FormatYesNo(header.hrc[7])), IntTable010[7]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[7]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758757), WlanHelpers.FormatYesNo(header.hrc[8])), IntTable010[8]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[8]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758747), WlanHelpers.FormatYesNo(header.hrc[9])), IntTable010[9]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[9]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758833), WlanHelpers.FormatYesNo(header.hrc[10])), IntTable010[10]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[10]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758807), WlanHelpers.FormatYesNo(header.hrc[11])), IntTable010[11]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[11]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758861), WlanHelpers.FormatYesNo(header.hrc[12])), IntTable010[12]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[12]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758435), WlanHelpers.FormatYesNo(header.hrc[13])), IntTable010[13]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[13]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758425), WlanHelpers.FormatYesNo(header.hrc[14])), IntTable010[14]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[14]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758527), WlanHelpers.FormatYesNo(header.hrc[15])), IntTable010[15]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[15]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758485), WlanHelpers.FormatYesNo(header.hrc[16])), IntTable010[16]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[16]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758539), WlanHelpers.FormatYesNo(header.hrc[17])), IntTable010[17]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[17]]),
-             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758625), WlanHelpers.FormatYesNo(header.hrc[18])), IntTable010[18]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.hrc[18]])
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626759069), WlanHelpers.FormatYesNo(header.FlagBits[4])), IntTable010[4]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[4]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626759155), WlanHelpers.FormatYesNo(header.FlagBits[5])), IntTable010[5]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[5]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758697), WlanHelpers.FormatYesNo(header.FlagBits[6])), IntTable010[6]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[6]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758671), WlanHelpers.FormatYesNo(header.FlagBits[7])), IntTable010[7]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[7]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758757), WlanHelpers.FormatYesNo(header.FlagBits[8])), IntTable010[8]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[8]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758747), WlanHelpers.FormatYesNo(header.FlagBits[9])), IntTable010[9]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[9]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758833), WlanHelpers.FormatYesNo(header.FlagBits[10])), IntTable010[10]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[10]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758807), WlanHelpers.FormatYesNo(header.FlagBits[11])), IntTable010[11]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[11]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758861), WlanHelpers.FormatYesNo(header.FlagBits[12])), IntTable010[12]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[12]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758435), WlanHelpers.FormatYesNo(header.FlagBits[13])), IntTable010[13]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[13]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758425), WlanHelpers.FormatYesNo(header.FlagBits[14])), IntTable010[14]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[14]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758527), WlanHelpers.FormatYesNo(header.FlagBits[15])), IntTable010[15]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[15]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758485), WlanHelpers.FormatYesNo(header.FlagBits[16])), IntTable010[16]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[16]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758539), WlanHelpers.FormatYesNo(header.FlagBits[17])), IntTable010[17]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[17]]),
+             CreateBitmaskItem(0, string.Format(StringTable.aca(1626758625), WlanHelpers.FormatYesNo(header.FlagBits[18])), IntTable010[18]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[header.FlagBits[18]])
          },
             LengthVisibility = false,
             IENumberVisibility = false
@@ -124,13 +124,13 @@ public static partial class ElementTreeBuilder
       TreeNodeViewModel tv1 = new TreeNodeViewModel();
       try
       {
-         string details = CollectSetNames(IntTable011, flags.hsv, 0, 0);
+         string details = CollectSetNames(IntTable011, flags.Bits, 0, 0);
          if (details != string.Empty)
          {
             details = details + StringTable.aca(1626762507);
          }
-         details = details + IntTable011[1] + StringTable.aca(1626857088) + (flags.hsv[1] ? StringTable.aca(1626758328) : StringTable.aca(1626758319));
-         string details2 = CollectSetNames(IntTable011, flags.hsv, 2, 7);
+         details = details + IntTable011[1] + StringTable.aca(1626857088) + (flags.Bits[1] ? StringTable.aca(1626758328) : StringTable.aca(1626758319));
+         string details2 = CollectSetNames(IntTable011, flags.Bits, 2, 7);
          if (details2 != string.Empty)
          {
             if (details != string.Empty)
@@ -143,17 +143,17 @@ public static partial class ElementTreeBuilder
          {
             ID = BaseId2 + 17,
             Name = StringTable.aca(1626790692),
-            Details = String.Format(StringTable.aca(1626756781), WlanHelpers.ToHexString(flags.hsw), StringTable.aca(1626762507), details),
+            Details = String.Format(StringTable.aca(1626756781), WlanHelpers.ToHexString(flags.Bytes), StringTable.aca(1626762507), details),
             Children = new ObservableCollection<TreeNodeViewModel>()
             {
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(flags.hsv[0])), IntTable011[0]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[0]]),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786674), WlanHelpers.FormatYesNo(flags.hsv[1])), IntTable011[1]+StringTable.aca(1626857088)+(flags.hsv[1] ? StringTable.aca(1626758328) : StringTable.aca(1626758319))),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786628), WlanHelpers.FormatYesNo(flags.hsv[2])), IntTable011[2]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[2]]),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786646), WlanHelpers.FormatYesNo(flags.hsv[3])), IntTable011[3]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[3]]),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626755433), WlanHelpers.FormatYesNo(flags.hsv[4])), IntTable011[4]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[4]]),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626755451), WlanHelpers.FormatYesNo(flags.hsv[5])), IntTable011[5]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[5]]),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626755405), WlanHelpers.FormatYesNo(flags.hsv[6])), IntTable011[6]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[6]]),
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626758324), WlanHelpers.FormatYesNo(flags.hsv[7])), IntTable011[7]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.hsv[7]])
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(flags.Bits[0])), IntTable011[0]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.Bits[0]]),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786674), WlanHelpers.FormatYesNo(flags.Bits[1])), IntTable011[1]+StringTable.aca(1626857088)+(flags.Bits[1] ? StringTable.aca(1626758328) : StringTable.aca(1626758319))),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786628), WlanHelpers.FormatYesNo(flags.Bits[2])), IntTable011[2]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.Bits[2]]),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626786646), WlanHelpers.FormatYesNo(flags.Bits[3])), IntTable011[3]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.Bits[3]]),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626755433), WlanHelpers.FormatYesNo(flags.Bits[4])), IntTable011[4]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.Bits[4]]),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626755451), WlanHelpers.FormatYesNo(flags.Bits[5])), IntTable011[5]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.Bits[5]]),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626755405), WlanHelpers.FormatYesNo(flags.Bits[6])), IntTable011[6]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.Bits[6]]),
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626758324), WlanHelpers.FormatYesNo(flags.Bits[7])), IntTable011[7]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[flags.Bits[7]])
             },
             LengthVisibility = false,
             IENumberVisibility = false
@@ -174,21 +174,21 @@ public static partial class ElementTreeBuilder
          {
             ID = BaseId2 + 18,
             Name = StringTable.aca(1626758278),
-            Details = String.Format(StringTable.aca(1626756781), WlanHelpers.ToHexString(channel.hsd), StringTable.aca(1626762507), CollectSetNames(IntTable009, channel.hsc, 4, 15)),
+            Details = String.Format(StringTable.aca(1626756781), WlanHelpers.ToHexString(channel.Bytes), StringTable.aca(1626762507), CollectSetNames(IntTable009, channel.Bits, 4, 15)),
             Children = new ObservableCollection<TreeNodeViewModel>()
             {
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626756038), WlanHelpers.FormatYesNo(channel.hsc[4])), IntTable009[4]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[4]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755618), WlanHelpers.FormatYesNo(channel.hsc[5])), IntTable009[5]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[5]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755598), WlanHelpers.FormatYesNo(channel.hsc[6])), IntTable009[6]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[6]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755690), WlanHelpers.FormatYesNo(channel.hsc[7])), IntTable009[7]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[7]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755702), WlanHelpers.FormatYesNo(channel.hsc[8])), IntTable009[8]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[8]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755469), WlanHelpers.FormatYesNo(channel.hsc[9])), IntTable009[9]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[9]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755561), WlanHelpers.FormatYesNo(channel.hsc[10])), IntTable009[10]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[10]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755573), WlanHelpers.FormatYesNo(channel.hsc[11])), IntTable009[11]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[11]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755537), WlanHelpers.FormatYesNo(channel.hsc[12])), IntTable009[12]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[12]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755133), WlanHelpers.FormatYesNo(channel.hsc[13])), IntTable009[13]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[13]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755097), WlanHelpers.FormatYesNo(channel.hsc[14])), IntTable009[14]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[14]]),
-               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755173), WlanHelpers.FormatYesNo(channel.hsc[15])), IntTable009[15]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.hsc[15]])
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626756038), WlanHelpers.FormatYesNo(channel.Bits[4])), IntTable009[4]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.Bits[4]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755618), WlanHelpers.FormatYesNo(channel.Bits[5])), IntTable009[5]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.Bits[5]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755598), WlanHelpers.FormatYesNo(channel.Bits[6])), IntTable009[6]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.Bits[6]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755690), WlanHelpers.FormatYesNo(channel.Bits[7])), IntTable009[7]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.Bits[7]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755702), WlanHelpers.FormatYesNo(channel.Bits[8])), IntTable009[8]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.Bits[8]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755469), WlanHelpers.FormatYesNo(channel.Bits[9])), IntTable009[9]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.Bits[9]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755561), WlanHelpers.FormatYesNo(channel.Bits[10])), IntTable009[10]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.Bits[10]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755573), WlanHelpers.FormatYesNo(channel.Bits[11])), IntTable009[11]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.Bits[11]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755537), WlanHelpers.FormatYesNo(channel.Bits[12])), IntTable009[12]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.Bits[12]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755133), WlanHelpers.FormatYesNo(channel.Bits[13])), IntTable009[13]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.Bits[13]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755097), WlanHelpers.FormatYesNo(channel.Bits[14])), IntTable009[14]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.Bits[14]]),
+               CreateBitmaskItem(0, string.Format(StringTable.aca(1626755173), WlanHelpers.FormatYesNo(channel.Bits[15])), IntTable009[15]+StringTable.aca(1626857088)+LookupTables.YesNoLabels[channel.Bits[15]])
             },
             LengthVisibility = false,
             IENumberVisibility = false
@@ -205,8 +205,8 @@ public static partial class ElementTreeBuilder
       TreeNodeViewModel tv1 = new TreeNodeViewModel();
       try
       {
-         string details = WlanHelpers.ToHexString(antenna.hpw);
-         bool isBitOneSet = antenna.hpv[1];
+         string details = WlanHelpers.ToHexString(antenna.Bytes);
+         bool isBitOneSet = antenna.Bits[1];
          if (isBitOneSet)
          {
             details = details + StringTable.aca(1626758378);
@@ -218,7 +218,7 @@ public static partial class ElementTreeBuilder
             Details = details,
             Children = new ObservableCollection<TreeNodeViewModel>()
             {
-                CreateBitmaskItem(0, string.Format(StringTable.aca(1626758384), WlanHelpers.FormatYesNo(antenna.hpv[1])), StringTable.aca(1626758358)+LookupTables.YesNoLabels[antenna.hpv[1]])
+                CreateBitmaskItem(0, string.Format(StringTable.aca(1626758384), WlanHelpers.FormatYesNo(antenna.Bits[1])), StringTable.aca(1626758358)+LookupTables.YesNoLabels[antenna.Bits[1]])
             },
             LengthVisibility = false,
             IENumberVisibility = false

@@ -268,34 +268,34 @@ namespace WinFi.Shared.PCAP.Elements
         /// <summary>Flags (1 byte).</summary>
         public sealed class FlagsField
         {
-            public BitArray hsv;
-            public byte[] hsw;
-            public FlagsField(byte[] bytes) { hsw = bytes; hsv = WlanHelpers.ToBitArray(bytes); }
+            public BitArray Bits;
+            public byte[] Bytes;
+            public FlagsField(byte[] bytes) { Bytes = bytes; Bits = WlanHelpers.ToBitArray(bytes); }
         }
 
         /// <summary>Channel flags (the second half of the channel field).</summary>
         public sealed class ChannelAntennaFlagsField
         {
-            public BitArray hsc;
-            public byte[] hsd;
-            public ChannelAntennaFlagsField(byte[] bytes) { hsd = bytes; hsc = WlanHelpers.ToBitArray(bytes); }
+            public BitArray Bits;
+            public byte[] Bytes;
+            public ChannelAntennaFlagsField(byte[] bytes) { Bytes = bytes; Bits = WlanHelpers.ToBitArray(bytes); }
         }
 
         /// <summary>RX flags.</summary>
         public sealed class RadioTapAntennaFields
         {
-            public BitArray hpv;
-            public byte[] hpw;
-            public RadioTapAntennaFields(byte[] bytes) { hpw = bytes; hpv = WlanHelpers.ToBitArray(bytes); }
+            public BitArray Bits;
+            public byte[] Bytes;
+            public RadioTapAntennaFields(byte[] bytes) { Bytes = bytes; Bits = WlanHelpers.ToBitArray(bytes); }
         }
 
         /// <summary>XChannel: flags (4 bytes), frequency, channel, maximum power.</summary>
         public sealed class RadioTapSignalFields
         {
-            public BitArray hrc;
-            public byte[] hre;
+            public BitArray FlagBits;
+            public byte[] FlagBytes;
             private readonly byte[] bytes;
-            public RadioTapSignalFields(byte[] field) { bytes = field; hre = WlanHelpers.SliceBytes(field, 0, 4); hrc = WlanHelpers.ToBitArray(hre); }
+            public RadioTapSignalFields(byte[] field) { bytes = field; FlagBytes = WlanHelpers.SliceBytes(field, 0, 4); FlagBits = WlanHelpers.ToBitArray(FlagBytes); }
             public int GetChannel() => bytes[6];
             public int GetFrequency() => BitConverter.ToUInt16(bytes, 4);
         }
