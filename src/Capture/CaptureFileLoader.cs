@@ -2,13 +2,13 @@ using System;
 
 public sealed class CaptureFileLoader: ReportLoader{
 	public CaptureFileLoader(string path){
-		this.bqk(path);
+		this.Path=path;
 	}
 
 	private static string moduleName=StringTable.aca(1626853225);
 	public override bool CanLoad(){
 		try{
-			return this.jat();
+			return this.Open();
 		} catch(Exception ex){
 			Spectrum.Views.WinFiApp.LogException(CaptureFileLoader.moduleName,Spectrum.Views.WinFiApp.GetCallerName(),ex);
 		}
@@ -18,7 +18,7 @@ public sealed class CaptureFileLoader: ReportLoader{
 
 	public override void __ne331cebc6ec55b5107dd239b(){
 		try{
-			this.jau();
+			this.Reader_Close();
 		} catch(Exception ex){
 			Spectrum.Views.WinFiApp.LogException(CaptureFileLoader.moduleName,Spectrum.Views.WinFiApp.GetCallerName(),ex);
 		}
@@ -29,15 +29,15 @@ public sealed class CaptureFileLoader: ReportLoader{
 		long recordCount=0L;
 		long previousRecordCount=0L;
 		try{
-			this.jdj().cix=new System.Collections.Generic.List<PacketIndexEntry>();
-			this.bqk(new System.IO.FileStream(this.jam(),System.IO.FileMode.Open,System.IO.FileAccess.Read));
-			this.bqk(new System.IO.BinaryReader(this.jap()));
-			byte[] headerBytes=this.jao().ReadBytes(CaptureLimits.brg);
-			this.bro(new PcapGlobalHeader(headerBytes));
-			bool isKnownFormat=this.bro().MagicNumber==CaptureLimits.bri;
+			this.Records.cix=new System.Collections.Generic.List<PacketIndexEntry>();
+			this.Stream=new System.IO.FileStream(this.Path,System.IO.FileMode.Open,System.IO.FileAccess.Read);
+			this.Reader=new System.IO.BinaryReader(this.Stream);
+			byte[] headerBytes=this.Reader.ReadBytes(CaptureLimits.brg);
+			this.SetGlobalHeader(new PcapGlobalHeader(headerBytes));
+			bool isKnownFormat=this.GetGlobalHeader().MagicNumber==CaptureLimits.bri;
 			if(isKnownFormat){
-				this.bqk(this.bro().Network);
-				bool isWirelessLink=this.bro().Network==105||this.bro().Network==127;
+				this.InterfaceIndex=this.GetGlobalHeader().Network;
+				bool isWirelessLink=this.GetGlobalHeader().Network==105||this.GetGlobalHeader().Network==127;
 				if(isWirelessLink){
 					short radiotapLength=0;
 					int lastChannel=0;
@@ -55,26 +55,26 @@ public sealed class CaptureFileLoader: ReportLoader{
 					DateTime time;
 					DateTime segmentTime=intervalStart;
 					while(true){
-						bool hasMore=this.jao().BaseStream.Position<this.jao().BaseStream.Length;
+						bool hasMore=this.Reader.BaseStream.Position<this.Reader.BaseStream.Length;
 						if(!hasMore){
 							break;
 						}
 
 						previousRecordCount=recordCount;
 						recordCount+=1L;
-						long recordStart=this.jao().BaseStream.Position;
+						long recordStart=this.Reader.BaseStream.Position;
 						bool isFirstInSegment=segmentStart==0L;
 						if(isFirstInSegment){
 							segmentStart=recordStart;
 						}
 
-						seconds=this.jao().ReadInt32();
-						fraction=this.jao().ReadInt32();
-						recordLength=this.jao().ReadInt32();
-						this.jao().ReadInt32();
-						bool isRawWireless=this.bro().Network==105;
+						seconds=this.Reader.ReadInt32();
+						fraction=this.Reader.ReadInt32();
+						recordLength=this.Reader.ReadInt32();
+						this.Reader.ReadInt32();
+						bool isRawWireless=this.GetGlobalHeader().Network==105;
 						if(isRawWireless){
-							this.jao().BaseStream.Position+=4L;
+							this.Reader.BaseStream.Position+=4L;
 						}
 
 						segmentLength+=recordLength;
@@ -85,11 +85,11 @@ public sealed class CaptureFileLoader: ReportLoader{
 							segmentTime=recordTime;
 						}
 
-						bool isRadiotap=this.bro().Network==127;
+						bool isRadiotap=this.GetGlobalHeader().Network==127;
 						if(isRadiotap){
-							this.jao().BaseStream.Position+=2L;
-							radiotapLength=this.jao().ReadInt16();
-							this.jao().BaseStream.Position+=radiotapLength-4;
+							this.Reader.BaseStream.Position+=2L;
+							radiotapLength=this.Reader.ReadInt16();
+							this.Reader.BaseStream.Position+=radiotapLength-4;
 						}
 
 						bool splitByCount=Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Options==StringTable.aca(1626851504);
@@ -104,9 +104,9 @@ public sealed class CaptureFileLoader: ReportLoader{
 
 						bool splitByChannel=Spectrum.Views.WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Options==StringTable.aca(1626851459);
 						if(splitByChannel){
-							this.jao().BaseStream.Position+=22L;
-							short channel=this.jao().ReadInt16();
-							this.jao().BaseStream.Position-=24L;
+							this.Reader.BaseStream.Position+=22L;
+							short channel=this.Reader.ReadInt16();
+							this.Reader.BaseStream.Position-=24L;
 							bool channelChanged=channel!=lastChannel;
 							if(channelChanged){
 								segmentIndex++;
@@ -130,8 +130,8 @@ public sealed class CaptureFileLoader: ReportLoader{
 
 						bool segmentChanged=segmentIndex!=lastSegmentIndex;
 						if(segmentChanged){
-							this.jdj().cix.Add(new PacketIndexEntry{Timestamp=segmentTime.ToLocalTime()});
-							System.Collections.Generic.List<FileSegment> segments=this.jas();
+							this.Records.cix.Add(new PacketIndexEntry{Timestamp=segmentTime.ToLocalTime()});
+							System.Collections.Generic.List<FileSegment> segments=this.Segments;
 							FileSegment segment=new FileSegment();
 							segment.SetStartOffset(segmentStart);
 							segment.Length=(int)(recordStart-segmentStart);
@@ -145,24 +145,24 @@ public sealed class CaptureFileLoader: ReportLoader{
 						bool loadFirstEntries=!entriesLoaded&&segmentIndex==1;
 						if(loadFirstEntries){
 							entriesLoaded=true;
-							long position=this.jao().BaseStream.Position;
-							this.bqk(this.LoadEntries(0));
-							this.jao().BaseStream.Position=position;
+							long position=this.Reader.BaseStream.Position;
+							this.ReportFirstPage(this.LoadEntries(0));
+							this.Reader.BaseStream.Position=position;
 						}
 
-						this.jao().BaseStream.Position+=recordLength-radiotapLength;
+						this.Reader.BaseStream.Position+=recordLength-radiotapLength;
 					}
 
 					bool hasRecords=recordCount>0;
 					if(hasRecords){
-						System.Collections.Generic.List<PacketIndexEntry> entries=this.jdj().cix;
+						System.Collections.Generic.List<PacketIndexEntry> entries=this.Records.cix;
 						PacketIndexEntry entry=new PacketIndexEntry();
 						entry.Timestamp=segmentTime.ToLocalTime();
 						entries.Add(entry);
-						System.Collections.Generic.List<FileSegment> segments=this.jas();
+						System.Collections.Generic.List<FileSegment> segments=this.Segments;
 						FileSegment segment=new FileSegment();
 						segment.SetStartOffset(segmentStart);
-						segment.Length=(int)(this.jao().BaseStream.Length-segmentStart);
+						segment.Length=(int)(this.Reader.BaseStream.Length-segmentStart);
 						segments.Add(segment);
 					}
 				}
@@ -172,9 +172,9 @@ public sealed class CaptureFileLoader: ReportLoader{
 
 		bool loadRemaining=!entriesLoaded&&recordCount>0L;
 		if(loadRemaining){
-			this.bqk(this.LoadEntries(0));
+			this.ReportFirstPage(this.LoadEntries(0));
 		}
 
-		this.bqk(previousRecordCount);
+		this.LastPacketIndex=previousRecordCount;
 	}
 }

@@ -107,7 +107,7 @@ public sealed class CaptureSource
         indexed = true;
         if (loader is NetworkListLoader list)
         {
-            list.bqk(list.GetNetworks(0));
+            list.ReportFirstPage(list.GetNetworks(0));
             list.LastPacketIndex = list.Profile.Value2;
         }
         else

@@ -17,22 +17,15 @@ public class PacketLoader : PersistedData
     private PcapGlobalHeader globalHeader;
 
     public string Path { get; set; }
-    public void bqk(string value) => Path = value;
-    public string jam() => Path;
     public string getPath() => Path;
 
     /// <summary>The original file when Path is its decompressed copy.</summary>
     public string ArchivePath { get; set; }
-    public void bql(string value) => ArchivePath = value;
     public string getArchivePath() => ArchivePath;
 
     public FileStream Stream { get; set; }
-    public void bqk(FileStream value) => Stream = value;
-    public FileStream jap() => Stream;
 
     public BinaryReader Reader { get; set; }
-    public void bqk(BinaryReader value) => Reader = value;
-    public BinaryReader jao() => Reader;
     public BinaryReader GetReader() => Reader;
 
     public bool IsExists { get; set; }
@@ -40,49 +33,36 @@ public class PacketLoader : PersistedData
     public bool IsPersistent { get; set; }
 
     public bool IsCompressed { get; set; }
-    public void bqp(bool value) => IsCompressed = value;
 
     public bool IsOpen { get; set; }
-    public void bqo(bool value) => IsOpen = value;
 
     /// <summary>The file carries WinFi's metadata.</summary>
     public bool HasMetadata { get; set; }
-    public void bqk(bool value) => HasMetadata = value;
 
     public Filter Filter { get => GetSettings(); set => SetSettings(value); }
     public Filter Current => Filter;
-    public Filter cik() => Filter;
-    public void cik(Filter value) => Filter = value;
 
     public ProfileRecord Profile { get => GetSession(); set => SetSession(value); }
-    public void cik(ProfileRecord value) => Profile = value;
 
     public RecordHeader Header { get => GetMetadata(); set => SetMetadata(value); }
-    public RecordHeader jdi() => Header;
-    public void cik(RecordHeader value) => Header = value;
 
     public RecordTable Records { get => GetRecords(); set => SetRecords(value); }
-    public RecordTable jdj() => Records;
-    public void cik(RecordTable value) => Records = value;
 
     public EntryTable ProfileTable { get => GetLogRecords(); set => SetLogRecords(value); }
-    public EntryTable jdk() => ProfileTable;
 
     /// <summary>Where each scan lies in the file.</summary>
     public List<FileSegment> Segments { get; } = new List<FileSegment>();
-    public List<FileSegment> jas() => Segments;
     public List<FileSegment> GetTableOfContents() => Segments;
 
     /// <summary>The section header block of a pcapng file.</summary>
     public RecordHeader2 Inspection { get; set; }
 
     /// <summary>The global header of a pcap file.</summary>
-    public PcapGlobalHeader bro() => globalHeader;
-    public void bro(PcapGlobalHeader value) => globalHeader = value;
+    public PcapGlobalHeader GetGlobalHeader() => globalHeader;
+    public void SetGlobalHeader(PcapGlobalHeader value) => globalHeader = value;
 
     /// <summary>The link type of the file's packets.</summary>
     public int InterfaceIndex { get; set; }
-    public void bqk(int value) => InterfaceIndex = value;
     public int GetFormatVersion() => InterfaceIndex;
 
     /// <summary>The id hashes of the last page's networks.</summary>
@@ -100,10 +80,9 @@ public class PacketLoader : PersistedData
             OffsetChanged?.Invoke(value);
         }
     }
-    public void bqk(long value) => LastPacketIndex = value;
 
     /// <summary>Hands on the first page as soon as it is read.</summary>
-    public void bqk(ObservableCollection<BeaconInfo> firstPage) => PagesLoaded?.Invoke(firstPage);
+    public void ReportFirstPage(ObservableCollection<BeaconInfo> firstPage) => PagesLoaded?.Invoke(firstPage);
 
     public void SubscribePages(Action<ObservableCollection<BeaconInfo>> handler) => PagesLoaded += handler;
     public void SubscribeOffset(Action<long> handler) => OffsetChanged += handler;
@@ -122,16 +101,12 @@ public class PacketLoader : PersistedData
         return true;
     }
 
-    public bool jat() => Open();
-
     public void Reader_Close()
     {
         Reader?.Close();
         Stream?.Close();
         IsOpen = false;
     }
-
-    public void jau() => Reader_Close();
 
     public virtual bool Initialize() => CanLoad();
 

@@ -264,7 +264,7 @@ public sealed class PcapFileHandler : PacketLoader
                                     leftover = true;
 
                                     var current = Reader.BaseStream.Position;
-                                    bqk(LoadPage(0));
+                                    ReportFirstPage(LoadPage(0));
                                     Reader.BaseStream.Position = current;
                                 }
 
@@ -322,7 +322,7 @@ public sealed class PcapFileHandler : PacketLoader
         }
 
         if (!leftover && packetIndexStart > 0)
-            bqk(LoadPage(0));
+            ReportFirstPage(LoadPage(0));
 
         LastPacketIndex = lastPacketIndex;
     }

@@ -52,9 +52,9 @@ public class ProfileDataFile : PacketLoader
     {
         try
         {
-            bqo(false);
+            IsOpen = false;
 
-            if (!System.IO.File.Exists(jam()))
+            if (!System.IO.File.Exists(Path))
             {
                 CloseStreams();
 
@@ -62,40 +62,40 @@ public class ProfileDataFile : PacketLoader
             }
 
             // Gzip files must be decompressed and transferred to normal binary streaming format.
-            if (jam().ToLower().EndsWith(StringTable.aca(1626851803)))
+            if (Path.ToLower().EndsWith(StringTable.aca(1626851803)))
             {
                 // Decompress files to specific directory
                 var directory = System.IO.Path.Combine(FileArchiver.CreateTempDirectory(), StringTable.aca(1626851797));
-                FileArchiver.GunzipFile(jam(), directory);
+                FileArchiver.GunzipFile(Path, directory);
 
                 // Release occupied files
-                bql(jam());
+                ArchivePath = Path;
 
-                bqk(directory);
+                Path = directory;
 
-                bqp(true);
+                IsCompressed = true;
 
                 // FileStream instance variable assignment
-                bqk(new System.IO.FileStream(jam(), System.IO.FileMode.Open));
+                Stream = new System.IO.FileStream(Path, System.IO.FileMode.Open);
 
                 // BinaryReader instance variable assignment
-                bqk(new System.IO.BinaryReader(jap()));
+                Reader = new System.IO.BinaryReader(Stream);
             }
             // If not a Gzip file, FileStream and BinaryReader can be assigned directly
             else
             {
                 // FileStream instance variable assignment
-                bqk(new System.IO.FileStream(jam(), System.IO.FileMode.Open, System.IO.FileAccess.Read));
+                Stream = new System.IO.FileStream(Path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
                 // BinaryReader instance variable assignment
-                bqk(new System.IO.BinaryReader(jap()));
+                Reader = new System.IO.BinaryReader(Stream);
             }
 
             // Verify the header and load the data.
             if (LoadMetadata())
             {
                 // Currently stream data
-                bqo(true);
+                IsOpen = true;
 
                 return true;
             }
@@ -118,18 +118,18 @@ public class ProfileDataFile : PacketLoader
     {
         try
         {
-            bqo(false);
+            IsOpen = false;
 
-            if (jao() != null)
+            if (Reader != null)
             {
-                jao().Close();
-                jao().Dispose();
+                Reader.Close();
+                Reader.Dispose();
             }
 
-            if (jap() != null)
+            if (Stream != null)
             {
-                jap().Close();
-                jap().Dispose();
+                Stream.Close();
+                Stream.Dispose();
             }
         }
         catch (System.Exception ex)
@@ -146,18 +146,18 @@ public class ProfileDataFile : PacketLoader
     {
         try
         {
-            bqk(false);
+            HasMetadata = false;
 
-            int magic = jao().ReadInt32();
-            int length = jao().ReadInt32();
-            jao().BaseStream.Position -= 8;
+            int magic = Reader.ReadInt32();
+            int length = Reader.ReadInt32();
+            Reader.BaseStream.Position -= 8;
 
             if (magic == RecordHeader2.MagicNumber)
             {
-                var bytes = jao().ReadBytes(length);
+                var bytes = Reader.ReadBytes(length);
                 var recordHeader = new RecordHeader2(bytes);
 
-                jao().BaseStream.Position -= length;
+                Reader.BaseStream.Position -= length;
 
                 if (recordHeader.Payload != null)
                 {
@@ -180,19 +180,19 @@ public class ProfileDataFile : PacketLoader
                             {
                                 var chunk = new System.ArraySegment<byte>(recordHeader.Payload, i + 8, chunkLength).ToArray();
 
-                                cik(new Filter(new System.ArraySegment<byte>(chunk, 0, 10).ToArray()));
+                                Filter = new Filter(new System.ArraySegment<byte>(chunk, 0, 10).ToArray());
 
-                                if (cik().bra == BuildStamps.SecondaryStamp)
+                                if (Filter.bra == BuildStamps.SecondaryStamp)
                                 {
-                                    cik(new ProfileRecord(new System.ArraySegment<byte>(chunk, 10, 1534).ToArray()));
-                                    cik(new RecordHeader(new System.ArraySegment<byte>(chunk, 1544, 12).ToArray()));
+                                    Profile = new ProfileRecord(new System.ArraySegment<byte>(chunk, 10, 1534).ToArray());
+                                    Header = new RecordHeader(new System.ArraySegment<byte>(chunk, 1544, 12).ToArray());
 
                                     int tableLength = System.BitConverter.ToInt32(chunk, 1556);
                                     tableLength = 4 + tableLength * 22;
 
-                                    cik(new RecordTable(new System.ArraySegment<byte>(chunk, 1556, tableLength).ToArray()));
+                                    Records = new RecordTable(new System.ArraySegment<byte>(chunk, 1556, tableLength).ToArray());
 
-                                    bqk(jdj().recordCount > 0);
+                                    HasMetadata = Records.recordCount > 0;
                                 }
 
                                 break;
@@ -219,20 +219,20 @@ public class ProfileDataFile : PacketLoader
     {
         try
         {
-            if (jdi().Ticks > 0)
+            if (Header.Ticks > 0)
             {
-                jao().BaseStream.Position = jdi().Ticks;
+                Reader.BaseStream.Position = Header.Ticks;
 
-                int magic = jao().ReadInt32();
-                int length = jao().ReadInt32();
-                jao().BaseStream.Position -= 8;
+                int magic = Reader.ReadInt32();
+                int length = Reader.ReadInt32();
+                Reader.BaseStream.Position -= 8;
 
                 if (magic == RecordHeader2.MagicNumber)
                 {
-                    var bytes = jao().ReadBytes(length);
+                    var bytes = Reader.ReadBytes(length);
                     var recordHeader = new RecordHeader2(bytes);
 
-                    jao().BaseStream.Position -= length;
+                    Reader.BaseStream.Position -= length;
 
                     if (recordHeader.Payload != null)
                     {
@@ -255,13 +255,13 @@ public class ProfileDataFile : PacketLoader
                                 {
                                     var chunk = new System.ArraySegment<byte>(recordHeader.Payload, i + 8, chunkLength).ToArray();
 
-                                    cik(new Filter(new System.ArraySegment<byte>(chunk, 0, 10).ToArray()));
+                                    Filter = new Filter(new System.ArraySegment<byte>(chunk, 0, 10).ToArray());
 
-                                    if (cik().bra == BuildStamps.TertiaryStamp)
+                                    if (Filter.bra == BuildStamps.TertiaryStamp)
                                     {
-                                        jao().BaseStream.Position += 42;
+                                        Reader.BaseStream.Position += 42;
 
-                                        jdk().dmu(jao());
+                                        ProfileTable.dmu(Reader);
                                     }
                                 }
 
