@@ -29,12 +29,12 @@ public sealed class CaptureFileLoader: ReportLoader{
 		long recordCount=0L;
 		long previousRecordCount=0L;
 		try{
-			this.Records.cix=new System.Collections.Generic.List<PacketIndexEntry>();
+			this.Records.records=new System.Collections.Generic.List<PacketIndexEntry>();
 			this.Stream=new System.IO.FileStream(this.Path,System.IO.FileMode.Open,System.IO.FileAccess.Read);
 			this.Reader=new System.IO.BinaryReader(this.Stream);
-			byte[] headerBytes=this.Reader.ReadBytes(CaptureLimits.brg);
+			byte[] headerBytes=this.Reader.ReadBytes(CaptureLimits.GlobalHeaderLength);
 			this.SetGlobalHeader(new PcapGlobalHeader(headerBytes));
-			bool isKnownFormat=this.GetGlobalHeader().MagicNumber==CaptureLimits.bri;
+			bool isKnownFormat=this.GetGlobalHeader().MagicNumber==CaptureLimits.PcapMagicNumber;
 			if(isKnownFormat){
 				this.InterfaceIndex=this.GetGlobalHeader().Network;
 				bool isWirelessLink=this.GetGlobalHeader().Network==105||this.GetGlobalHeader().Network==127;
@@ -130,7 +130,7 @@ public sealed class CaptureFileLoader: ReportLoader{
 
 						bool segmentChanged=segmentIndex!=lastSegmentIndex;
 						if(segmentChanged){
-							this.Records.cix.Add(new PacketIndexEntry{Timestamp=segmentTime.ToLocalTime()});
+							this.Records.records.Add(new PacketIndexEntry{Timestamp=segmentTime.ToLocalTime()});
 							System.Collections.Generic.List<FileSegment> segments=this.Segments;
 							FileSegment segment=new FileSegment();
 							segment.SetStartOffset(segmentStart);
@@ -155,7 +155,7 @@ public sealed class CaptureFileLoader: ReportLoader{
 
 					bool hasRecords=recordCount>0;
 					if(hasRecords){
-						System.Collections.Generic.List<PacketIndexEntry> entries=this.Records.cix;
+						System.Collections.Generic.List<PacketIndexEntry> entries=this.Records.records;
 						PacketIndexEntry entry=new PacketIndexEntry();
 						entry.Timestamp=segmentTime.ToLocalTime();
 						entries.Add(entry);

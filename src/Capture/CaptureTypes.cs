@@ -118,8 +118,6 @@ public struct BssBlock
 
     public byte[] EntryBytes { get => Entry; set => Entry = value; }
     public byte[] IeBytes { get => Elements; set => Elements = value; }
-    public byte[] dek { get => Entry; set => Entry = value; }
-    public byte[] del { get => Elements; set => Elements = value; }
 }
 
 /// <summary>
@@ -128,7 +126,7 @@ public struct BssBlock
 /// </summary>
 public sealed class Filter
 {
-    public int bra = BuildStamps.PrimaryStamp;
+    public int Stamp = BuildStamps.PrimaryStamp;
     public short Uncompressed;
     public short Compressed = 3;
     public short Source;
@@ -140,7 +138,7 @@ public sealed class Filter
 
     public Filter(byte[] data)
     {
-        bra = BitConverter.ToInt32(data, 0);
+        Stamp = BitConverter.ToInt32(data, 0);
         Uncompressed = BitConverter.ToInt16(data, 4);
         Compressed = BitConverter.ToInt16(data, 6);
         Source = BitConverter.ToInt16(data, 8);
@@ -155,7 +153,7 @@ public sealed class Filter
     public byte[] ToBytes()
     {
         byte[] bytes = new byte[HeaderSize];
-        BitConverter.GetBytes(bra).CopyTo(bytes, 0);
+        BitConverter.GetBytes(Stamp).CopyTo(bytes, 0);
         BitConverter.GetBytes(Uncompressed).CopyTo(bytes, 4);
         BitConverter.GetBytes(Compressed).CopyTo(bytes, 6);
         BitConverter.GetBytes(Source).CopyTo(bytes, 8);
@@ -182,12 +180,10 @@ public static class BuildStamps
 public static class CaptureLimits
 {
     public const int GlobalHeaderLength = 24;
-    public const int brg = GlobalHeaderLength;
     public const int PacketHeaderLength = 16;
     public const int PacketHeaderSize = PacketHeaderLength;
     public const int RecordHeaderLength = PacketHeaderLength;
-    public const int brh = RecordHeaderLength;
-    public const uint bri = 0xA1B2C3D4;
+    public const uint PcapMagicNumber = 0xA1B2C3D4;
 }
 
 /// <summary>The pcap headers of WinFi's recordings and exports.</summary>
@@ -197,7 +193,7 @@ public static partial class BeaconFrameBuilder
     public static byte[] Build(StatusCodes linkType)
     {
         List<byte> bytes = new List<byte>();
-        bytes.AddRange(BitConverter.GetBytes(CaptureLimits.bri));
+        bytes.AddRange(BitConverter.GetBytes(CaptureLimits.PcapMagicNumber));
         bytes.AddRange(BitConverter.GetBytes((ushort)2));
         bytes.AddRange(BitConverter.GetBytes((ushort)4));
         bytes.AddRange(BitConverter.GetBytes(0));

@@ -182,7 +182,7 @@ public class ProfileDataFile : PacketLoader
 
                                 Filter = new Filter(new System.ArraySegment<byte>(chunk, 0, 10).ToArray());
 
-                                if (Filter.bra == BuildStamps.SecondaryStamp)
+                                if (Filter.Stamp == BuildStamps.SecondaryStamp)
                                 {
                                     Profile = new ProfileRecord(new System.ArraySegment<byte>(chunk, 10, 1534).ToArray());
                                     Header = new RecordHeader(new System.ArraySegment<byte>(chunk, 1544, 12).ToArray());
@@ -257,7 +257,7 @@ public class ProfileDataFile : PacketLoader
 
                                     Filter = new Filter(new System.ArraySegment<byte>(chunk, 0, 10).ToArray());
 
-                                    if (Filter.bra == BuildStamps.TertiaryStamp)
+                                    if (Filter.Stamp == BuildStamps.TertiaryStamp)
                                     {
                                         Reader.BaseStream.Position += 42;
 

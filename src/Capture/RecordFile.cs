@@ -74,15 +74,11 @@ public class RecordFile
 
     public RecordHeader GetSectionHeader() => sectionHeader;
 
-    public RecordHeader jdi() => sectionHeader;
-
     public RecordHeader GetSectionInfo() => sectionHeader;
 
     public RecordHeader Get_BodyModel() => sectionHeader;
 
     public RecordTable GetIndexTable() => indexTable;
-
-    public RecordTable jdj() => indexTable;
 
     public RecordTable GetPacketIndex() => indexTable;
 
@@ -90,8 +86,6 @@ public class RecordFile
 
     /// <summary>The per-network notes.</summary>
     public EntryTable GetTrailer() => trailer;
-
-    public EntryTable jdk() => trailer;
 
     public EntryTable GetDataBuffer() => trailer;
 

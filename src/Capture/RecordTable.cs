@@ -18,12 +18,10 @@ public sealed class RecordTable
     public List<PacketIndexEntry> records;
 
     public List<PacketIndexEntry> Entries { get => records; set => records = value; }
-    public List<PacketIndexEntry> cix { get => records; set => records = value; }
     public int EntryCount { get => recordCount; set => recordCount = value; }
     public int Count { get => recordCount; set => recordCount = value; }
     public int TotalCount { get => recordCount; set => recordCount = value; }
     public int Rate { get => recordCount; set => recordCount = value; }
-    public int ciw { get => recordCount; set => recordCount = value; }
     public byte[] Get_Bytes() => ToBytes();
 
     /// <summary>

@@ -38,7 +38,7 @@ public class CaptureFileTests : IDisposable
         File.WriteAllBytes(other, new byte[24]);
 
         PcapGlobalHeader parsed = new PcapGlobalHeader(header);
-        Assert.Equal(CaptureLimits.bri, parsed.MagicNumber);
+        Assert.Equal(CaptureLimits.PcapMagicNumber, parsed.MagicNumber);
         Assert.Equal(127, parsed.Network);
         Assert.Equal(CaptureStatus.Complete, Read(pcap));
         Assert.Equal(CaptureStatus.File_Failure, Read(other));
@@ -86,7 +86,7 @@ public class CaptureFileTests : IDisposable
         FrameHeader entry = new FrameHeader();
         entry.ReadFrom(reader);
 
-        Assert.Equal(BuildStamps.PrimaryStamp, header.bra);
+        Assert.Equal(BuildStamps.PrimaryStamp, header.Stamp);
         Assert.Equal(0, header.Source);
         Assert.Equal(1534, readProfile.Count);
         Assert.Equal("12/10/2026 @ 18:00", readProfile.Title);

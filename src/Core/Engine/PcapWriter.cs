@@ -29,7 +29,7 @@ public sealed class PcapWriter : RecordFile
     {
         try
         {
-            byte[] InfoBlock = BuildInfoBlock(jdi(), EntryCount);
+            byte[] InfoBlock = BuildInfoBlock(GetSectionHeader(), EntryCount);
             byte[] OptionBlock = BuildPaddedBlock(InfoBlock);
             byte[] SectionBlock = BuildBlock(OptionBlock);
 
@@ -540,9 +540,9 @@ public sealed class PcapWriter : RecordFile
         try
         {
             byte[] PCAPHeaderBuffer = this.BuildInterfaceBlock(BuildStamps.SecondaryStamp);
-            byte[] RecordHeaderBytes = generator.jdi().ToBytes();
-            generator.jdj().ciw = PcapDataGlobalRecord.Count;
-            byte[] ReservedBytes = new byte[generator.jdj().Length];
+            byte[] RecordHeaderBytes = generator.GetSectionHeader().ToBytes();
+            generator.GetIndexTable().recordCount = PcapDataGlobalRecord.Count;
+            byte[] ReservedBytes = new byte[generator.GetIndexTable().Length];
             byte[] AlignedDataFrame = new byte[PCAPHeaderBuffer.Length + Pointer.Length + RecordHeaderBytes.Length + ReservedBytes.Length];
             Array.Copy(PCAPHeaderBuffer, AlignedDataFrame, PCAPHeaderBuffer.Length);
             Array.Copy(Pointer, 0, AlignedDataFrame, PCAPHeaderBuffer.Length, Pointer.Length);

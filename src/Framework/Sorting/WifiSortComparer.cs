@@ -326,7 +326,7 @@ public sealed class ReportExporter : RecorderBase
             {
                 byte[] entryBytes = WlanBssEntryMarshaler.StructToBytes(bssEntries.ElementAt(index).BaseEntry);
                 WinFi.WLAN.WinFiBssEntry entry = bssEntries.ElementAt(index);
-                bss_numeral_data_array[index] = new BssBlock { dek = entryBytes, del = entry.IEs };
+                bss_numeral_data_array[index] = new BssBlock { Entry = entryBytes, Elements = entry.IEs };
             }
 
             RecordEntry2 record = new RecordEntry2();
