@@ -554,8 +554,8 @@ public static partial class ElementTreeBuilder
                 Details = WlanHelpers.ToHexString(my_list.Information_Element.ItsData),
                 Children = new ObservableCollection<TreeNodeViewModel>()
                     {
-                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.iuv[0])), my_list.ieee80211_tim_bitmap_control.iuv.DescribeBitmapByte(0)),
-                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626751273), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.iuv[7]), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.iuv[6]), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.iuv[5]), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.iuv[4]), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.iuv[3]), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.iuv[2]), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.iuv[1])), my_list.ieee80211_tim_bitmap_control.iuv.DescribeBitmapByte(1))
+                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.Bits[0])), my_list.ieee80211_tim_bitmap_control.Bits.DescribeBitmapByte(0)),
+                        CreateBitmaskItem(0, string.Format(StringTable.aca(1626751273), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.Bits[7]), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.Bits[6]), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.Bits[5]), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.Bits[4]), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.Bits[3]), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.Bits[2]), WlanHelpers.FormatYesNo(my_list.ieee80211_tim_bitmap_control.Bits[1])), my_list.ieee80211_tim_bitmap_control.Bits.DescribeBitmapByte(1))
                     },
                 IENumberVisibility = false,
                 LengthVisibility = false
@@ -574,7 +574,7 @@ public static partial class ElementTreeBuilder
     {
         try
         {
-            return string.Format(StringTable.aca(1626751287), my_list.ieee80211_tim_bitmap_control.iuv[0] ? StringTable.aca(1626849227) : StringTable.aca(1626849267), my_list.ieee80211_tim_bitmap_control.iuv[1] ? StringTable.aca(1626849227) : StringTable.aca(1626849267));
+            return string.Format(StringTable.aca(1626751287), my_list.ieee80211_tim_bitmap_control.Bits[0] ? StringTable.aca(1626849227) : StringTable.aca(1626849267), my_list.ieee80211_tim_bitmap_control.Bits[1] ? StringTable.aca(1626849227) : StringTable.aca(1626849267));
         }
         catch (Exception ex)
         {

@@ -13,7 +13,7 @@ public static partial class ElementTreeBuilder {
         string section = StringTable.aca(1626763883);
         try {
             var mac = model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_mac_capabilities_information;
-            BitArray macBits = mac.irg;
+            BitArray macBits = mac.MacBits;
             items.Add(CreateGroupNode(0, Text595, macDetails, new ObservableCollection<TreeNodeViewModel> {
                 ValueItem(BitLabel(1626747374, macBits, 0), Text596, LookupTables.SupportedStates[mac.iri()]),
                 ValueItem(BitLabel(1626746914, macBits, 1), Text597, LookupTables.SupportedStates[mac.irj()]),
@@ -60,9 +60,9 @@ public static partial class ElementTreeBuilder {
         section = StringTable.aca(1626750958);
         try {
             var phy = model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information;
-            BitArray phyBits = phy.ipe;
+            BitArray phyBits = phy.PhyBits;
             var phyGroups = new ObservableCollection<TreeNodeViewModel>();
-            TreeNodeViewModel phyNode = CreateGroupNode(1, Text636, BytesToHexString(phy.ipf), phyGroups);
+            TreeNodeViewModel phyNode = CreateGroupNode(1, Text636, BytesToHexString(phy.PhyBytes), phyGroups);
             phyGroups.Add(CreateGroupNode(2, Text637, phyBit0Details, new ObservableCollection<TreeNodeViewModel> {
                 NoteItem(BitLabel(1626786656, phyBits, 0), Text638)
             }));
@@ -181,11 +181,11 @@ public static partial class ElementTreeBuilder {
         section = StringTable.aca(1626750306);
         try {
             var ppe = model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_ppe_thresholds;
-            string ruIndexHex = WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(ppe.ist, 3, 4));
+            string ruIndexHex = WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(ppe.ThresholdBits, 3, 4));
             TreeNodeViewModel ppeNode = CreateGroupNode(19, Text726, string.Format(StringTable.aca(1626750282), new object[] { StringTable.aca(1626750290), ppe.jpu().Count.ToString(), StringTable.aca(1626762507), Text728, ruIndexHex }), null);
             ppeNode.Children = new ObservableCollection<TreeNodeViewModel> {
-                ValueItem(BitLabel(1626753368, ppe.ist, 2, 1, 0), Text729, ppe.isx().ToString()),
-                CreateBitmaskItem(0, BitLabel(1626750370, ppe.ist, 6, 5, 4, 3), string.Format(StringTable.aca(1626752060), Text728, ruIndexHex))
+                ValueItem(BitLabel(1626753368, ppe.ThresholdBits, 2, 1, 0), Text729, ppe.isx().ToString()),
+                CreateBitmaskItem(0, BitLabel(1626750370, ppe.ThresholdBits, 6, 5, 4, 3), string.Format(StringTable.aca(1626752060), Text728, ruIndexHex))
             };
             int entryIndex = 0;
             foreach (var entryList in ppe.jpu()) {

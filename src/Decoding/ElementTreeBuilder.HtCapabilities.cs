@@ -406,21 +406,21 @@ public static partial class ElementTreeBuilder
       switch (field)
       {
         case 0:
-          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag0Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[field]]);
+          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag0Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[field]]);
         case 1:
-          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag1Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[field]]);
+          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag1Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[field]]);
         case 2:
-          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag2Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[field]]);
+          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag2Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[field]]);
         case 3:
-          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag3Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[field]]);
+          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag3Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[field]]);
         case 4:
-          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag4Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[field]]);
+          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag4Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[field]]);
         case 5:
-          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag5Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[field]]);
+          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag5Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[field]]);
         case 6:
-          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag6Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[field]]);
+          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag6Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[field]]);
         case 7:
-          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag7Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[field]]);
+          return string.Format(StringTable.Get(1626751815), (object) ElementTreeBuilder.ExtFlag7Label, (object) LookupTables.SupportedText[wiFiModel.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[field]]);
         default:
           return string.Empty;
       }

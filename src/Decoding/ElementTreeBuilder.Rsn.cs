@@ -12,14 +12,14 @@ public static partial class ElementTreeBuilder
 		ObservableCollection<TreeNodeViewModel> nodes = new ObservableCollection<TreeNodeViewModel>();
 		try
 		{
-			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[0])), FormatExtendedCapabilityFlag(model, 0)));
-			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786674), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[1])), FormatExtendedCapabilityFlag(model, 1)));
-			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786628), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[2])), FormatExtendedCapabilityFlag(model, 2)));
-			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786646), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[3])), FormatExtendedCapabilityFlag(model, 3)));
-			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626755433), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[4])), FormatExtendedCapabilityFlag(model, 4)));
-			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626755451), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[5])), FormatExtendedCapabilityFlag(model, 5)));
-			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626755405), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[6])), FormatExtendedCapabilityFlag(model, 6)));
-			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626758324), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.iiz[7])), FormatExtendedCapabilityFlag(model, 7)));
+			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[0])), FormatExtendedCapabilityFlag(model, 0)));
+			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786674), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[1])), FormatExtendedCapabilityFlag(model, 1)));
+			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786628), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[2])), FormatExtendedCapabilityFlag(model, 2)));
+			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786646), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[3])), FormatExtendedCapabilityFlag(model, 3)));
+			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626755433), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[4])), FormatExtendedCapabilityFlag(model, 4)));
+			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626755451), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[5])), FormatExtendedCapabilityFlag(model, 5)));
+			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626755405), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[6])), FormatExtendedCapabilityFlag(model, 6)));
+			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626758324), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_asel_capabilities.Bits[7])), FormatExtendedCapabilityFlag(model, 7)));
 		}
 		catch (Exception ex)
 		{
@@ -322,20 +322,20 @@ public static partial class ElementTreeBuilder
 			{
 			case 0:
 			{
-				text = string.Format(StringTable.aca(1626751815), PreAuthenticationLabel, FlagTable258[rsne.RSNCapabilities.iwn[bit]]);
+				text = string.Format(StringTable.aca(1626751815), PreAuthenticationLabel, FlagTable258[rsne.RSNCapabilities.Bits[bit]]);
 				return text;
 			}
 			case 1:
 			{
-				text = string.Format(StringTable.aca(1626751815), NoPairwiseLabel, FlagTable259[rsne.RSNCapabilities.iwn[bit]]);
+				text = string.Format(StringTable.aca(1626751815), NoPairwiseLabel, FlagTable259[rsne.RSNCapabilities.Bits[bit]]);
 				return text;
 			}
 			case 2:
 			{
 				BitArray field = new BitArray(8)
 				{
-					[0] = rsne.RSNCapabilities.iwn[bit],
-					[1] = rsne.RSNCapabilities.iwn[bit + 1]
+					[0] = rsne.RSNCapabilities.Bits[bit],
+					[1] = rsne.RSNCapabilities.Bits[bit + 1]
 				};
 				byte[] array = new byte[1];
 				field.CopyTo(array, 0);
@@ -346,8 +346,8 @@ public static partial class ElementTreeBuilder
 			{
 				BitArray field2 = new BitArray(8)
 				{
-					[0] = rsne.RSNCapabilities.iwn[bit],
-					[1] = rsne.RSNCapabilities.iwn[bit + 1]
+					[0] = rsne.RSNCapabilities.Bits[bit],
+					[1] = rsne.RSNCapabilities.Bits[bit + 1]
 				};
 				byte[] array2 = new byte[1];
 				field2.CopyTo(array2, 0);
@@ -356,22 +356,22 @@ public static partial class ElementTreeBuilder
 			}
 			case 6:
 			{
-				text = string.Format(StringTable.aca(1626751815), MfpCapableLabel, rsne.RSNCapabilities.iwn[bit]);
+				text = string.Format(StringTable.aca(1626751815), MfpCapableLabel, rsne.RSNCapabilities.Bits[bit]);
 				return text;
 			}
 			case 7:
 			{
-				text = string.Format(StringTable.aca(1626751815), MfpRequiredLabel, rsne.RSNCapabilities.iwn[bit]);
+				text = string.Format(StringTable.aca(1626751815), MfpRequiredLabel, rsne.RSNCapabilities.Bits[bit]);
 				return text;
 			}
 			case 8:
 			{
-				text = string.Format(StringTable.aca(1626751815), PeerKeyLabel, rsne.RSNCapabilities.iwn[bit]);
+				text = string.Format(StringTable.aca(1626751815), PeerKeyLabel, rsne.RSNCapabilities.Bits[bit]);
 				return text;
 			}
 			case 9:
 			{
-				text = string.Format(StringTable.aca(1626751815), SspnInterfaceLabel, rsne.RSNCapabilities.iwn[bit]);
+				text = string.Format(StringTable.aca(1626751815), SspnInterfaceLabel, rsne.RSNCapabilities.Bits[bit]);
 				return text;
 			}
 			}
@@ -393,17 +393,17 @@ public static partial class ElementTreeBuilder
 			{
 				ID = RsnCapabilitiesId,
 				Name = RsnCapabilitiesName,
-				Details = WlanHelpers.ToHexString(rsne.RSNCapabilities.iwo),
+				Details = WlanHelpers.ToHexString(rsne.RSNCapabilities.Octets),
 				Children = new ObservableCollection<TreeNodeViewModel>
 				{
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626755926), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.iwn[0])), DescribeRsnCapability(rsne, 0)),
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626756018), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.iwn[1])), DescribeRsnCapability(rsne, 1)),
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626752801), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.iwn[3]), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.iwn[2])), DescribeRsnCapability(rsne, 2)),
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626756933), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.iwn[5]), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.iwn[4])), DescribeRsnCapability(rsne, 4)),
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626755598), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.iwn[6])), DescribeRsnCapability(rsne, 6)),
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626755690), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.iwn[7])), DescribeRsnCapability(rsne, 7)),
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626755702), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.iwn[8])), DescribeRsnCapability(rsne, 8)),
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626755469), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.iwn[9])), DescribeRsnCapability(rsne, 9))
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626755926), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.Bits[0])), DescribeRsnCapability(rsne, 0)),
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626756018), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.Bits[1])), DescribeRsnCapability(rsne, 1)),
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626752801), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.Bits[3]), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.Bits[2])), DescribeRsnCapability(rsne, 2)),
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626756933), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.Bits[5]), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.Bits[4])), DescribeRsnCapability(rsne, 4)),
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626755598), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.Bits[6])), DescribeRsnCapability(rsne, 6)),
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626755690), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.Bits[7])), DescribeRsnCapability(rsne, 7)),
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626755702), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.Bits[8])), DescribeRsnCapability(rsne, 8)),
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626755469), WlanHelpers.FormatYesNo(rsne.RSNCapabilities.Bits[9])), DescribeRsnCapability(rsne, 9))
 				},
 				LengthVisibility = false,
 				IENumberVisibility = false
@@ -609,8 +609,8 @@ public static partial class ElementTreeBuilder
 			nodes.Add(CreateLengthItem(domain.Information_Element));
 			nodes.Add(CreateItem(0, MobilityDomainIdLabel, WlanHelpers.ToHexString(WlanHelpers.SliceBytes(domain.Information_Element.ItsData, 0, 2))));
 			nodes.Add(CreateItem(0, FtCapabilityLabel, WlanHelpers.ToHexString(WlanHelpers.SliceBytes(domain.Information_Element.ItsData, 2, 1))));
-			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(domain.ieee80211_ft_capability_and_policy.itd[0])), DescribeFtCapabilityBit(domain.ieee80211_ft_capability_and_policy.itd, 0)));
-			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786674), WlanHelpers.FormatYesNo(domain.ieee80211_ft_capability_and_policy.itd[1])), DescribeFtCapabilityBit(domain.ieee80211_ft_capability_and_policy.itd, 1)));
+			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(domain.ieee80211_ft_capability_and_policy.Bits[0])), DescribeFtCapabilityBit(domain.ieee80211_ft_capability_and_policy.Bits, 0)));
+			nodes.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786674), WlanHelpers.FormatYesNo(domain.ieee80211_ft_capability_and_policy.Bits[1])), DescribeFtCapabilityBit(domain.ieee80211_ft_capability_and_policy.Bits, 1)));
 			nodes.Add(CreateBytesItem(domain.Information_Element.ItsData, StringTable.aca(1626755966)));
 		}
 		catch (Exception ex)

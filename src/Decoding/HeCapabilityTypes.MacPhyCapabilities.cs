@@ -17,8 +17,6 @@ public static partial class HeCapabilityTypes
             MacBits = WlanHelpers.ToBitArray(MacBytes);
         }
 
-        public BitArray irg => MacBits;
-
         public bool iri() => MacBits[0];
         public bool irj() => MacBits[1];
         public bool irk() => MacBits[2];
@@ -102,10 +100,6 @@ public static partial class HeCapabilityTypes
 
             PhyBits = WlanHelpers.ToBitArray(PhyBytes);
         }
-
-        public BitArray ipe => PhyBits;
-
-        public byte[] ipf => PhyBytes;
 
         public SingleByteBits jov() => singleByte ?? (singleByte = new SingleByteBits(PhyBytes[0]));
 

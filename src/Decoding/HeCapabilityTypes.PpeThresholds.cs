@@ -22,8 +22,6 @@ public static partial class HeCapabilityTypes
             ThresholdBits = WlanHelpers.ToBitArray(ThresholdBytes);
         }
 
-        public BitArray ist => ThresholdBits;
-
         /// <summary>NSTS (number of spatial streams - 1), bits 0-2.</summary>
         public int isx() => WlanHelpers.BitsToFirstByte(ThresholdBits, 0, 3);
 

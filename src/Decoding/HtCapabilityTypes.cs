@@ -101,7 +101,6 @@ public static partial class HtCapabilityTypes
 			return Bits[7];
 		}
 
-		public BitArray iiz => Bits;
 	}
 
 	public sealed class TxCapabilityInfo

@@ -52,8 +52,6 @@ public static class MobilityDomains
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
 
-		public BitArray itd => Bits;
-
 		public bool itf() => Bits[0];
 	}
 }

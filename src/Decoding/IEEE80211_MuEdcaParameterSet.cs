@@ -108,10 +108,6 @@ public static class MuEdcaParameters
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
 
-		public BitArray its => Bits;
-
-		public byte[] itt => Octets;
-
 		public int itu() => WlanHelpers.BitsToFirstByte(Bits, 0, 4);
 
 		public bool jpy() => Bits[4];

@@ -244,10 +244,6 @@ public static class RsnElements
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
 
-		public BitArray iwn => Bits;
-
-		public byte[] iwo => Octets;
-
 		/// <summary>Management frame protection required.</summary>
 		public bool iwu() => Bits[6];
 

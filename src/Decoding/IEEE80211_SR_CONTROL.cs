@@ -134,8 +134,6 @@ public static partial class SpatialReuse
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
 
-		public BitArray iug => Bits;
-
 		public bool iuj() => Bits[0];
 
 		public bool iuk() => Bits[1];

@@ -86,6 +86,5 @@ public static class TrafficIndication
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
 
-		public BitArray iuv => Bits;
 	}
 }
