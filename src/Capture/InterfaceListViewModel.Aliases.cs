@@ -35,31 +35,25 @@ public sealed partial class InterfaceListViewModel
 
     public void Refresh() => LoadItems();
 
-    public void bcp() => LoadItems();
-
-    public void bch(string GUID, bool Apply) => SelectInterface(GUID, Apply);
+    public void Select(string GUID, bool Apply) => SelectInterface(GUID, Apply);
 
     /// <summary>Sets the scan interval (an index into the interval list).</summary>
-    public void bch(int Item) => SetScanIndex(Item);
+    public void SetInterval(int Item) => SetScanIndex(Item);
 
-    public void bcm(string FileName) => OpenFile(FileName);
+    public void Open(string FileName) => OpenFile(FileName);
 
-    public void bci() => ClearFileItems();
+    public void ClearFiles() => ClearFileItems();
 
     /// <summary>Lets the current source go before another one is selected.</summary>
-    public void bcz() => UnsubscribeItemEvents();
+    public void Release() => UnsubscribeItemEvents();
 
-    public void bcj() => StartCurrentItem();
-
-    public void bck() => StopCurrentItem();
+    public void Run() => StartCurrentItem();
 
     /// <summary>Next recorded scan (a file player steps forward).</summary>
-    public void bcm() => PauseCurrentItem();
+    public void NextScan() => PauseCurrentItem();
 
     /// <summary>Previous recorded scan (a file player steps back).</summary>
-    public void bcl() => ResumeCurrentItem();
-
-    public void bco() => StopCurrentItem();
+    public void PreviousScan() => ResumeCurrentItem();
 
     /// <summary>
     /// Start: the current source's events reach the page (taken off first, so that they are forwarded once however
@@ -81,10 +75,10 @@ public sealed partial class InterfaceListViewModel
     public void Abort() => StopCurrentItem();
 
     /// <summary>Page unloaded: stop the source and the network watcher.</summary>
-    public void bdb() => StopMonitoring();
+    public void Unload() => StopMonitoring();
 
     /// <summary>Program closing: also close the WLAN client.</summary>
-    public void bct() => Shutdown();
+    public void Close() => Shutdown();
 
     /// <summary>Stops the file being played so that its reader can be let go.</summary>
     public void Load_Summary() => Current?.OnUnloaded();

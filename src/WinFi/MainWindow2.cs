@@ -100,7 +100,7 @@ namespace Spectrum.Views
                         else if (window.Title == ResourceStrings.aca(1626813107)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
                         else if (window.Title == ResourceStrings.aca(1626813080)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
                     }
-                    if (!WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher) { WinFiApp.GetViewState().bct(); }
+                    if (!WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher) { WinFiApp.GetViewState().Close(); }
                     if (WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave)
                     {
                         AnalyzerPage.SyncColumnWidths();
@@ -109,7 +109,7 @@ namespace Spectrum.Views
                     }
                     if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning)
                     {
-                        if (!WinFiApp.GetSettingsHost().GetSettings().Archive.HDD) { WinFiApp.GetViewState().bco(); }
+                        if (!WinFiApp.GetSettingsHost().GetSettings().Archive.HDD) { WinFiApp.GetViewState().Stop(); }
                     }
                 }
             }

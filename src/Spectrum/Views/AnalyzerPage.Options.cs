@@ -444,7 +444,7 @@ namespace Spectrum.Views
                     if (cbi != null)
                     {
                         WinFiApp.GetSettingsHost().GetSettings().Scan.ScanInterval = cb.SelectedIndex;
-                        WinFiApp.GetViewState().bch(WinFiApp.GetSettingsHost().GetSettings().Scan.ScanInterval);
+                        WinFiApp.GetViewState().SetInterval(WinFiApp.GetSettingsHost().GetSettings().Scan.ScanInterval);
                     }
                 }
                 catch (Exception ex)

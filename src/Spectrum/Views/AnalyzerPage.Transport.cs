@@ -2,23 +2,23 @@ namespace Spectrum.Views {
     public sealed partial class AnalyzerPage {
         private void OnPlayClicked(object sender, System.Windows.RoutedEventArgs e) {
             if (ValidateLicense()) {
-                WinFiApp.GetViewState().bcj();
+                WinFiApp.GetViewState().Run();
             }
         }
         private void OnPauseClicked(object sender, System.Windows.RoutedEventArgs e) {
             if (ValidateLicense()) {
-                WinFiApp.GetViewState().bck();
+                WinFiApp.GetViewState().Stop();
                 SetButtonStates(false);
             }
         }
         private void OnNextClicked(object sender, System.Windows.RoutedEventArgs e) {
             if (ValidateLicense()) {
-                WinFiApp.GetViewState().bcm();
+                WinFiApp.GetViewState().NextScan();
             }
         }
         private void OnPreviousClicked(object sender, System.Windows.RoutedEventArgs e) {
             if (ValidateLicense()) {
-                WinFiApp.GetViewState().bcl();
+                WinFiApp.GetViewState().PreviousScan();
             }
         }
         private void OnIndexSliderChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> e) {
@@ -260,7 +260,7 @@ namespace Spectrum.Views {
         public void StopScanAndReplay(string fileName) {
             try {
                 if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
-                    WinFiApp.GetViewState().bco();
+                    WinFiApp.GetViewState().Stop();
                 }
                 StartReplay(fileName);
             } catch (System.Exception ex) {
@@ -276,7 +276,7 @@ namespace Spectrum.Views {
                 if (((System.ComponentModel.ICollectionView)DataGrid.View).Filter == null) {
                     ((System.ComponentModel.ICollectionView)DataGrid.View).Filter = new System.Predicate<object>(MatchesFilter);
                 }
-                WinFiApp.GetViewState().bcm(fileName);
+                WinFiApp.GetViewState().Open(fileName);
                 ResetScanState();
                 WinFiApp.GetSettingsHost().GetSettings().Scan.Mode = WinFi.helper.AnalyzerMode.Replay;
                 BeginScanning(fileName, true);
@@ -287,14 +287,14 @@ namespace Spectrum.Views {
         public void StartScan(string interfaceId) {
             try {
                 FilterViewHost.ClearSelection();
-                WinFiApp.GetViewState().bci();
+                WinFiApp.GetViewState().ClearFiles();
                 if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Scanning) {
-                    WinFiApp.GetViewState().bco();
+                    WinFiApp.GetViewState().Stop();
                 }
                 statusBars.Radios = ResourceStrings.aca(1626849267);
                 statusBars.AnalyzerStatusBar.Frame_Count = ResourceStrings.aca(1626849267);
                 statusBars.AnalyzerStatusBar.Session_Scan = ResourceStrings.aca(1626849267);
-                WinFiApp.GetViewState().bcz();
+                WinFiApp.GetViewState().Release();
                 WinFiApp.GetSettingsHost().GetSettings().Scan.Mode = WinFi.helper.AnalyzerMode.Scanning;
                 QueueBandSelectionUpdate();
                 BeginScanning(interfaceId, false);
@@ -310,7 +310,7 @@ namespace Spectrum.Views {
                     SetInterfaceState(ResourceStrings.aca(1626807135));
                 }
                 DataSource.aqa();
-                WinFiApp.GetViewState().bch(source, isReplay);
+                WinFiApp.GetViewState().Select(source, isReplay);
             } catch (System.Exception ex) {
                 WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
             }
@@ -324,7 +324,7 @@ namespace Spectrum.Views {
                 } else {
                     SetInterfaceState(ResourceStrings.aca(1626806273));
                 }
-                WinFiApp.GetViewState().bcp();
+                WinFiApp.GetViewState().Refresh();
                 ChannelChartHost.DataContext = WinFiApp.GetViewState();
                 int selectedIndex = 0;
                 foreach (NetworkRecord item in WinFiApp.GetViewState().Items) {
@@ -371,7 +371,7 @@ namespace Spectrum.Views {
             }
         }
         private void OnPageUnloaded(object sender, System.EventArgs e) {
-            WinFiApp.GetViewState().bdb();
+            WinFiApp.GetViewState().Unload();
         }
         private void OnScanStatusChanged(ScanSource source, ScanEventArgs args, ScanState2 state, ProviderState scanEvent) {
             WinFiApp.LogMessage(logSource, ResourceStrings.aca(1626806303), ResourceStrings.aca(1626861987));
