@@ -63,7 +63,6 @@ public sealed class IconCatalog
 	/// <summary>The SSH port of a new device.</summary>
 	public static int DefaultSshPort=22;
 	public static int DefaultPort=>DefaultSshPort;
-	public static int cur=>DefaultSshPort;
 	public static string Text19=string.Empty;
 	public static string Text20=string.Empty;
 	public static string Text21=string.Empty;

@@ -59,5 +59,4 @@ public class MessageDialog : AcrylicWindowBase
         return result;
     }
 
-    public static ConfirmResult fjd() => GetResult();
 }

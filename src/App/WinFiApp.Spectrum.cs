@@ -6,8 +6,6 @@ namespace Spectrum.Views
     public partial class WinFiApp
     {
         /// <summary>The RSSI colour under the names the graphs give it.</summary>
-        public static SolidColorBrush has => RssiBrush;
-
         public static SolidColorBrush SignalStrengthBrush => RssiBrush;
     }
 }

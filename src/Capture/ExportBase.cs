@@ -66,8 +66,6 @@ public class ExportBase
 
     public static List<PacketIndexEntry> GetRecorderIndex() => GetIndexList();
 
-    public static List<PacketIndexEntry> izu() => GetIndexList();
-
     /// <summary>What the recording holds: 0 = BSS entries, 1 = radiotap frames.</summary>
     public static short GetSourceMode()
     {

@@ -1010,7 +1010,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
                         Name = IconCatalog.Text12,
                         Description = IconCatalog.Text13,
                         IP = IconCatalog.Text11,
-                        Port = IconCatalog.cur,
+                        Port = IconCatalog.DefaultSshPort,
                         User = IconCatalog.Text01,
                         Password = IconCatalog.Text02,
                         Channels = IconCatalog.WifiChannels,

@@ -139,7 +139,7 @@ public sealed class JsonExporter : ExportBase
     {
         try
         {
-            List<PacketIndexEntry> indexItems = ExportBase.izu();
+            List<PacketIndexEntry> indexItems = ExportBase.GetIndexList();
             if (indexItems == null)
                 return false;
             if (indexItems.Count == 0)

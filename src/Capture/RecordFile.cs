@@ -36,8 +36,6 @@ public class RecordFile
 
     public bool IsOpen() => writer != null;
 
-    public bool dga() => IsOpen();
-
     public bool Read_Status() => IsOpen();
 
     public void Close()
@@ -45,8 +43,6 @@ public class RecordFile
         writer?.Close();
         writer = null;
     }
-
-    public void jep() => Close();
 
     public void Close_File() => Close();
 

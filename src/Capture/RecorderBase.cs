@@ -79,12 +79,8 @@ public abstract class RecorderBase
 
     public DateTime GetStartTime() => startTime;
 
-    public DateTime alo() => GetStartTime();
-
     /// <summary>The time of the last recorded scan.</summary>
     public DateTime GetEndTime() => endTime;
-
-    public DateTime alp() => GetEndTime();
 
     public TimeSpan GetDuration() => endTime - startTime;
 

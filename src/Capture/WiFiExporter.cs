@@ -156,7 +156,7 @@ public sealed class WiFiExporter : ExportBase
     {
         try
         {
-            List<PacketIndexEntry> entries = izu();
+            List<PacketIndexEntry> entries = GetIndexList();
             if (entries is null)
                 return false;
 

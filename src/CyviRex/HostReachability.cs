@@ -104,8 +104,6 @@ public sealed class WiFiScanViewModel : NotifyBase
         QuickFilterAccessPoint.Clear();
     }
 
-    public void aqa() => ClearAll();
-
     public void AddNetwork(WiFi_Model network)
     {
         // Adding new WiFi item.

@@ -347,7 +347,7 @@ public sealed partial class BeaconInfo
 
 				SetChannelOffset(CenterChannel);
 
-				if (GetPacket().radio_tap_header != null && GetPacket().radio_tap_header.presentFlags[0].htq())
+				if (GetPacket().radio_tap_header != null && GetPacket().radio_tap_header.presentFlags[0].HasChannel())
 				{
 					SetCenterFrequency(GetPacket().radio_tap_header.Frequency);
 				}
@@ -533,7 +533,7 @@ public sealed partial class BeaconInfo
 
 				SetChannelOffset(CenterChannel);
 
-				if (GetPacket().radio_tap_header != null && GetPacket().radio_tap_header.presentFlags[0].htq())
+				if (GetPacket().radio_tap_header != null && GetPacket().radio_tap_header.presentFlags[0].HasChannel())
 				{
 					SetCenterFrequency(GetPacket().radio_tap_header.Frequency);
 				}
@@ -725,7 +725,7 @@ public sealed partial class BeaconInfo
 
 				if (GetPhyType() == Dot11PhyType.Ht)
 				{
-					if (GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.jnv() == HtCapabilityTypes.SecondaryChannelOffset.None)
+					if (GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ChannelWidth() == HtCapabilityTypes.SecondaryChannelOffset.None)
 					{
 						Width = 1;
 					}
@@ -759,14 +759,14 @@ public sealed partial class BeaconInfo
 
 					if (Width == 1)
 					{
-						GuardInterval = GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijr() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
+						GuardInterval = GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ShortGiFor20Mhz() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
 					}
 					else if (Width == 2)
 					{
-						GuardInterval = GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijs() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
+						GuardInterval = GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ShortGiFor40Mhz() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
 					}
 
-					GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set.McsRates = ChannelRates.GetChannelRates(GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set.RxMcsBitmask(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijr(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijs(), Width);
+					GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set.McsRates = ChannelRates.GetChannelRates(GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set.RxMcsBitmask(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ShortGiFor20Mhz(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ShortGiFor40Mhz(), Width);
 
 					if (GetSettings().ieee80211_ht_capabilities.ieee80211_ht_mcs_set != null)
 					{
@@ -828,11 +828,11 @@ public sealed partial class BeaconInfo
 
 					if (Width == 1)
 					{
-						GuardInterval = GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijr() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
+						GuardInterval = GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ShortGiFor20Mhz() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
 					}
 					else if (Width == 2)
 					{
-						GuardInterval = GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijs() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
+						GuardInterval = GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ShortGiFor40Mhz() ? StringTable.aca(1626819015) : StringTable.aca(1626817063);
 					}
 					else if (Width == 3)
 					{
@@ -849,7 +849,7 @@ public sealed partial class BeaconInfo
 
 					if (GetSettings().ieee80211_ht_capabilities != null)
 					{
-						GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set.McsRates = RateTable.BuildRates(GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set.GetRxMcsMap(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijr(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ijs(), GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.ShortGi80(), GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.ShortGi160(), Width);
+						GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set.McsRates = RateTable.BuildRates(GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set.GetRxMcsMap(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ShortGiFor20Mhz(), GetSettings().ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field.ShortGiFor40Mhz(), GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.ShortGi80(), GetSettings().ieee80211_vht_capabilities.ieee80211_vht_capabilities_info_field.ShortGi160(), Width);
 					}
 
 					if (GetSettings().ieee80211_vht_capabilities.ieee80211_vht_mcss_nss_set != null)

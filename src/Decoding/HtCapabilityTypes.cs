@@ -209,11 +209,6 @@ public static partial class HtCapabilityTypes
 			return Bits[15];
 		}
 
-		public bool ijr() => ShortGiFor20Mhz();
-
-		public bool ijs() => ShortGiFor40Mhz();
-
-		public SecondaryChannelOffset? jnv() => ChannelWidth();
 	}
 
 	public sealed class ExtendedCapabilities

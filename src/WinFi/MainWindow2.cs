@@ -500,7 +500,7 @@ namespace Spectrum.Views
                 MessageDialog check = new MessageDialog(DialogStyle.WindowPopUp, ResourceStrings.aca(1626814079), ResourceStrings.aca(1626814033));
                 check.Owner = GetCurrent();
                 check.ShowDialog();
-                if (MessageDialog.fjd() == ConfirmResult.Yes)
+                if (MessageDialog.GetResult() == ConfirmResult.Yes)
                 {
                     WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher = !WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher;
                     WinFiApp.GetSettingsHost().WriteSettingsFile();

@@ -80,8 +80,8 @@ public class DecodingTests
         var info = settings.ieee80211_ht_capabilities.ieee80211_ht_capabilities_info_field;
         var operation = settings.ieee80211_ht_opearation.ieee80211_ht_opearation_information;
 
-        Assert.Equal(HtCapabilityTypes.SecondaryChannelOffset.Both, info.jnv());
-        Assert.True(info.ijr() && info.ijs());
+        Assert.Equal(HtCapabilityTypes.SecondaryChannelOffset.Both, info.ChannelWidth());
+        Assert.True(info.ShortGiFor20Mhz() && info.ShortGiFor40Mhz());
         Assert.Equal(HtOperationTypes.SecondaryOffsetType.Above, operation.ilr());
         Assert.Equal(HtOperationTypes.ChannelWidthType.Any, operation.joo());
         Assert.Equal(HtOperationTypes.ProtectionType.NonHtMixed, operation.jor());
@@ -215,7 +215,7 @@ public class DecodingTests
         Assert.Equal(5180u, header.Frequency);
         Assert.Equal(123456789ul, header.get_MACTimestamp());
         Assert.Equal(638000000000000000ul, header.get_timestamp().ToTicks());
-        Assert.True(header.presentFlags[0].htq());
+        Assert.True(header.presentFlags[0].HasChannel());
         Assert.Null(header.get_mcs());
     }
 }

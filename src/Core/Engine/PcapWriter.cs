@@ -13,12 +13,12 @@ public sealed class PcapWriter : RecordFile
     public bool IsEnabled()
     {
 
-        bool results = dga();
+        bool results = IsOpen();
         return results;
     }
     public void ResetState()
     {
-        jep();
+        Close();
     }
     public PcapWriter(string TitleBar)
     {

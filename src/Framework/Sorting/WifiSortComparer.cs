@@ -330,7 +330,7 @@ public sealed class ReportExporter : RecorderBase
             }
 
             RecordEntry2 record = new RecordEntry2();
-            record.amk(alp());
+            record.amk(GetEndTime());
             record.amk(bss_numeral_data_array);
             entries.Add(record);
         }
@@ -347,7 +347,7 @@ public sealed class ReportExporter : RecorderBase
         try
         {
             RecordEntry2 record = new RecordEntry2();
-            record.amk(alp());
+            record.amk(GetEndTime());
             record.amk(frames);
             entries.Add(record);
         }
@@ -367,7 +367,7 @@ public sealed class ReportExporter : RecorderBase
             dialog.Owner = (Window)MainWindow2.GetCurrent();
             dialog.ShowDialog();
 
-            if (MessageDialog.fjd() == ConfirmResult.Yes)
+            if (MessageDialog.GetResult() == ConfirmResult.Yes)
             {
                 PromptSavePath();
             }
@@ -382,10 +382,10 @@ public sealed class ReportExporter : RecorderBase
     {
         try
         {
-            DateTime recordDate = alo();
+            DateTime recordDate = GetStartTime();
             string datePart = recordDate.ToLongDateString();
             string separator = StringTable.aca(1626857115);
-            recordDate = alo();
+            recordDate = GetStartTime();
             string fc = datePart + separator + recordDate.ToLongTimeString();
             fc = System.IO.Path.GetInvalidFileNameChars().Aggregate(fc, (current, c) => current.Replace(c, '-'));
             SaveFileDialog sfd = new SaveFileDialog();

@@ -272,7 +272,7 @@ namespace Spectrum.Views {
                 UiBlocker.dlr();
                 FrameCount = 0;
                 LastSeenTimes = new System.Collections.Generic.Dictionary<int, System.DateTime>();
-                DataSource.aqa();
+                DataSource.ClearAll();
                 if (((System.ComponentModel.ICollectionView)DataGrid.View).Filter == null) {
                     ((System.ComponentModel.ICollectionView)DataGrid.View).Filter = new System.Predicate<object>(MatchesFilter);
                 }
@@ -309,7 +309,7 @@ namespace Spectrum.Views {
                 } else if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Replay) {
                     SetInterfaceState(ResourceStrings.aca(1626807135));
                 }
-                DataSource.aqa();
+                DataSource.ClearAll();
                 WinFiApp.GetViewState().Select(source, isReplay);
             } catch (System.Exception ex) {
                 WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);

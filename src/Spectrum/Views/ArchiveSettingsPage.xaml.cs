@@ -101,7 +101,7 @@ namespace Spectrum.Views
                     dialog.Owner = (Window)(MainWindow2.GetCurrent());
                     dialog.ShowDialog();
 
-                    bool confirmed = MessageDialog.fjd() == ConfirmResult.Yes;
+                    bool confirmed = MessageDialog.GetResult() == ConfirmResult.Yes;
                     if (confirmed)
                     {
                         AnalyzerPage.Instance.StopScan();

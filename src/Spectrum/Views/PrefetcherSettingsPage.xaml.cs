@@ -57,7 +57,7 @@ namespace Spectrum.Views
 
                     dialog.ShowDialog();
 
-                    bool confirmed = MessageDialog.fjd() == ConfirmResult.Yes;
+                    bool confirmed = MessageDialog.GetResult() == ConfirmResult.Yes;
                     if (confirmed)
                     {
                         WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher = !WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher;

@@ -382,7 +382,7 @@ namespace Spectrum.Views
 
     private SolidColorBrush GetBandBrush(int index)
     {
-      return index != 0 ? (index != 1 ? (index != 2 ? WinFiApp.ChannelUtilizationBrush : WinFiApp.SignalQualityBrush) : WinFiApp.SnrBrush) : WinFiApp.has;
+      return index != 0 ? (index != 1 ? (index != 2 ? WinFiApp.ChannelUtilizationBrush : WinFiApp.SignalQualityBrush) : WinFiApp.SnrBrush) : WinFiApp.RssiBrush;
     }
 
     private int CountVisibleNetworks()

@@ -53,7 +53,7 @@ namespace Spectrum.Views
                     Name = IconCatalog.Text12,
                     Description = IconCatalog.Text13,
                     IP = IconCatalog.Text11,
-                    Port = IconCatalog.cur,
+                    Port = IconCatalog.DefaultSshPort,
                     User = IconCatalog.Text01,
                     Password = IconCatalog.Text02,
 

@@ -239,7 +239,6 @@ namespace WinFi.Shared.PCAP.Elements
             public bool HasFlags() => Bits[1];
             public bool HasRate() => Bits[2];
             public bool HasChannel() => Bits[3];
-            public bool htq() => HasChannel();
             public bool HasFhss() => Bits[4];
             public bool HasDbmAntSignal() => Bits[5];
             public bool HasDbmAntNoise() => Bits[6];
