@@ -46,8 +46,6 @@ public class ExportBase
 
     public static void ReportStatus(string text) => ReportProgress(text);
 
-    public static void bko(string text) => ReportProgress(text);
-
     /// <summary>The scans of the recording that runs.</summary>
     public static List<PacketIndexEntry> GetIndexList()
     {
@@ -75,16 +73,12 @@ public class ExportBase
 
     public static short GetStreamType() => GetSourceMode();
 
-    public static short bko() => GetSourceMode();
-
     /// <summary>The BSS entries of the recorded scan taken at time.</summary>
     public static BssBlock[] GetBssBlocks(DateTime time)
     {
         ReportExporter report = Spectrum.Views.WinFiApp.GetViewState().Recorder as ReportExporter;
         return report?.entries.FirstOrDefault(entry => entry.Time == time)?.Blocks ?? new BssBlock[0];
     }
-
-    public static BssBlock[] bko(DateTime time) => GetBssBlocks(time);
 
     /// <summary>One beacon per recorded BSS entry.</summary>
     public static ObservableCollection<BeaconInfo> ToBeacons(BssBlock[] blocks)
@@ -96,8 +90,6 @@ public class ExportBase
         }
         return beacons;
     }
-
-    public static ObservableCollection<BeaconInfo> bko(BssBlock[] blocks) => ToBeacons(blocks);
 
     /// <summary>A BSS entry's record header in a scan file: the entry's and the elements' lengths.</summary>
     public static void AppendBlockHeader(List<byte> buffer, BssBlock block)

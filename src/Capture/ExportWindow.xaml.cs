@@ -9,7 +9,7 @@ namespace Spectrum.Views
     /// <summary>
     /// Runs one export while it shows its progress: the grid's rows, the running recording or a capture file,
     /// written in the format that the target's extension names (WinFi scan file, pcapng or gzipped pcapng, JSON,
-    /// CSV). gsr() tells how the last export ended.
+    /// CSV). LastOutcome() tells how the last export ended.
     /// </summary>
     public partial class ExportWindow : AcrylicWindowBase
     {
@@ -47,7 +47,7 @@ namespace Spectrum.Views
         }
 
         /// <summary>How the last export ended.</summary>
-        public static SaveOutcome gsr() => outcome;
+        public static SaveOutcome LastOutcome() => outcome;
 
         private async void OnLoaded(object sender, RoutedEventArgs e)
         {

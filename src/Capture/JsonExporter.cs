@@ -52,7 +52,7 @@ public sealed class JsonExporter : ExportBase
             int index = 0;
             foreach (var item in hostItems)
             {
-                ExportBase.bko(string.Format(StringTable.aca(1626848809), ++index, hostItems.Count));
+                ExportBase.ReportProgress(string.Format(StringTable.aca(1626848809), ++index, hostItems.Count));
                 items.Add(new WiFi_JSON_Model((WiFi_Model)item.Data, 0));
             }
 
@@ -91,7 +91,7 @@ public sealed class JsonExporter : ExportBase
                 // 2. Заполните коллекцию данными
                 for (int page = 0; page < source.GetPacketCount(); page++)
                 {
-                    ExportBase.bko(string.Format(StringTable.aca(1626849219), index, source.GetPacketCount()));
+                    ExportBase.ReportProgress(string.Format(StringTable.aca(1626849219), index, source.GetPacketCount()));
 
                     var networks = source.GetPage(page);
 
@@ -145,7 +145,7 @@ public sealed class JsonExporter : ExportBase
             if (indexItems.Count == 0)
                 return false;
 
-            short result2 = ExportBase.bko();
+            short result2 = ExportBase.GetSourceMode();
 
             using (FileStream fs = new FileStream(binFilePath, FileMode.Create, FileAccess.Write))
             {
@@ -157,14 +157,14 @@ public sealed class JsonExporter : ExportBase
 
                 foreach (var item in indexItems)
                 {
-                    ExportBase.bko(string.Format(StringTable.aca(1626849219), index, indexItems.Count));
+                    ExportBase.ReportProgress(string.Format(StringTable.aca(1626849219), index, indexItems.Count));
 
                     var networks = new System.Collections.ObjectModel.ObservableCollection<BeaconInfo>();
 
                     if (result2 == 0)
                     {
-                        BssBlock[] net = ExportBase.bko(item.Timestamp);
-                        networks = ExportBase.bko(net);
+                        BssBlock[] net = ExportBase.GetBssBlocks(item.Timestamp);
+                        networks = ExportBase.ToBeacons(net);
                     }
                     else if (result2 == 1)
                     {

@@ -48,8 +48,6 @@ public class RecordFile
 
     public BinaryWriter GetWriter() => writer;
 
-    public BinaryWriter jeo() => writer;
-
     public BinaryWriter Get_Writer() => writer;
 
     /// <summary>Writes n zero bytes (room for a table that is written later).</summary>

@@ -92,7 +92,7 @@ public sealed class WiFiExporter : ExportBase
             foreach (RecordEntry item in records)
             {
                 ++count;
-                bko(string.Format(StringTable.aca(1626848809), count, records.Count));
+                ReportProgress(string.Format(StringTable.aca(1626848809), count, records.Count));
                 wifi_model.Add(new WiFi_JSON_Model((WiFi_Model)item.Data, 0));
             }
 
@@ -163,7 +163,7 @@ public sealed class WiFiExporter : ExportBase
             if (entries.Count == 0)
                 return false;
 
-            var mode = bko();
+            var mode = GetSourceMode();
 
             using (var stream = new FileStream(targetPath, FileMode.Create, FileAccess.Write))
             {
@@ -177,13 +177,13 @@ public sealed class WiFiExporter : ExportBase
                 var scan = 1;
                 foreach (var entry in entries)
                 {
-                    bko(string.Format(StringTable.aca(1626849219), scan, entries.Count));
+                    ReportProgress(string.Format(StringTable.aca(1626849219), scan, entries.Count));
 
                     var beacons = new ObservableCollection<BeaconInfo>();
                     if (mode == 0)
                     {
-                        BssBlock[] blocks = bko(entry.Timestamp);
-                        beacons = bko(blocks);
+                        BssBlock[] blocks = GetBssBlocks(entry.Timestamp);
+                        beacons = ToBeacons(blocks);
                     }
                     else if (mode == 1)
                     {
@@ -233,7 +233,7 @@ public sealed class WiFiExporter : ExportBase
                 var scan = 1;
                 for (var page = 0; page < source.GetPacketCount(); page++)
                 {
-                    bko(string.Format(StringTable.aca(1626849219), scan, source.GetPacketCount()));
+                    ReportProgress(string.Format(StringTable.aca(1626849219), scan, source.GetPacketCount()));
 
                     var beacons = source.GetPage(page);
                     if (beacons is null)

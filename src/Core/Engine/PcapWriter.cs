@@ -34,7 +34,7 @@ public sealed class PcapWriter : RecordFile
             byte[] SectionBlock = BuildBlock(OptionBlock);
 
             //Write to Pcap
-            await jeo().BaseStream.WriteAsync(SectionBlock, 0, SectionBlock.Length);
+            await GetWriter().BaseStream.WriteAsync(SectionBlock, 0, SectionBlock.Length);
             //
             InfoBlock = null;
             OptionBlock = null;
@@ -88,7 +88,7 @@ public sealed class PcapWriter : RecordFile
             byte[] ResultPacketBlock = BuildTimestampBlock(Beacon.GetHostTicks() / TimeSpan.TicksPerSecond, CompleteData);
 
             //Write to Pcap
-            await jeo().BaseStream.WriteAsync(ResultPacketBlock, 0, ResultPacketBlock.Length);
+            await GetWriter().BaseStream.WriteAsync(ResultPacketBlock, 0, ResultPacketBlock.Length);
             //
             RawData = null;
             RadioTapBytes = null;
@@ -140,7 +140,7 @@ public sealed class PcapWriter : RecordFile
             byte[] ResultPacketBlock = BuildTimestampBlock(iWiFi_model.HostTimeStampValue / TimeSpan.TicksPerSecond, CompleteData);
 
             //Write to Pcap
-            await jeo().BaseStream.WriteAsync(ResultPacketBlock, 0, ResultPacketBlock.Length);
+            await GetWriter().BaseStream.WriteAsync(ResultPacketBlock, 0, ResultPacketBlock.Length);
             //
             RawData = null;
             RadioTapBytes = null;
@@ -165,7 +165,7 @@ public sealed class PcapWriter : RecordFile
             byte[] resultSectionBlock = BuildBlock(DataToSend);
             // Write to pcap
 
-            await jeo().BaseStream.WriteAsync(resultSectionBlock, 0, resultSectionBlock.Length);
+            await GetWriter().BaseStream.WriteAsync(resultSectionBlock, 0, resultSectionBlock.Length);
             resultSectionBlock = null;
         }
         catch (Exception Ex)
@@ -185,7 +185,7 @@ public sealed class PcapWriter : RecordFile
             byte[] InterfaceBlock = BuildLoopbackBlock(EmptyData);
             //
             //Writing to PCAP
-            await jeo().BaseStream.WriteAsync
+            await GetWriter().BaseStream.WriteAsync
             (InterfaceBlock, 0, InterfaceBlock.Length);
             EmptyData = null;
             InterfaceBlock = null;

@@ -429,7 +429,7 @@ public sealed class ReportExporter : RecorderBase
                 ExportWindow exportWindow = new ExportWindow(sfd.FileName, sfd.FilterIndex == 2);
                 exportWindow.Owner = (Window)MainWindow2.GetCurrent();
                 exportWindow.ShowDialog();
-                SaveOutcome exportResult = ExportWindow.gsr();
+                SaveOutcome exportResult = ExportWindow.LastOutcome();
 
                 if (exportResult == SaveOutcome.Success)
                 {

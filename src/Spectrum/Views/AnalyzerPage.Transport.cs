@@ -238,13 +238,13 @@ namespace Spectrum.Views {
                         ExportWindow exportWindow = new ExportWindow(dialog.FileName, DataGrid.View.Records);
                         exportWindow.Owner = MainWindow2.GetCurrent();
                         exportWindow.ShowDialog();
-                        outcome = ExportWindow.gsr();
+                        outcome = ExportWindow.LastOutcome();
                     } else if (source.Tag == ResourceStrings.aca(1626845764)) {
                         string recordingFile = ((object)WinFiApp.GetViewState().Current as ScanFilePlayer).File_Name;
                         ExportWindow exportWindow = new ExportWindow(dialog.FileName, recordingFile, dialog.FilterIndex == 2);
                         exportWindow.Owner = MainWindow2.GetCurrent();
                         exportWindow.ShowDialog();
-                        outcome = ExportWindow.gsr();
+                        outcome = ExportWindow.LastOutcome();
                     }
                     if (outcome == SaveOutcome.Success) {
                         MessageDialog message = new MessageDialog(DialogStyle.Information, ResourceStrings.aca(1626845353), ResourceStrings.aca(1626845373));
