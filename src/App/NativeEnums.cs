@@ -16,7 +16,7 @@ namespace WinFi.WLAN
 
 /// <summary>WLAN_CONNECTION_PARAMETERS flags.</summary>
 [Flags]
-public enum bz : uint
+public enum WlanConnectionFlags : uint
 {
     None = 0,
     HiddenNetwork = 1,
@@ -27,7 +27,7 @@ public enum bz : uint
 
 /// <summary>WLAN_PROFILE_INFO flags.</summary>
 [Flags]
-public enum hm : uint
+public enum WlanProfileFlags : uint
 {
     None = 0,
     GroupPolicy = 1,

@@ -9,7 +9,7 @@ public static class NativeMessages
     public static readonly IntPtr HWND_BROADCAST = (IntPtr)0xFFFF;
 
     /// <summary>Registered message id ("show yourself", wParam 1010; lParam 2: open the handed-over file).</summary>
-    public static readonly int aks = OperatingSystem.IsWindows() ? RegisterWindowMessage("WinFi.ShowInstance") : 0;
+    public static readonly int ShowInstanceMessage = OperatingSystem.IsWindows() ? RegisterWindowMessage("WinFi.ShowInstance") : 0;
 
     [DllImport("user32.dll", CharSet = CharSet.Unicode)]
     private static extern int RegisterWindowMessage(string message);
@@ -18,14 +18,14 @@ public static class NativeMessages
     public static extern bool PostMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
     /// <summary>A screen point in device pixels (POINT).</summary>
-    public struct di
+    public struct NativePoint
     {
-        public int alg;
+        public int X;
 
-        public int alh;
+        public int Y;
     }
 
     /// <summary>The cursor position in device pixels (GetCursorPos).</summary>
     [DllImport("user32.dll", EntryPoint = "GetCursorPos")]
-    public static extern bool aku(ref di point);
+    public static extern bool GetCursorPos(ref NativePoint point);
 }

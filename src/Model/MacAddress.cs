@@ -107,7 +107,7 @@ public sealed class MacAddress : IComparable
     {
         try
         {
-            return compareTo != null && y.vd(GetBytes(), compareTo.GetAddressBytes());
+            return compareTo != null && ByteArrays.SameBytes(GetBytes(), compareTo.GetAddressBytes());
         }
         catch (NullReferenceException)
         {
@@ -154,10 +154,10 @@ public sealed class MacAddress : IComparable
 }
 
 /// <summary>Byte-array helpers of MacAddress.</summary>
-internal static class y
+internal static class ByteArrays
 {
     /// <summary>Whether two byte arrays hold the same bytes.</summary>
-    public static bool vd(byte[] left, byte[] right)
+    public static bool SameBytes(byte[] left, byte[] right)
     {
         return left != null && right != null && left.AsSpan().SequenceEqual(right);
     }

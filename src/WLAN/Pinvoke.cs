@@ -15,7 +15,7 @@ public struct ConnectionParameters
 
 	public Dot11BssType BssType;
 
-	public bz Flags;
+	public WlanConnectionFlags Flags;
 }
 
 public enum NotificationCode
@@ -103,7 +103,7 @@ public struct ProfileInfo
 	[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
 	private readonly string profileName;
 
-	private readonly hm flags;
+	private readonly WlanProfileFlags flags;
 }
 
 internal struct NotificationRecord

@@ -145,7 +145,7 @@ namespace Spectrum.Views
         {
             try
             {
-                if (msg == NativeMessages.aks)
+                if (msg == NativeMessages.ShowInstanceMessage)
                 {
                     if ((int)wParam == 1010)
                     {

@@ -830,13 +830,13 @@ namespace Spectrum.Views {
 					IsDragPending = false;
 					this.QueryContinueDrag -= queryContinueDragHandler;
 					e.Handled = true;
-					NativeMessages.di pnt = default(NativeMessages.di);
-					bool hasCursorPosition = NativeMessages.aku(ref pnt);
+					NativeMessages.NativePoint pnt = default(NativeMessages.NativePoint);
+					bool hasCursorPosition = NativeMessages.GetCursorPos(ref pnt);
 					if (hasCursorPosition) {
 
 						bool hasDraggedTab = isDragging == true && draggedTab != null;
 						if (hasDraggedTab) {
-							Point p = new Point((double)pnt.alg, (double)pnt.alh);
+							Point p = new Point(pnt.X, pnt.Y);
 							bool otherWindow = GetActiveDropTarget() != null && GetDragOriginControl() != null && GetDragOriginControl().GetHostWindow().CurrentTab != GetActiveDropTarget().GetHostWindow().CurrentTab;
 							if (otherWindow) {
 								bool targetIsAnalyzer = GetActiveDropTarget().Name == StringTable.aca(1626851870);
@@ -915,7 +915,7 @@ namespace Spectrum.Views {
 										bool moveWindowInstead = Items.Count == 1 && IsDetachEnabled && !KeepWindowOpen;
 										if (moveWindowInstead) {
 											DisableDetachMode();
-											positionChanged?.Invoke(pnt.alg, pnt.alh);
+											positionChanged?.Invoke(pnt.X, pnt.Y);
 										} else {
 											//Migrate the tab!
 											var l = new ObservableCollection<WinFiTab>();
@@ -934,7 +934,7 @@ namespace Spectrum.Views {
 													GetDragOriginControl().NotifyTabsCleared();
 												}
 											}
-											DetachedWindow window = new DetachedWindow(new WinFi_Window() { CurrentTab = draggedTab.Name, WindowState = new WinFi.helper.WindowState() { top = pnt.alh, left = pnt.alg, width = dragImage.Width > 100 ? dragImage.Width + 2 : 500, height = dragImage.Height > 100 ? dragImage.Height + 2 : 300 }, Tabs = l });
+											DetachedWindow window = new DetachedWindow(new WinFi_Window() { CurrentTab = draggedTab.Name, WindowState = new WinFi.helper.WindowState() { top = pnt.Y, left = pnt.X, width = dragImage.Width > 100 ? dragImage.Width + 2 : 500, height = dragImage.Height > 100 ? dragImage.Height + 2 : 300 }, Tabs = l });
 											window.Show();
 											window.fdi();
 										}
