@@ -17,14 +17,14 @@ public static class ElementData
         private int? fourthValue;
 
         // The Transmit Power Information octet of the VHT Transmit Power Envelope element.
-        public ByteBitArray dpy() => elementBits ??= new ByteBitArray(new[] { infoElement.ItsData[0] });
+        public ByteBitArray TransmitPowerInfo() => elementBits ??= new ByteBitArray(new[] { infoElement.ItsData[0] });
 
         // Local maximum transmit power for 20, 40 and 80 MHz, in steps of 0.5 dBm; null when the element lacks it.
-        public int? dpz() => firstValue ??= TransmitPowerAt(1);
+        public int? MaxPower20() => firstValue ??= TransmitPowerAt(1);
 
-        public int? dqa() => secondValue ??= TransmitPowerAt(2);
+        public int? MaxPower40() => secondValue ??= TransmitPowerAt(2);
 
-        public int? dqb() => thirdValue ??= TransmitPowerAt(3);
+        public int? MaxPower80() => thirdValue ??= TransmitPowerAt(3);
 
         private int? TransmitPowerAt(int offset) => infoElement.ItsData.Length > offset ? (sbyte)infoElement.ItsData[offset] : null;
     }
@@ -39,8 +39,6 @@ public static class ElementData
 
         public System.Collections.BitArray bits;
         public byte[] rawBytes;
-
-        public System.Collections.BitArray dqc => bits;
     }
     #endregion Others 
 }

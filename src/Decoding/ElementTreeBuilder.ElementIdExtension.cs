@@ -15,14 +15,14 @@ public static partial class ElementTreeBuilder
 			observableCollection.Add(CreateNumberItem(entry.infoElement));
 			observableCollection.Add(CreateLengthItem(entry.infoElement));
 			observableCollection.Add(CreateRootNode(entry));
-			double? num = entry.dpz();
+			double? num = entry.MaxPower20();
 			double? num2;
 			if (num.HasValue)
 			{
 				ObservableCollection<TreeNodeViewModel> observableCollection2 = observableCollection;
 				int num3 = 0;
 				string text = Text561;
-				num = entry.dpz();
+				num = entry.MaxPower20();
 				double? num4 = default(double?);
 				if (!num.HasValue)
 				{
@@ -36,14 +36,14 @@ public static partial class ElementTreeBuilder
 				num2 = num4;
 				observableCollection2.Add(CreateItem(num3, text, num2.ToString() + StringTable.aca(1626818742)));
 			}
-			num = entry.dqa();
+			num = entry.MaxPower40();
 			double? num5;
 			if (num.HasValue)
 			{
 				ObservableCollection<TreeNodeViewModel> observableCollection3 = observableCollection;
 				int num6 = 0;
 				string text2 = Text562;
-				num = entry.dqa();
+				num = entry.MaxPower40();
 				double? num4 = default(double?);
 				if (!num.HasValue)
 				{
@@ -57,14 +57,14 @@ public static partial class ElementTreeBuilder
 				num5 = num4;
 				observableCollection3.Add(CreateItem(num6, text2, num5.ToString() + StringTable.aca(1626818742)));
 			}
-			num = entry.dqb();
+			num = entry.MaxPower80();
 			double? num7;
 			if (num.HasValue)
 			{
 				ObservableCollection<TreeNodeViewModel> observableCollection4 = observableCollection;
 				int num8 = 0;
 				string text3 = Text563;
-				num = entry.dqb();
+				num = entry.MaxPower80();
 				double? num4 = default(double?);
 				if (!num.HasValue)
 				{
@@ -94,14 +94,14 @@ public static partial class ElementTreeBuilder
 			List<string> list = new List<string>();
 			list.Add(FormatByteField(entry, 0));
 			list.Add(FormatByteField(entry, 3));
-			double? num = entry.dpz();
+			double? num = entry.MaxPower20();
 			double? num2;
 			if (num.HasValue)
 			{
 				List<string> list2 = list;
 				string format = StringTable.aca(1626751815);
 				string text = Text561;
-				num = entry.dpz();
+				num = entry.MaxPower20();
 				double? num3 = default(double?);
 				if (!num.HasValue)
 				{
@@ -115,14 +115,14 @@ public static partial class ElementTreeBuilder
 				num2 = num3;
 				list2.Add(string.Format(format, (object)text, (object)(num2.ToString() + StringTable.aca(1626818742))));
 			}
-			num = entry.dqa();
+			num = entry.MaxPower40();
 			double? num4;
 			if (num.HasValue)
 			{
 				List<string> list3 = list;
 				string format2 = StringTable.aca(1626751815);
 				string text2 = Text562;
-				num = entry.dqa();
+				num = entry.MaxPower40();
 				double? num3 = default(double?);
 				if (!num.HasValue)
 				{
@@ -136,14 +136,14 @@ public static partial class ElementTreeBuilder
 				num4 = num3;
 				list3.Add(string.Format(format2, (object)text2, (object)(num4.ToString() + StringTable.aca(1626818742))));
 			}
-			num = entry.dqb();
+			num = entry.MaxPower80();
 			double? num5;
 			if (num.HasValue)
 			{
 				List<string> list4 = list;
 				string format3 = StringTable.aca(1626751815);
 				string text3 = Text563;
-				num = entry.dqb();
+				num = entry.MaxPower80();
 				double? num3 = default(double?);
 				if (!num.HasValue)
 				{
@@ -177,9 +177,9 @@ public static partial class ElementTreeBuilder
 			case 0:
 			{
 				BitArray bitArray = new BitArray(8);
-				bitArray[0] = entry.dpy().dqc[offset];
-				bitArray[1] = entry.dpy().dqc[offset + 1];
-				bitArray[2] = entry.dpy().dqc[offset + 2];
+				bitArray[0] = entry.TransmitPowerInfo().bits[offset];
+				bitArray[1] = entry.TransmitPowerInfo().bits[offset + 1];
+				bitArray[2] = entry.TransmitPowerInfo().bits[offset + 2];
 				byte[] array = new byte[1];
 				bitArray.CopyTo(array, 0);
 				return string.Format(StringTable.aca(1626751815), (object)Text566, (object)array[0]);
@@ -187,9 +187,9 @@ public static partial class ElementTreeBuilder
 			case 3:
 			{
 				BitArray bitArray4 = new BitArray(8);
-				bitArray4[0] = entry.dpy().dqc[offset];
-				bitArray4[1] = entry.dpy().dqc[offset + 1];
-				bitArray4[2] = entry.dpy().dqc[offset + 2];
+				bitArray4[0] = entry.TransmitPowerInfo().bits[offset];
+				bitArray4[1] = entry.TransmitPowerInfo().bits[offset + 1];
+				bitArray4[2] = entry.TransmitPowerInfo().bits[offset + 2];
 				byte[] array4 = new byte[1];
 				bitArray4.CopyTo(array4, 0);
 				return string.Format(StringTable.aca(1626751876), (object)Text567, (object)(array4[0] == 0 ? StringTable.aca(1626747881) : StringTable.aca(1626846310)), (object)array4[0]);
@@ -197,8 +197,8 @@ public static partial class ElementTreeBuilder
 			case 6:
 			{
 				BitArray bitArray7 = new BitArray(8);
-				bitArray7[0] = entry.dpy().dqc[offset];
-				bitArray7[1] = entry.dpy().dqc[offset + 1];
+				bitArray7[0] = entry.TransmitPowerInfo().bits[offset];
+				bitArray7[1] = entry.TransmitPowerInfo().bits[offset + 1];
 				byte[] array7 = new byte[1];
 				bitArray7.CopyTo(array7, 0);
 				return string.Format(StringTable.aca(1626751815), (object)Text568, (object)array7[0]);
@@ -220,12 +220,12 @@ public static partial class ElementTreeBuilder
 			{
 				ID = Value564,
 				Name = Text565,
-				Details = BitsToText(entry.dpy().dqc),
+				Details = BitsToText(entry.TransmitPowerInfo().bits),
 				Children = new ObservableCollection<TreeNodeViewModel>
 				{
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626753368), (object)WlanHelpers.FormatYesNo(entry.dpy().dqc[2]), (object)WlanHelpers.FormatYesNo(entry.dpy().dqc[1]), (object)WlanHelpers.FormatYesNo(entry.dpy().dqc[0])), FormatByteField(entry, 0)),
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626747874), (object)WlanHelpers.FormatYesNo(entry.dpy().dqc[5]), (object)WlanHelpers.FormatYesNo(entry.dpy().dqc[4]), (object)WlanHelpers.FormatYesNo(entry.dpy().dqc[3])), FormatByteField(entry, 3)),
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626747848), (object)WlanHelpers.FormatYesNo(entry.dpy().dqc[7]), (object)WlanHelpers.FormatYesNo(entry.dpy().dqc[6])), FormatByteField(entry, 6))
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626753368), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[2]), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[1]), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[0])), FormatByteField(entry, 0)),
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626747874), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[5]), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[4]), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[3])), FormatByteField(entry, 3)),
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626747848), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[7]), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[6])), FormatByteField(entry, 6))
 				},
 				LengthVisibility = false,
 				IENumberVisibility = false
