@@ -872,27 +872,27 @@ public sealed partial class BeaconInfo
 
 				if (GetPhyType() == Dot11PhyType.He)
 				{
-					if (GetSettings().ieee80211_he_opearation?.ieee80211_he_operation_parameters?.iia() == true)
+					if (GetSettings().ieee80211_he_opearation?.ieee80211_he_operation_parameters?.HasSixGhzOperationInformation() == true)
 					{
-						SetCenterFrequency((uint)(GetSettings().ieee80211_he_opearation.six_ghz_operation_information.iie() * 5 + 5950));
+						SetCenterFrequency((uint)(GetSettings().ieee80211_he_opearation.six_ghz_operation_information.PrimaryChannel() * 5 + 5950));
 
 						CenterChannel = (int)WlanHelpers.ChannelFromFrequency(GetCenterFrequency() * 1000u);
 
 						SetChannelOffset(CenterChannel);
 
-						if (GetSettings().ieee80211_he_opearation.six_ghz_operation_information.jnr().iik() == 0)
+						if (GetSettings().ieee80211_he_opearation.six_ghz_operation_information.Control().ChannelWidth() == 0)
 						{
 							Width = 1;
 						}
-						else if (GetSettings().ieee80211_he_opearation.six_ghz_operation_information.jnr().iik() == 1)
+						else if (GetSettings().ieee80211_he_opearation.six_ghz_operation_information.Control().ChannelWidth() == 1)
 						{
 							Width = 2;
 						}
-						else if (GetSettings().ieee80211_he_opearation.six_ghz_operation_information.jnr().iik() == 2)
+						else if (GetSettings().ieee80211_he_opearation.six_ghz_operation_information.Control().ChannelWidth() == 2)
 						{
 							Width = 3;
 						}
-						else if (GetSettings().ieee80211_he_opearation.six_ghz_operation_information.jnr().iik() == 3)
+						else if (GetSettings().ieee80211_he_opearation.six_ghz_operation_information.Control().ChannelWidth() == 3)
 						{
 							Width = 4;
 						}

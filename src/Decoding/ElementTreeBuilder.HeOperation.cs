@@ -25,36 +25,36 @@ public static partial class ElementTreeBuilder
                     // DefaultPEDuration
                     CreateBitmaskItem(0,
                         string.Format(StringTable.aca(1626749992), WlanHelpers.FormatYesNo(work[2]), WlanHelpers.FormatYesNo(work[1]), WlanHelpers.FormatYesNo(work[0])),
-                        string.Format(StringTable.aca(1626751815), HeParamsLabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.ihw())),
+                        string.Format(StringTable.aca(1626751815), HeParamsLabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.DefaultPeDuration())),
                     // TWT
                     CreateBitmaskItem(0,
                         string.Format(StringTable.aca(1626749954), WlanHelpers.FormatYesNo(work[3])),
-                        string.Format(StringTable.aca(1626751815), HeFlagALabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.jno())),
+                        string.Format(StringTable.aca(1626751815), HeFlagALabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.TwtRequired())),
                     // TXOPDurationRTSThreshold
                     CreateBitmaskItem(0,
                         string.Format(StringTable.aca(1626750072),
                         WlanHelpers.FormatYesNo(work[13]), WlanHelpers.FormatYesNo(work[12]), WlanHelpers.FormatYesNo(work[11]), WlanHelpers.FormatYesNo(work[10]), WlanHelpers.FormatYesNo(work[9]), WlanHelpers.FormatYesNo(work[8]), WlanHelpers.FormatYesNo(work[7]), WlanHelpers.FormatYesNo(work[6]), WlanHelpers.FormatYesNo(work[5]), WlanHelpers.FormatYesNo(work[4])),
-                        string.Format(StringTable.aca(1626751815), HeNumberBLabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.jnp())),
+                        string.Format(StringTable.aca(1626751815), HeNumberBLabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.TxopDurationRtsThreshold())),
                         // VHTOperation
                         CreateBitmaskItem(0,
                         string.Format(StringTable.aca(1626758425), WlanHelpers.FormatYesNo(work[14])),
-                        string.Format(StringTable.aca(1626751815), HeFlagBLabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.ihx())),
+                        string.Format(StringTable.aca(1626751815), HeFlagBLabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.HasVhtOperationInformation())),
                         // CohostedBSS
                         CreateBitmaskItem(0,
                         string.Format(StringTable.aca(1626758527), WlanHelpers.FormatYesNo(work[15])),
-                        string.Format(StringTable.aca(1626751815), HeFlagCLabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.ihy())),
+                        string.Format(StringTable.aca(1626751815), HeFlagCLabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.HasCoHostedBss())),
                         // MultiBSSID
                         CreateBitmaskItem(0,
                         string.Format(StringTable.aca(1626758485), WlanHelpers.FormatYesNo(work[16])),
-                        string.Format(StringTable.aca(1626751815), HeFlagDLabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.ihz())),
+                        string.Format(StringTable.aca(1626751815), HeFlagDLabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.ErSuDisable())),
                         // SixGHzOperationInformationFields
                         CreateBitmaskItem(0,
                         string.Format(StringTable.aca(1626758539), WlanHelpers.FormatYesNo(work[17])),
-                        string.Format(StringTable.aca(1626751815), HeFlagELabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.iia())),
+                        string.Format(StringTable.aca(1626751815), HeFlagELabel, model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.HasSixGhzOperationInformation())),
                         CreateBitmaskItem(0,
                         string.Format(StringTable.aca(1626750112),
                         WlanHelpers.FormatYesNo(work[23]), WlanHelpers.FormatYesNo(work[22]), WlanHelpers.FormatYesNo(work[21]), WlanHelpers.FormatYesNo(work[20]), WlanHelpers.FormatYesNo(work[19]), WlanHelpers.FormatYesNo(work[18])),
-                        string.Format(StringTable.aca(1626751815), HeCapabilitiesLabel, WlanHelpers.ToHexString(model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.jnq()))),
+                        string.Format(StringTable.aca(1626751815), HeCapabilitiesLabel, WlanHelpers.ToHexString(model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.Reserved()))),
                     },
                 LengthVisibility = false,
                 IENumberVisibility = false
@@ -81,15 +81,15 @@ public static partial class ElementTreeBuilder
                     CreateBitmaskItem(
                         0,
                         string.Format(StringTable.aca(1626750096), WlanHelpers.FormatYesNo(work[5]), WlanHelpers.FormatYesNo(work[4]), WlanHelpers.FormatYesNo(work[3]), WlanHelpers.FormatYesNo(work[2]), WlanHelpers.FormatYesNo(work[1]), WlanHelpers.FormatYesNo(work[0])),
-                        string.Format(StringTable.aca(1626751815), BssColorValueLabel, model.IeSettings.ieee80211_he_opearation.bssColorInformation.ihq())),
+                        string.Format(StringTable.aca(1626751815), BssColorValueLabel, model.IeSettings.ieee80211_he_opearation.bssColorInformation.BssColor())),
                     // PartialBSSColor
                     CreateBitmaskItem(0,
                        string.Format(StringTable.aca(1626755405), WlanHelpers.FormatYesNo(work[6])),
-                       string.Format(StringTable.aca(1626751815), BssColorDisabledLabel, model.IeSettings.ieee80211_he_opearation.bssColorInformation.jnn())),
+                       string.Format(StringTable.aca(1626751815), BssColorDisabledLabel, model.IeSettings.ieee80211_he_opearation.bssColorInformation.PartialBssColor())),
                     // BSSColorDisabled
                     CreateBitmaskItem(0,
                        string.Format(StringTable.aca(1626758324), WlanHelpers.FormatYesNo(work[7])),
-                       string.Format(StringTable.aca(1626751815), BssColorPartialLabel, model.IeSettings.ieee80211_he_opearation.bssColorInformation.ihr())),
+                       string.Format(StringTable.aca(1626751815), BssColorPartialLabel, model.IeSettings.ieee80211_he_opearation.bssColorInformation.BssColorDisabled())),
                     },
                 LengthVisibility = false,
                 IENumberVisibility = false
@@ -162,7 +162,7 @@ public static partial class ElementTreeBuilder
 
 
         lm = StringTable.aca(1626750204);
-        if (model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.ihx())
+        if (model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.HasVhtOperationInformation())
         {
             try
             {
@@ -172,7 +172,7 @@ public static partial class ElementTreeBuilder
         }
 
         lm = StringTable.aca(1626750172);
-        if (model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.ihy())
+        if (model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.HasCoHostedBss())
         {
             try
             {
@@ -182,22 +182,22 @@ public static partial class ElementTreeBuilder
         }
 
         lm = StringTable.aca(1626743600); // 6 GHz Operation Information
-        if (model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.iia())
+        if (model.IeSettings.ieee80211_he_opearation.ieee80211_he_operation_parameters.HasSixGhzOperationInformation())
         {
             try
             {
                 string work;
 
-                int cwt = model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.iie() * 5 + 5950;
-                string wrk = IntTable758[model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.jnr().iik()];
+                int cwt = model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.PrimaryChannel() * 5 + 5950;
+                string wrk = IntTable758[model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.Control().ChannelWidth()];
                 work = string.Format(StringTable.aca(1626743570), cwt, StringTable.aca(1626762507), wrk);
-                if (model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.jnr().jns())
+                if (model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.Control().DuplicateBeacon())
                 {
                     work += string.Format(StringTable.aca(1626743632), StringTable.aca(1626762507), StringTable.aca(1626743727));
                 }
 
                 // 6GHz 動作情報
-                BitArray bit = model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.iib;
+                BitArray bit = model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.sixGhzBits;
 
                 items.Add(new TreeNodeViewModel()
                 {
@@ -217,23 +217,23 @@ public static partial class ElementTreeBuilder
                             {
                                 //チャンネル幅
                                 CreateBitmaskItem(0,
-                                string.Format(StringTable.aca(1626751979),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.jnr().iii[1]),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.jnr().iii[0])) ,
+                                string.Format(StringTable.aca(1626751979),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.Control().controlBits[1]),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.Control().controlBits[0])) ,
                                 string.Format(StringTable.aca(1626751815), StringTable.aca(1626839600), wrk)),
                                 // 拡張BSSの存在
                                 CreateBitmaskItem(0,
-                                string.Format(StringTable.aca(1626786628),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.jnr().iii[2])) ,
-                                string.Format(StringTable.aca(1626751815), StringTable.aca(1626743727), model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.jnr().jns())),
+                                string.Format(StringTable.aca(1626786628),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.Control().controlBits[2])) ,
+                                string.Format(StringTable.aca(1626751815), StringTable.aca(1626743727), model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.Control().DuplicateBeacon())),
                                 // 予約済み
                                 CreateBitmaskItem(0,
-                                string.Format(StringTable.aca(1626751200),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.jnr().iii[7]),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.jnr().iii[6]),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.jnr().iii[5]),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.jnr().iii[4]),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.jnr().iii[3]))  ,
+                                string.Format(StringTable.aca(1626751200),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.Control().controlBits[7]),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.Control().controlBits[6]),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.Control().controlBits[5]),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.Control().controlBits[4]),WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.Control().controlBits[3]))  ,
                                 StringTable.aca(1626846310))
                             },
                             LengthVisibility =false,
                             IENumberVisibility =false
                         },
-                        CreateItem(0 , StringTable.aca(1626743778) , model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.iif().ToString()),
-                        CreateItem(0 , StringTable.aca(1626743773) , model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.iig().ToString()) ,
-                        CreateItem(0 , StringTable.aca(1626743348) , model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.iih().ToString())         // 最小限のレート
+                        CreateItem(0 , StringTable.aca(1626743778) , model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.CenterFrequencySegment0().ToString()),
+                        CreateItem(0 , StringTable.aca(1626743773) , model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.CenterFrequencySegment1().ToString()) ,
+                        CreateItem(0 , StringTable.aca(1626743348) , model.IeSettings.ieee80211_he_opearation.six_ghz_operation_information.MinimumRate().ToString())         // 最小限のレート
                     },
                     LengthVisibility = false,
                     IENumberVisibility = false
@@ -285,21 +285,21 @@ public static partial class ElementTreeBuilder
         {
             List<string> work0 = new List<string>();
 
-            work0.Add(string.Format(StringTable.aca(1626751815), /*HEデフォルトPEDuration*/HeParamsLabel, s.ihw()));
-            if (s.jno())
+            work0.Add(string.Format(StringTable.aca(1626751815), /*HEデフォルトPEDuration*/HeParamsLabel, s.DefaultPeDuration()));
+            if (s.TwtRequired())
             {
                 work0.Add(string.Format(StringTable.aca(1626850415), HeFlagALabel));  // TWTオペレーション有効
             }
-            work0.Add(string.Format(StringTable.aca(1626751815), /*TXOPDuration RTSしきい値*/HeNumberBLabel, s.jnp()));
-            if (s.ihx())
+            work0.Add(string.Format(StringTable.aca(1626751815), /*TXOPDuration RTSしきい値*/HeNumberBLabel, s.TxopDurationRtsThreshold()));
+            if (s.HasVhtOperationInformation())
             {
                 work0.Add(string.Format(StringTable.aca(1626850415), HeFlagBLabel));  //VHTオペレーション情報が存在
             }
-            if (s.ihy())
+            if (s.HasCoHostedBss())
             {
                 work0.Add(string.Format(StringTable.aca(1626850415), HeFlagCLabel)); //同居BSSID
             }
-            if (s.ihz())
+            if (s.ErSuDisable())
             {
                 work0.Add(string.Format(StringTable.aca(1626850415), HeFlagDLabel)); //マルチBSSID
             }
@@ -323,12 +323,12 @@ public static partial class ElementTreeBuilder
         {
             List<string> work0 = new List<string>();
 
-            work0.Add(string.Format(StringTable.aca(1626751815), BssColorValueLabel, s.ihq()));
-            if (s.jnn())
+            work0.Add(string.Format(StringTable.aca(1626751815), BssColorValueLabel, s.BssColor()));
+            if (s.PartialBssColor())
             {
                 work0.Add(string.Format(StringTable.aca(1626850415), BssColorDisabledLabel));
             }
-            if (s.ihr())
+            if (s.BssColorDisabled())
             {
                 work0.Add(string.Format(StringTable.aca(1626850415), BssColorPartialLabel));
             }

@@ -14,11 +14,11 @@ public static partial class HeOperationElements
             bssColorBits = WlanHelpers.ToBitArray(bssColorBytes);
         }
 
-        public int ihq() => WlanHelpers.BitsToFirstByte(bssColorBits, 0, 6);
+        public int BssColor() => WlanHelpers.BitsToFirstByte(bssColorBits, 0, 6);
 
-        public bool jnn() => bssColorBits[6];
+        public bool PartialBssColor() => bssColorBits[6];
 
-        public bool ihr() => bssColorBits[7];
+        public bool BssColorDisabled() => bssColorBits[7];
     }
 
     public sealed partial class HeOperationParameters
@@ -32,27 +32,21 @@ public static partial class HeOperationElements
             operationBits = WlanHelpers.ToBitArray(operationBytes);
         }
 
-        public int ihw() => WlanHelpers.BitsToFirstByte(operationBits, 0, 3);
+        public int DefaultPeDuration() => WlanHelpers.BitsToFirstByte(operationBits, 0, 3);
 
-        public bool jno() => operationBits[3];
+        public bool TwtRequired() => operationBits[3];
 
-        public int jnp() => BitConverter.ToUInt16(WlanHelpers.BitsToBytes(operationBits, 4, 10), 0);
+        public int TxopDurationRtsThreshold() => BitConverter.ToUInt16(WlanHelpers.BitsToBytes(operationBits, 4, 10), 0);
 
-        public bool ihx() => operationBits[14];
+        public bool HasVhtOperationInformation() => operationBits[14];
 
-        public bool ihy() => operationBits[15];
+        public bool HasCoHostedBss() => operationBits[15];
 
-        public bool ihz() => operationBits[16];
+        public bool ErSuDisable() => operationBits[16];
 
-        public bool iia() => operationBits[17];
+        public bool HasSixGhzOperationInformation() => operationBits[17];
 
-        public byte[] jnq() => WlanHelpers.BitsToBytes(operationBits, 18, 6);
-
-        public bool HasVhtOperationInformation() => ihx();
-
-        public bool HasCoHostedBss() => ihy();
-
-        public bool HasSixGhzOperationInformation() => iia();
+        public byte[] Reserved() => WlanHelpers.BitsToBytes(operationBits, 18, 6);
     }
 
     public sealed class SixGhzOperationInformation
@@ -66,19 +60,17 @@ public static partial class HeOperationElements
             sixGhzBits = WlanHelpers.ToBitArray(sixGhzBytes);
         }
 
-        public BitArray iib => sixGhzBits;
+        public int PrimaryChannel() => sixGhzBytes[0];
 
-        public int iie() => sixGhzBytes[0];
-
-        public SixGhzControl jnr() => control ?? (control = new SixGhzControl(WlanHelpers.SliceBytes(sixGhzBytes, 1, 1)));
+        public SixGhzControl Control() => control ?? (control = new SixGhzControl(WlanHelpers.SliceBytes(sixGhzBytes, 1, 1)));
 
         private SixGhzControl control;
 
-        public int? iif() => sixGhzBytes[2];
+        public int? CenterFrequencySegment0() => sixGhzBytes[2];
 
-        public int? iig() => sixGhzBytes[3];
+        public int? CenterFrequencySegment1() => sixGhzBytes[3];
 
-        public int? iih() => sixGhzBytes[4];
+        public int? MinimumRate() => sixGhzBytes[4];
     }
 
     public sealed class SixGhzControl
@@ -92,11 +84,9 @@ public static partial class HeOperationElements
             controlBits = WlanHelpers.ToBitArray(controlBytes);
         }
 
-        public BitArray iii => controlBits;
+        public int ChannelWidth() => WlanHelpers.BitsToFirstByte(controlBits, 0, 2);
 
-        public int iik() => WlanHelpers.BitsToFirstByte(controlBits, 0, 2);
-
-        public bool jns() => controlBits[2];
+        public bool DuplicateBeacon() => controlBits[2];
     }
 
     public class ieee80211_he_opearation

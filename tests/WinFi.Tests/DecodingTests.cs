@@ -146,11 +146,11 @@ public class DecodingTests
         Assert.Equal(36.0, rates.Min());
         Assert.Equal(960.8, RateTables.CollectRates(maps.RxMcsMap160(), StringTable.aca(1626817063), 4, true).Max());
 
-        Assert.True(operation.ieee80211_he_operation_parameters.iia());
-        Assert.Equal(5, operation.bssColorInformation.ihq());
-        Assert.Equal(37, operation.six_ghz_operation_information.iie());
-        Assert.Equal(2, operation.six_ghz_operation_information.jnr().iik());
-        Assert.Equal(37u, WlanHelpers.ChannelFromFrequency((uint)(operation.six_ghz_operation_information.iie() * 5 + 5950) * 1000u));
+        Assert.True(operation.ieee80211_he_operation_parameters.HasSixGhzOperationInformation());
+        Assert.Equal(5, operation.bssColorInformation.BssColor());
+        Assert.Equal(37, operation.six_ghz_operation_information.PrimaryChannel());
+        Assert.Equal(2, operation.six_ghz_operation_information.Control().ChannelWidth());
+        Assert.Equal(37u, WlanHelpers.ChannelFromFrequency((uint)(operation.six_ghz_operation_information.PrimaryChannel() * 5 + 5950) * 1000u));
     }
 
     [Fact]
