@@ -23,11 +23,11 @@ public static partial class ElementTreeBuilder
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.Bits[2]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.Bits[1]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.Bits[0])
-				}), string.Format("{0}: {1}", Text773, model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.itu())));
-				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.Bits[4])), string.Format("{0}: {1}", Text774, FlagTable778[model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.jpy()])));
-				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.Bits[5])), string.Format("{0}: {1}", Text775, FlagTable779[model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.itv()])));
-				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.Bits[6])), string.Format("{0}: {1}", Text776, FlagTable780[model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.itw()])));
-				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.Bits[7])), string.Format("{0}: {1}", Text777, model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.itx())));
+				}), string.Format("{0}: {1}", Text773, model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.EdcaParameterSetUpdateCount())));
+				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.Bits[4])), string.Format("{0}: {1}", Text774, FlagTable778[model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.QAck()])));
+				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.Bits[5])), string.Format("{0}: {1}", Text775, FlagTable779[model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.QueueRequest()])));
+				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.Bits[6])), string.Format("{0}: {1}", Text776, FlagTable780[model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.TxopRequest()])));
+				qosChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.Bits[7])), string.Format("{0}: {1}", Text777, model.IeSettings.ieee80211_mu_edca_parameter_set.ieee80211_mu_edca_parameter_set_qos_information.Reserved())));
 				qosNode.Children = qosChildren;
 				qosNode.IENumberVisibility = false;
 				qosNode.LengthVisibility = false;
@@ -61,16 +61,16 @@ public static partial class ElementTreeBuilder
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[2]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[1]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[0])
-				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().itl())));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.AdmissionControlStates[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().jpv()])));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().itm()])));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itq().jpw())));
+				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.AciAifsn().Aifsn())));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.AdmissionControlStates[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.AciAifsn().Acm()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.AciAifsn().Aci()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.AciAifsn().Reserved())));
 				aciNode.Children = aciChildren;
 				aciNode.IENumberVisibility = false;
 				aciNode.LengthVisibility = false;
 				acChildren.Add(aciNode);
-				acChildren.Add(CreateItem(0, Text770, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.jpx())));
-				acChildren.Add(CreateItem(0, Text771, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.itr())));
+				acChildren.Add(CreateItem(0, Text770, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.EcwMinMax())));
+				acChildren.Add(CreateItem(0, Text771, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_be.MuEdcaTimer())));
 				acNode.Children = acChildren;
 				acNode.IENumberVisibility = false;
 				acNode.LengthVisibility = false;
@@ -104,16 +104,16 @@ public static partial class ElementTreeBuilder
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[2]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[1]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[0])
-				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().itl())));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.AdmissionControlStates[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().jpv()])));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().itm()])));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itq().jpw())));
+				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.AciAifsn().Aifsn())));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.AdmissionControlStates[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.AciAifsn().Acm()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.AciAifsn().Aci()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.AciAifsn().Reserved())));
 				aciNode.Children = aciChildren;
 				aciNode.IENumberVisibility = false;
 				aciNode.LengthVisibility = false;
 				acChildren.Add(aciNode);
-				acChildren.Add(CreateItem(0, Text770, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.jpx())));
-				acChildren.Add(CreateItem(0, Text771, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.itr())));
+				acChildren.Add(CreateItem(0, Text770, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.EcwMinMax())));
+				acChildren.Add(CreateItem(0, Text771, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_bk.MuEdcaTimer())));
 				acNode.Children = acChildren;
 				acNode.IENumberVisibility = false;
 				acNode.LengthVisibility = false;
@@ -147,16 +147,16 @@ public static partial class ElementTreeBuilder
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[2]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[1]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[0])
-				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().itl())));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.AdmissionControlStates[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().jpv()])));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().itm()])));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itq().jpw())));
+				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.AciAifsn().Aifsn())));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.AdmissionControlStates[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.AciAifsn().Acm()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.AciAifsn().Aci()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.AciAifsn().Reserved())));
 				aciNode.Children = aciChildren;
 				aciNode.IENumberVisibility = false;
 				aciNode.LengthVisibility = false;
 				acChildren.Add(aciNode);
-				acChildren.Add(CreateItem(0, Text770, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.jpx())));
-				acChildren.Add(CreateItem(0, Text771, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.itr())));
+				acChildren.Add(CreateItem(0, Text770, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.EcwMinMax())));
+				acChildren.Add(CreateItem(0, Text771, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vi.MuEdcaTimer())));
 				acNode.Children = acChildren;
 				acNode.IENumberVisibility = false;
 				acNode.LengthVisibility = false;
@@ -190,16 +190,16 @@ public static partial class ElementTreeBuilder
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[2]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[1]),
 					WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[0])
-				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().itl())));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.AdmissionControlStates[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().jpv()])));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().itm()])));
-				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itq().jpw())));
+				}), string.Format("{0}: {1}", Text766, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.AciAifsn().Aifsn())));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[4])), string.Format("{0}: {1}", Text767, LookupTables.AdmissionControlStates[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.AciAifsn().Acm()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}, {1}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[6]), WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[5])), string.Format("{0}: {1}", Text768, IntTable781[model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.AciAifsn().Aci()])));
+				aciChildren.Add(CreateBitmaskItem(0, string.Format("← {0}", WlanHelpers.FormatYesNo(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.Bits[7])), string.Format("{0}: {1}", Text769, model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.AciAifsn().Reserved())));
 				aciNode.Children = aciChildren;
 				aciNode.IENumberVisibility = false;
 				aciNode.LengthVisibility = false;
 				acChildren.Add(aciNode);
-				acChildren.Add(CreateItem(0, Text770, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.jpx())));
-				acChildren.Add(CreateItem(0, Text771, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.itr())));
+				acChildren.Add(CreateItem(0, Text770, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.EcwMinMax())));
+				acChildren.Add(CreateItem(0, Text771, ByteToLabel(model.IeSettings.ieee80211_mu_edca_parameter_set.muac_vo.MuEdcaTimer())));
 				acNode.Children = acChildren;
 				acNode.IENumberVisibility = false;
 				acNode.LengthVisibility = false;
@@ -239,12 +239,12 @@ public static partial class ElementTreeBuilder
 		try
 		{
 			List<string> list = new List<string>();
-			list.Add(string.Format("{0}: {1}", Text766, field.itq().itl()));
-			if (field.itq().jpv())
+			list.Add(string.Format("{0}: {1}", Text766, field.AciAifsn().Aifsn()));
+			if (field.AciAifsn().Acm())
 			{
 				list.Add(Text767);
 			}
-			list.Add(IntTable781[field.itq().itm()]);
+			list.Add(IntTable781[field.AciAifsn().Aci()]);
 			return JoinStrings(list);
 		}
 		catch (Exception ex)

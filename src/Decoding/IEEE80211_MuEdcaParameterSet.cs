@@ -108,15 +108,15 @@ public static class MuEdcaParameters
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
 
-		public int itu() => WlanHelpers.BitsToFirstByte(Bits, 0, 4);
+		public int EdcaParameterSetUpdateCount() => WlanHelpers.BitsToFirstByte(Bits, 0, 4);
 
-		public bool jpy() => Bits[4];
+		public bool QAck() => Bits[4];
 
-		public bool itv() => Bits[5];
+		public bool QueueRequest() => Bits[5];
 
-		public bool itw() => Bits[6];
+		public bool TxopRequest() => Bits[6];
 
-		public bool itx() => Bits[7];
+		public bool Reserved() => Bits[7];
 	}
 
 	public sealed class AcParameterField
@@ -134,13 +134,13 @@ public static class MuEdcaParameters
 		}
 
 		/// <summary>ACI/AIFSN octet.</summary>
-		public MuEdcaOctetField itq() => ecwField ?? (ecwField = new MuEdcaOctetField(WlanHelpers.SliceBytes(Octets, 0, 1)));
+		public MuEdcaOctetField AciAifsn() => ecwField ?? (ecwField = new MuEdcaOctetField(WlanHelpers.SliceBytes(Octets, 0, 1)));
 
 		/// <summary>ECWmin/ECWmax octet.</summary>
-		public byte jpx() => Octets[1];
+		public byte EcwMinMax() => Octets[1];
 
 		/// <summary>MU EDCA timer.</summary>
-		public byte itr() => Octets[2];
+		public byte MuEdcaTimer() => Octets[2];
 	}
 
 	public sealed class MuEdcaOctetField
@@ -155,12 +155,12 @@ public static class MuEdcaParameters
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
 
-		public int itl() => WlanHelpers.BitsToFirstByte(Bits, 0, 4);
+		public int Aifsn() => WlanHelpers.BitsToFirstByte(Bits, 0, 4);
 
-		public bool jpv() => Bits[4];
+		public bool Acm() => Bits[4];
 
-		public int itm() => WlanHelpers.BitsToFirstByte(Bits, 5, 2);
+		public int Aci() => WlanHelpers.BitsToFirstByte(Bits, 5, 2);
 
-		public bool jpw() => Bits[7];
+		public bool Reserved() => Bits[7];
 	}
 }
