@@ -939,7 +939,7 @@ public sealed partial class BeaconInfo
 							{
 								if (CenterChannel <= 14)
 								{
-									if (GetSettings().ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information.jov().iqz())
+									if (GetSettings().ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information.ChannelWidthSet().Width40In24Ghz())
 									{
 										Width = 2;
 									}
@@ -950,15 +950,15 @@ public sealed partial class BeaconInfo
 								}
 								else
 								{
-									if (GetSettings().ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information.jov().irb())
+									if (GetSettings().ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information.ChannelWidthSet().Width160In5Ghz())
 									{
 										Width = 4;
 									}
-									else if (GetSettings().ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information.jov().irc())
+									else if (GetSettings().ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information.ChannelWidthSet().Width160And80Plus80In5Ghz())
 									{
 										Width = 5;
 									}
-									else if (GetSettings().ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information.jov().ira())
+									else if (GetSettings().ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information.ChannelWidthSet().Width40And80In5Ghz())
 									{
 										Width = 3;
 									}

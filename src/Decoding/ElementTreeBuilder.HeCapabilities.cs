@@ -127,7 +127,7 @@ public static partial class ElementTreeBuilder
             {
                 return StringTable.aca(1626747622);
             }
-            else if (!bits.ira() || !bits.irc() || !bits.irb())
+            else if (!bits.Width40And80In5Ghz() || !bits.Width160And80Plus80In5Ghz() || !bits.Width160In5Ghz())
             {
                 return StringTable.aca(1626747180);
             }

@@ -67,78 +67,78 @@ public static partial class ElementTreeBuilder {
                 NoteItem(BitLabel(1626786656, phyBits, 0), Text638)
             }));
             phyGroups.Add(CreateGroupNode(3, Text639, channelWidthDetails, new ObservableCollection<TreeNodeViewModel> {
-                ValueItem(BitLabel(1626786674, phyBits, 1), Text640, LookupTables.SupportedStates[phy.jov().iqz()]),
-                ValueItem(BitLabel(1626786628, phyBits, 2), Text641, LookupTables.SupportedStates[phy.jov().ira()]),
-                ValueItem(BitLabel(1626786646, phyBits, 3), Text642, LookupTables.SupportedStates[phy.jov().irb()]),
-                ValueItem(BitLabel(1626755433, phyBits, 4), Text643, LookupTables.SupportedStates[phy.jov().irc()]),
-                ValueItem(BitLabel(1626755451, phyBits, 5), Text644, LookupTables.SupportedStates[phy.jov().ird()]),
-                ValueItem(BitLabel(1626755405, phyBits, 6), Text645, LookupTables.SupportedStates[phy.jov().ire()]),
+                ValueItem(BitLabel(1626786674, phyBits, 1), Text640, LookupTables.SupportedStates[phy.ChannelWidthSet().Width40In24Ghz()]),
+                ValueItem(BitLabel(1626786628, phyBits, 2), Text641, LookupTables.SupportedStates[phy.ChannelWidthSet().Width40And80In5Ghz()]),
+                ValueItem(BitLabel(1626786646, phyBits, 3), Text642, LookupTables.SupportedStates[phy.ChannelWidthSet().Width160In5Ghz()]),
+                ValueItem(BitLabel(1626755433, phyBits, 4), Text643, LookupTables.SupportedStates[phy.ChannelWidthSet().Width160And80Plus80In5Ghz()]),
+                ValueItem(BitLabel(1626755451, phyBits, 5), Text644, LookupTables.SupportedStates[phy.ChannelWidthSet().Ru242In24Ghz()]),
+                ValueItem(BitLabel(1626755405, phyBits, 6), Text645, LookupTables.SupportedStates[phy.ChannelWidthSet().Ru242In5Ghz()]),
                 NoteItem(BitLabel(1626758324, phyBits, 7), Text646)
             }));
             phyGroups.Add(CreateGroupNode(4, Text647, phyBytes1To2Details, new ObservableCollection<TreeNodeViewModel> {
-                ValueItem(BitLabel(1626756911, phyBits, 11, 10, 9, 8), Text648, phy.jow().ToString()),
-                ValueItem(BitLabel(1626756038, phyBits, 12), Text649, ClassNameById[phy.ipj()]),
-                ValueItem(BitLabel(1626755618, phyBits, 13), Text650, LookupTables.SupportedStates[phy.joy()]),
-                ValueItem(BitLabel(1626755598, phyBits, 14), Text651, LookupTables.SupportedStates[phy.ipk()]),
-                ValueItem(BitLabel(1626750916, phyBits, 16, 15), Text652, IntTable708[phy.joz()]),
-                ValueItem(BitLabel(1626755469, phyBits, 17), Text653, LookupTables.SupportedStates[phy.ipl()]),
-                ValueItem(BitLabel(1626755561, phyBits, 18), Text654, LookupTables.SupportedStates[phy.ipm()]),
-                ValueItem(BitLabel(1626755573, phyBits, 19), Text655, LookupTables.SupportedStates[phy.ipn()]),
-                ValueItem(BitLabel(1626755537, phyBits, 20), Text656, LookupTables.SupportedStates[phy.ipo()]),
-                ValueItem(BitLabel(1626755133, phyBits, 21), Text657, LookupTables.SupportedStates[phy.ipp()]),
-                ValueItem(BitLabel(1626755097, phyBits, 22), Text658, LookupTables.SupportedStates[phy.ipq()]),
-                ValueItem(BitLabel(1626755173, phyBits, 23), Text659, LookupTables.SupportedStates[phy.ipr()])
+                ValueItem(BitLabel(1626756911, phyBits, 11, 10, 9, 8), Text648, phy.PuncturedPreambleRx().ToString()),
+                ValueItem(BitLabel(1626756038, phyBits, 12), Text649, ClassNameById[phy.DeviceClass()]),
+                ValueItem(BitLabel(1626755618, phyBits, 13), Text650, LookupTables.SupportedStates[phy.LdpcCodingInPayload()]),
+                ValueItem(BitLabel(1626755598, phyBits, 14), Text651, LookupTables.SupportedStates[phy.HeSuPpdu1xLtf08usGi()]),
+                ValueItem(BitLabel(1626750916, phyBits, 16, 15), Text652, IntTable708[phy.MidambleTxRxMaxNsts()]),
+                ValueItem(BitLabel(1626755469, phyBits, 17), Text653, LookupTables.SupportedStates[phy.Ndp4xLtf32usGi()]),
+                ValueItem(BitLabel(1626755561, phyBits, 18), Text654, LookupTables.SupportedStates[phy.StbcTxUpTo80Mhz()]),
+                ValueItem(BitLabel(1626755573, phyBits, 19), Text655, LookupTables.SupportedStates[phy.StbcRxUpTo80Mhz()]),
+                ValueItem(BitLabel(1626755537, phyBits, 20), Text656, LookupTables.SupportedStates[phy.DopplerTx()]),
+                ValueItem(BitLabel(1626755133, phyBits, 21), Text657, LookupTables.SupportedStates[phy.DopplerRx()]),
+                ValueItem(BitLabel(1626755097, phyBits, 22), Text658, LookupTables.SupportedStates[phy.FullBandwidthUlMuMimo()]),
+                ValueItem(BitLabel(1626755173, phyBits, 23), Text659, LookupTables.SupportedStates[phy.PartialBandwidthUlMuMimo()])
             }));
             phyGroups.Add(CreateGroupNode(5, Text660, phyBytes3To4Details, new ObservableCollection<TreeNodeViewModel> {
-                ValueItem(BitLabel(1626755503, phyBits, 25, 24), Text661, IntTable709[phy.jpa()]),
-                ValueItem(BitLabel(1626755998, phyBits, 26), Text662, CodeNameById[phy.jpb()]),
-                ValueItem(BitLabel(1626750498, phyBits, 28, 27), Text663, IntTable711[phy.jpc()]),
-                ValueItem(BitLabel(1626755618, phyBits, 29), Text664, IntTable712[phy.jpd()]),
-                ValueItem(BitLabel(1626755598, phyBits, 30), Text665, LookupTables.SupportedStates[phy.ips()]),
-                ValueItem(BitLabel(1626755690, phyBits, 31), Text666, LookupTables.SupportedStates[phy.ipt()]),
-                ValueItem(BitLabel(1626755702, phyBits, 32), Text667, LookupTables.SupportedStates[phy.ipu()]),
-                ValueItem(BitLabel(1626755469, phyBits, 33), Text668, LookupTables.SupportedStates[phy.ipv()]),
-                NoteItem(BitLabel(1626750464, phyBits, 36, 35, 34), FormatFlagLabel(phy.ipu(), phy.jpe())),
-                NoteItem(BitLabel(1626754025, phyBits, 39, 38, 37), FormatUiLabel(phy.jov(), phy.ipu(), phy.jpf()))
+                ValueItem(BitLabel(1626755503, phyBits, 25, 24), Text661, IntTable709[phy.DcmMaxConstellationTx()]),
+                ValueItem(BitLabel(1626755998, phyBits, 26), Text662, CodeNameById[phy.DcmMaxNssTx()]),
+                ValueItem(BitLabel(1626750498, phyBits, 28, 27), Text663, IntTable711[phy.DcmMaxConstellationRx()]),
+                ValueItem(BitLabel(1626755618, phyBits, 29), Text664, IntTable712[phy.DcmMaxNssRx()]),
+                ValueItem(BitLabel(1626755598, phyBits, 30), Text665, LookupTables.SupportedStates[phy.RxPartialBwSuIn20MhzHeMuPpdu()]),
+                ValueItem(BitLabel(1626755690, phyBits, 31), Text666, LookupTables.SupportedStates[phy.SuBeamformer()]),
+                ValueItem(BitLabel(1626755702, phyBits, 32), Text667, LookupTables.SupportedStates[phy.SuBeamformee()]),
+                ValueItem(BitLabel(1626755469, phyBits, 33), Text668, LookupTables.SupportedStates[phy.MuBeamformer()]),
+                NoteItem(BitLabel(1626750464, phyBits, 36, 35, 34), FormatFlagLabel(phy.SuBeamformee(), phy.BeamformeeStsUpTo80Mhz())),
+                NoteItem(BitLabel(1626754025, phyBits, 39, 38, 37), FormatUiLabel(phy.ChannelWidthSet(), phy.SuBeamformee(), phy.BeamformeeStsAbove80Mhz()))
             }));
             phyGroups.Add(CreateGroupNode(6, Text671, phyBytes5To6Details, new ObservableCollection<TreeNodeViewModel> {
-                NoteItem(BitLabel(1626750560, phyBits, 42, 41, 40), FormatPpduLabel(phy.ipt(), phy.jpg())),
-                NoteItem(BitLabel(1626750528, phyBits, 45, 44, 43), FormatRuLabel(phy.ipt(), phy.jph())),
-                ValueItem(BitLabel(1626755598, phyBits, 46), Text674, LookupTables.SupportedStates[phy.ipw()]),
-                ValueItem(BitLabel(1626755690, phyBits, 47), Text675, LookupTables.SupportedStates[phy.ipx()]),
-                ValueItem(BitLabel(1626755702, phyBits, 48), Text676, LookupTables.SupportedStates[phy.ipy()]),
-                ValueItem(BitLabel(1626755469, phyBits, 49), Text677, LookupTables.SupportedStates[phy.ipz()]),
-                ValueItem(BitLabel(1626755561, phyBits, 50), Text678, LookupTables.SupportedStates[phy.iqa()]),
-                ValueItem(BitLabel(1626755573, phyBits, 51), Text679, LookupTables.SupportedStates[phy.iqb()]),
-                ValueItem(BitLabel(1626755537, phyBits, 52), Text680, LookupTables.SupportedStates[phy.iqc()]),
-                ValueItem(BitLabel(1626755133, phyBits, 53), Text681, LookupTables.SupportedStates[phy.iqd()]),
-                ValueItem(BitLabel(1626755097, phyBits, 54), Text682, LookupTables.SupportedStates[phy.iqe()]),
-                ValueItem(BitLabel(1626755173, phyBits, 55), Text683, LookupTables.PresenceStates[phy.iqf()])
+                NoteItem(BitLabel(1626750560, phyBits, 42, 41, 40), FormatPpduLabel(phy.SuBeamformer(), phy.SoundingDimensionsUpTo80Mhz())),
+                NoteItem(BitLabel(1626750528, phyBits, 45, 44, 43), FormatRuLabel(phy.SuBeamformer(), phy.SoundingDimensionsAbove80Mhz())),
+                ValueItem(BitLabel(1626755598, phyBits, 46), Text674, LookupTables.SupportedStates[phy.Ng16SuFeedback()]),
+                ValueItem(BitLabel(1626755690, phyBits, 47), Text675, LookupTables.SupportedStates[phy.Ng16MuFeedback()]),
+                ValueItem(BitLabel(1626755702, phyBits, 48), Text676, LookupTables.SupportedStates[phy.Codebook42SuFeedback()]),
+                ValueItem(BitLabel(1626755469, phyBits, 49), Text677, LookupTables.SupportedStates[phy.Codebook75MuFeedback()]),
+                ValueItem(BitLabel(1626755561, phyBits, 50), Text678, LookupTables.SupportedStates[phy.TriggeredSuBeamformingFeedback()]),
+                ValueItem(BitLabel(1626755573, phyBits, 51), Text679, LookupTables.SupportedStates[phy.TriggeredMuBeamformingPartialBwFeedback()]),
+                ValueItem(BitLabel(1626755537, phyBits, 52), Text680, LookupTables.SupportedStates[phy.TriggeredCqiFeedback()]),
+                ValueItem(BitLabel(1626755133, phyBits, 53), Text681, LookupTables.SupportedStates[phy.PartialBandwidthExtendedRange()]),
+                ValueItem(BitLabel(1626755097, phyBits, 54), Text682, LookupTables.SupportedStates[phy.PartialBandwidthDlMuMimo()]),
+                ValueItem(BitLabel(1626755173, phyBits, 55), Text683, LookupTables.PresenceStates[phy.PpeThresholdsPresent()])
             }));
             phyGroups.Add(CreateGroupNode(7, Text684, phyBytes7To8Details, new ObservableCollection<TreeNodeViewModel> {
-                ValueItem(BitLabel(1626755926, phyBits, 56), Text685, LookupTables.SupportedStates[phy.iqg()]),
-                ValueItem(BitLabel(1626756018, phyBits, 57), Text686, LookupTables.SupportedStates[phy.iqh()]),
-                ValueItem(BitLabel(1626755998, phyBits, 58), Text687, LookupTables.SupportedStates[phy.iqi()]),
-                NoteItem(BitLabel(1626750528, phyBits, 61, 60, 59), FormatBssColorLabel(phy.ipu(), phy.jpi())),
-                ValueItem(BitLabel(1626755598, phyBits, 62), Text689, LookupTables.SupportedStates[phy.iqj()]),
-                ValueItem(BitLabel(1626755690, phyBits, 63), Text690, LookupTables.SupportedStates[phy.iqk()]),
-                ValueItem(BitLabel(1626755702, phyBits, 64), Text691, LookupTables.SupportedStates[phy.iql()]),
-                ValueItem(BitLabel(1626755469, phyBits, 65), Text692, LookupTables.SupportedStates[phy.iqm()]),
-                ValueItem(BitLabel(1626755561, phyBits, 66), Text693, LookupTables.SupportedStates[phy.iqn()]),
-                ValueItem(BitLabel(1626755573, phyBits, 67), Text694, LookupTables.SupportedStates[phy.iqo()]),
-                ValueItem(BitLabel(1626755537, phyBits, 68), Text695, LookupTables.SupportedStates[phy.iqp()]),
-                ValueItem(BitLabel(1626755133, phyBits, 69), Text696, LookupTables.SupportedStates[phy.iqq()]),
-                ValueItem(BitLabel(1626754124, phyBits, 71, 70), Text697, IntTable714[phy.jpj()])
+                ValueItem(BitLabel(1626755926, phyBits, 56), Text685, LookupTables.SupportedStates[phy.SrpBasedSrSupport()]),
+                ValueItem(BitLabel(1626756018, phyBits, 57), Text686, LookupTables.SupportedStates[phy.PowerBoostFactorSupport()]),
+                ValueItem(BitLabel(1626755998, phyBits, 58), Text687, LookupTables.SupportedStates[phy.HeSuAndMuPpdu4xLtf08usGi()]),
+                NoteItem(BitLabel(1626750528, phyBits, 61, 60, 59), FormatBssColorLabel(phy.SuBeamformee(), phy.MaxNc())),
+                ValueItem(BitLabel(1626755598, phyBits, 62), Text689, LookupTables.SupportedStates[phy.StbcTxAbove80Mhz()]),
+                ValueItem(BitLabel(1626755690, phyBits, 63), Text690, LookupTables.SupportedStates[phy.StbcRxAbove80Mhz()]),
+                ValueItem(BitLabel(1626755702, phyBits, 64), Text691, LookupTables.SupportedStates[phy.HeErSuPpdu4xLtf08usGi()]),
+                ValueItem(BitLabel(1626755469, phyBits, 65), Text692, LookupTables.SupportedStates[phy.Width20In40MhzPpduIn24Ghz()]),
+                ValueItem(BitLabel(1626755561, phyBits, 66), Text693, LookupTables.SupportedStates[phy.Width20In160MhzPpdu()]),
+                ValueItem(BitLabel(1626755573, phyBits, 67), Text694, LookupTables.SupportedStates[phy.Width80In160MhzPpdu()]),
+                ValueItem(BitLabel(1626755537, phyBits, 68), Text695, LookupTables.SupportedStates[phy.HeErSuPpdu1xLtf08usGi()]),
+                ValueItem(BitLabel(1626755133, phyBits, 69), Text696, LookupTables.SupportedStates[phy.MidambleTxRx2xAnd1xLtf()]),
+                ValueItem(BitLabel(1626754124, phyBits, 71, 70), Text697, IntTable714[phy.DcmMaxRu()])
             }));
             phyGroups.Add(CreateGroupNode(8, Text698, phyBytes9To10Details, new ObservableCollection<TreeNodeViewModel> {
-                ValueItem(BitLabel(1626755926, phyBits, 72), Text699, LookupTables.SupportedStates[phy.iqr()]),
-                ValueItem(BitLabel(1626756018, phyBits, 73), Text700, LookupTables.SupportedStates[phy.iqs()]),
-                ValueItem(BitLabel(1626755998, phyBits, 74), Text701, LookupTables.SupportedStates[phy.iqt()]),
-                ValueItem(BitLabel(1626756090, phyBits, 75), Text702, LookupTables.SupportedStates[phy.iqu()]),
-                ValueItem(BitLabel(1626756038, phyBits, 76), Text703, LookupTables.SupportedStates[phy.iqv()]),
-                ValueItem(BitLabel(1626755618, phyBits, 77), Text704, LookupTables.SupportedStates[phy.iqw()]),
-                ValueItem(BitLabel(1626757027, phyBits, 79, 78), Text705, IntTable715[phy.jpk()]),
-                ValueItem(BitLabel(1626750624, phyBits, 87, 86, 85, 84, 83, 82, 81, 80), Text706, WlanHelpers.ToHexString(phy.jox()))
+                ValueItem(BitLabel(1626755926, phyBits, 72), Text699, LookupTables.SupportedStates[phy.LongerThan16SigBSymbols()]),
+                ValueItem(BitLabel(1626756018, phyBits, 73), Text700, LookupTables.SupportedStates[phy.NonTriggeredCqiFeedback()]),
+                ValueItem(BitLabel(1626755998, phyBits, 74), Text701, LookupTables.SupportedStates[phy.Tx1024QamBelow242ToneRu()]),
+                ValueItem(BitLabel(1626756090, phyBits, 75), Text702, LookupTables.SupportedStates[phy.Rx1024QamBelow242ToneRu()]),
+                ValueItem(BitLabel(1626756038, phyBits, 76), Text703, LookupTables.SupportedStates[phy.RxFullBwSuCompressedSigB()]),
+                ValueItem(BitLabel(1626755618, phyBits, 77), Text704, LookupTables.SupportedStates[phy.RxFullBwSuNonCompressedSigB()]),
+                ValueItem(BitLabel(1626757027, phyBits, 79, 78), Text705, IntTable715[phy.NominalPacketPadding()]),
+                ValueItem(BitLabel(1626750624, phyBits, 87, 86, 85, 84, 83, 82, 81, 80), Text706, WlanHelpers.ToHexString(phy.Reserved()))
             }));
             items.Add(phyNode);
         } catch (Exception ex) {
