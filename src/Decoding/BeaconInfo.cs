@@ -999,7 +999,7 @@ public sealed partial class BeaconInfo
 
 					if (mcsSet != null)
 					{
-						mcsSet.Samples = RateTables.CollectRates(mcsSet, GuardInterval, Width, GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_mac_capabilities_information.iru());
+						mcsSet.Samples = RateTables.CollectRates(mcsSet, GuardInterval, Width, GetSettings().ieee80211_he_capabilities.ieee80211_he_capabilities_mac_capabilities_information.OfdmaRaSupport());
 					}
 
 					if (mcsSet != null)

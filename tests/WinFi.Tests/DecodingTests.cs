@@ -130,7 +130,7 @@ public class DecodingTests
         var maps = capabilities.ieee80211_he_capabilities_supported_mcs_and_nss_set;
         var operation = settings.ieee80211_he_opearation;
 
-        Assert.True(capabilities.ieee80211_he_capabilities_mac_capabilities_information.iru());
+        Assert.True(capabilities.ieee80211_he_capabilities_mac_capabilities_information.OfdmaRaSupport());
         Assert.True(capabilities.ie_he_capabilities_phy_capabilities_information.ChannelWidthSet().Width160In5Ghz());
         Assert.True(capabilities.ie_he_capabilities_phy_capabilities_information.Flag18()); // bit 50: triggered SU beamforming feedback
         Assert.Equal(8, maps.rawBytes.Length);
