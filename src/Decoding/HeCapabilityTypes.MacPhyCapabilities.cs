@@ -53,35 +53,6 @@ public static partial class HeCapabilityTypes
         public bool HeDynamicSmPowerSave() => MacBits[45];
         public bool PuncturedSoundingSupport() => MacBits[46];
         public bool HtAndVhtTriggerFrameRxSupport() => MacBits[47];
-
-        public bool Flag01() => HtcHeSupport();
-        public bool Flag02() => TwtRequesterSupport();
-        public bool Flag03() => TwtResponderSupport();
-        public bool Flag04() => AllAckSupport();
-        public bool Flag05() => TrsSupport();
-        public bool Flag06() => BsrSupport();
-        public bool Flag07() => BroadcastTwtSupport();
-        public bool Flag08() => Ba32BitBitmapSupport();
-        public bool Flag09() => MuCascadingSupport();
-        public bool Flag10() => AckEnabledAggregationSupport();
-        public bool Flag11() => OmControlSupport();
-        public bool Flag12() => OfdmaRaSupport();
-        public bool Flag13() => AmsduFragmentationSupport();
-        public bool Flag14() => FlexibleTwtScheduleSupport();
-        public bool Flag15() => RxControlFrameToMultiBss();
-        public bool Flag16() => BsrpBqrpAmpduAggregation();
-        public bool Flag17() => QtpSupport();
-        public bool Flag18() => BqrSupport();
-        public bool Flag19() => PsrResponder();
-        public bool Flag20() => NdpFeedbackReportSupport();
-        public bool Flag21() => OpsSupport();
-        public bool Flag22() => AmsduNotUnderBaInAckEnabledAmpduSupport();
-        public bool Flag23() => HeSubchannelSelectiveTransmissionSupport();
-        public bool Flag24() => Ul2x996ToneRuSupport();
-        public bool Flag25() => OmControlUlMuDataDisableRxSupport();
-        public bool Flag26() => HeDynamicSmPowerSave();
-        public bool Flag27() => PuncturedSoundingSupport();
-        public bool Flag28() => HtAndVhtTriggerFrameRxSupport();
     }
 
     public sealed partial class PhyCapabilityBits
@@ -103,9 +74,7 @@ public static partial class HeCapabilityTypes
 
         public SingleByteBits ChannelWidthSet() => singleByte ?? (singleByte = new SingleByteBits(PhyBytes[0]));
 
-        public SingleByteBits information() => ChannelWidthSet();
 
-        public SingleByteBits FlagGroup() => ChannelWidthSet();
 
         public byte[] Reserved() => extraBytes ?? (extraBytes = WlanHelpers.BitsToBytes(PhyBits, 80, 8));
 
@@ -163,60 +132,5 @@ public static partial class HeCapabilityTypes
         public bool RxFullBwSuCompressedSigB() => PhyBits[76];
         public bool RxFullBwSuNonCompressedSigB() => PhyBits[77];
         public int NominalPacketPadding() => WlanHelpers.BitsToFirstByte(PhyBits, 78, 2);
-
-        public int Value01() => PuncturedPreambleRx();
-        public int Code01() => DeviceClass();
-        public bool Flag01() => LdpcCodingInPayload();
-        public bool Flag02() => HeSuPpdu1xLtf08usGi();
-        public int Code02() => MidambleTxRxMaxNsts();
-        public bool Flag03() => Ndp4xLtf32usGi();
-        public bool Flag04() => StbcTxUpTo80Mhz();
-        public bool Flag05() => StbcRxUpTo80Mhz();
-        public bool Flag06() => DopplerTx();
-        public bool Flag07() => DopplerRx();
-        public bool Flag08() => FullBandwidthUlMuMimo();
-        public bool Flag09() => PartialBandwidthUlMuMimo();
-        public int Code03() => DcmMaxConstellationTx();
-        public int Code04() => DcmMaxNssTx();
-        public int Code05() => DcmMaxConstellationRx();
-        public int Code06() => DcmMaxNssRx();
-        public bool Flag10() => RxPartialBwSuIn20MhzHeMuPpdu();
-        public bool Flag11() => SuBeamformer();
-        public bool Flag12() => SuBeamformee();
-        public bool Flag13() => MuBeamformer();
-        public int Value02() => BeamformeeStsUpTo80Mhz();
-        public int Value03() => BeamformeeStsAbove80Mhz();
-        public int Value04() => SoundingDimensionsUpTo80Mhz();
-        public int Value05() => SoundingDimensionsAbove80Mhz();
-        public bool Flag14() => Ng16SuFeedback();
-        public bool Flag15() => Ng16MuFeedback();
-        public bool Flag16() => Codebook42SuFeedback();
-        public bool Flag17() => Codebook75MuFeedback();
-        public bool Flag18() => TriggeredSuBeamformingFeedback();
-        public bool Flag19() => TriggeredMuBeamformingPartialBwFeedback();
-        public bool Flag20() => TriggeredCqiFeedback();
-        public bool Flag21() => PartialBandwidthExtendedRange();
-        public bool Flag22() => PartialBandwidthDlMuMimo();
-        public bool Flag23() => PpeThresholdsPresent();
-        public bool Flag24() => SrpBasedSrSupport();
-        public bool Flag25() => PowerBoostFactorSupport();
-        public bool Flag26() => HeSuAndMuPpdu4xLtf08usGi();
-        public int Value06() => MaxNc();
-        public bool Flag27() => StbcTxAbove80Mhz();
-        public bool Flag28() => StbcRxAbove80Mhz();
-        public bool Flag29() => HeErSuPpdu4xLtf08usGi();
-        public bool Flag30() => Width20In40MhzPpduIn24Ghz();
-        public bool Flag31() => Width20In160MhzPpdu();
-        public bool Flag32() => Width80In160MhzPpdu();
-        public bool Flag33() => HeErSuPpdu1xLtf08usGi();
-        public bool Flag34() => MidambleTxRx2xAnd1xLtf();
-        public int Code07() => DcmMaxRu();
-        public bool Flag35() => LongerThan16SigBSymbols();
-        public bool Flag36() => NonTriggeredCqiFeedback();
-        public bool Flag37() => Tx1024QamBelow242ToneRu();
-        public bool Flag38() => Rx1024QamBelow242ToneRu();
-        public bool Flag39() => RxFullBwSuCompressedSigB();
-        public bool Flag40() => RxFullBwSuNonCompressedSigB();
-        public int Code08() => NominalPacketPadding();
     }
 }

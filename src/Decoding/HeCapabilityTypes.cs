@@ -93,7 +93,7 @@ public static partial class HeCapabilityTypes
 
                     var a
                     =
-                    ie_he_capabilities_phy_capabilities_information.information().Channel_Width_Set_Information_For_2_4_GHz_HE_PPDUs();
+                    ie_he_capabilities_phy_capabilities_information.ChannelWidthSet().Width160In5Ghz();
 
                     if (a)
                     {
@@ -102,7 +102,7 @@ public static partial class HeCapabilityTypes
 
                     var a2
                     =
-                    ie_he_capabilities_phy_capabilities_information.information().Channel_Width_Set_Information_For_5_GHz_and_6_GHz_HE_PPDUs();
+                    ie_he_capabilities_phy_capabilities_information.ChannelWidthSet().Width160And80Plus80In5Ghz();
 
                     if (a2)
                     {
@@ -114,8 +114,8 @@ public static partial class HeCapabilityTypes
                     new FrameCodecs.FrameData
                     (
                         WlanHelpers.SliceBytes(Information_Element.ItsData, size_from, size),
-                        ie_he_capabilities_phy_capabilities_information.information().Channel_Width_Set_Information_For_2_4_GHz_HE_PPDUs(),
-                        ie_he_capabilities_phy_capabilities_information.information().Channel_Width_Set_Information_For_5_GHz_and_6_GHz_HE_PPDUs()
+                        ie_he_capabilities_phy_capabilities_information.ChannelWidthSet().Width160In5Ghz(),
+                        ie_he_capabilities_phy_capabilities_information.ChannelWidthSet().Width160And80Plus80In5Ghz()
                     );
                 };
 

@@ -132,7 +132,7 @@ public class DecodingTests
 
         Assert.True(capabilities.ieee80211_he_capabilities_mac_capabilities_information.OfdmaRaSupport());
         Assert.True(capabilities.ie_he_capabilities_phy_capabilities_information.ChannelWidthSet().Width160In5Ghz());
-        Assert.True(capabilities.ie_he_capabilities_phy_capabilities_information.Flag18()); // bit 50: triggered SU beamforming feedback
+        Assert.True(capabilities.ie_he_capabilities_phy_capabilities_information.TriggeredSuBeamformingFeedback()); // bit 50
         Assert.Equal(8, maps.rawBytes.Length);
         Assert.Null(capabilities.ieee80211_he_capabilities_ppe_thresholds);
         Assert.Null(maps.RxMcsMap80p80());
