@@ -397,7 +397,7 @@ namespace Spectrum.Views
                     SavedResultsVisibility = AnalyzerPage.Instance.ResultsGrid.Visibility;
                     if (AnalyzerPage.Instance.ResultsGrid.Visibility == Visibility.Collapsed)
                     {
-                        AnalyzerPage.Instance.gen.Height = new GridLength(WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height, GridUnitType.Pixel);
+                        AnalyzerPage.Instance.InfoPanelRowDefinition.Height = new GridLength(WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.InfoPanel.height, GridUnitType.Pixel);
                         AnalyzerPage.Instance.ResultsGrid.Visibility = Visibility.Visible;
                         AnalyzerPage.Instance.ScanSessionGrid.SetValue(Grid.RowProperty, 0);
                         AnalyzerPage.Instance.ScanSessionGrid.SetValue(Grid.RowSpanProperty, 1);

@@ -49,9 +49,5 @@ namespace Spectrum.Views
         private Expander ChannelWidthExpander => gef;
         private Expander ExpanderListE => geh;
         private Expander AccessPointsExpander => gej;
-
-        internal PanelToggle gap => ReplayLabelStart;
-
-        internal System.Windows.Controls.RowDefinition gen => InfoPanelRowDefinition;
     }
 }

@@ -110,13 +110,13 @@ namespace Spectrum.Views {
                     }
                     if (WinFiApp.GetSettingsHost().GetSettings().Scan.Mode == WinFi.helper.AnalyzerMode.Replay) {
                         if (ZoomSlider.Maximum > 0d) {
-                            gap.Visibility = System.Windows.Visibility.Visible;
+                            ReplayLabelStart.Visibility = System.Windows.Visibility.Visible;
                             ReplayStepLabel.Visibility = System.Windows.Visibility.Visible;
                             ReplayTrackLabel.Visibility = System.Windows.Visibility.Visible;
                             ReplayLabelEnd.Visibility = System.Windows.Visibility.Visible;
                             statusBars.SessionStatusBar.Center_Visibility = true;
                         } else {
-                            gap.Visibility = System.Windows.Visibility.Collapsed;
+                            ReplayLabelStart.Visibility = System.Windows.Visibility.Collapsed;
                             ReplayStepLabel.Visibility = System.Windows.Visibility.Collapsed;
                             ReplayTrackLabel.Visibility = System.Windows.Visibility.Collapsed;
                             ReplayLabelEnd.Visibility = System.Windows.Visibility.Collapsed;
