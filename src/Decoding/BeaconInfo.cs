@@ -796,30 +796,30 @@ public sealed partial class BeaconInfo
 					{
 						if (GetSettings().ieee80211_vht_opearation != null)
 						{
-							if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixs() == VhtOperationElements.VhtChannelWidth.Width20Or40)
+							if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ChannelWidth() == VhtOperationElements.VhtChannelWidth.Width20Or40)
 							{
 								Width = 2;
 							}
-							else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixs().Value == VhtOperationElements.VhtChannelWidth.Width80)
+							else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ChannelWidth().Value == VhtOperationElements.VhtChannelWidth.Width80)
 							{
-								if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() == 0)
+								if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment1() == 0)
 								{
 									Width = 3;
 								}
-								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.jqo() is 8 or -8)
+								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment1() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment1() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment0() is 8 or -8)
 								{
 									Width = 4;
 								}
-								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.jqo() is >= 16 or <= -16)
+								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment1() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment1() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment0() is >= 16 or <= -16)
 								{
 									Width = 5;
 								}
 							}
-							else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixs().Value == VhtOperationElements.VhtChannelWidth.Width160)
+							else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ChannelWidth().Value == VhtOperationElements.VhtChannelWidth.Width160)
 							{
 								Width = 4;
 							}
-							else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixs().Value == VhtOperationElements.VhtChannelWidth.Width80Plus80)
+							else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ChannelWidth().Value == VhtOperationElements.VhtChannelWidth.Width80Plus80)
 							{
 								Width = 5;
 							}
@@ -907,30 +907,30 @@ public sealed partial class BeaconInfo
 						{
 							if (GetSettings().ieee80211_vht_opearation != null)
 							{
-								if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixs() == VhtOperationElements.VhtChannelWidth.Width20Or40)
+								if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ChannelWidth() == VhtOperationElements.VhtChannelWidth.Width20Or40)
 								{
 									Width = 2;
 								}
-								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixs().Value == VhtOperationElements.VhtChannelWidth.Width80)
+								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ChannelWidth().Value == VhtOperationElements.VhtChannelWidth.Width80)
 								{
-									if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() == 0)
+									if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment1() == 0)
 									{
 										Width = 3;
 									}
-									else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.jqo() is 8 or -8)
+									else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment1() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment1() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment0() is 8 or -8)
 									{
 										Width = 4;
 									}
-									else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixt() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.jqo() is >= 16 or <= -16)
+									else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment1() > 0 && GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment1() - GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.CenterFrequencySegment0() is >= 16 or <= -16)
 									{
 										Width = 5;
 									}
 								}
-								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixs().Value == VhtOperationElements.VhtChannelWidth.Width160)
+								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ChannelWidth().Value == VhtOperationElements.VhtChannelWidth.Width160)
 								{
 									Width = 4;
 								}
-								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ixs().Value == VhtOperationElements.VhtChannelWidth.Width80Plus80)
+								else if (GetSettings().ieee80211_vht_opearation.ieee80211_vht_opearation_information.ChannelWidth().Value == VhtOperationElements.VhtChannelWidth.Width80Plus80)
 								{
 									Width = 5;
 								}
@@ -1141,7 +1141,7 @@ public sealed partial class BeaconInfo
 				if (GetSettings().ieee80211_mobility_domain != null)
 				{
 					amendments.Add(StringTable.aca(1626818563));
-					ieee80211_r = GetSettings().ieee80211_mobility_domain.ieee80211_ft_capability_and_policy.itf() ? StringTable.aca(1626818581) : StringTable.aca(1626818587);
+					ieee80211_r = GetSettings().ieee80211_mobility_domain.ieee80211_ft_capability_and_policy.FtOverDs() ? StringTable.aca(1626818581) : StringTable.aca(1626818587);
 				}
 
 				// Extended Capabilities IE
@@ -1159,17 +1159,17 @@ public sealed partial class BeaconInfo
 				{
 					if (GetSettings().ieee80211_rsne.RSNCapabilities != null)
 					{
-						if (GetSettings().ieee80211_rsne.RSNCapabilities.iwv() && GetSettings().ieee80211_rsne.RSNCapabilities.iwu())
+						if (GetSettings().ieee80211_rsne.RSNCapabilities.MfpCapable() && GetSettings().ieee80211_rsne.RSNCapabilities.MfpRequired())
 						{
 							amendments.Add(StringTable.aca(1626818660));
 							ieee80211_w = StringTable.aca(1626818248);
 						}
-						else if (GetSettings().ieee80211_rsne.RSNCapabilities.iwv() && !GetSettings().ieee80211_rsne.RSNCapabilities.iwu())
+						else if (GetSettings().ieee80211_rsne.RSNCapabilities.MfpCapable() && !GetSettings().ieee80211_rsne.RSNCapabilities.MfpRequired())
 						{
 							amendments.Add(StringTable.aca(1626818660));
 							ieee80211_w = StringTable.aca(1626818684);
 						}
-						else if (!GetSettings().ieee80211_rsne.RSNCapabilities.iwv() && !GetSettings().ieee80211_rsne.RSNCapabilities.iwu())
+						else if (!GetSettings().ieee80211_rsne.RSNCapabilities.MfpCapable() && !GetSettings().ieee80211_rsne.RSNCapabilities.MfpRequired())
 						{
 							ieee80211_w = string.Empty;
 						}
@@ -1282,7 +1282,7 @@ public sealed partial class BeaconInfo
 
 					if (GetSettings().ieee80211_rsne.GroupDataCipherSuite != null)
 					{
-						string group = WlanHelpers.DescribeStatusCode(GetSettings().ieee80211_rsne.GroupDataCipherSuite.jqj());
+						string group = WlanHelpers.DescribeStatusCode(GetSettings().ieee80211_rsne.GroupDataCipherSuite.SuiteType());
 						string pairwise = string.Empty;
 						string akm = string.Empty;
 
@@ -1294,7 +1294,7 @@ public sealed partial class BeaconInfo
 								{
 									try
 									{
-										pairwise = WlanHelpers.DescribeStatusCode(GetSettings().ieee80211_rsne.PairwiseCipherSuiteList.List[0].jqk());
+										pairwise = WlanHelpers.DescribeStatusCode(GetSettings().ieee80211_rsne.PairwiseCipherSuiteList.List[0].SuiteType());
 									}
 									catch (Exception)
 									{
@@ -1309,7 +1309,7 @@ public sealed partial class BeaconInfo
 								{
 									try
 									{
-										akm = WlanHelpers.DescribeReasonCode(GetSettings().ieee80211_rsne.AKMSuiteList.List[0].jqk());
+										akm = WlanHelpers.DescribeReasonCode(GetSettings().ieee80211_rsne.AKMSuiteList.List[0].SuiteType());
 									}
 									catch (Exception)
 									{

@@ -106,7 +106,7 @@ public static partial class ElementTreeBuilder
 				bool hasPairwise = rsne.PairwiseCipherSuiteCount > 0;
 				if (hasPairwise)
 				{
-					details += string.Format(StringTable.aca(1626752060), rsne.PairwiseCipherSuiteList.List[0].iwm() == Text227 ? Text228 : string.Empty, CipherSuiteNames[rsne.PairwiseCipherSuiteList.List[0].jqk() ?? 0]);
+					details += string.Format(StringTable.aca(1626752060), rsne.PairwiseCipherSuiteList.List[0].Oui() == Text227 ? Text228 : string.Empty, CipherSuiteNames[rsne.PairwiseCipherSuiteList.List[0].SuiteType() ?? 0]);
 				}
 				bool hasAkm = rsne.AKMSuiteCount > 0;
 				if (hasAkm)
@@ -116,7 +116,7 @@ public static partial class ElementTreeBuilder
 					{
 						details += StringTable.aca(1626751124);
 					}
-					details += string.Format(StringTable.aca(1626752060), rsne.AKMSuiteList.List[0].iwm() == Text227 ? Text228 : string.Empty, AkmSuiteNames[rsne.AKMSuiteList.List[0].jqk() ?? 0]);
+					details += string.Format(StringTable.aca(1626752060), rsne.AKMSuiteList.List[0].Oui() == Text227 ? Text228 : string.Empty, AkmSuiteNames[rsne.AKMSuiteList.List[0].SuiteType() ?? 0]);
 				}
 			}
 			else
@@ -144,8 +144,8 @@ public static partial class ElementTreeBuilder
 				Details = DescribeGroupCipher(rsne),
 				Children = new ObservableCollection<TreeNodeViewModel>
 				{
-					CreateItem(0, GroupCipherTypeLabel, string.Format(StringTable.aca(1626752060), rsne.GroupDataCipherSuite.iwh(), (rsne.GroupDataCipherSuite.iwh() == Text227) ? Text228 : string.Empty)),
-					CreateItem(0, GroupCipherLabel, string.Format(StringTable.aca(1626850415), CipherSuiteNames[rsne.GroupDataCipherSuite.jqj() ?? 0]))
+					CreateItem(0, GroupCipherTypeLabel, string.Format(StringTable.aca(1626752060), rsne.GroupDataCipherSuite.Oui(), (rsne.GroupDataCipherSuite.Oui() == Text227) ? Text228 : string.Empty)),
+					CreateItem(0, GroupCipherLabel, string.Format(StringTable.aca(1626850415), CipherSuiteNames[rsne.GroupDataCipherSuite.SuiteType() ?? 0]))
 				},
 				LengthVisibility = false,
 				IENumberVisibility = false
@@ -165,7 +165,7 @@ public static partial class ElementTreeBuilder
 		string text;
 		try
 		{
-			text = string.Format(StringTable.aca(1626752010), rsne.GroupDataCipherSuite.iwh(), (rsne.GroupDataCipherSuite.iwh() == Text227) ? Text228 : string.Empty, CipherSuiteNames[rsne.GroupDataCipherSuite.jqj() ?? 0]);
+			text = string.Format(StringTable.aca(1626752010), rsne.GroupDataCipherSuite.Oui(), (rsne.GroupDataCipherSuite.Oui() == Text227) ? Text228 : string.Empty, CipherSuiteNames[rsne.GroupDataCipherSuite.SuiteType() ?? 0]);
 		}
 		catch (Exception ex)
 		{
@@ -214,8 +214,8 @@ public static partial class ElementTreeBuilder
 					Details = DescribePairwiseSuite(suite),
 					Children = new ObservableCollection<TreeNodeViewModel>
 					{
-						CreateItem(0, SuiteTypeLabel, string.Format(StringTable.aca(1626752060), suite.iwm(), (suite.iwm() == Text227) ? Text228 : string.Empty)),
-						CreateItem(0, SuiteCipherLabel, string.Format(StringTable.aca(1626850415), CipherSuiteNames[suite.jqk() ?? 0]))
+						CreateItem(0, SuiteTypeLabel, string.Format(StringTable.aca(1626752060), suite.Oui(), (suite.Oui() == Text227) ? Text228 : string.Empty)),
+						CreateItem(0, SuiteCipherLabel, string.Format(StringTable.aca(1626850415), CipherSuiteNames[suite.SuiteType() ?? 0]))
 					},
 					IENumberVisibility = false,
 					LengthVisibility = false
@@ -234,7 +234,7 @@ public static partial class ElementTreeBuilder
 		string text;
 		try
 		{
-			text = string.Format(StringTable.aca(1626752010), suite.iwm(), (suite.iwm() == Text227) ? Text228 : string.Empty, CipherSuiteNames[suite.jqk() ?? 0]);
+			text = string.Format(StringTable.aca(1626752010), suite.Oui(), (suite.Oui() == Text227) ? Text228 : string.Empty, CipherSuiteNames[suite.SuiteType() ?? 0]);
 		}
 		catch (Exception ex)
 		{
@@ -283,8 +283,8 @@ public static partial class ElementTreeBuilder
 					Details = DescribeAkmSuite(suite),
 					Children = new ObservableCollection<TreeNodeViewModel>
 					{
-						CreateItem(0, SuiteTypeLabel, string.Format(StringTable.aca(1626752060), suite.iwm(), (suite.iwm() == Text227) ? Text228 : string.Empty)),
-						CreateItem(0, SuiteCipherLabel, string.Format(StringTable.aca(1626850415), AkmSuiteNames[suite.jqk() ?? 0]))
+						CreateItem(0, SuiteTypeLabel, string.Format(StringTable.aca(1626752060), suite.Oui(), (suite.Oui() == Text227) ? Text228 : string.Empty)),
+						CreateItem(0, SuiteCipherLabel, string.Format(StringTable.aca(1626850415), AkmSuiteNames[suite.SuiteType() ?? 0]))
 					},
 					IENumberVisibility = false,
 					LengthVisibility = false
@@ -303,7 +303,7 @@ public static partial class ElementTreeBuilder
 		string text;
 		try
 		{
-			text = string.Format(StringTable.aca(1626752010), suite.iwm(), (suite.iwm() == Text227) ? Text228 : string.Empty, AkmSuiteNames[suite.jqk() ?? 0]);
+			text = string.Format(StringTable.aca(1626752010), suite.Oui(), (suite.Oui() == Text227) ? Text228 : string.Empty, AkmSuiteNames[suite.SuiteType() ?? 0]);
 		}
 		catch (Exception ex)
 		{

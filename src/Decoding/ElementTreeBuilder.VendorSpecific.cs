@@ -17,15 +17,15 @@ public static partial class ElementTreeBuilder
             // Append the selected options to the child description
             List<string> selectedOptions = new List<string>();
 
-            if (parameterSet.ieee80211_spatial_reuse_parameter_set_sr_control_field.iuj())
+            if (parameterSet.ieee80211_spatial_reuse_parameter_set_sr_control_field.PsrDisallowed())
                 selectedOptions.Add(string.Format(StringTable.aca(1626850415), SrpDisallowedLabel));
-            if (parameterSet.ieee80211_spatial_reuse_parameter_set_sr_control_field.iuk())
+            if (parameterSet.ieee80211_spatial_reuse_parameter_set_sr_control_field.NonSrgObssPdSrDisallowed())
                 selectedOptions.Add(string.Format(StringTable.aca(1626850415), NonSrgOffsetLabel));
-            if (parameterSet.ieee80211_spatial_reuse_parameter_set_sr_control_field.iul())
+            if (parameterSet.ieee80211_spatial_reuse_parameter_set_sr_control_field.NonSrgOffsetPresent())
                 selectedOptions.Add(string.Format(StringTable.aca(1626850415), SrgInfoPresentLabel));
-            if (parameterSet.ieee80211_spatial_reuse_parameter_set_sr_control_field.ium())
+            if (parameterSet.ieee80211_spatial_reuse_parameter_set_sr_control_field.SrgInformationPresent())
                 selectedOptions.Add(string.Format(StringTable.aca(1626850415), NonSrgProhibitedLabel));
-            if (parameterSet.ieee80211_spatial_reuse_parameter_set_sr_control_field.iun())
+            if (parameterSet.ieee80211_spatial_reuse_parameter_set_sr_control_field.HesigaSpatialReuseValue15Allowed())
                 selectedOptions.Add(string.Format(StringTable.aca(1626850415), SrgDisallowedLabel));
 
             if (selectedOptions.Count == 0)

@@ -52,6 +52,6 @@ public static class MobilityDomains
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
 
-		public bool itf() => Bits[0];
+		public bool FtOverDs() => Bits[0];
 	}
 }

@@ -171,9 +171,9 @@ public static class RsnElements
 		}
 
 		/// <summary>The suite's OUI as "00-0F-AC".</summary>
-		public string iwh() => oui ?? (oui = BitConverter.ToString(Octets, 0, 3));
+		public string Oui() => oui ?? (oui = BitConverter.ToString(Octets, 0, 3));
 
-		public int? jqj() => suiteType ?? (suiteType = Octets[3]);
+		public int? SuiteType() => suiteType ?? (suiteType = Octets[3]);
 	}
 
 	public sealed class CipherSuiteField
@@ -193,9 +193,9 @@ public static class RsnElements
 		}
 
 		/// <summary>The suite's OUI as "00-0F-AC".</summary>
-		public string iwm() => oui ?? (oui = BitConverter.ToString(Octets, 0, 3));
+		public string Oui() => oui ?? (oui = BitConverter.ToString(Octets, 0, 3));
 
-		public int? jqk() => suiteType ?? (suiteType = Octets[3]);
+		public int? SuiteType() => suiteType ?? (suiteType = Octets[3]);
 	}
 
 	public sealed class AkmSuiteListField
@@ -245,10 +245,10 @@ public static class RsnElements
 		}
 
 		/// <summary>Management frame protection required.</summary>
-		public bool iwu() => Bits[6];
+		public bool MfpRequired() => Bits[6];
 
 		/// <summary>Management frame protection capable.</summary>
-		public bool iwv() => Bits[7];
+		public bool MfpCapable() => Bits[7];
 	}
 
 	public sealed class PairwiseCipherSuiteListField

@@ -48,7 +48,7 @@ public static partial class SpatialReuse
 		{
 			get
 			{
-				if (!nonSrgObssPdMaxOffsetValue.HasValue && ieee80211_spatial_reuse_parameter_set_sr_control_field.iul() && Information_Element.ItsData.Length > 2)
+				if (!nonSrgObssPdMaxOffsetValue.HasValue && ieee80211_spatial_reuse_parameter_set_sr_control_field.NonSrgOffsetPresent() && Information_Element.ItsData.Length > 2)
 				{
 					nonSrgObssPdMaxOffsetValue = Information_Element.ItsData[2];
 				}
@@ -60,9 +60,9 @@ public static partial class SpatialReuse
 		{
 			get
 			{
-				if (!srgObssPdMinOffsetValue.HasValue && ieee80211_spatial_reuse_parameter_set_sr_control_field.ium())
+				if (!srgObssPdMinOffsetValue.HasValue && ieee80211_spatial_reuse_parameter_set_sr_control_field.SrgInformationPresent())
 				{
-					int index = ieee80211_spatial_reuse_parameter_set_sr_control_field.iul() ? 3 : 2;
+					int index = ieee80211_spatial_reuse_parameter_set_sr_control_field.NonSrgOffsetPresent() ? 3 : 2;
 					if (Information_Element.ItsData.Length > index)
 					{
 						srgObssPdMinOffsetValue = Information_Element.ItsData[index];
@@ -76,9 +76,9 @@ public static partial class SpatialReuse
 		{
 			get
 			{
-				if (!srgObssPdMaxOffsetValue.HasValue && ieee80211_spatial_reuse_parameter_set_sr_control_field.ium())
+				if (!srgObssPdMaxOffsetValue.HasValue && ieee80211_spatial_reuse_parameter_set_sr_control_field.SrgInformationPresent())
 				{
-					int index = ieee80211_spatial_reuse_parameter_set_sr_control_field.iul() ? 4 : 3;
+					int index = ieee80211_spatial_reuse_parameter_set_sr_control_field.NonSrgOffsetPresent() ? 4 : 3;
 					if (Information_Element.ItsData.Length > index)
 					{
 						srgObssPdMaxOffsetValue = Information_Element.ItsData[index];
@@ -92,10 +92,10 @@ public static partial class SpatialReuse
 		{
 			get
 			{
-				if (srgBssColorBitmapValue == null && ieee80211_spatial_reuse_parameter_set_sr_control_field.ium())
+				if (srgBssColorBitmapValue == null && ieee80211_spatial_reuse_parameter_set_sr_control_field.SrgInformationPresent())
 				{
 					srgBssColorBitmapValue = new BitArray(8);
-					srgBssColorBitmapValue = WlanHelpers.ToBitArray(WlanHelpers.SliceBytes(Information_Element.ItsData, ieee80211_spatial_reuse_parameter_set_sr_control_field.iul() ? 5 : 4, 8));
+					srgBssColorBitmapValue = WlanHelpers.ToBitArray(WlanHelpers.SliceBytes(Information_Element.ItsData, ieee80211_spatial_reuse_parameter_set_sr_control_field.NonSrgOffsetPresent() ? 5 : 4, 8));
 				}
 				return srgBssColorBitmapValue;
 			}
@@ -105,10 +105,10 @@ public static partial class SpatialReuse
 		{
 			get
 			{
-				if (srgPartialBssidBitmapValue == null && ieee80211_spatial_reuse_parameter_set_sr_control_field.ium())
+				if (srgPartialBssidBitmapValue == null && ieee80211_spatial_reuse_parameter_set_sr_control_field.SrgInformationPresent())
 				{
 					srgPartialBssidBitmapValue = new BitArray(8);
-					srgPartialBssidBitmapValue = WlanHelpers.ToBitArray(WlanHelpers.SliceBytes(Information_Element.ItsData, ieee80211_spatial_reuse_parameter_set_sr_control_field.iul() ? 13 : 12, 8));
+					srgPartialBssidBitmapValue = WlanHelpers.ToBitArray(WlanHelpers.SliceBytes(Information_Element.ItsData, ieee80211_spatial_reuse_parameter_set_sr_control_field.NonSrgOffsetPresent() ? 13 : 12, 8));
 				}
 				return srgPartialBssidBitmapValue;
 			}
@@ -134,16 +134,16 @@ public static partial class SpatialReuse
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
 
-		public bool iuj() => Bits[0];
+		public bool PsrDisallowed() => Bits[0];
 
-		public bool iuk() => Bits[1];
+		public bool NonSrgObssPdSrDisallowed() => Bits[1];
 
-		public bool iul() => Bits[2];
+		public bool NonSrgOffsetPresent() => Bits[2];
 
-		public bool ium() => Bits[3];
+		public bool SrgInformationPresent() => Bits[3];
 
-		public bool iun() => Bits[4];
+		public bool HesigaSpatialReuseValue15Allowed() => Bits[4];
 
-		public byte[] jpz() => rawValue ?? (rawValue = WlanHelpers.BitsToBytes(Bits, 5, 3));
+		public byte[] Reserved() => rawValue ?? (rawValue = WlanHelpers.BitsToBytes(Bits, 5, 3));
 	}
 }

@@ -58,7 +58,7 @@ public static partial class VhtOperationElements
 			Bits = WlanHelpers.ToBitArray(Octets);
 		}
 
-		public VhtChannelWidth? ixs()
+		public VhtChannelWidth? ChannelWidth()
 		{
 			if (!channelWidth.HasValue)
 			{
@@ -67,7 +67,7 @@ public static partial class VhtOperationElements
 			return channelWidth;
 		}
 
-		public int? jqo()
+		public int? CenterFrequencySegment0()
 		{
 			if (!centerFrequencySegment0.HasValue)
 			{
@@ -76,7 +76,7 @@ public static partial class VhtOperationElements
 			return centerFrequencySegment0;
 		}
 
-		public int? ixt()
+		public int? CenterFrequencySegment1()
 		{
 			if (!centerFrequencySegment1.HasValue)
 			{
@@ -85,9 +85,9 @@ public static partial class VhtOperationElements
 			return centerFrequencySegment1;
 		}
 
-		public int? GetCenterFrequency() => jqo();
+		public int? GetCenterFrequency() => CenterFrequencySegment0();
 
-		public int? GetSecondaryChannel() => ixt();
+		public int? GetSecondaryChannel() => CenterFrequencySegment1();
 	}
 
 	public enum VhtChannelWidth

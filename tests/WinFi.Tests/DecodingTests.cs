@@ -58,17 +58,17 @@ public class DecodingTests
             1, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16,
             0x00, 0x0F, 0xAC, 6)).ieee80211_rsne;
 
-        Assert.Equal("00-0F-AC", rsn.GroupDataCipherSuite.iwh());
+        Assert.Equal("00-0F-AC", rsn.GroupDataCipherSuite.Oui());
         // The details tree notes "IEEE 802.11" beside a suite whose OUI reads as Text227.
-        Assert.Equal(ElementTreeBuilder.Text227, rsn.GroupDataCipherSuite.iwh());
-        Assert.Equal("CCMP-128", WlanHelpers.DescribeStatusCode(rsn.GroupDataCipherSuite.jqj()));
-        Assert.Equal(new int?[] { 2, 8 }, rsn.AKMSuiteList.List.Select(s => s.jqk()));
-        Assert.Equal("PSK", WlanHelpers.DescribeReasonCode(rsn.AKMSuiteList.List[0].jqk()));
-        Assert.Equal("WPA2-Personal", WlanHelpers.DescribeAuthCipherPair(WlanHelpers.DescribeStatusCode(rsn.PairwiseCipherSuiteList.List[0].jqk()), "PSK"));
-        Assert.True(rsn.RSNCapabilities.iwv());
-        Assert.False(rsn.RSNCapabilities.iwu());
-        Assert.Equal("00-0F-AC", rsn.GroupManagementCipherSuite.iwm());
-        Assert.Equal(6, rsn.GroupManagementCipherSuite.jqk());
+        Assert.Equal(ElementTreeBuilder.Text227, rsn.GroupDataCipherSuite.Oui());
+        Assert.Equal("CCMP-128", WlanHelpers.DescribeStatusCode(rsn.GroupDataCipherSuite.SuiteType()));
+        Assert.Equal(new int?[] { 2, 8 }, rsn.AKMSuiteList.List.Select(s => s.SuiteType()));
+        Assert.Equal("PSK", WlanHelpers.DescribeReasonCode(rsn.AKMSuiteList.List[0].SuiteType()));
+        Assert.Equal("WPA2-Personal", WlanHelpers.DescribeAuthCipherPair(WlanHelpers.DescribeStatusCode(rsn.PairwiseCipherSuiteList.List[0].SuiteType()), "PSK"));
+        Assert.True(rsn.RSNCapabilities.MfpCapable());
+        Assert.False(rsn.RSNCapabilities.MfpRequired());
+        Assert.Equal("00-0F-AC", rsn.GroupManagementCipherSuite.Oui());
+        Assert.Equal(6, rsn.GroupManagementCipherSuite.SuiteType());
     }
 
     [Fact]
@@ -106,9 +106,9 @@ public class DecodingTests
         Assert.True(capabilities.ieee80211_vht_capabilities_info_field.ShortGi80());
         Assert.False(capabilities.ieee80211_vht_capabilities_info_field.ShortGi160());
         Assert.Equal(2, capabilities.ieee80211_vht_mcss_nss_set.Streams);
-        Assert.Equal(VhtOperationElements.VhtChannelWidth.Width80, operation.ixs());
-        Assert.Equal(50, operation.jqo());
-        Assert.Equal(42, operation.ixt());
+        Assert.Equal(VhtOperationElements.VhtChannelWidth.Width80, operation.ChannelWidth());
+        Assert.Equal(50, operation.CenterFrequencySegment0());
+        Assert.Equal(42, operation.CenterFrequencySegment1());
         Assert.Equal(VhtMcsMap.MaxMcs.NotSupported, settings.ieee80211_vht_opearation.ieee80211_vht_mcs_map.Stream3());
 
         List<double> rates = RateTable.BuildRates(capabilities.ieee80211_vht_mcss_nss_set.GetRxMcsMap(), false, false, true, false, 3);
@@ -178,7 +178,7 @@ public class DecodingTests
         byte[] bssids = { 0xAA, 0xAA, 0xAA, 0xAA, 0xAA, 0xAA, 0xAA, 0x55 };
         var reuse = Decode(Element(255, new byte[] { 39, 0x0C, 10, 5, 20 }.Concat(colors).Concat(bssids).ToArray())).ieee80211_spatial_reuse_parameter_set;
 
-        Assert.True(reuse.ieee80211_spatial_reuse_parameter_set_sr_control_field.iul());
+        Assert.True(reuse.ieee80211_spatial_reuse_parameter_set_sr_control_field.NonSrgOffsetPresent());
         Assert.Equal(10, reuse.nonSrgObssPdMaxOffset);
         Assert.Equal(5, reuse.srgObssPdMinOffset);
         Assert.Equal(20, reuse.srgObssPdMaxOffset);
