@@ -17,7 +17,7 @@ public static class CursorFactory
     /// A cursor showing the element (hot spot at its top left corner): the element is rendered, scaled to
     /// fit a cursor, and stored as the PNG image of a .cur file. If that fails, the arrow.
     /// </summary>
-    public static Cursor bqt(UIElement element)
+    public static Cursor FromElement(UIElement element)
     {
         try
         {

@@ -5,14 +5,14 @@
 public static class LogTabActions
 {
     /// <summary>The selected network changed.</summary>
-    public static void jkw()
+    public static void SelectionChanged()
     {
     }
 
     /// <summary>The scan changed.</summary>
-    public static void jky()
+    public static void ScanChanged()
     {
     }
 
-    public static void RefreshPage() => jkw();
+    public static void RefreshPage() => SelectionChanged();
 }

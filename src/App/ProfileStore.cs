@@ -31,8 +31,6 @@ public sealed class ProfileStore
 
     public string ResolveName(MacAddress address) => LookupVendor(address);
 
-    public string akr(MacAddress address) => LookupVendor(address);
-
     public string GetVendor(MacAddress address) => LookupVendor(address);
 
     private static Dictionary<int, string> Load(string file)

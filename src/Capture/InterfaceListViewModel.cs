@@ -669,21 +669,21 @@ public sealed partial class InterfaceListViewModel : NotifyBase
                 {
                     if (GetInterfaceProvider().Interfaces.Count() > 0)
                     {
-                        foreach (AdapterInfo Item in GetInterfaceProvider().Interfaces.OrderBy(x => x.izw()))
+                        foreach (AdapterInfo Item in GetInterfaceProvider().Interfaces.OrderBy(x => x.GetDescription()))
                         {
                             if (Item != null)
-                                if (Item.izz() != null)
+                                if (Item.GetNetworkInterface() != null)
                                 {
-                                    if (Item.izz().Name != null)
+                                    if (Item.GetNetworkInterface().Name != null)
                                     {
                                         Node.Add(new WlanInterfaceProvider(Item)
                                         {
                                             Visible_In_Settings_Page = Visibility.Visible,
-                                            Name = Item.izz().Name.ToString(),
-                                            Description = Item.izw() != null ? Item.izw().ToString() : string.Empty,
-                                            Guid = Item.izx().ToString(),
+                                            Name = Item.GetNetworkInterface().Name.ToString(),
+                                            Description = Item.GetDescription() != null ? Item.GetDescription().ToString() : string.Empty,
+                                            Guid = Item.GetId().ToString(),
                                             Icon = IconCatalog.PrimaryIcon,
-                                            Tag = StringTable.aca(1626846126) + Item.izx().ToString(),
+                                            Tag = StringTable.aca(1626846126) + Item.GetId().ToString(),
                                             Is_Enabled = true
                                         });
                                     }
@@ -811,23 +811,23 @@ public sealed partial class InterfaceListViewModel : NotifyBase
             foreach (AdapterInfo Item in GetInterfaceProvider().Interfaces)
             {
                 if (Item != null)
-                    if (Item.izz() != null)
+                    if (Item.GetNetworkInterface() != null)
                     {
-                        Guid ID = Item.izx();
+                        Guid ID = Item.GetId();
 
                         if (ID.ToString() == GUID)
                         {
-                            if (Item.izz().Name != null)
+                            if (Item.GetNetworkInterface().Name != null)
                             {
                                 Items.Insert(Index,
                                     new WlanInterfaceProvider(Item)
                                     {
                                         Visible_In_Settings_Page = Visibility.Visible,
-                                        Name = Item.izz().Name.ToString(),
-                                        Description = Item.izw() != null ? Item.izw().ToString() : string.Empty,
-                                        Guid = Item.izx().ToString(),
+                                        Name = Item.GetNetworkInterface().Name.ToString(),
+                                        Description = Item.GetDescription() != null ? Item.GetDescription().ToString() : string.Empty,
+                                        Guid = Item.GetId().ToString(),
                                         Icon = IconCatalog.PrimaryIcon,
-                                        Tag = StringTable.aca(1626846126) + Item.izx().ToString(),
+                                        Tag = StringTable.aca(1626846126) + Item.GetId().ToString(),
                                         Is_Enabled = true
                                     });
                             }

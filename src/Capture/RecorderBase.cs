@@ -154,9 +154,9 @@ public sealed class RecordEntry2
 
     public ObservableCollection<BeaconInfo> GetFrames() => GetBeacons();
 
-    public void amk(DateTime time) => Time = time;
+    public void SetTimestamp(DateTime time) => Time = time;
 
-    public void amk(BssBlock[] blocks) => Blocks = blocks;
+    public void SetBlocks(BssBlock[] blocks) => Blocks = blocks;
 
-    public void amk(ObservableCollection<BeaconInfo> frames) => beacons = frames;
+    public void SetBeacons(ObservableCollection<BeaconInfo> frames) => beacons = frames;
 }

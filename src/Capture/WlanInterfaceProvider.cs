@@ -17,7 +17,7 @@ public sealed class WlanInterfaceProvider : AdapterCapture
 
     private readonly AdapterInfo adapter;
 
-    public WlanInterfaceProvider(AdapterInfo adapter) : base(adapter.izw())
+    public WlanInterfaceProvider(AdapterInfo adapter) : base(adapter.GetDescription())
     {
         this.adapter = adapter;
         Device_Provider_Type = DeviceProviderType.LAN;

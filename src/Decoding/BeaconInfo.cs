@@ -733,15 +733,15 @@ public sealed partial class BeaconInfo
 					{
 						if (GetSettings().ieee80211_ht_opearation != null)
 						{
-							if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.ilr() != HtOperationTypes.SecondaryOffsetType.None)
+							if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.SecondaryChannelOffset() != HtOperationTypes.SecondaryOffsetType.None)
 							{
 								Width = 2;
 
-								if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.ilr() == HtOperationTypes.SecondaryOffsetType.Above)
+								if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.SecondaryChannelOffset() == HtOperationTypes.SecondaryOffsetType.Above)
 								{
 									SetChannelOffset(CenterChannel + 4);
 								}
-								else if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.ilr() == HtOperationTypes.SecondaryOffsetType.Below)
+								else if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.SecondaryChannelOffset() == HtOperationTypes.SecondaryOffsetType.Below)
 								{
 									SetChannelOffset(CenterChannel - 4);
 								}
@@ -788,7 +788,7 @@ public sealed partial class BeaconInfo
 
 				if (GetPhyType() == Dot11PhyType.Vht)
 				{
-					if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.joo() == HtOperationTypes.ChannelWidthType.Width20)
+					if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.StaChannelWidth() == HtOperationTypes.ChannelWidthType.Width20)
 					{
 						Width = 1;
 					}
@@ -899,7 +899,7 @@ public sealed partial class BeaconInfo
 					}
 					else
 					{
-						if (GetSettings().ieee80211_ht_opearation?.ieee80211_ht_opearation_information?.joo() == HtOperationTypes.ChannelWidthType.Width20)
+						if (GetSettings().ieee80211_ht_opearation?.ieee80211_ht_opearation_information?.StaChannelWidth() == HtOperationTypes.ChannelWidthType.Width20)
 						{
 							Width = 1;
 						}
@@ -1201,21 +1201,21 @@ public sealed partial class BeaconInfo
 				{
 					if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information != null)
 					{
-						if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.jor().HasValue)
+						if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.HtProtection().HasValue)
 						{
-							if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.jor() == HtOperationTypes.ProtectionType.None)
+							if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.HtProtection() == HtOperationTypes.ProtectionType.None)
 							{
 								ProtectionMode = StringTable.aca(1626846286);
 							}
-							else if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.jor() == HtOperationTypes.ProtectionType.NonMember)
+							else if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.HtProtection() == HtOperationTypes.ProtectionType.NonMember)
 							{
 								ProtectionMode = StringTable.aca(1626818637);
 							}
-							else if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.jor() == HtOperationTypes.ProtectionType.TwentyMhz)
+							else if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.HtProtection() == HtOperationTypes.ProtectionType.TwentyMhz)
 							{
 								ProtectionMode = StringTable.aca(1626818655);
 							}
-							else if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.jor() == HtOperationTypes.ProtectionType.NonHtMixed)
+							else if (GetSettings().ieee80211_ht_opearation.ieee80211_ht_opearation_information.HtProtection() == HtOperationTypes.ProtectionType.NonHtMixed)
 							{
 								ProtectionMode = StringTable.aca(1626818730);
 							}

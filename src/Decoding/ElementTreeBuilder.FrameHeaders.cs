@@ -12,16 +12,16 @@ public static partial class ElementTreeBuilder
       TreeNodeViewModel tv1 = new TreeNodeViewModel();
       try
       {
-         TimeSpan duration = WlanHelpers.MicrosecondsToTimeSpan(header.htj());
+         TimeSpan duration = WlanHelpers.MicrosecondsToTimeSpan(header.TimestampValue());
          TreeNodeViewModel node = new TreeNodeViewModel() { ID = BaseId2 + 9, Name = StringTable.aca(1626757313), Details = string.Empty };
 
          ObservableCollection<TreeNodeViewModel> tv2_children = new ObservableCollection<TreeNodeViewModel>();
-         tv2_children.Add(CreateItem(BaseId2 + 10, StringTable.aca(1626758957), header.htj().ToString() + StringTable.aca(1626758972) + duration.ToString(StringTable.aca(1626758966))));
-         tv2_children.Add(CreateItem(BaseId2 + 11, StringTable.aca(1626758942), header.htk().ToString()));
-         tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626755832), WlanHelpers.FormatYesNo(header.jnj()[3]), WlanHelpers.FormatYesNo(header.jnj()[2]), WlanHelpers.FormatYesNo(header.jnj()[1]), WlanHelpers.FormatYesNo(header.jnj()[0])), StringTable.aca(1626759023) + ByteTable006[WlanHelpers.BitsToFirstByte(header.jnj(), 0, 3)]));
-         tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626755763), WlanHelpers.FormatYesNo(header.jnl()[3]), WlanHelpers.FormatYesNo(header.jnl()[2]), WlanHelpers.FormatYesNo(header.jnl()[1]), WlanHelpers.FormatYesNo(header.jnl()[0])), StringTable.aca(1626759025) + ByteTable007[WlanHelpers.BitsToFirstByte(header.jnl(), 0, 3)]));
-         tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(header.jnk())), StringTable.aca(1626759003) + LookupTables.AdmissionControlStates[header.jnk()]));
-         tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786674), WlanHelpers.FormatYesNo(header.jnm())), StringTable.aca(1626759072) + LookupTables.YesNoStates[header.jnm()]));
+         tv2_children.Add(CreateItem(BaseId2 + 10, StringTable.aca(1626758957), header.TimestampValue().ToString() + StringTable.aca(1626758972) + duration.ToString(StringTable.aca(1626758966))));
+         tv2_children.Add(CreateItem(BaseId2 + 11, StringTable.aca(1626758942), header.Accuracy().ToString()));
+         tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626755832), WlanHelpers.FormatYesNo(header.Unit()[3]), WlanHelpers.FormatYesNo(header.Unit()[2]), WlanHelpers.FormatYesNo(header.Unit()[1]), WlanHelpers.FormatYesNo(header.Unit()[0])), StringTable.aca(1626759023) + ByteTable006[WlanHelpers.BitsToFirstByte(header.Unit(), 0, 3)]));
+         tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626755763), WlanHelpers.FormatYesNo(header.SamplingPosition()[3]), WlanHelpers.FormatYesNo(header.SamplingPosition()[2]), WlanHelpers.FormatYesNo(header.SamplingPosition()[1]), WlanHelpers.FormatYesNo(header.SamplingPosition()[0])), StringTable.aca(1626759025) + ByteTable007[WlanHelpers.BitsToFirstByte(header.SamplingPosition(), 0, 3)]));
+         tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786656), WlanHelpers.FormatYesNo(header.Is32BitCounter())), StringTable.aca(1626759003) + LookupTables.AdmissionControlStates[header.Is32BitCounter()]));
+         tv2_children.Add(CreateBitmaskItem(0, string.Format(StringTable.aca(1626786674), WlanHelpers.FormatYesNo(header.AccuracyKnown())), StringTable.aca(1626759072) + LookupTables.YesNoStates[header.AccuracyKnown()]));
 
          node.Children = tv2_children;
          node.LengthVisibility = false;
@@ -77,7 +77,7 @@ public static partial class ElementTreeBuilder
       try
       {
          MacAddress pa = new MacAddress(WlanHelpers.SliceBytes(mac, 0, 3));
-         string manufacturer = AnalyzerPage.AnalyzerStore.akr(pa);
+         string manufacturer = AnalyzerPage.AnalyzerStore.LookupVendor(pa);
          if (manufacturer == string.Empty)
             manufacturer = pa.ToString().Replace(':', '-');
 

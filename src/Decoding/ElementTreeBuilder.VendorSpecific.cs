@@ -196,7 +196,7 @@ public static partial class ElementTreeBuilder
         {
             oui = new MacAddress(WlanHelpers.SliceBytes(element.ItsData, 0, 3));
 
-            vendor = AnalyzerPage.AnalyzerStore.akr(oui);
+            vendor = AnalyzerPage.AnalyzerStore.LookupVendor(oui);
 
             if (vendor == string.Empty)
             {
@@ -244,7 +244,7 @@ public static partial class ElementTreeBuilder
         try
         {
             oui = new MacAddress(WlanHelpers.SliceBytes(element.ItsData, 0, 3));
-            vendor = AnalyzerPage.AnalyzerStore.akr(oui);
+            vendor = AnalyzerPage.AnalyzerStore.LookupVendor(oui);
             if (vendor == string.Empty)
             {
                 vendor = oui.ToString().Replace(':', '-');

@@ -26,7 +26,7 @@ public static partial class HtOperationTypes
 
 		public BitArray InformationBits => Bits;
 
-		public SecondaryOffsetType? ilr()
+		public SecondaryOffsetType? SecondaryChannelOffset()
 		{
 			if (!secondaryOffset.HasValue)
 			{
@@ -35,7 +35,7 @@ public static partial class HtOperationTypes
 			return secondaryOffset;
 		}
 
-		public ChannelWidthType? joo()
+		public ChannelWidthType? StaChannelWidth()
 		{
 			if (!channelWidth.HasValue)
 			{
@@ -44,7 +44,7 @@ public static partial class HtOperationTypes
 			return channelWidth;
 		}
 
-		public ProtectionType? jor()
+		public ProtectionType? HtProtection()
 		{
 			if (!protection.HasValue)
 			{

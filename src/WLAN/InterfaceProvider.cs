@@ -127,18 +127,18 @@ public sealed class AdapterInfo
     internal WlanInterfaceInfo Info { get; set; }
 
     /// <summary>The adapter's description (its driver's name).</summary>
-    public string izw()
+    public string GetDescription()
     {
         return Info.Description;
     }
 
-    public Guid izx()
+    public Guid GetId()
     {
         return id;
     }
 
     /// <summary>The network connection that the adapter belongs to (its Name is the one Windows shows).</summary>
-    public NetworkInterface izz()
+    public NetworkInterface GetNetworkInterface()
     {
         return NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(n => Guid.TryParse(n.Id, out Guid nic) && nic == id);
     }

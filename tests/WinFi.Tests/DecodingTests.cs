@@ -82,9 +82,9 @@ public class DecodingTests
 
         Assert.Equal(HtCapabilityTypes.SecondaryChannelOffset.Both, info.ChannelWidth());
         Assert.True(info.ShortGiFor20Mhz() && info.ShortGiFor40Mhz());
-        Assert.Equal(HtOperationTypes.SecondaryOffsetType.Above, operation.ilr());
-        Assert.Equal(HtOperationTypes.ChannelWidthType.Any, operation.joo());
-        Assert.Equal(HtOperationTypes.ProtectionType.NonHtMixed, operation.jor());
+        Assert.Equal(HtOperationTypes.SecondaryOffsetType.Above, operation.SecondaryChannelOffset());
+        Assert.Equal(HtOperationTypes.ChannelWidthType.Any, operation.StaChannelWidth());
+        Assert.Equal(HtOperationTypes.ProtectionType.NonHtMixed, operation.HtProtection());
         Assert.Equal(2, settings.ieee80211_ht_capabilities.ieee80211_ht_mcs_set.Streams);
 
         List<double> rates = ChannelRates.GetChannelRates(settings.ieee80211_ht_capabilities.ieee80211_ht_mcs_set.RxMcsBitmask(), true, true, 2);

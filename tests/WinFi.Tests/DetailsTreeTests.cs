@@ -75,7 +75,7 @@ public class DetailsTreeTests
                 "AC-DE-48   (hex)\t\tPrivate\n");
             ProfileStore store = new ProfileStore(folder);
 
-            Assert.Equal("MICROSOFT CORP.", store.akr(new MacAddress(new byte[] { 0x00, 0x50, 0xF2 })));
+            Assert.Equal("MICROSOFT CORP.", store.LookupVendor(new MacAddress(new byte[] { 0x00, 0x50, 0xF2 })));
             Assert.Equal("MICROSOFT CORP.", store.ResolveName(new MacAddress(new byte[] { 0x00, 0x50, 0xF2, 0x01, 0x02, 0x03 })));
             Assert.Equal(string.Empty, store.LookupVendor(new MacAddress(new byte[] { 0x00, 0x11, 0x22 })));
             Assert.Equal(string.Empty, new ProfileStore(Path.Combine(folder, "missing")).LookupVendor(new MacAddress(new byte[] { 0x00, 0x50, 0xF2 })));

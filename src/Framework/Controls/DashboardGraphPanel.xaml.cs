@@ -71,7 +71,7 @@ namespace Spectrum.Views
                 Image CursorImage = new Image { Source = VisualAsBrush.ImageSource };
                 CursorImage.Height = (RenderBitmap.PixelHeight / 5);
                 CursorImage.Width = (RenderBitmap.PixelWidth / 5);
-                dragCursor = CursorFactory.bqt(CursorImage);
+                dragCursor = CursorFactory.FromElement(CursorImage);
                 Mouse.SetCursor(dragCursor);
 
                 // File name and path.

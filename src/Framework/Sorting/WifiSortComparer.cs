@@ -330,8 +330,8 @@ public sealed class ReportExporter : RecorderBase
             }
 
             RecordEntry2 record = new RecordEntry2();
-            record.amk(GetEndTime());
-            record.amk(bss_numeral_data_array);
+            record.SetTimestamp(GetEndTime());
+            record.SetBlocks(bss_numeral_data_array);
             entries.Add(record);
         }
         catch (Exception e)
@@ -347,8 +347,8 @@ public sealed class ReportExporter : RecorderBase
         try
         {
             RecordEntry2 record = new RecordEntry2();
-            record.amk(GetEndTime());
-            record.amk(frames);
+            record.SetTimestamp(GetEndTime());
+            record.SetBeacons(frames);
             entries.Add(record);
         }
         catch (Exception e)

@@ -221,7 +221,7 @@ namespace Spectrum.Views
                     }
                     else
                     {
-                        return (AnalyzerPage.Instance.ProgressHost.fmz(point) || MainWindow2.GetCurrent().MainTabs.fmz(point));
+                        return (AnalyzerPage.Instance.ProgressHost.IsOverDropArea(point) || MainWindow2.GetCurrent().MainTabs.IsOverDropArea(point));
                     }
                 }
                 else
@@ -235,7 +235,7 @@ namespace Spectrum.Views
                                 return false;
                             }
                         }
-                        return detachedWindow.jhn().fdd.fmz(point);
+                        return detachedWindow.jhn().fdd.IsOverDropArea(point);
                     }
                 }
             }
@@ -256,7 +256,7 @@ namespace Spectrum.Views
                         return false;
                     }
                 }
-                return AnalyzerPage.Instance.ProgressHost.fmz(point);
+                return AnalyzerPage.Instance.ProgressHost.IsOverDropArea(point);
             }
             catch (Exception ex)
             {
@@ -276,7 +276,7 @@ namespace Spectrum.Views
                         return false;
                     }
                 }
-                return MainWindow2.GetCurrent().MainTabs.fmz(point);
+                return MainWindow2.GetCurrent().MainTabs.IsOverDropArea(point);
             }
             catch (Exception ex)
             {
@@ -298,7 +298,7 @@ namespace Spectrum.Views
                             return false;
                         }
                     }
-                    return detachedWindow.jhn().fdd.fmz(point);
+                    return detachedWindow.jhn().fdd.IsOverDropArea(point);
                 }
             }
             catch (Exception ex)

@@ -194,7 +194,7 @@ namespace Spectrum.Views
             try
             {
                 DiagnosticsGate.jmz();
-                LogTabActions.jkw();
+                LogTabActions.SelectionChanged();
                 GraphSettingsPage.RefreshPage();
                 WifiScanPage.RefreshFromNetwork(false);
                 SpectrumSettingsPage.RefreshGraphs();
@@ -212,7 +212,7 @@ namespace Spectrum.Views
                 SpectrumSettingsPage.RequestRefresh(active);
                 WifiScanPage.ReloadNetwork();
                 DiagnosticsGate.jnb();
-                LogTabActions.jky();
+                LogTabActions.ScanChanged();
                 GraphSettingsPage.RefreshDetails();
             }
             catch (Exception ex)

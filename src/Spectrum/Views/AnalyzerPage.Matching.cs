@@ -516,7 +516,7 @@ namespace Spectrum.Views
             img.Source = image.ImageSource;
             img.Height = 50;
             img.Width = 50;
-            var cur = CursorFactory.bqt(img);
+            var cur = CursorFactory.FromElement(img);
 
             return cur;
         }
@@ -607,7 +607,7 @@ namespace Spectrum.Views
                                         picker.Owner = MainWindow2.GetCurrent();
                                         picker.ShowDialog();
 
-                                        if (ChannelPickerWindow.GetState().amg() != null && ChannelPickerWindow.GetState().amg() != StringTable.aca(1626804649) && ChannelPickerWindow.GetState().amg() != string.Empty)
+                                        if (ChannelPickerWindow.GetState().GetOption() != null && ChannelPickerWindow.GetState().GetOption() != StringTable.aca(1626804649) && ChannelPickerWindow.GetState().GetOption() != string.Empty)
                                         {
                                             OpenFileWithSettings(mFilepath, ChannelPickerWindow.GetState());
                                         }

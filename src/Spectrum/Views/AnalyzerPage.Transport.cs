@@ -178,13 +178,13 @@ namespace Spectrum.Views {
         }
         public void OpenFileWithSettings(string fileName, FileOptions options) {
             try {
-                if (options.amg() == ResourceStrings.aca(1626851472) || options.amg() == ResourceStrings.aca(1626851459) || options.amg() == ResourceStrings.aca(1626851504)) {
+                if (options.GetOption() == ResourceStrings.aca(1626851472) || options.GetOption() == ResourceStrings.aca(1626851459) || options.GetOption() == ResourceStrings.aca(1626851504)) {
                     if (WinFiApp.GetSettingsHost().GetSettings().LastFileSettings == null) {
                         WinFiApp.GetSettingsHost().GetSettings().LastFileSettings = new WinFi.helper.LastFileSettings();
                     }
                     WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.FileName = fileName;
-                    WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Options = options.amg();
-                    WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Interval = options.iyt();
+                    WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Options = options.GetOption();
+                    WinFiApp.GetSettingsHost().GetSettings().LastFileSettings.Interval = options.GetInterval();
                     StartReplay(fileName);
                 } else {
                     ResetSourceSelection();

@@ -80,7 +80,7 @@ namespace Spectrum.Views
                 image_preview.Height = renderWindowsSize.PixelHeight / 5;
                 image_preview.Width = renderWindowsSize.PixelWidth / 5;
 
-                cursor = CursorFactory.bqt(image_preview);
+                cursor = CursorFactory.FromElement(image_preview);
                 Mouse.SetCursor(cursor);
 
                 string folder = WinFiApp.ResetLogFolder(false);

@@ -15,7 +15,7 @@ namespace Spectrum.Views {
 		}
 
 		/// <summary>Applies the template and takes its parts.</summary>
-		private void jic() {
+		private void TakeTemplateParts() {
 			ApplyTemplate();
 			windowGrid = GetTemplateChild("windowGrid") as Grid;
 			HeaderHost = GetTemplateChild("HeaderHost") as ItemsControl;
@@ -25,7 +25,7 @@ namespace Spectrum.Views {
 		}
 
 		/// <summary>True when the screen point (device pixels) lies over this control's drop area, which it then shows.</summary>
-		public bool fmz(Point location) => IsPointOverOverlay(location);
+		public bool IsOverDropArea(Point location) => IsPointOverOverlay(location);
 
 		public WinFi_Window GetTabHost() => GetHostWindow();
 

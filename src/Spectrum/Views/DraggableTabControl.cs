@@ -150,7 +150,7 @@ namespace Spectrum.Views {
 
 		private void OnLoaded(object sender, RoutedEventArgs e) {
 			try {
-				jic();
+				TakeTemplateParts();
 				AttachDragHandlers();
 				UpdateTabVisibility();
 				this.statusChanged?.Invoke(StringTable.aca(1626852167));
@@ -196,7 +196,7 @@ namespace Spectrum.Views {
 		public Visibility GetContentVisibility() {
 			bool missingContent = contentGrid == null;
 			if (missingContent) {
-				jic();
+				TakeTemplateParts();
 			}
 			bool stillMissing = contentGrid == null;
 			Visibility result;
@@ -349,7 +349,7 @@ namespace Spectrum.Views {
 								} else {
 									bool isLog = GetHostWindow().CurrentTab == StringTable.aca(1626863578);
 									if (isLog) {
-										LogTabActions.jkw();
+										LogTabActions.SelectionChanged();
 
 									} else {
 										bool isGraphSettings = GetHostWindow().CurrentTab == StringTable.aca(1626863146);
@@ -393,7 +393,7 @@ namespace Spectrum.Views {
 				bool missingHeaderHost = HeaderHost == null;
 				if (missingHeaderHost) {
 					LoadTabsFromWindow();
-					jic();
+					TakeTemplateParts();
 				}
 				bool hasHeaderHost = HeaderHost != null;
 				if (hasHeaderHost) {
@@ -420,7 +420,7 @@ namespace Spectrum.Views {
 				bool missingHeaderHost = HeaderHost == null;
 				if (missingHeaderHost) {
 					LoadTabsFromWindow();
-					jic();
+					TakeTemplateParts();
 				}
 				bool hasHeaderHost = HeaderHost != null;
 				if (hasHeaderHost) {
@@ -447,7 +447,7 @@ namespace Spectrum.Views {
 				bool missingHeaderHost = HeaderHost == null;
 				if (missingHeaderHost) {
 					LoadTabsFromWindow();
-					jic();
+					TakeTemplateParts();
 				}
 				bool hasHeaderHost = HeaderHost != null;
 				if (hasHeaderHost) {
@@ -700,7 +700,7 @@ namespace Spectrum.Views {
 								if (hasBorder) {
 									bool startDrag = dragCursor == null && draggedTab != null;
 									if (startDrag) {
-										dragCursor = CursorFactory.bqt(dragImage);
+										dragCursor = CursorFactory.FromElement(dragImage);
 										Mouse.SetCursor(dragCursor);
 										UpdateLayout();
 										int originalIndex = GetHostWindow().Tabs.IndexOf(draggedTab);

@@ -18,13 +18,13 @@ public sealed class FileOptions
     }
 
     /// <summary>The chosen way to cut the capture into scans.</summary>
-    public string amg()
+    public string GetOption()
     {
         return option;
     }
 
     /// <summary>The chosen interval.</summary>
-    public int iyt()
+    public int GetInterval()
     {
         return interval;
     }

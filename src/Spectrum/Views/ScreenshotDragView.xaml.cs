@@ -71,7 +71,7 @@ namespace Spectrum.Views
                 image.Source = brush.ImageSource;
                 image.Height = bitmap.PixelHeight / 5;
                 image.Width = bitmap.PixelWidth / 5;
-                cursor = global::CursorFactory.bqt(image);
+                cursor = global::CursorFactory.FromElement(image);
 
                 Mouse.SetCursor(cursor);
                 string header = WinFiApp.ResetLogFolder(false);

@@ -149,7 +149,7 @@ namespace Spectrum.Views
 				{
 					if (this.defaultCursor == null)
 					{
-						this.defaultCursor = CursorFactory.bqt(this.dragPreview);
+						this.defaultCursor = CursorFactory.FromElement(this.dragPreview);
 						Mouse.SetCursor(this.defaultCursor);
 					}
 					string[] array = new string[]

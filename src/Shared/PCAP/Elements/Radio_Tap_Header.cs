@@ -351,18 +351,18 @@ namespace WinFi.Shared.PCAP.Elements
         {
             private readonly byte[] bytes;
             public RadioTapMainFields(byte[] field) { bytes = field; }
-            public ulong htj() => BitConverter.ToUInt64(bytes, 0);
-            public ulong htk() => BitConverter.ToUInt16(bytes, 8);
-            public BitArray jnj() => WlanHelpers.SliceBits(WlanHelpers.ToBitArray(bytes), 80, 3);
-            public BitArray jnl() => WlanHelpers.SliceBits(WlanHelpers.ToBitArray(bytes), 84, 3);
-            public bool jnk() => (bytes[11] & 1) != 0;
-            public bool jnm() => (bytes[11] & 2) != 0;
+            public ulong TimestampValue() => BitConverter.ToUInt64(bytes, 0);
+            public ulong Accuracy() => BitConverter.ToUInt16(bytes, 8);
+            public BitArray Unit() => WlanHelpers.SliceBits(WlanHelpers.ToBitArray(bytes), 80, 3);
+            public BitArray SamplingPosition() => WlanHelpers.SliceBits(WlanHelpers.ToBitArray(bytes), 84, 3);
+            public bool Is32BitCounter() => (bytes[11] & 1) != 0;
+            public bool AccuracyKnown() => (bytes[11] & 2) != 0;
 
             /// <summary>The timestamp in 100-ns ticks (units: 0 ms, 1 µs, 2 ns).</summary>
             public ulong ToTicks()
             {
                 int unit = bytes[10] & 0x0F;
-                return unit == 0 ? htj() * 10000 : unit == 1 ? htj() * 10 : htj() / 100;
+                return unit == 0 ? TimestampValue() * 10000 : unit == 1 ? TimestampValue() * 10 : TimestampValue() / 100;
             }
         }
 
