@@ -5,7 +5,7 @@ using Spectrum.Views;
 public static class Dialogs
 {
     /// <summary>Asks for a file and writes the networks that the grid shows to it, in WinFi's own format.</summary>
-    public static void baa()
+    public static void ExportNetworks()
     {
         SaveFileDialog dialog = new SaveFileDialog { DefaultExt = StringTable.aca(1626863020), Filter = StringTable.aca(1626845520) };
         if (dialog.ShowDialog(MainWindow2.GetCurrent()) == true)

@@ -33,10 +33,10 @@ public static class IconGeometries
     public static string QuinaryPath = "M3,0 L15,0 L21,6 L21,24 L3,24 Z M15,0 L15,6 L21,6 Z M6,10 L18,10 L18,12 L6,12 Z M6,15 L18,15 L18,17 L6,17 Z";
 
     // A capture file being played, and the list's "open file" entry (capture-source model).
-    public static string czg = "M3,0 L13,0 L19,6 L19,22 L3,22 Z M13,0 L13,6 L19,6 Z M6,12 L9,9 L12,13 L14,11 L16,14 L16,16 L6,16 Z";
+    public static string CaptureFilePath = "M3,0 L13,0 L19,6 L19,22 L3,22 Z M13,0 L13,6 L19,6 Z M6,12 L9,9 L12,13 L14,11 L16,14 L16,16 L6,16 Z";
 
-    public static string cze = "M0,4 L7,4 L9,6 L18,6 L18,8 L4,8 L0,18 Z M4,9 L20,9 L16,18 L0,18 Z";
+    public static string OpenFilePath = "M0,4 L7,4 L9,6 L18,6 L18,8 L4,8 L0,18 Z M4,9 L20,9 L16,18 L0,18 Z";
 
     // A new SSH device (SshConfigWindow).
-    public static string czc = "M0,10 L18,10 L18,17 L0,17 Z M3,12 L5,12 L5,14 L3,14 Z M12,0 L14,0 L14,3 L17,3 L17,5 L14,5 L14,8 L12,8 L12,5 L9,5 L9,3 L12,3 Z";
+    public static string SshDevicePath = "M0,10 L18,10 L18,17 L0,17 Z M3,12 L5,12 L5,14 L3,14 Z M12,0 L14,0 L14,3 L17,3 L17,5 L14,5 L14,8 L12,8 L12,5 L9,5 L9,3 L12,3 Z";
 }

@@ -210,7 +210,7 @@ public sealed class SettingsManager {
     public void SaveSettings() {
         try {
             GetSettings().Profiles.Profiles[GetSettings().Profiles.CurrentProfile] = CloneProfile(GetViewProfiles().Profiles[GetSettings().Profiles.CurrentProfile]);
-            string tmpXML = SettingsSerializer.bba((object)GetSettings(), typeof(AppSettingsHolder));
+            string tmpXML = SettingsSerializer.Serialize(GetSettings(), typeof(AppSettingsHolder));
             System.IO.File.WriteAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), SettingsFileName), tmpXML);
         } catch (Exception ex) {
             WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
@@ -231,7 +231,7 @@ public sealed class SettingsManager {
         try {
             SetSettings(new AppSettingsHolder());
             if (System.IO.File.Exists(System.IO.Path.Combine(WinFiApp.GetDataFolder(), SettingsFileName))) {
-                SetSettings((AppSettingsHolder)SettingsSerializer.bba(System.IO.File.ReadAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), SettingsFileName)), typeof(AppSettingsHolder)));
+                SetSettings((AppSettingsHolder)SettingsSerializer.Deserialize(System.IO.File.ReadAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), SettingsFileName)), typeof(AppSettingsHolder)));
 
                 if (GetSettings().PCAPSupport == null) {
                     GetSettings().PCAPSupport = SettingsDefaults.CreatePcapSupport();
@@ -283,7 +283,7 @@ public sealed class SettingsManager {
                     SetSettings(new AppSettingsHolder());
                     SetSettings(SettingsDefaults.CreateDefaultSettings(14.0));
 
-                    if (System.IO.File.Exists(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName))) GetSettings().Profiles.Profiles = ((ViewProfiles)SettingsSerializer.bba(System.IO.File.ReadAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName)), typeof(ViewProfiles))).Profiles;
+                    if (System.IO.File.Exists(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName))) GetSettings().Profiles.Profiles = ((ViewProfiles)SettingsSerializer.Deserialize(System.IO.File.ReadAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName)), typeof(ViewProfiles))).Profiles;
                     if (desiredEdition != -1) {
                         GetSettings().LastEdition = desiredEdition;
                         GetSettings().DesiredEdition = desiredEdition;
@@ -305,7 +305,7 @@ public sealed class SettingsManager {
                 SetSettings(new AppSettingsHolder());
                 SetSettings(SettingsDefaults.CreateDefaultSettings(14.0));
 
-                if (System.IO.File.Exists(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName))) GetSettings().Profiles.Profiles = ((ViewProfiles)SettingsSerializer.bba(System.IO.File.ReadAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName)), typeof(ViewProfiles))).Profiles;
+                if (System.IO.File.Exists(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName))) GetSettings().Profiles.Profiles = ((ViewProfiles)SettingsSerializer.Deserialize(System.IO.File.ReadAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), ProfilesFileName)), typeof(ViewProfiles))).Profiles;
                 WriteSettingsFile();
             }
 
@@ -336,7 +336,7 @@ public sealed class SettingsManager {
                 }
             }
 
-            string tmpXML = SettingsSerializer.bba((object)GetSettings(), typeof(AppSettingsHolder));
+            string tmpXML = SettingsSerializer.Serialize(GetSettings(), typeof(AppSettingsHolder));
             System.IO.File.WriteAllText(System.IO.Path.Combine(WinFiApp.GetDataFolder(), SettingsFileName), tmpXML);
         } catch (Exception ex) {
             WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);

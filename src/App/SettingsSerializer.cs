@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 public static class SettingsSerializer
 {
     /// <summary>Serializes an object of type t to XML.</summary>
-    public static string bba(object obj, Type t)
+    public static string Serialize(object obj, Type t)
     {
         using StringWriter writer = new StringWriter();
         new XmlSerializer(t).Serialize(writer, obj);
@@ -16,7 +16,7 @@ public static class SettingsSerializer
     }
 
     /// <summary>Reads an object of type t from XML.</summary>
-    public static object bba(string xml, Type t)
+    public static object Deserialize(string xml, Type t)
     {
         using StringReader reader = new StringReader(xml);
         return new XmlSerializer(t).Deserialize(reader);

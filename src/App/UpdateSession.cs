@@ -85,8 +85,6 @@ public sealed class UpdateSession : NotifyBase
         }
     }
 
-    public void dad(bool force) => CheckForUpdatesInBackground(force);
-
     private async Task CheckAsync()
     {
         if (IsChecking)

@@ -5,7 +5,7 @@ using System.Windows;
 /// <summary>Border of a maximised window with its own chrome, so that its content is not cut at the screen's edges.</summary>
 public static class BorderMetrics
 {
-    public static Thickness dqn()
+    public static Thickness ResizeBorder()
     {
         return SystemParameters.WindowResizeBorderThickness;
     }
@@ -14,7 +14,7 @@ public static class BorderMetrics
 /// <summary>The program's icon for the notification area.</summary>
 public static class IconLoader
 {
-    public static Icon iym()
+    public static Icon AppIcon()
     {
         return Icon.ExtractAssociatedIcon(Environment.ProcessPath) ?? SystemIcons.Application;
     }
@@ -24,7 +24,7 @@ public static class IconLoader
 public static class DisplayHelper
 {
     /// <summary>The primary screen's work area (device-independent units), read again on each call.</summary>
-    public static Rect izp()
+    public static Rect WorkArea()
     {
         return SystemParameters.WorkArea;
     }

@@ -109,7 +109,7 @@ namespace Spectrum.Views
                 if (initialized == true)
                 {
                     if (AnalyzerPage.Instance != null)
-                        AnalyzerPage.Instance.gid();
+                        AnalyzerPage.Instance.SaveCurrentProfile();
                 }
             }
             catch (Exception e1)

@@ -147,7 +147,6 @@ public sealed class EntryTable
     public void Seal() => LoadFromSettings();
     public bool HasData() => HasSettings();
     public bool HasPendingData() => HasSettings();
-    public void dmu(BinaryReader reader) => ReadFrom(reader);
     public byte[] Get_Bytes() => ToBytes();
     #endregion
 }

@@ -416,7 +416,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
         UnsubscribeItemEvents();
 
         if (GetInterfaceProvider() != null)
-            GetInterfaceProvider().jhj();
+            GetInterfaceProvider().Close();
 
         Network_Watcher_Close();
     }
@@ -648,7 +648,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
         if (interfaceProvider == null)
         {
             interfaceProvider = new InterfaceProvider();
-            interfaceProvider.eyh(new InterfaceProvider.qa(HandleProviderCallback));
+            interfaceProvider.Subscribe(new InterfaceProvider.NotificationHandler(HandleProviderCallback));
         }
 
         return interfaceProvider;
@@ -1202,7 +1202,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
                           {
                               Width = 22,
                               Height = 22,
-                              Data = IconGeometries.czg
+                              Data = IconGeometries.CaptureFilePath
                           },
                           Tag = StringTable.aca(1626846126) + FileName,
                           Is_Enabled = true
@@ -1221,7 +1221,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
                           {
                               Width = 22,
                               Height = 22,
-                              Data = IconGeometries.czg
+                              Data = IconGeometries.CaptureFilePath
                           },
                           Tag = StringTable.aca(1626846126) + FileName,
                           Is_Enabled = true
@@ -1241,7 +1241,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
                           {
                               Width = 22,
                               Height = 22,
-                              Data = IconGeometries.czg
+                              Data = IconGeometries.CaptureFilePath
                           },
                           Tag = StringTable.aca(1626846126) + FileName,
                           Is_Enabled = true
@@ -1273,7 +1273,7 @@ public sealed partial class InterfaceListViewModel : NotifyBase
                 {
                     Width = 20,
                     Height = 20,
-                    Data = IconGeometries.cze
+                    Data = IconGeometries.OpenFilePath
                 },
                 Tag = StringTable.aca(1626846155),
                 Has_Seperator = true,

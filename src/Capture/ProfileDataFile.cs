@@ -261,7 +261,7 @@ public class ProfileDataFile : PacketLoader
                                     {
                                         Reader.BaseStream.Position += 42;
 
-                                        ProfileTable.dmu(Reader);
+                                        ProfileTable.ReadFrom(Reader);
                                     }
                                 }
 

@@ -32,8 +32,6 @@ public class RecordFile
         Create();
     }
 
-    public void dfz(string value) => Open(value);
-
     public bool IsOpen() => writer != null;
 
     public bool Read_Status() => IsOpen();

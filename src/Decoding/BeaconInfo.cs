@@ -1180,7 +1180,7 @@ public sealed partial class BeaconInfo
 				{
 					if (GetSettings().ieee80211_erp_information.ieee80211_erp_parameters != null)
 					{
-						if (GetSettings().ieee80211_erp_information.ieee80211_erp_parameters.imn())
+						if (GetSettings().ieee80211_erp_information.ieee80211_erp_parameters.BarkerPreambleMode())
 						{
 							BarkerPreamble = System.Windows.Visibility.Visible;
 						}

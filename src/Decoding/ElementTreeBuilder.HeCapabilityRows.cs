@@ -182,23 +182,23 @@ public static partial class ElementTreeBuilder {
         try {
             var ppe = model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_ppe_thresholds;
             string ruIndexHex = WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(ppe.ThresholdBits, 3, 4));
-            TreeNodeViewModel ppeNode = CreateGroupNode(19, Text726, string.Format(StringTable.aca(1626750282), new object[] { StringTable.aca(1626750290), ppe.jpu().Count.ToString(), StringTable.aca(1626762507), Text728, ruIndexHex }), null);
+            TreeNodeViewModel ppeNode = CreateGroupNode(19, Text726, string.Format(StringTable.aca(1626750282), new object[] { StringTable.aca(1626750290), ppe.PerStreamThresholds().Count.ToString(), StringTable.aca(1626762507), Text728, ruIndexHex }), null);
             ppeNode.Children = new ObservableCollection<TreeNodeViewModel> {
-                ValueItem(BitLabel(1626753368, ppe.ThresholdBits, 2, 1, 0), Text729, ppe.isx().ToString()),
+                ValueItem(BitLabel(1626753368, ppe.ThresholdBits, 2, 1, 0), Text729, ppe.Nsts().ToString()),
                 CreateBitmaskItem(0, BitLabel(1626750370, ppe.ThresholdBits, 6, 5, 4, 3), string.Format(StringTable.aca(1626752060), Text728, ruIndexHex))
             };
             int entryIndex = 0;
-            foreach (var entryList in ppe.jpu()) {
+            foreach (var entryList in ppe.PerStreamThresholds()) {
                 string emptyDetails = Text727 + StringTable.aca(1626750346);
                 TreeNodeViewModel nssNode = CreateGroupNode(20 + entryIndex, string.Format(StringTable.aca(1626752060), Text729, entryList.Limit.ToString()), emptyDetails, new ObservableCollection<TreeNodeViewModel>());
-                foreach (var entry in entryList.isn()) {
+                foreach (var entry in entryList.Entries()) {
                     entryIndex++;
                     if (nssNode.Details != emptyDetails) {
                         nssNode.Details += StringTable.aca(1626762507);
                     }
                     nssNode.Details += IntTable733[entry.Slot];
-                    string firstThreshold = IntTable732[entry.isr()];
-                    string secondThreshold = IntTable732[entry.iss()];
+                    string firstThreshold = IntTable732[entry.Ppet16()];
+                    string secondThreshold = IntTable732[entry.Ppet8()];
                     nssNode.Children.Add(CreateGroupNode(21 + entryIndex, string.Format(StringTable.aca(1626752060), Text727, IntTable733[entry.Slot]), string.Format(StringTable.aca(1626750340), new object[] { Text730, firstThreshold, StringTable.aca(1626762507), Text731, secondThreshold }), new ObservableCollection<TreeNodeViewModel> {
                         CreateItem(0, Text730, string.Format(StringTable.aca(1626756781), firstThreshold, StringTable.aca(1626845920), WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(entry.EntryBits, 0, 3)))),
                         CreateItem(0, Text731, string.Format(StringTable.aca(1626756781), secondThreshold, StringTable.aca(1626845920), WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(entry.EntryBits, 3, 3))))

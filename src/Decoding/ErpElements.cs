@@ -14,7 +14,7 @@ public static class ErpElements
 			Bits = WlanHelpers.ToBitArray(Data);
 		}
 
-		public bool imn() => Bits[2];
+		public bool BarkerPreambleMode() => Bits[2];
 	}
 
 	public class ieee80211_erp_information

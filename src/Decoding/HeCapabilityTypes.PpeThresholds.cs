@@ -23,26 +23,26 @@ public static partial class HeCapabilityTypes
         }
 
         /// <summary>NSTS (number of spatial streams - 1), bits 0-2.</summary>
-        public int isx() => WlanHelpers.BitsToFirstByte(ThresholdBits, 0, 3);
+        public int Nsts() => WlanHelpers.BitsToFirstByte(ThresholdBits, 0, 3);
 
         /// <summary>
         /// One list per spatial stream with one PPET16/PPET8 pair (6 bits) per RU size set in the RU index
         /// bitmask (bits 3-6), after the 7-bit header.
         /// </summary>
-        public List<PpeEntryList> jpu()
+        public List<PpeEntryList> PerStreamThresholds()
         {
             if (PPEThresholds == null)
             {
                 PPEThresholds = new List<PpeEntryList>();
                 int offset = 7;
-                for (int nss = 0; nss <= isx(); nss++)
+                for (int nss = 0; nss <= Nsts(); nss++)
                 {
                     PpeEntryList list = new PpeEntryList(nss);
                     for (int ru = 0; ru < 4; ru++)
                     {
                         if (ThresholdBits[3 + ru] && offset + 6 <= ThresholdBits.Length)
                         {
-                            list.isn().Add(new PpeEntry(WlanHelpers.BitsToFirstByte(ThresholdBits, offset, 6), ru));
+                            list.Entries().Add(new PpeEntry(WlanHelpers.BitsToFirstByte(ThresholdBits, offset, 6), ru));
                             offset += 6;
                         }
                     }
@@ -64,7 +64,7 @@ public static partial class HeCapabilityTypes
             Limit = limit;
         }
 
-        public List<PpeEntry> isn() => entries ?? (entries = new List<PpeEntry>());
+        public List<PpeEntry> Entries() => entries ?? (entries = new List<PpeEntry>());
     }
 
     public sealed class PpeEntry
@@ -87,9 +87,9 @@ public static partial class HeCapabilityTypes
         }
 
         /// <summary>PPET16, bits 0-2.</summary>
-        public int isr() => WlanHelpers.BitsToFirstByte(EntryBits, 0, 3);
+        public int Ppet16() => WlanHelpers.BitsToFirstByte(EntryBits, 0, 3);
 
         /// <summary>PPET8, bits 3-5.</summary>
-        public int iss() => WlanHelpers.BitsToFirstByte(EntryBits, 3, 3);
+        public int Ppet8() => WlanHelpers.BitsToFirstByte(EntryBits, 3, 3);
     }
 }

@@ -12,7 +12,7 @@ using WinFi.WLAN;
 /// </summary>
 public sealed class InterfaceProvider
 {
-    public delegate void qa(TypedValue Event);
+    public delegate void NotificationHandler(TypedValue Event);
 
     private IntPtr handle;
 
@@ -20,7 +20,7 @@ public sealed class InterfaceProvider
 
     private readonly Dictionary<Guid, AdapterInfo> adapters = new Dictionary<Guid, AdapterInfo>();
 
-    private event qa Notified;
+    private event NotificationHandler Notified;
 
     public InterfaceProvider()
     {
@@ -74,13 +74,13 @@ public sealed class InterfaceProvider
     }
 
     /// <summary>Subscribes to the WLAN service's notifications.</summary>
-    public void eyh(qa Callback)
+    public void Subscribe(NotificationHandler Callback)
     {
         Notified += Callback;
     }
 
     /// <summary>Stops the notifications and closes the client handle.</summary>
-    public void jhj()
+    public void Close()
     {
         if (handle == IntPtr.Zero)
             return;

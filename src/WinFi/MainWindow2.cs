@@ -48,7 +48,7 @@ namespace Spectrum.Views
                 {
                     if (this.WindowState == WindowState.Maximized)
                     {
-                        this.BorderThickness = BorderMetrics.dqn();
+                        this.BorderThickness = BorderMetrics.ResizeBorder();
                     }
                     else
                     {
@@ -172,7 +172,7 @@ namespace Spectrum.Views
                                 WinFiApp.PrefetchRequested = false;
                                 if (WinFiApp.IsPortable() == false)
                                 {
-                                    WinFiApp.Session.dad(false);
+                                    WinFiApp.Session.CheckForUpdatesInBackground(false);
                                 }
                             }
                             ShowTrayIcon(true);
@@ -205,7 +205,7 @@ namespace Spectrum.Views
 
         private void ApplyWindowSize()
         {
-            DisplayHelper.izp();
+            DisplayHelper.WorkArea();
 
             double width = 1978; double height = 1076;
             switch (AppMode.jdm())
@@ -429,7 +429,7 @@ namespace Spectrum.Views
                 {
                     if (WinFiApp.PrefetchRequested == false || WinFiApp.ScanPaused || force)
                     {
-                        if (TrayIcon.IconSource == null) { TrayIcon.Icon = IconLoader.iym(); }
+                        if (TrayIcon.IconSource == null) { TrayIcon.Icon = IconLoader.AppIcon(); }
                         if (TrayIcon != null) { TrayIcon.Visibility = System.Windows.Visibility.Visible; }
                     }
                 }
@@ -526,7 +526,7 @@ namespace Spectrum.Views
         {
             try
             {
-                Dialogs.baa();
+                Dialogs.ExportNetworks();
             }
             catch (Exception ex) { WinFiApp.LogException(LogSource, WinFiApp.GetCallerName(), ex); }
         }

@@ -51,8 +51,8 @@ public class SettingsTests
     public void DefaultProfilesSurviveTheSettingsFile()
     {
         ViewProfiles profiles = SettingsDefaults.CreateViewProfiles(14.0);
-        string xml = SettingsSerializer.bba(profiles, typeof(ViewProfiles));
-        ViewProfiles read = (ViewProfiles)SettingsSerializer.bba(xml, typeof(ViewProfiles));
+        string xml = SettingsSerializer.Serialize(profiles, typeof(ViewProfiles));
+        ViewProfiles read = (ViewProfiles)SettingsSerializer.Deserialize(xml, typeof(ViewProfiles));
 
         ViewProfile profile = Assert.Single(read.Profiles);
         Assert.Equal("(Default)", profile.Name);
@@ -75,7 +75,7 @@ public class SettingsTests
             SSHConfigs = new System.Collections.Generic.List<SSH_Config> { new SSH_Config { Name = "ap", IP = "127.0.0.1", Port = 22, Channels = new System.Collections.Generic.List<int> { 1, 6, 11 } } },
             LastEdition = 0,
         };
-        AppSettingsHolder read = (AppSettingsHolder)SettingsSerializer.bba(SettingsSerializer.bba(settings, typeof(AppSettingsHolder)), typeof(AppSettingsHolder));
+        AppSettingsHolder read = (AppSettingsHolder)SettingsSerializer.Deserialize(SettingsSerializer.Serialize(settings, typeof(AppSettingsHolder)), typeof(AppSettingsHolder));
 
         Assert.Equal(253, read.Visuals.Colors[1].Color_Acrylic);
         Assert.Equal(AnalyzerMode.Scanning, read.Scan.Mode);

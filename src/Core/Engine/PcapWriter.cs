@@ -22,7 +22,7 @@ public sealed class PcapWriter : RecordFile
     }
     public PcapWriter(string TitleBar)
     {
-        dfz(TitleBar);
+        Open(TitleBar);
     }
     //
     public async Task<bool> WriteBlockAsync(int EntryCount)
@@ -78,7 +78,7 @@ public sealed class PcapWriter : RecordFile
             var NumberSpaceSSID = BeaconFrameBytes.Length > 23;
             if (NumberSpaceSSID)
             {
-                var BeaconFaceCount = BeaconFrameBuilder.brr(Channel);
+                var BeaconFaceCount = BeaconFrameBuilder.SequenceControl(Channel);
                 BeaconFrameBytes[22] = BeaconFaceCount[0];
                 BeaconFrameBytes[23] = BeaconFaceCount[1];
                 BeaconFaceCount = null;
@@ -130,7 +130,7 @@ public sealed class PcapWriter : RecordFile
             var NumberSpaceSSID = BeaconFrameBytes.Length > 23;
             if (NumberSpaceSSID)
             {
-                var BeaconFaceCount = BeaconFrameBuilder.brr(BSSID);
+                var BeaconFaceCount = BeaconFrameBuilder.SequenceControl(BSSID);
                 BeaconFrameBytes[22] = BeaconFaceCount[0];
                 BeaconFrameBytes[23] = BeaconFaceCount[1];
                 BeaconFaceCount = null;

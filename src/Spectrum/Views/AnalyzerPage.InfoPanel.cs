@@ -193,7 +193,7 @@ namespace Spectrum.Views
         {
             try
             {
-                DiagnosticsGate.jmz();
+                DiagnosticsGate.SelectionChanged();
                 LogTabActions.SelectionChanged();
                 GraphSettingsPage.RefreshPage();
                 WifiScanPage.RefreshFromNetwork(false);
@@ -211,7 +211,7 @@ namespace Spectrum.Views
             {
                 SpectrumSettingsPage.RequestRefresh(active);
                 WifiScanPage.ReloadNetwork();
-                DiagnosticsGate.jnb();
+                DiagnosticsGate.ScanChanged();
                 LogTabActions.ScanChanged();
                 GraphSettingsPage.RefreshDetails();
             }

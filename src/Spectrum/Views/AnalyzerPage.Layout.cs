@@ -62,7 +62,7 @@ namespace Spectrum.Views
         }
 
         /// <summary>Saves the profile in use as the stored one.</summary>
-        public void gid()
+        public void SaveCurrentProfile()
         {
             SaveProfile();
         }

@@ -232,7 +232,7 @@ namespace Spectrum.Views {
                     }
                 }
                 if (result.GetValueOrDefault()) {
-                    UiBlocker.dlr();
+                    UiBlocker.ShowWaitCursor();
                     SaveOutcome outcome = SaveOutcome.Success;
                     if (source.Tag == ResourceStrings.aca(1626845709)) {
                         ExportWindow exportWindow = new ExportWindow(dialog.FileName, DataGrid.View.Records);
@@ -269,7 +269,7 @@ namespace Spectrum.Views {
         }
         public void StartReplay(string fileName) {
             try {
-                UiBlocker.dlr();
+                UiBlocker.ShowWaitCursor();
                 FrameCount = 0;
                 LastSeenTimes = new System.Collections.Generic.Dictionary<int, System.DateTime>();
                 DataSource.ClearAll();

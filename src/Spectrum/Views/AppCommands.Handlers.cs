@@ -20,12 +20,12 @@ namespace Spectrum.Views
         /// <summary>Saves the current view profile.</summary>
         static void OnSave(object parameter)
         {
-            AnalyzerPage.Instance?.gid();
+            AnalyzerPage.Instance?.SaveCurrentProfile();
         }
 
         static void OnExportGrid(object parameter)
         {
-            Dialogs.baa();
+            Dialogs.ExportNetworks();
         }
 
         /// <summary>Redraws the pages as after a reset of the theme.</summary>

@@ -96,13 +96,13 @@ namespace Spectrum.Views
         }
 
         /// <summary>The selected network or the tab changed.</summary>
-        public static void jmz()
+        public static void SelectionChanged()
         {
             DashboardPage.Refresh(true);
         }
 
         /// <summary>The scan or the filters changed.</summary>
-        public static void jnb()
+        public static void ScanChanged()
         {
             DashboardPage.Refresh(false);
         }

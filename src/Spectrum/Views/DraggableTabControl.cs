@@ -344,7 +344,7 @@ namespace Spectrum.Views {
 							} else {
 								bool isDiagnostics = GetHostWindow().CurrentTab == StringTable.aca(1626863564);
 								if (isDiagnostics) {
-									DiagnosticsGate.jmz();
+									DiagnosticsGate.SelectionChanged();
 
 								} else {
 									bool isLog = GetHostWindow().CurrentTab == StringTable.aca(1626863578);

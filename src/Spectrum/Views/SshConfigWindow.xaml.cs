@@ -756,7 +756,7 @@ namespace Spectrum.Views
                     Guid = this1.GetSshConfig().Guid,
                     Icon = new IconGeometry()
                     {
-                        Data = IconGeometries.czc,
+                        Data = IconGeometries.SshDevicePath,
                         Width = 18,
                         Height = 18
                     }

@@ -11,7 +11,7 @@ public static partial class BeaconFrameBuilder
         List<byte> bytes = new List<byte> { 0x80, 0x00, 0x00, 0x00, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF };
         bytes.AddRange(entry.BaseEntry.dot11Bssid);
         bytes.AddRange(entry.BaseEntry.dot11Bssid);
-        bytes.AddRange(brr(sequence));
+        bytes.AddRange(SequenceControl(sequence));
         bytes.AddRange(BitConverter.GetBytes(entry.BaseEntry.timestamp));
         bytes.AddRange(BitConverter.GetBytes(entry.BaseEntry.BeaconPeriod));
         bytes.AddRange(BitConverter.GetBytes(entry.BaseEntry.capabilityInformation));
@@ -19,7 +19,7 @@ public static partial class BeaconFrameBuilder
     }
 
     /// <summary>The Sequence Control bytes of the MAC header.</summary>
-    public static byte[] brr(int number)
+    public static byte[] SequenceControl(int number)
     {
         return BitConverter.GetBytes((short)number);
     }
