@@ -154,7 +154,7 @@ public class AdapterCapture : WifiProviderModel
 				{
 					this.WinFiPacket_Meta_Data = this.Meta_Data_UI_Model.CopyTo(this.WinFiPacket_Meta_Data);
 				}
-				this.Record_Provider.__nf6b09caeb8a476ec5624a46c(this.WinFiPacket_Meta_Data);
+				this.Record_Provider.SaveScanAsync(this.WinFiPacket_Meta_Data);
 			}
 		}
 	}

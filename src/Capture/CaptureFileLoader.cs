@@ -16,7 +16,7 @@ public sealed class CaptureFileLoader: ReportLoader{
 		return false;
 	}
 
-	public override void __ne331cebc6ec55b5107dd239b(){
+	public override void CloseFile(){
 		try{
 			this.Reader_Close();
 		} catch(Exception ex){

@@ -50,10 +50,10 @@ public sealed partial class InterfaceListViewModel
     public void Run() => StartCurrentItem();
 
     /// <summary>Next recorded scan (a file player steps forward).</summary>
-    public void NextScan() => PauseCurrentItem();
+    public void NextScan() => StepCurrentItemForward();
 
     /// <summary>Previous recorded scan (a file player steps back).</summary>
-    public void PreviousScan() => ResumeCurrentItem();
+    public void PreviousScan() => StepCurrentItemBack();
 
     /// <summary>
     /// Start: the current source's events reach the page (taken off first, so that they are forwarded once however

@@ -333,15 +333,15 @@ public sealed partial class InterfaceListViewModel : NotifyBase
         UpdateItemEnabledState();
     }
 
-    public void PauseCurrentItem()
+    public void StepCurrentItemForward()
     {
         if (Current == null)
             return;
 
-        Current.__nb53814655eccc8f4eafca1c4();
+        Current.OnStepForward();
     }
 
-    public void ResumeCurrentItem()
+    public void StepCurrentItemBack()
     {
         if (Current == null)
             return;

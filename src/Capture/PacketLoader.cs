@@ -112,9 +112,9 @@ public class PacketLoader : PersistedData
 
     public virtual bool CanLoad() => Open();
 
-    public virtual void Close() => __ne331cebc6ec55b5107dd239b();
+    public virtual void Close() => CloseFile();
 
-    public virtual void __ne331cebc6ec55b5107dd239b() => Reader_Close();
+    public virtual void CloseFile() => Reader_Close();
 
     /// <summary>Reads the file's packets into scans (segments and index), handing on the first page.</summary>
     public virtual void ParseCaptureFile() => LoadCaptureFile();

@@ -34,8 +34,6 @@ public abstract class RecorderBase
 
     public void SetMode(RecordMode value) => mode = value;
 
-    public void __nf6b09caeb8a476ec5624a46c(RecordMode value) => SetMode(value);
-
     public RecordMode GetMode() => mode;
 
     /// <summary>Whether the recorder holds scans that can be saved.</summary>
@@ -67,8 +65,6 @@ public abstract class RecorderBase
     public virtual void ExportWithDialog(ProfileRecord record)
     {
     }
-
-    public void __nf6b09caeb8a476ec5624a46c(ProfileRecord record) => SaveScanAsync(record);
 
     private void Stamp(short source)
     {

@@ -308,7 +308,7 @@ public class ScanFilePlayer : WifiProviderModel
     public override void OnActivated()
     {
         Is_Playing = true;
-        __nb53814655eccc8f4eafca1c4();
+        OnStepForward();
     }
 
     public override void OnDeactivated()
@@ -317,9 +317,9 @@ public class ScanFilePlayer : WifiProviderModel
         scanTimer.Enabled = false;
     }
 
-    public override void __nb53814655eccc8f4eafca1c4()
+    public override void OnStepForward()
     {
-        base.__nb53814655eccc8f4eafca1c4();
+        base.OnStepForward();
 
         if (Scan_Index_List != null)
         {

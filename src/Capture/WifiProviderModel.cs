@@ -93,7 +93,7 @@ public class WifiProviderModel : NotifyBase
     /// <summary>Each tick of the scan timer takes the next step.</summary>
     protected void OnScanTimerElapsed(object sender, ElapsedEventArgs e)
     {
-        __nb53814655eccc8f4eafca1c4();
+        OnStepForward();
     }
 
     /// <summary>The provider became the current one.</summary>
@@ -117,7 +117,7 @@ public class WifiProviderModel : NotifyBase
     }
 
     /// <summary>One step forward: the next scan.</summary>
-    public virtual void __nb53814655eccc8f4eafca1c4()
+    public virtual void OnStepForward()
     {
     }
 

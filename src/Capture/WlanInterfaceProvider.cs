@@ -43,7 +43,7 @@ public sealed class WlanInterfaceProvider : AdapterCapture
     }
 
     /// <summary>The scan timer's step: one scan.</summary>
-    public override void __nb53814655eccc8f4eafca1c4()
+    public override void OnStepForward()
     {
         if (!Is_Active)
             return;

@@ -299,7 +299,7 @@ public sealed class ReportExporter : RecorderBase
     public ReportExporter(DateTime record_datetime, string session_name)
         : base(record_datetime, session_name)
     {
-        __nf6b09caeb8a476ec5624a46c(RecordMode.File);
+        SetMode(RecordMode.File);
         entries = new List<RecordEntry2>();
     }
     #endregion Constructors 
