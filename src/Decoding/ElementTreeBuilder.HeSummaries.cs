@@ -45,7 +45,7 @@ public static partial class ElementTreeBuilder
         return string.Empty;
     }
 
-    public static string DescribeFlagSet(HeCapabilityTypes.MacCapabilityBits proto_Radio)
+    public static string DescribeFlagSet(HeCapabilityTypes.MacCapabilityBits macCapabilities)
     {
         try
         {
@@ -53,147 +53,147 @@ public static partial class ElementTreeBuilder
             {
             };
 
-            bool hasFlag01 = proto_Radio.HtcHeSupport();
-            if (hasFlag01)
+            bool hasHtcHeSupport = macCapabilities.HtcHeSupport();
+            if (hasHtcHeSupport)
             {
                 tagList.Add(Text596);
             }
 
-            bool hasFlag02 = proto_Radio.TwtRequesterSupport();
-            if (hasFlag02)
+            bool hasTwtRequesterSupport = macCapabilities.TwtRequesterSupport();
+            if (hasTwtRequesterSupport)
             {
                 tagList.Add(Text597);
             }
 
-            bool hasFlag03 = proto_Radio.TwtResponderSupport();
-            if (hasFlag03)
+            bool hasTwtResponderSupport = macCapabilities.TwtResponderSupport();
+            if (hasTwtResponderSupport)
             {
                 tagList.Add(Text598);
             }
 
-            bool hasFlag04 = proto_Radio.AllAckSupport();
-            if (hasFlag04)
+            bool hasAllAckSupport = macCapabilities.AllAckSupport();
+            if (hasAllAckSupport)
             {
                 tagList.Add(Text605);
             }
 
-            bool hasFlag05 = proto_Radio.TrsSupport(); if (hasFlag05)
+            bool hasTrsSupport = macCapabilities.TrsSupport(); if (hasTrsSupport)
             {
                 tagList.Add(Text606);
             }
 
-            bool hasFlag06 = proto_Radio.BsrSupport(); if (hasFlag06)
+            bool hasBsrSupport = macCapabilities.BsrSupport(); if (hasBsrSupport)
             {
                 tagList.Add(Text607);
             }
 
-            bool hasFlag07 = proto_Radio.BroadcastTwtSupport(); if (hasFlag07)
+            bool hasBroadcastTwtSupport = macCapabilities.BroadcastTwtSupport(); if (hasBroadcastTwtSupport)
             {
                 tagList.Add(Text608);
             }
 
-            bool hasFlag08 = proto_Radio.Ba32BitBitmapSupport(); if (hasFlag08)
+            bool hasBa32BitBitmapSupport = macCapabilities.Ba32BitBitmapSupport(); if (hasBa32BitBitmapSupport)
             {
                 tagList.Add(Text609);
             }
 
-            bool hasFlag09 = proto_Radio.MuCascadingSupport(); if (hasFlag09)
+            bool hasMuCascadingSupport = macCapabilities.MuCascadingSupport(); if (hasMuCascadingSupport)
             {
                 tagList.Add(Text610);
             }
 
-            bool hasFlag10 = proto_Radio.AckEnabledAggregationSupport(); if (hasFlag10)
+            bool hasAckEnabledAggregationSupport = macCapabilities.AckEnabledAggregationSupport(); if (hasAckEnabledAggregationSupport)
             {
                 tagList.Add(Text611);
             }
 
-            bool hasFlag11 = proto_Radio.OmControlSupport(); if (hasFlag11)
+            bool hasOmControlSupport = macCapabilities.OmControlSupport(); if (hasOmControlSupport)
             {
                 tagList.Add(Text613);
             }
 
-            bool hasFlag12 = proto_Radio.OfdmaRaSupport(); if (hasFlag12)
+            bool hasOfdmaRaSupport = macCapabilities.OfdmaRaSupport(); if (hasOfdmaRaSupport)
             {
                 tagList.Add(Text614);
             }
 
-            bool hasFlag13 = proto_Radio.AmsduFragmentationSupport(); if (hasFlag13)
+            bool hasAmsduFragmentationSupport = macCapabilities.AmsduFragmentationSupport(); if (hasAmsduFragmentationSupport)
             {
                 tagList.Add(Text616);
             }
 
-            bool hasFlag14 = proto_Radio.FlexibleTwtScheduleSupport(); if (hasFlag14)
+            bool hasFlexibleTwtScheduleSupport = macCapabilities.FlexibleTwtScheduleSupport(); if (hasFlexibleTwtScheduleSupport)
             {
                 tagList.Add(Text617);
             }
 
-            bool hasFlag15 = proto_Radio.RxControlFrameToMultiBss(); if (hasFlag15)
+            bool hasRxControlFrameToMultiBss = macCapabilities.RxControlFrameToMultiBss(); if (hasRxControlFrameToMultiBss)
             {
                 tagList.Add(Text618);
             }
 
-            bool hasFlag16 = proto_Radio.BsrpBqrpAmpduAggregation(); if (hasFlag16)
+            bool hasBsrpBqrpAmpduAggregation = macCapabilities.BsrpBqrpAmpduAggregation(); if (hasBsrpBqrpAmpduAggregation)
             {
                 tagList.Add(Text619);
             }
 
-            bool hasFlag17 = proto_Radio.QtpSupport(); if (hasFlag17)
+            bool hasQtpSupport = macCapabilities.QtpSupport(); if (hasQtpSupport)
             {
                 tagList.Add(Text620);
             }
 
-            bool hasFlag18 = proto_Radio.BqrSupport(); if (hasFlag18)
+            bool hasBqrSupport = macCapabilities.BqrSupport(); if (hasBqrSupport)
             {
                 tagList.Add(Text621);
             }
 
-            bool hasFlag19 = proto_Radio.PsrResponder(); if (hasFlag19)
+            bool hasPsrResponder = macCapabilities.PsrResponder(); if (hasPsrResponder)
             {
                 tagList.Add(Text622);
             }
 
-            bool hasFlag20 = proto_Radio.NdpFeedbackReportSupport(); if (hasFlag20)
+            bool hasNdpFeedbackReportSupport = macCapabilities.NdpFeedbackReportSupport(); if (hasNdpFeedbackReportSupport)
             {
                 tagList.Add(Text623);
             }
 
-            bool hasFlag21 = proto_Radio.OpsSupport(); if (hasFlag21)
+            bool hasOpsSupport = macCapabilities.OpsSupport(); if (hasOpsSupport)
             {
                 tagList.Add(Text624);
             }
 
-            bool hasFlag22 = proto_Radio.AmsduNotUnderBaInAckEnabledAmpduSupport(); if (hasFlag22)
+            bool hasAmsduNotUnderBaInAckEnabledAmpduSupport = macCapabilities.AmsduNotUnderBaInAckEnabledAmpduSupport(); if (hasAmsduNotUnderBaInAckEnabledAmpduSupport)
             {
                 tagList.Add(Text625);
             }
-            bool hasFlag23 = proto_Radio.HeSubchannelSelectiveTransmissionSupport(); if (hasFlag23)
+            bool hasHeSubchannelSelectiveTransmissionSupport = macCapabilities.HeSubchannelSelectiveTransmissionSupport(); if (hasHeSubchannelSelectiveTransmissionSupport)
             {
                 tagList.Add(Text627);
             }
 
-            bool hasFlag24 = proto_Radio.Ul2x996ToneRuSupport(); if (hasFlag24)
+            bool hasUl2x996ToneRuSupport = macCapabilities.Ul2x996ToneRuSupport(); if (hasUl2x996ToneRuSupport)
             {
                 tagList.Add(Text628);
             }
 
-            bool hasFlag25 = proto_Radio.OmControlUlMuDataDisableRxSupport(); if (hasFlag25)
+            bool hasOmControlUlMuDataDisableRxSupport = macCapabilities.OmControlUlMuDataDisableRxSupport(); if (hasOmControlUlMuDataDisableRxSupport)
             {
                 tagList.Add(Text629);
             }
 
-            bool hasFlag26 = proto_Radio.HeDynamicSmPowerSave(); if (hasFlag26)
+            bool hasHeDynamicSmPowerSave = macCapabilities.HeDynamicSmPowerSave(); if (hasHeDynamicSmPowerSave)
             {
                 tagList.Add(Text630);
             }
 
-            bool hasFlag27 = proto_Radio.PuncturedSoundingSupport(); if (hasFlag27)
+            bool hasPuncturedSoundingSupport = macCapabilities.PuncturedSoundingSupport(); if (hasPuncturedSoundingSupport)
             {
                 tagList.Add(Text631);
             }
 
-            bool hasFlag28 = proto_Radio.HtAndVhtTriggerFrameRxSupport();
+            bool hasHtAndVhtTriggerFrameRxSupport = macCapabilities.HtAndVhtTriggerFrameRxSupport();
 
-            if (hasFlag28)
+            if (hasHtAndVhtTriggerFrameRxSupport)
             {
                 tagList.Add(Text632);
             }
@@ -239,7 +239,7 @@ public static partial class ElementTreeBuilder
         return string.Empty;
     }
 
-    public static string DescribeEmptyRecord(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    public static string DescribeEmptyRecord(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
@@ -257,37 +257,37 @@ public static partial class ElementTreeBuilder
 
         return string.Empty;
     }
-    public static string DescribeFrameFlags(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    public static string DescribeFrameFlags(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
             List<string> tagList = new List<string>();
 
-            bool hasOption1 = proto_Main.ChannelWidthSet().Width40In24Ghz(); if (hasOption1)
+            bool hasWidth40In24Ghz = phyCapabilities.ChannelWidthSet().Width40In24Ghz(); if (hasWidth40In24Ghz)
             {
                 tagList.Add(Text640);
             }
-            bool hasOption2 = proto_Main.ChannelWidthSet().Width40And80In5Ghz(); if (hasOption2)
+            bool hasWidth40And80In5Ghz = phyCapabilities.ChannelWidthSet().Width40And80In5Ghz(); if (hasWidth40And80In5Ghz)
             {
                 tagList.Add(Text641);
             }
 
-            bool hasOption3 = proto_Main.ChannelWidthSet().Width160In5Ghz(); if (hasOption3)
+            bool hasWidth160In5Ghz = phyCapabilities.ChannelWidthSet().Width160In5Ghz(); if (hasWidth160In5Ghz)
             {
                 tagList.Add(Text642);
             }
 
-            bool hasOption4 = proto_Main.ChannelWidthSet().Width160And80Plus80In5Ghz(); if (hasOption4)
+            bool hasWidth160And80Plus80In5Ghz = phyCapabilities.ChannelWidthSet().Width160And80Plus80In5Ghz(); if (hasWidth160And80Plus80In5Ghz)
             {
                 tagList.Add(Text643);
             }
 
-            bool hasOption5 = proto_Main.ChannelWidthSet().Ru242In24Ghz(); if (hasOption5)
+            bool hasRu242In24Ghz = phyCapabilities.ChannelWidthSet().Ru242In24Ghz(); if (hasRu242In24Ghz)
             {
                 tagList.Add(Text644);
             }
 
-            bool hasOption6 = proto_Main.ChannelWidthSet().Ru242In5Ghz(); if (hasOption6)
+            bool hasRu242In5Ghz = phyCapabilities.ChannelWidthSet().Ru242In5Ghz(); if (hasRu242In5Ghz)
             {
                 tagList.Add(Text645);
             }
@@ -311,72 +311,72 @@ public static partial class ElementTreeBuilder
     }
 
 
-    public static string DescribeIdentity(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    public static string DescribeIdentity(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
             List<string> tagList = new List<string>();
 
-            tagList.Add(string.Format(StringTable.Get(1626751815), Text648, proto_Main.PuncturedPreambleRx().ToString()));
-            tagList.Add(ClassNameById[proto_Main.DeviceClass()]);
-            bool hasFlag01 = proto_Main.LdpcCodingInPayload();
-            if (hasFlag01)
+            tagList.Add(string.Format(StringTable.Get(1626751815), Text648, phyCapabilities.PuncturedPreambleRx().ToString()));
+            tagList.Add(ClassNameById[phyCapabilities.DeviceClass()]);
+            bool hasLdpcCodingInPayload = phyCapabilities.LdpcCodingInPayload();
+            if (hasLdpcCodingInPayload)
             {
                 tagList.Add(Text650);
             }
-            bool hasFlag02 = proto_Main.HeSuPpdu1xLtf08usGi();
+            bool hasHeSuPpdu1xLtf08usGi = phyCapabilities.HeSuPpdu1xLtf08usGi();
 
-            if (hasFlag02)
+            if (hasHeSuPpdu1xLtf08usGi)
             {
                 tagList.Add(Text651);
             }
 
-            tagList.Add(IntTable708[proto_Main.MidambleTxRxMaxNsts()]);
+            tagList.Add(IntTable708[phyCapabilities.MidambleTxRxMaxNsts()]);
 
-            bool hasFlag03 = proto_Main.Ndp4xLtf32usGi();
+            bool hasNdp4xLtf32usGi = phyCapabilities.Ndp4xLtf32usGi();
 
-            if (hasFlag03)
+            if (hasNdp4xLtf32usGi)
             {
                 tagList.Add(Text653);
             }
 
-            bool hasFlag04 = proto_Main.StbcTxUpTo80Mhz();
+            bool hasStbcTxUpTo80Mhz = phyCapabilities.StbcTxUpTo80Mhz();
 
-            if (hasFlag04)
+            if (hasStbcTxUpTo80Mhz)
             {
                 tagList.Add(Text654);
             }
 
-            bool hasFlag05 = proto_Main.StbcRxUpTo80Mhz();
+            bool hasStbcRxUpTo80Mhz = phyCapabilities.StbcRxUpTo80Mhz();
 
-            if (hasFlag05)
+            if (hasStbcRxUpTo80Mhz)
             {
                 tagList.Add(Text655);
             }
 
-            bool hasFlag06 = proto_Main.DopplerTx();
+            bool hasDopplerTx = phyCapabilities.DopplerTx();
 
-            if (hasFlag06)
+            if (hasDopplerTx)
             {
                 tagList.Add(Text656);
             }
 
-            bool hasFlag07 = proto_Main.DopplerRx();
+            bool hasDopplerRx = phyCapabilities.DopplerRx();
 
-            if (hasFlag07)
+            if (hasDopplerRx)
             {
                 tagList.Add(Text657);
             }
 
-            bool hasFlag08 = proto_Main.FullBandwidthUlMuMimo();
+            bool hasFullBandwidthUlMuMimo = phyCapabilities.FullBandwidthUlMuMimo();
 
-            if (hasFlag08)
+            if (hasFullBandwidthUlMuMimo)
             {
                 tagList.Add(Text658);
             }
-            bool hasFlag09 = proto_Main.PartialBandwidthUlMuMimo();
+            bool hasPartialBandwidthUlMuMimo = phyCapabilities.PartialBandwidthUlMuMimo();
 
-            if (hasFlag09)
+            if (hasPartialBandwidthUlMuMimo)
             {
                 tagList.Add(Text659);
             }
@@ -395,62 +395,62 @@ public static partial class ElementTreeBuilder
 
 
 
-    public static string DescribeSizeAndCodes(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    public static string DescribeSizeAndCodes(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
             List<string> tagList = new List<string>();
 
-            bool hasCode03 = proto_Main.DcmMaxConstellationTx() > 0;
-            if (hasCode03)
+            bool hasDcmMaxConstellationTx = phyCapabilities.DcmMaxConstellationTx() > 0;
+            if (hasDcmMaxConstellationTx)
             {
-                tagList.Add(IntTable709[proto_Main.DcmMaxConstellationTx()]);
+                tagList.Add(IntTable709[phyCapabilities.DcmMaxConstellationTx()]);
             }
 
             tagList.Add(string.Format(StringTable.Get(1626752060), StringTable.Get(1626754165),
-                            CodeNameById[proto_Main.DcmMaxNssTx()]));
+                            CodeNameById[phyCapabilities.DcmMaxNssTx()]));
 
 
-            bool hasCode05 = proto_Main.DcmMaxConstellationRx() > 0;
-            if (hasCode05)
+            bool hasDcmMaxConstellationRx = phyCapabilities.DcmMaxConstellationRx() > 0;
+            if (hasDcmMaxConstellationRx)
             {
-                tagList.Add(IntTable711[proto_Main.DcmMaxConstellationRx()]);
+                tagList.Add(IntTable711[phyCapabilities.DcmMaxConstellationRx()]);
             }
             tagList.Add(string.Format(StringTable.Get(1626752060), StringTable.Get(1626754101),
-                            CodeNameById[proto_Main.DcmMaxNssRx()]));
+                            CodeNameById[phyCapabilities.DcmMaxNssRx()]));
 
-            bool hasFlag10 = proto_Main.RxPartialBwSuIn20MhzHeMuPpdu();
-            if (hasFlag10)
+            bool hasRxPartialBwSuIn20MhzHeMuPpdu = phyCapabilities.RxPartialBwSuIn20MhzHeMuPpdu();
+            if (hasRxPartialBwSuIn20MhzHeMuPpdu)
             {
                 tagList.Add(Text665);
             }
-            bool hasFlag11 = proto_Main.SuBeamformer();
+            bool hasSuBeamformer = phyCapabilities.SuBeamformer();
 
-            if (hasFlag11)
+            if (hasSuBeamformer)
             {
                 tagList.Add(Text666);
             }
-            bool hasFlag12 = proto_Main.SuBeamformee();
+            bool hasSuBeamformee = phyCapabilities.SuBeamformee();
 
-            if (hasFlag12)
+            if (hasSuBeamformee)
             {
                 tagList.Add(Text667);
             }
-            bool hasFlag13 = proto_Main.MuBeamformer();
+            bool hasMuBeamformer = phyCapabilities.MuBeamformer();
 
-            if (hasFlag13)
+            if (hasMuBeamformer)
             {
                 tagList.Add(Text668);
             }
-            bool hasFlagLabel = proto_Main.SuBeamformee();
+            bool hasFlagLabel = phyCapabilities.SuBeamformee();
             if (hasFlagLabel)
             {
-                tagList.Add(FormatFlagLabel(proto_Main.SuBeamformee(), proto_Main.BeamformeeStsUpTo80Mhz()));
+                tagList.Add(FormatFlagLabel(phyCapabilities.SuBeamformee(), phyCapabilities.BeamformeeStsUpTo80Mhz()));
             }
-            bool hasUiLabel = proto_Main.SuBeamformee();
+            bool hasUiLabel = phyCapabilities.SuBeamformee();
             if (hasUiLabel)
             {
-                tagList.Add(FormatUiLabel(proto_Main.ChannelWidthSet(), proto_Main.SuBeamformee(), proto_Main.BeamformeeStsAbove80Mhz()));
+                tagList.Add(FormatUiLabel(phyCapabilities.ChannelWidthSet(), phyCapabilities.SuBeamformee(), phyCapabilities.BeamformeeStsAbove80Mhz()));
             }
 
 
@@ -469,83 +469,83 @@ public static partial class ElementTreeBuilder
 
 
 
-    public static string DescribeFeatures(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    public static string DescribeFeatures(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
             List<string> tagList = new List<string>();
 
-            bool hasPpduLabel = proto_Main.SuBeamformer();
+            bool hasPpduLabel = phyCapabilities.SuBeamformer();
 
             if (hasPpduLabel)
             {
-                tagList.Add(FormatPpduLabel(proto_Main.SuBeamformer(), proto_Main.SoundingDimensionsUpTo80Mhz()).Replace(StringTable.Get(1626750453), string.Empty));
+                tagList.Add(FormatPpduLabel(phyCapabilities.SuBeamformer(), phyCapabilities.SoundingDimensionsUpTo80Mhz()).Replace(StringTable.Get(1626750453), string.Empty));
             }
 
-            bool hasRuLabel = proto_Main.SuBeamformer();
+            bool hasRuLabel = phyCapabilities.SuBeamformer();
 
             if (hasRuLabel)
             {
-                tagList.Add(FormatRuLabel(proto_Main.SuBeamformer(), proto_Main.SoundingDimensionsAbove80Mhz()).Replace(StringTable.Get(1626750453), string.Empty));
+                tagList.Add(FormatRuLabel(phyCapabilities.SuBeamformer(), phyCapabilities.SoundingDimensionsAbove80Mhz()).Replace(StringTable.Get(1626750453), string.Empty));
             }
 
-            bool hasFlag14 = proto_Main.Ng16SuFeedback();
+            bool hasNg16SuFeedback = phyCapabilities.Ng16SuFeedback();
 
-            if (hasFlag14)
+            if (hasNg16SuFeedback)
             {
                 tagList.Add(Text674);
             }
-            bool hasFlag15 = proto_Main.Ng16MuFeedback();
+            bool hasNg16MuFeedback = phyCapabilities.Ng16MuFeedback();
 
-            if (hasFlag15)
+            if (hasNg16MuFeedback)
             {
                 tagList.Add(Text675);
             }
-            bool hasFlag16 = proto_Main.Codebook42SuFeedback();
+            bool hasCodebook42SuFeedback = phyCapabilities.Codebook42SuFeedback();
 
-            if (hasFlag16)
+            if (hasCodebook42SuFeedback)
             {
                 tagList.Add(Text676);
             }
-            bool hasFlag17 = proto_Main.Codebook75MuFeedback();
+            bool hasCodebook75MuFeedback = phyCapabilities.Codebook75MuFeedback();
 
-            if (hasFlag17)
+            if (hasCodebook75MuFeedback)
             {
                 tagList.Add(Text677);
             }
-            bool hasFlag18 = proto_Main.TriggeredSuBeamformingFeedback();
+            bool hasTriggeredSuBeamformingFeedback = phyCapabilities.TriggeredSuBeamformingFeedback();
 
-            if (hasFlag18)
+            if (hasTriggeredSuBeamformingFeedback)
             {
                 tagList.Add(Text678);
             }
-            bool hasFlag19 = proto_Main.TriggeredMuBeamformingPartialBwFeedback();
+            bool hasTriggeredMuBeamformingPartialBwFeedback = phyCapabilities.TriggeredMuBeamformingPartialBwFeedback();
 
-            if (hasFlag19)
+            if (hasTriggeredMuBeamformingPartialBwFeedback)
             {
                 tagList.Add(Text679);
             }
-            bool hasFlag20 = proto_Main.TriggeredCqiFeedback();
+            bool hasTriggeredCqiFeedback = phyCapabilities.TriggeredCqiFeedback();
 
-            if (hasFlag20)
+            if (hasTriggeredCqiFeedback)
             {
                 tagList.Add(Text680);
             }
-            bool hasFlag21 = proto_Main.PartialBandwidthExtendedRange();
+            bool hasPartialBandwidthExtendedRange = phyCapabilities.PartialBandwidthExtendedRange();
 
-            if (hasFlag21)
+            if (hasPartialBandwidthExtendedRange)
             {
                 tagList.Add(Text681);
             }
-            bool hasFlag22 = proto_Main.PartialBandwidthDlMuMimo();
+            bool hasPartialBandwidthDlMuMimo = phyCapabilities.PartialBandwidthDlMuMimo();
 
-            if (hasFlag22)
+            if (hasPartialBandwidthDlMuMimo)
             {
                 tagList.Add(Text682);
             }
-            bool hasFlag23 = proto_Main.PpeThresholdsPresent();
+            bool hasPpeThresholdsPresent = phyCapabilities.PpeThresholdsPresent();
 
-            if (hasFlag23)
+            if (hasPpeThresholdsPresent)
             {
                 tagList.Add(Text683);
             }
@@ -571,72 +571,72 @@ public static partial class ElementTreeBuilder
 
 
 
-    public static string DescribeExtensions(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    public static string DescribeExtensions(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
             List<string> tagList = new List<string>();
 
-            bool hasFlag24 = proto_Main.SrpBasedSrSupport(); if (hasFlag24)
+            bool hasSrpBasedSrSupport = phyCapabilities.SrpBasedSrSupport(); if (hasSrpBasedSrSupport)
             {
                 tagList.Add(Text685);
             }
 
-            bool hasFlag25 = proto_Main.PowerBoostFactorSupport(); if (hasFlag25)
+            bool hasPowerBoostFactorSupport = phyCapabilities.PowerBoostFactorSupport(); if (hasPowerBoostFactorSupport)
             {
                 tagList.Add(Text686);
             }
 
-            bool hasFlag26 = proto_Main.HeSuAndMuPpdu4xLtf08usGi(); if (hasFlag26)
+            bool hasHeSuAndMuPpdu4xLtf08usGi = phyCapabilities.HeSuAndMuPpdu4xLtf08usGi(); if (hasHeSuAndMuPpdu4xLtf08usGi)
             {
                 tagList.Add(Text687);
             }
-            bool hasBssColorLabel = proto_Main.SuBeamformee(); if (hasBssColorLabel)
+            bool hasBssColorLabel = phyCapabilities.SuBeamformee(); if (hasBssColorLabel)
             {
-                tagList.Add(FormatBssColorLabel(proto_Main.SuBeamformee(), proto_Main.MaxNc()));
+                tagList.Add(FormatBssColorLabel(phyCapabilities.SuBeamformee(), phyCapabilities.MaxNc()));
             }
 
-            bool hasFlag27 = proto_Main.StbcTxAbove80Mhz(); if (hasFlag27)
+            bool hasStbcTxAbove80Mhz = phyCapabilities.StbcTxAbove80Mhz(); if (hasStbcTxAbove80Mhz)
             {
                 tagList.Add(Text689);
             }
 
-            bool hasFlag28 = proto_Main.StbcRxAbove80Mhz(); if (hasFlag28)
+            bool hasStbcRxAbove80Mhz = phyCapabilities.StbcRxAbove80Mhz(); if (hasStbcRxAbove80Mhz)
             {
                 tagList.Add(Text690);
             }
 
-            bool hasFlag29 = proto_Main.HeErSuPpdu4xLtf08usGi(); if (hasFlag29)
+            bool hasHeErSuPpdu4xLtf08usGi = phyCapabilities.HeErSuPpdu4xLtf08usGi(); if (hasHeErSuPpdu4xLtf08usGi)
             {
                 tagList.Add(Text691);
             }
 
-            bool hasFlag30 = proto_Main.Width20In40MhzPpduIn24Ghz(); if (hasFlag30)
+            bool hasWidth20In40MhzPpduIn24Ghz = phyCapabilities.Width20In40MhzPpduIn24Ghz(); if (hasWidth20In40MhzPpduIn24Ghz)
             {
                 tagList.Add(Text692);
             }
 
-            bool hasFlag31 = proto_Main.Width20In160MhzPpdu(); if (hasFlag31)
+            bool hasWidth20In160MhzPpdu = phyCapabilities.Width20In160MhzPpdu(); if (hasWidth20In160MhzPpdu)
             {
                 tagList.Add(Text693);
             }
 
-            bool hasFlag32 = proto_Main.Width80In160MhzPpdu(); if (hasFlag32)
+            bool hasWidth80In160MhzPpdu = phyCapabilities.Width80In160MhzPpdu(); if (hasWidth80In160MhzPpdu)
             {
                 tagList.Add(Text694);
             }
 
-            bool hasFlag33 = proto_Main.HeErSuPpdu1xLtf08usGi(); if (hasFlag33)
+            bool hasHeErSuPpdu1xLtf08usGi = phyCapabilities.HeErSuPpdu1xLtf08usGi(); if (hasHeErSuPpdu1xLtf08usGi)
             {
                 tagList.Add(Text695);
             }
 
-            bool hasFlag34 = proto_Main.MidambleTxRx2xAnd1xLtf(); if (hasFlag34)
+            bool hasMidambleTxRx2xAnd1xLtf = phyCapabilities.MidambleTxRx2xAnd1xLtf(); if (hasMidambleTxRx2xAnd1xLtf)
             {
                 tagList.Add(Text696);
             }
 
-            tagList.Add(IntTable714[proto_Main.DcmMaxRu()]);
+            tagList.Add(IntTable714[phyCapabilities.DcmMaxRu()]);
 
             return JoinStrings(tagList);
         }
@@ -650,49 +650,49 @@ public static partial class ElementTreeBuilder
     }
 
 
-    public static string DescribeVariants(HeCapabilityTypes.PhyCapabilityBits proto_Main)
+    public static string DescribeVariants(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
             List<string> tagList = new List<string>();
 
-            bool hasFlag35 = proto_Main.LongerThan16SigBSymbols();
-            if (hasFlag35)
+            bool hasLongerThan16SigBSymbols = phyCapabilities.LongerThan16SigBSymbols();
+            if (hasLongerThan16SigBSymbols)
             {
                 tagList.Add(Text699);
             }
 
-            bool hasFlag36 = proto_Main.NonTriggeredCqiFeedback();
-            if (hasFlag36)
+            bool hasNonTriggeredCqiFeedback = phyCapabilities.NonTriggeredCqiFeedback();
+            if (hasNonTriggeredCqiFeedback)
             {
                 tagList.Add(Text700);
             }
 
-            bool hasFlag37 = proto_Main.Tx1024QamBelow242ToneRu();
-            if (hasFlag37)
+            bool hasTx1024QamBelow242ToneRu = phyCapabilities.Tx1024QamBelow242ToneRu();
+            if (hasTx1024QamBelow242ToneRu)
             {
                 tagList.Add(Text701);
             }
 
-            bool hasFlag38 = proto_Main.Rx1024QamBelow242ToneRu();
-            if (hasFlag38)
+            bool hasRx1024QamBelow242ToneRu = phyCapabilities.Rx1024QamBelow242ToneRu();
+            if (hasRx1024QamBelow242ToneRu)
             {
                 tagList.Add(Text702);
             }
 
-            bool hasFlag39 = proto_Main.RxFullBwSuCompressedSigB();
-            if (hasFlag39)
+            bool hasRxFullBwSuCompressedSigB = phyCapabilities.RxFullBwSuCompressedSigB();
+            if (hasRxFullBwSuCompressedSigB)
             {
                 tagList.Add(Text703);
             }
 
-            bool hasFlag40 = proto_Main.RxFullBwSuNonCompressedSigB();
-            if (hasFlag40)
+            bool hasRxFullBwSuNonCompressedSigB = phyCapabilities.RxFullBwSuNonCompressedSigB();
+            if (hasRxFullBwSuNonCompressedSigB)
             {
                 tagList.Add(Text704);
             }
 
-            tagList.Add(IntTable715[proto_Main.NominalPacketPadding()]);
+            tagList.Add(IntTable715[phyCapabilities.NominalPacketPadding()]);
             return JoinStrings(tagList);
         }
 
