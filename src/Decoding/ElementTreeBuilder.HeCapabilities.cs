@@ -211,17 +211,17 @@ public static partial class ElementTreeBuilder
     {
         try
         {
-            string isHeDataLowerCapable = DescribeFlagSet(model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_mac_capabilities_information);
-            string pcsFields = DescribeEmptyRecord(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
-            string isHeLtf = DescribeFrameFlags(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
-            string doppler = DescribeIdentity(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
-            string rx1024QAM = DescribeSizeAndCodes(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
-            string er242104 = DescribeFeatures(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
-            string b15 = DescribeExtensions(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
-            string b16 = DescribeVariants(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
-            string phyCapacityDetails = JoinEmptyParts(pcsFields, isHeLtf, doppler, rx1024QAM, er242104, b15, b16);
+            string macDetails = DescribeMacCapabilities(model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_mac_capabilities_information);
+            string phyBit0Details = DescribePhyBit0(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string channelWidthDetails = DescribeChannelWidthSet(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string phyBytes1To2Details = DescribePhyBytes1To2(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string phyBytes3To4Details = DescribePhyBytes3To4(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string phyBytes5To6Details = DescribePhyBytes5To6(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string phyBytes7To8Details = DescribePhyBytes7To8(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string phyBytes9To10Details = DescribePhyBytes9To10(model.IeSettings.ieee80211_he_capabilities.ie_he_capabilities_phy_capabilities_information);
+            string phyCapacityDetails = JoinEmptyParts(phyBit0Details, channelWidthDetails, phyBytes1To2Details, phyBytes3To4Details, phyBytes5To6Details, phyBytes7To8Details, phyBytes9To10Details);
 
-            string flagValue = DescribeSubRecord(model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_ppe_thresholds);
+            string ppeDetails = DescribePpeThresholds(model.IeSettings.ieee80211_he_capabilities.ieee80211_he_capabilities_ppe_thresholds);
 
 
             var isUDataCollection = new ObservableCollection<TreeNodeViewModel>();
@@ -229,7 +229,7 @@ public static partial class ElementTreeBuilder
             isUDataCollection.Add(CreateIntItem(idKey));
             isUDataCollection.Add(CreateLengthMinusOneItem(informationData));
 
-            BuildHeCapabilityNodes(model, informationData, idKey, ref isUDataCollection, isHeDataLowerCapable, phyCapacityDetails, pcsFields, isHeLtf, doppler, rx1024QAM, er242104, b15, b16, flagValue);
+            BuildHeCapabilityNodes(model, informationData, idKey, ref isUDataCollection, macDetails, phyCapacityDetails, phyBit0Details, channelWidthDetails, phyBytes1To2Details, phyBytes3To4Details, phyBytes5To6Details, phyBytes7To8Details, phyBytes9To10Details, ppeDetails);
 
             isUDataCollection.Add(CreateBytesItem(informationData.ItsData, StringTable.aca(1626755966)));
 
@@ -239,7 +239,7 @@ public static partial class ElementTreeBuilder
                 IENumber = informationData.ItsNumber,
                 Length = informationData.ItsLength,
                 Name = ElementNames2[idKey],
-                Details = JoinNonEmptyParts(isHeDataLowerCapable, phyCapacityDetails, pcsFields, isHeLtf, doppler, rx1024QAM, er242104, b15, b16, flagValue),
+                Details = JoinNonEmptyParts(macDetails, phyCapacityDetails, phyBit0Details, channelWidthDetails, phyBytes1To2Details, phyBytes3To4Details, phyBytes5To6Details, phyBytes7To8Details, phyBytes9To10Details, ppeDetails),
                 Children = isUDataCollection,
                 LengthVisibility = true,
                 IENumberVisibility = true

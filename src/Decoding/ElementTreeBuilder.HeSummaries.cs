@@ -45,7 +45,7 @@ public static partial class ElementTreeBuilder
         return string.Empty;
     }
 
-    public static string DescribeFlagSet(HeCapabilityTypes.MacCapabilityBits macCapabilities)
+    public static string DescribeMacCapabilities(HeCapabilityTypes.MacCapabilityBits macCapabilities)
     {
         try
         {
@@ -239,7 +239,7 @@ public static partial class ElementTreeBuilder
         return string.Empty;
     }
 
-    public static string DescribeEmptyRecord(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
+    public static string DescribePhyBit0(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
@@ -257,7 +257,7 @@ public static partial class ElementTreeBuilder
 
         return string.Empty;
     }
-    public static string DescribeFrameFlags(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
+    public static string DescribeChannelWidthSet(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
@@ -311,7 +311,7 @@ public static partial class ElementTreeBuilder
     }
 
 
-    public static string DescribeIdentity(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
+    public static string DescribePhyBytes1To2(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
@@ -395,7 +395,7 @@ public static partial class ElementTreeBuilder
 
 
 
-    public static string DescribeSizeAndCodes(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
+    public static string DescribePhyBytes3To4(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
@@ -469,7 +469,7 @@ public static partial class ElementTreeBuilder
 
 
 
-    public static string DescribeFeatures(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
+    public static string DescribePhyBytes5To6(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
@@ -571,7 +571,7 @@ public static partial class ElementTreeBuilder
 
 
 
-    public static string DescribeExtensions(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
+    public static string DescribePhyBytes7To8(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
@@ -650,7 +650,7 @@ public static partial class ElementTreeBuilder
     }
 
 
-    public static string DescribeVariants(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
+    public static string DescribePhyBytes9To10(HeCapabilityTypes.PhyCapabilityBits phyCapabilities)
     {
         try
         {
@@ -705,7 +705,7 @@ public static partial class ElementTreeBuilder
     }
 
 
-    public static string DescribeSubRecord(HeCapabilityTypes.PpeThresholdBits proto_SourceReadParam)
+    public static string DescribePpeThresholds(HeCapabilityTypes.PpeThresholdBits ppeThresholds)
     {
         try
         {
