@@ -431,58 +431,58 @@ namespace Spectrum.Views
                     double gap = (Band24.bottom - Band24.top) / LevelSteps;
                     if (gap > 0)
                     {
-                        AxisColor.xx(0.1);
+                        AxisColor.Thickness(0.1);
 
                         GridLines.List = new System.Collections.ObjectModel.ObservableCollection<ch>();
                         if (ShowBand24)
                         {
-                            GridLines.List.Add(new ch { X1 = Band24.left, Y1 = Band24.top, X2 = Band24.left, Y2 = Band24.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
-                            GridLines.List.Add(new ch { X1 = Band24.right, Y1 = Band24.top, X2 = Band24.right, Y2 = Band24.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                            GridLines.List.Add(new ch { X1 = Band24.left, Y1 = Band24.top, X2 = Band24.left, Y2 = Band24.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
+                            GridLines.List.Add(new ch { X1 = Band24.right, Y1 = Band24.top, X2 = Band24.right, Y2 = Band24.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                         }
                         if (ShowBand5)
                         {
                             if (ShowBand5A)
                             {
-                                GridLines.List.Add(new ch { X1 = Band5A.left, Y1 = Band5A.top, X2 = Band5A.left, Y2 = Band5A.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
-                                GridLines.List.Add(new ch { X1 = Band5A.right, Y1 = Band5A.top, X2 = Band5A.right, Y2 = Band5A.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band5A.left, Y1 = Band5A.top, X2 = Band5A.left, Y2 = Band5A.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
+                                GridLines.List.Add(new ch { X1 = Band5A.right, Y1 = Band5A.top, X2 = Band5A.right, Y2 = Band5A.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand5B)
                             {
-                                GridLines.List.Add(new ch { X1 = Band5B.left, Y1 = Band5B.top, X2 = Band5B.left, Y2 = Band5B.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
-                                GridLines.List.Add(new ch { X1 = Band5B.right, Y1 = Band5B.top, X2 = Band5B.right, Y2 = Band5B.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band5B.left, Y1 = Band5B.top, X2 = Band5B.left, Y2 = Band5B.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
+                                GridLines.List.Add(new ch { X1 = Band5B.right, Y1 = Band5B.top, X2 = Band5B.right, Y2 = Band5B.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand5C)
                             {
-                                GridLines.List.Add(new ch { X1 = Band5C.left, Y1 = Band5C.top, X2 = Band5C.left, Y2 = Band5C.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
-                                GridLines.List.Add(new ch { X1 = Band5C.right, Y1 = Band5C.top, X2 = Band5C.right, Y2 = Band5C.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band5C.left, Y1 = Band5C.top, X2 = Band5C.left, Y2 = Band5C.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
+                                GridLines.List.Add(new ch { X1 = Band5C.right, Y1 = Band5C.top, X2 = Band5C.right, Y2 = Band5C.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand5D)
                             {
-                                GridLines.List.Add(new ch { X1 = Band5D.left, Y1 = Band5D.top, X2 = Band5D.left, Y2 = Band5D.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
-                                GridLines.List.Add(new ch { X1 = Band5D.right, Y1 = Band5D.top, X2 = Band5D.right, Y2 = Band5D.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band5D.left, Y1 = Band5D.top, X2 = Band5D.left, Y2 = Band5D.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
+                                GridLines.List.Add(new ch { X1 = Band5D.right, Y1 = Band5D.top, X2 = Band5D.right, Y2 = Band5D.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                         }
                         if (ShowBand6)
                         {
                             if (ShowBand6A)
                             {
-                                GridLines.List.Add(new ch { X1 = Band6A.left, Y1 = Band6A.top, X2 = Band6A.left, Y2 = Band6A.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
-                                GridLines.List.Add(new ch { X1 = Band6A.right, Y1 = Band6A.top, X2 = Band6A.right, Y2 = Band6A.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band6A.left, Y1 = Band6A.top, X2 = Band6A.left, Y2 = Band6A.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
+                                GridLines.List.Add(new ch { X1 = Band6A.right, Y1 = Band6A.top, X2 = Band6A.right, Y2 = Band6A.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand6B)
                             {
-                                GridLines.List.Add(new ch { X1 = Band6B.left, Y1 = Band6B.top, X2 = Band6B.left, Y2 = Band6B.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
-                                GridLines.List.Add(new ch { X1 = Band6B.right, Y1 = Band6B.top, X2 = Band6B.right, Y2 = Band6B.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band6B.left, Y1 = Band6B.top, X2 = Band6B.left, Y2 = Band6B.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
+                                GridLines.List.Add(new ch { X1 = Band6B.right, Y1 = Band6B.top, X2 = Band6B.right, Y2 = Band6B.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand6C)
                             {
-                                GridLines.List.Add(new ch { X1 = Band6C.left, Y1 = Band6C.top, X2 = Band6C.left, Y2 = Band6C.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
-                                GridLines.List.Add(new ch { X1 = Band6C.right, Y1 = Band6C.top, X2 = Band6C.right, Y2 = Band6C.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band6C.left, Y1 = Band6C.top, X2 = Band6C.left, Y2 = Band6C.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
+                                GridLines.List.Add(new ch { X1 = Band6C.right, Y1 = Band6C.top, X2 = Band6C.right, Y2 = Band6C.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand6D)
                             {
-                                GridLines.List.Add(new ch { X1 = Band6D.left, Y1 = Band6D.top, X2 = Band6D.left, Y2 = Band6D.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
-                                GridLines.List.Add(new ch { X1 = Band6D.right, Y1 = Band6D.top, X2 = Band6D.right, Y2 = Band6D.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band6D.left, Y1 = Band6D.top, X2 = Band6D.left, Y2 = Band6D.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
+                                GridLines.List.Add(new ch { X1 = Band6D.right, Y1 = Band6D.top, X2 = Band6D.right, Y2 = Band6D.bottom, Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                         }
 
@@ -490,39 +490,39 @@ namespace Spectrum.Views
                         {
                             if (ShowBand24)
                             {
-                                GridLines.List.Add(new ch { X1 = Band24.left, Y1 = (int)((i * gap) + Band24.top), X2 = Band24.right, Y2 = (int)((i * gap) + Band24.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band24.left, Y1 = (int)((i * gap) + Band24.top), X2 = Band24.right, Y2 = (int)((i * gap) + Band24.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand5A)
                             {
-                                GridLines.List.Add(new ch { X1 = Band5A.left, Y1 = (int)((i * gap) + Band5A.top), X2 = Band5A.right, Y2 = (int)((i * gap) + Band5A.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band5A.left, Y1 = (int)((i * gap) + Band5A.top), X2 = Band5A.right, Y2 = (int)((i * gap) + Band5A.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand5B)
                             {
-                                GridLines.List.Add(new ch { X1 = Band5B.left, Y1 = (int)((i * gap) + Band5B.top), X2 = Band5B.right, Y2 = (int)((i * gap) + Band5B.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band5B.left, Y1 = (int)((i * gap) + Band5B.top), X2 = Band5B.right, Y2 = (int)((i * gap) + Band5B.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand5C)
                             {
-                                GridLines.List.Add(new ch { X1 = Band5C.left, Y1 = (int)((i * gap) + Band5C.top), X2 = Band5C.right, Y2 = (int)((i * gap) + Band5C.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band5C.left, Y1 = (int)((i * gap) + Band5C.top), X2 = Band5C.right, Y2 = (int)((i * gap) + Band5C.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand5D)
                             {
-                                GridLines.List.Add(new ch { X1 = Band5D.left, Y1 = (int)((i * gap) + Band5D.top), X2 = Band5D.right, Y2 = (int)((i * gap) + Band5D.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band5D.left, Y1 = (int)((i * gap) + Band5D.top), X2 = Band5D.right, Y2 = (int)((i * gap) + Band5D.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand6A)
                             {
-                                GridLines.List.Add(new ch { X1 = Band6A.left, Y1 = (int)((i * gap) + Band6A.top), X2 = Band6A.right, Y2 = (int)((i * gap) + Band6A.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band6A.left, Y1 = (int)((i * gap) + Band6A.top), X2 = Band6A.right, Y2 = (int)((i * gap) + Band6A.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand6B)
                             {
-                                GridLines.List.Add(new ch { X1 = Band6B.left, Y1 = (int)((i * gap) + Band6B.top), X2 = Band6B.right, Y2 = (int)((i * gap) + Band6B.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band6B.left, Y1 = (int)((i * gap) + Band6B.top), X2 = Band6B.right, Y2 = (int)((i * gap) + Band6B.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand6C)
                             {
-                                GridLines.List.Add(new ch { X1 = Band6C.left, Y1 = (int)((i * gap) + Band6C.top), X2 = Band6C.right, Y2 = (int)((i * gap) + Band6C.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band6C.left, Y1 = (int)((i * gap) + Band6C.top), X2 = Band6C.right, Y2 = (int)((i * gap) + Band6C.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                             if (ShowBand6D)
                             {
-                                GridLines.List.Add(new ch { X1 = Band6D.left, Y1 = (int)((i * gap) + Band6D.top), X2 = Band6D.right, Y2 = (int)((i * gap) + Band6D.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.xx() });
+                                GridLines.List.Add(new ch { X1 = Band6D.left, Y1 = (int)((i * gap) + Band6D.top), X2 = Band6D.right, Y2 = (int)((i * gap) + Band6D.top), Stroke = AxisColor.Color, StrokeThickness = AxisColor.Thickness() });
                             }
                         }
                     }

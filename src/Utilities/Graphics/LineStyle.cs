@@ -21,8 +21,4 @@ public sealed class LineStyle
         get { return _Color; }
         set { _Color = value; }
     }
-
-    public double xx() => Thickness();
-
-    public void xx(double value) => Thickness(value);
 }
