@@ -17,7 +17,7 @@ namespace Spectrum.Views
             public static Func<string, char, string> RemoveInvalidChars;
 
             /// <summary>Replaces a character that a file name can't hold.</summary>
-            public string glq(string fileName, char invalid)
+            public string ReplaceInvalidChar(string fileName, char invalid)
             {
                 return fileName.Replace(invalid, '-');
             }
@@ -73,7 +73,7 @@ namespace Spectrum.Views
         {
             public System.Collections.ObjectModel.ObservableCollection<BeaconInfo> NetworkItems;
 
-            public void glz()
+            public void RefreshResults()
             {
                 RefreshScanResults(NetworkItems, false);
             }
@@ -85,7 +85,7 @@ namespace Spectrum.Views
             public string FileName;
             public AnalyzerPage Page;
 
-            public void gmx()
+            public void ShowFileName()
             {
                 Page.SetInterfaceState(FileName);
             }
@@ -97,7 +97,7 @@ namespace Spectrum.Views
             public string HeaderText;
             public AnalyzerPage Page;
 
-            public void gnj()
+            public void ShowHeader()
             {
                 Page.InfoLabelB.Text = HeaderText;
             }

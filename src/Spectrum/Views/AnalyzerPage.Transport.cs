@@ -197,7 +197,7 @@ namespace Spectrum.Views {
             WinFiApp.LogMessage(logSource, ResourceStrings.aca(1626806630), ResourceStrings.aca(1626861987));
             try {
                 string fileName = WinFiApp.GetLastUpdate().ToLongDateString() + ResourceStrings.aca(1626857115) + WinFiApp.GetLastUpdate().ToLongTimeString();
-                fileName = System.Linq.Enumerable.Aggregate<char, string>(System.IO.Path.GetInvalidFileNameChars(), fileName, AnalyzerPage.DelegateCache.RemoveInvalidChars ?? (AnalyzerPage.DelegateCache.RemoveInvalidChars = new System.Func<string, char, string>(AnalyzerPage.DelegateCache.Instance.glq)));
+                fileName = System.Linq.Enumerable.Aggregate<char, string>(System.IO.Path.GetInvalidFileNameChars(), fileName, AnalyzerPage.DelegateCache.RemoveInvalidChars ?? (AnalyzerPage.DelegateCache.RemoveInvalidChars = new System.Func<string, char, string>(AnalyzerPage.DelegateCache.Instance.ReplaceInvalidChar)));
                 Microsoft.Win32.SaveFileDialog dialog = new Microsoft.Win32.SaveFileDialog();
                 dialog.CustomPlaces.Add(new Microsoft.Win32.FileDialogCustomPlace(WinFiApp.GetTempFolder()));
                 dialog.FileName = fileName;
@@ -423,7 +423,7 @@ namespace Spectrum.Views {
             AnalyzerPage.NetworkCollectionCapture capture = new AnalyzerPage.NetworkCollectionCapture();
             capture.NetworkItems = results;
             try {
-                System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(capture.glz));
+                System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(capture.RefreshResults));
             } catch (System.Exception ex) {
                 WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
             }
@@ -449,7 +449,7 @@ namespace Spectrum.Views {
             capture.FileName = message;
             capture.Page = this;
             try {
-                System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(capture.gmx));
+                System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(capture.ShowFileName));
             } catch (System.Exception ex) {
                 WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
             }
@@ -459,7 +459,7 @@ namespace Spectrum.Views {
             capture.HeaderText = message;
             capture.Page = this;
             try {
-                System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(capture.gnj));
+                System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Action(capture.ShowHeader));
             } catch (System.Exception ex) {
                 WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
             }

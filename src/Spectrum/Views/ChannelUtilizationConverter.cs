@@ -7,7 +7,7 @@ namespace Spectrum.Views
 {
     public sealed class ChannelUtilizationConverter :  IValueConverter
     {
-        private static readonly string hid = ResourceStrings.aca(1626805227/*CHUtilizationColor*/);
+        private static readonly string logSource = ResourceStrings.aca(1626805227/*CHUtilizationColor*/);
   
         public  object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -25,7 +25,7 @@ namespace Spectrum.Views
             }
             catch(Exception ex)
             {
-                WinFiApp.LogException(hid, WinFiApp.GetCallerName(), ex);
+                WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
             }
 
             return string.Empty; ;
