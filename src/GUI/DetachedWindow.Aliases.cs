@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using System.Windows;
 using WinFi.helper;
 
 namespace Spectrum.Views
@@ -7,18 +6,10 @@ namespace Spectrum.Views
     /// <summary>The names under which other files call the tab window's members.</summary>
     public sealed partial class DetachedWindow
     {
-        public DetachedWindow jhn() => GetWindowReference();
-
         public DetachedWindow GetViewModel() => GetWindowReference();
 
         /// <summary>The window's tab control.</summary>
-        public DraggableTabControl fdd => tabControl;
-
         public DraggableTabControl TabHost => tabControl;
-
-        public void fdf(Visibility value) => SetContentVisibility(value);
-
-        public void fdi() => RefreshTabs();
 
         public void AddTabs(ObservableCollection<WinFiTab> tabs, string currentTab) => LoadTabs(tabs, currentTab);
 

@@ -91,14 +91,14 @@ namespace Spectrum.Views
                     foreach (Window window in Application.Current.Windows)
                     {
                         if (window.Title == ResourceStrings.aca(1626863490)) { WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main = WinFiApp.GetSettingsHost().CloneWindow(((MainWindow2)window).MainTabs.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626812982)) { WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main_External.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626812954)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626813038)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626813042)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626813016)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626813100)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626813107)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
-                        else if (window.Title == ResourceStrings.aca(1626813080)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).fdd.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626812982)) { WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main_External.Add(((DetachedWindow)window).TabHost.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626812954)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).TabHost.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626813038)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).TabHost.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626813042)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).TabHost.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626813016)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).TabHost.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626813100)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).TabHost.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626813107)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).TabHost.GetHostWindow()); }
+                        else if (window.Title == ResourceStrings.aca(1626813080)) { WinFiApp.GetSettingsHost().GetSettings().Layout.ExternalToolWindows_Analyzer.Add(((DetachedWindow)window).TabHost.GetHostWindow()); }
                     }
                     if (!WinFiApp.GetSettingsHost().GetSettings().Prefetcher.usePrefetcher) { WinFiApp.GetViewState().Close(); }
                     if (WinFiApp.GetSettingsHost().GetSettings().Profiles.AutoSave)

@@ -79,7 +79,7 @@ namespace Spectrum.Views
                 {
                     if (detachedWindow != null)
                     {
-                        detachedWindow.jhn().fdf(Visibility.Visible);
+                        detachedWindow.GetWindowReference().SetContentVisibility(Visibility.Visible);
                     }
                 }
 
@@ -107,7 +107,7 @@ namespace Spectrum.Views
                 {
                     if (detachedWindow != null)
                     {
-                        detachedWindow.jhn().fdf(Visibility.Collapsed);
+                        detachedWindow.GetWindowReference().SetContentVisibility(Visibility.Collapsed);
                     }
                 }
             }
@@ -228,14 +228,14 @@ namespace Spectrum.Views
                 {
                     if (detachedWindow != null)
                     {
-                        if (detachedWindow.jhn().fdd != null)
+                        if (detachedWindow.GetWindowReference().TabHost != null)
                         {
-                            if (!ElementVisibility.IsOnScreen(detachedWindow.jhn().fdd))
+                            if (!ElementVisibility.IsOnScreen(detachedWindow.GetWindowReference().TabHost))
                             {
                                 return false;
                             }
                         }
-                        return detachedWindow.jhn().fdd.IsOverDropArea(point);
+                        return detachedWindow.GetWindowReference().TabHost.IsOverDropArea(point);
                     }
                 }
             }
@@ -291,14 +291,14 @@ namespace Spectrum.Views
             {
                 if (detachedWindow != null)
                 {
-                    if (detachedWindow.jhn().fdd != null)
+                    if (detachedWindow.GetWindowReference().TabHost != null)
                     {
-                        if (!ElementVisibility.IsOnScreen(detachedWindow.jhn().fdd))
+                        if (!ElementVisibility.IsOnScreen(detachedWindow.GetWindowReference().TabHost))
                         {
                             return false;
                         }
                     }
-                    return detachedWindow.jhn().fdd.IsOverDropArea(point);
+                    return detachedWindow.GetWindowReference().TabHost.IsOverDropArea(point);
                 }
             }
             catch (Exception ex)

@@ -114,7 +114,7 @@ namespace Spectrum.Views
                             Directory.CreateDirectory(WinFiApp.GetTempFolder());
                         }
 
-                        AnalyzerPage.Instance.FilterViewHost.fdq();
+                        AnalyzerPage.Instance.FilterViewHost.Reload();
 
                         AnalyzerPage.Instance.StartScan();
                     }

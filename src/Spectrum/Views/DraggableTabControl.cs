@@ -936,7 +936,7 @@ namespace Spectrum.Views {
 											}
 											DetachedWindow window = new DetachedWindow(new WinFi_Window() { CurrentTab = draggedTab.Name, WindowState = new WinFi.helper.WindowState() { top = pnt.Y, left = pnt.X, width = dragImage.Width > 100 ? dragImage.Width + 2 : 500, height = dragImage.Height > 100 ? dragImage.Height + 2 : 300 }, Tabs = l });
 											window.Show();
-											window.fdi();
+											window.RefreshTabs();
 										}
 									}
 								}
