@@ -1463,8 +1463,8 @@ public static partial class ElementTreeBuilder
         HeCapabilitiesLabel = "Reserved";
         BssColorTitle = "BSS Color Information";
         BssColorValueLabel = "BSS Color";
-        BssColorDisabledLabel = "Partial BSS Color";
-        BssColorPartialLabel = "BSS Color Disabled";
+        BssColorPartialLabel = "Partial BSS Color";
+        BssColorDisabledLabel = "BSS Color Disabled";
         McsNssTitle = "Basic HE-MCS And NSS Set";
         McsNssLabel2 = "Max HE-MCS for 1 SS";
         McsLabel2 = "Max HE-MCS for 2 SS";

@@ -1492,9 +1492,9 @@ public static partial class ElementTreeBuilder
 
     private static string BssColorValueLabel;
 
-    private static string BssColorDisabledLabel;
-
     private static string BssColorPartialLabel;
+
+    private static string BssColorDisabledLabel;
 
     private static string McsNssTitle;
 

@@ -85,11 +85,11 @@ public static partial class ElementTreeBuilder
                     // PartialBSSColor
                     CreateBitmaskItem(0,
                        string.Format(StringTable.aca(1626755405), WlanHelpers.FormatYesNo(work[6])),
-                       string.Format(StringTable.aca(1626751815), BssColorDisabledLabel, model.IeSettings.ieee80211_he_opearation.bssColorInformation.PartialBssColor())),
+                       string.Format(StringTable.aca(1626751815), BssColorPartialLabel, model.IeSettings.ieee80211_he_opearation.bssColorInformation.PartialBssColor())),
                     // BSSColorDisabled
                     CreateBitmaskItem(0,
                        string.Format(StringTable.aca(1626758324), WlanHelpers.FormatYesNo(work[7])),
-                       string.Format(StringTable.aca(1626751815), BssColorPartialLabel, model.IeSettings.ieee80211_he_opearation.bssColorInformation.BssColorDisabled())),
+                       string.Format(StringTable.aca(1626751815), BssColorDisabledLabel, model.IeSettings.ieee80211_he_opearation.bssColorInformation.BssColorDisabled())),
                     },
                 LengthVisibility = false,
                 IENumberVisibility = false
@@ -326,11 +326,11 @@ public static partial class ElementTreeBuilder
             work0.Add(string.Format(StringTable.aca(1626751815), BssColorValueLabel, s.BssColor()));
             if (s.PartialBssColor())
             {
-                work0.Add(string.Format(StringTable.aca(1626850415), BssColorDisabledLabel));
+                work0.Add(string.Format(StringTable.aca(1626850415), BssColorPartialLabel));
             }
             if (s.BssColorDisabled())
             {
-                work0.Add(string.Format(StringTable.aca(1626850415), BssColorPartialLabel));
+                work0.Add(string.Format(StringTable.aca(1626850415), BssColorDisabledLabel));
             }
             return JoinStrings(work0);
         }
