@@ -7,7 +7,7 @@ using WinFi.helper;
 namespace Spectrum.Views
 {
     /// <summary>
-    /// Interaction logic for ControlDetailsSignals.xaml
+    /// Interaction logic for GraphSettingsPage.xaml
     /// </summary>
     public sealed partial class GraphSettingsPage : Page
     {
