@@ -296,7 +296,7 @@ public class ScanFilePlayer : WifiProviderModel
 
         if (playbackThread != null)
         {
-            if (playbackThread.IsAlive)
+            if (playbackThread.IsAlive && playbackThread != Thread.CurrentThread)
             {
                 playbackThread.Join();
             }
