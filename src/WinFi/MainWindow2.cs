@@ -245,7 +245,7 @@ namespace Spectrum.Views
                 top = WinFiApp.GetSettingsHost().GetSettings().Layout.Window_Main.WindowState.top;
                 var virtualwidth = System.Windows.SystemParameters.VirtualScreenWidth;
                 var virtualheight = System.Windows.SystemParameters.VirtualScreenHeight;
-                if (((left + newWidth) > virtualwidth) || ((top + newHeight) > virtualheight))
+                if (((left + newWidth) > virtualwidth) || ((top + newHeight) > virtualheight) || ((left + newWidth) <= System.Windows.SystemParameters.VirtualScreenLeft) || ((top + newHeight) <= System.Windows.SystemParameters.VirtualScreenTop))
                 {
                     bool maximize = false;
                     if (System.Windows.SystemParameters.PrimaryScreenWidth > width) { newWidth = width; }
