@@ -144,8 +144,7 @@ public class AdapterCapture : WifiProviderModel
 		if (!flag)
 		{
 			this.Record = false;
-			bool flag2 = this.Record_Provider != null;
-			if (flag2)
+			if (this.Record_Provider != null)
 			{
 				this.WinFiPacket_Meta_Data.Value1 = this.Scan_Count;
 				this.WinFiPacket_Meta_Data.Value2 = this.Frame_Count;

@@ -14,8 +14,7 @@ public sealed class PcapAdapterCapture : ScanFilePlayer
 	public override void OnUnloaded()
 	{
 		base.OnUnloaded();
-		bool flag = this.reader != null;
-		if (flag)
+		if (this.reader != null)
 		{
 			this.reader.Start();
 		}
@@ -25,8 +24,7 @@ public sealed class PcapAdapterCapture : ScanFilePlayer
 	public override void ResetScanIndex()
 	{
 		base.ResetScanIndex();
-		bool flag = base.TryOpen();
-		if (flag)
+		if (base.TryOpen())
 		{
 			this.reader.SubscribePages(new CaptureSource.PagesHandler(this.ApplyFrames));
 			this.reader.SubscribeOffset(new CaptureSource.OffsetHandler(this.SetFrameCount));

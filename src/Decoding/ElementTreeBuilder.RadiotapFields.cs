@@ -219,32 +219,26 @@ public static partial class ElementTreeBuilder
 			int num3 = WlanHelpers.BitsToFirstByte(fields.Bits, 16, 4);
 			int num4 = (int)BitConverter.ToUInt16(WlanHelpers.BitsToBytes(fields.Bits, 20, 12), 0);
 			string text = string.Empty;
-			bool flag = bit0;
-			if (flag)
+			if (bit0)
 			{
 				text = StringTable.Get(1626756631);
 			}
-			bool flag2 = bit1;
-			if (flag2)
+			if (bit1)
 			{
-				bool flag3 = text != string.Empty;
-				if (flag3)
+				if (text != string.Empty)
 				{
 					text += StringTable.Get(1626762507);
 				}
 				text += StringTable.Get(1626756710);
 			}
 			string text2 = string.Empty;
-			bool flag4 = bit0;
-			if (flag4)
+			if (bit0)
 			{
 				text2 = string.Format(StringTable.Get(1626756683), num3);
 			}
-			bool flag5 = bit1;
-			if (flag5)
+			if (bit1)
 			{
-				bool flag6 = text2 != string.Empty;
-				if (flag6)
+				if (text2 != string.Empty)
 				{
 					text2 += StringTable.Get(1626762507);
 				}

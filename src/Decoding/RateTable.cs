@@ -11,29 +11,24 @@ public static class RateTable
 		List<double> list = new List<double>();
 		try
 		{
-			bool flag = channelWidth == 1;
-			if (flag)
+			if (channelWidth == 1)
 			{
 				for (int i = 1; i <= 4; i++)
 				{
 					VhtMcsMap.MaxMcs? mcsMap = frame.Stream1();
-					bool flag2 = i == 2;
-					if (flag2)
+					if (i == 2)
 					{
 						mcsMap = frame.Stream2();
 					}
-					bool flag3 = i == 3;
-					if (flag3)
+					if (i == 3)
 					{
 						mcsMap = frame.Stream3();
 					}
-					bool flag4 = i == 4;
-					if (flag4)
+					if (i == 4)
 					{
 						mcsMap = frame.Stream4();
 					}
-					bool flag5 = mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.NotSupported;
-					if (flag5)
+					if (mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.NotSupported)
 					{
 						for (int j = 0; j <= 9; j++)
 						{
@@ -43,8 +38,7 @@ public static class RateTable
 								bool flag7 = j == 9 && mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.Mcs0To9;
 								if (!flag7)
 								{
-									bool flag8 = shortGi20;
-									if (flag8)
+									if (shortGi20)
 									{
 										list.Add(RateTable.rates[i * 10 + j].Rate20MhzShort);
 									}
@@ -60,29 +54,24 @@ public static class RateTable
 			}
 			else
 			{
-				bool flag9 = channelWidth == 2;
-				if (flag9)
+				if (channelWidth == 2)
 				{
 					for (int k = 1; k <= 4; k++)
 					{
 						VhtMcsMap.MaxMcs? mcsMap = frame.Stream1();
-						bool flag10 = k == 2;
-						if (flag10)
+						if (k == 2)
 						{
 							mcsMap = frame.Stream2();
 						}
-						bool flag11 = k == 3;
-						if (flag11)
+						if (k == 3)
 						{
 							mcsMap = frame.Stream3();
 						}
-						bool flag12 = k == 4;
-						if (flag12)
+						if (k == 4)
 						{
 							mcsMap = frame.Stream4();
 						}
-						bool flag13 = mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.NotSupported;
-						if (flag13)
+						if (mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.NotSupported)
 						{
 							for (int l = 0; l <= 9; l++)
 							{
@@ -92,8 +81,7 @@ public static class RateTable
 									bool flag15 = l == 9 && mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.Mcs0To9;
 									if (!flag15)
 									{
-										bool flag16 = shortGi40;
-										if (flag16)
+										if (shortGi40)
 										{
 											list.Add(RateTable.rates[k * 10 + l].Rate40MhzShort);
 										}
@@ -109,29 +97,24 @@ public static class RateTable
 				}
 				else
 				{
-					bool flag17 = channelWidth == 3;
-					if (flag17)
+					if (channelWidth == 3)
 					{
 						for (int m = 1; m <= 4; m++)
 						{
 							VhtMcsMap.MaxMcs? mcsMap = frame.Stream1();
-							bool flag18 = m == 2;
-							if (flag18)
+							if (m == 2)
 							{
 								mcsMap = frame.Stream2();
 							}
-							bool flag19 = m == 3;
-							if (flag19)
+							if (m == 3)
 							{
 								mcsMap = frame.Stream3();
 							}
-							bool flag20 = m == 4;
-							if (flag20)
+							if (m == 4)
 							{
 								mcsMap = frame.Stream4();
 							}
-							bool flag21 = mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.NotSupported;
-							if (flag21)
+							if (mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.NotSupported)
 							{
 								for (int n = 0; n <= 9; n++)
 								{
@@ -141,8 +124,7 @@ public static class RateTable
 										bool flag23 = n == 9 && mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.Mcs0To9;
 										if (!flag23)
 										{
-											bool flag24 = shortGi80;
-											if (flag24)
+											if (shortGi80)
 											{
 												list.Add(RateTable.rates[m * 10 + n].Rate80MhzShort);
 											}
@@ -158,29 +140,24 @@ public static class RateTable
 					}
 					else
 					{
-						bool flag25 = channelWidth == 4 || channelWidth == 5;
-						if (flag25)
+						if (channelWidth == 4 || channelWidth == 5)
 						{
 							for (int stream = 1; stream <= 4; stream++)
 							{
 								VhtMcsMap.MaxMcs? mcsMap = frame.Stream1();
-								bool flag26 = stream == 2;
-								if (flag26)
+								if (stream == 2)
 								{
 									mcsMap = frame.Stream2();
 								}
-								bool flag27 = stream == 3;
-								if (flag27)
+								if (stream == 3)
 								{
 									mcsMap = frame.Stream3();
 								}
-								bool flag28 = stream == 4;
-								if (flag28)
+								if (stream == 4)
 								{
 									mcsMap = frame.Stream4();
 								}
-								bool flag29 = mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.NotSupported;
-								if (flag29)
+								if (mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.NotSupported)
 								{
 									for (int mcs = 0; mcs <= 9; mcs++)
 									{
@@ -190,8 +167,7 @@ public static class RateTable
 											bool flag31 = mcs == 9 && mcsMap.GetValueOrDefault() != VhtMcsMap.MaxMcs.Mcs0To9;
 											if (!flag31)
 											{
-												bool flag32 = shortGi160;
-												if (flag32)
+												if (shortGi160)
 												{
 													list.Add(RateTable.rates[stream * 10 + mcs].Rate160MhzShort);
 												}

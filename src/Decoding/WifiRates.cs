@@ -22,8 +22,7 @@ public static partial class WifiRates
 		{
 			get
 			{
-				bool flag = this.streams == null;
-				if (flag)
+				if (this.streams == null)
 				{
 					this.streams = new int?(0);
 					for (int i = 0; i < this.RxMcsBitmask().Length; i++)
@@ -31,29 +30,25 @@ public static partial class WifiRates
 						bool flag2 = !this.RxMcsBitmask()[i];
 						if (!flag2)
 						{
-							bool flag3 = i >= 0 && i < 8;
-							if (flag3)
+							if (i >= 0 && i < 8)
 							{
 								this.streams = new int?(Math.Max(this.streams.Value, 1));
 							}
 							else
 							{
-								bool flag4 = i >= 8 && i < 16;
-								if (flag4)
+								if (i >= 8 && i < 16)
 								{
 									this.streams = new int?(Math.Max(this.streams.Value, 2));
 								}
 								else
 								{
-									bool flag5 = i >= 16 && i < 24;
-									if (flag5)
+									if (i >= 16 && i < 24)
 									{
 										this.streams = new int?(Math.Max(this.streams.Value, 3));
 									}
 									else
 									{
-										bool flag6 = i >= 24 && i < 32;
-										if (flag6)
+										if (i >= 24 && i < 32)
 										{
 											this.streams = new int?(Math.Max(this.streams.Value, 4));
 										}

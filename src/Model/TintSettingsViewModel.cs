@@ -24,8 +24,7 @@ public sealed class TintSettingsViewModel : NotifyBase
 		}
 		set
 		{
-			bool flag = this.tintColor != value;
-			if (flag)
+			if (this.tintColor != value)
 			{
 				this.tintColor = value;
 				this.OnPropertyChanged(StringTable.aca(1626856766));
@@ -41,8 +40,7 @@ public sealed class TintSettingsViewModel : NotifyBase
 		}
 		set
 		{
-			bool flag = this.tintOpacity != value;
-			if (flag)
+			if (this.tintOpacity != value)
 			{
 				this.tintOpacity = value;
 				this.OnPropertyChanged(StringTable.aca(1626856718));
@@ -58,8 +56,7 @@ public sealed class TintSettingsViewModel : NotifyBase
 		}
 		set
 		{
-			bool flag = this.items != value;
-			if (flag)
+			if (this.items != value)
 			{
 				this.items = value;
 				this.OnPropertyChanged(StringTable.aca(1626846034));

@@ -32,8 +32,7 @@ namespace Spectrum.Views
 		{
 			try
 			{
-				bool flag = i == 0;
-				if (flag)
+				if (i == 0)
 				{
 					this.ExcellentStartBox.DataContext = this.ScanState.RSSI;
 					this.GoodStartBox.DataContext = this.ScanState.RSSI;
@@ -44,8 +43,7 @@ namespace Spectrum.Views
 				}
 				else
 				{
-					bool flag2 = i == 1;
-					if (flag2)
+					if (i == 1)
 					{
 						this.ExcellentStartBox.DataContext = this.ScanState.SNR;
 						this.GoodStartBox.DataContext = this.ScanState.SNR;
@@ -56,8 +54,7 @@ namespace Spectrum.Views
 					}
 					else
 					{
-						bool flag3 = i == 2;
-						if (flag3)
+						if (i == 2)
 						{
 							this.ExcellentStartBox.DataContext = this.ScanState.Signal;
 							this.GoodStartBox.DataContext = this.ScanState.Signal;
@@ -68,8 +65,7 @@ namespace Spectrum.Views
 						}
 						else
 						{
-							bool flag4 = i == 3;
-							if (flag4)
+							if (i == 3)
 							{
 								this.ExcellentStartBox.DataContext = this.ScanState.ChannelUtilization;
 								this.GoodStartBox.DataContext = this.ScanState.ChannelUtilization;
@@ -152,73 +148,62 @@ namespace Spectrum.Views
 
 		private void OnExpanderExpanded(object sender, RoutedEventArgs e)
 		{
-			bool flag = AnalyzerPage.EventsEnabled;
-			if (flag)
+			if (AnalyzerPage.EventsEnabled)
 			{
 				try
 				{
 					Expander expander = (Expander)sender;
-					bool flag2 = expander != null;
-					if (flag2)
+					if (expander != null)
 					{
-						bool flag3 = expander.Name == "gdr";
-						if (flag3)
+						if (expander.Name == "gdr")
 						{
 							WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data = expander.IsExpanded;
 						}
 						else
 						{
-							bool flag4 = expander.Name == "gds";
-							if (flag4)
+							if (expander.Name == "gds")
 							{
 								WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Networks = expander.IsExpanded;
 							}
 							else
 							{
-								bool flag5 = expander.Name == "gdx";
-								if (flag5)
+								if (expander.Name == "gdx")
 								{
 									WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_SSID = expander.IsExpanded;
 								}
 								else
 								{
-									bool flag6 = expander.Name == "gdz";
-									if (flag6)
+									if (expander.Name == "gdz")
 									{
 										WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Vendor = expander.IsExpanded;
 									}
 									else
 									{
-										bool flag7 = expander.Name == "geb";
-										if (flag7)
+										if (expander.Name == "geb")
 										{
 											WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_802_11 = expander.IsExpanded;
 										}
 										else
 										{
-											bool flag8 = expander.Name == "ged";
-											if (flag8)
+											if (expander.Name == "ged")
 											{
 												WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Channel = expander.IsExpanded;
 											}
 											else
 											{
-												bool flag9 = expander.Name == "gef";
-												if (flag9)
+												if (expander.Name == "gef")
 												{
 													WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_ChannelWidth = expander.IsExpanded;
 												}
 												else
 												{
-													bool flag10 = expander.Name == "geh";
-													if (flag10)
+													if (expander.Name == "geh")
 													{
 														WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_Security = expander.IsExpanded;
 													}
 													else
 													{
-														bool flag11 = expander.Name == "gej";
-														if (flag11)
+														if (expander.Name == "gej")
 														{
 															WinFiApp.GetSettingsHost().GetSettings().Layout.Analyzer.FilterPanel.Expander_Filter_Data_AccessPoints = expander.IsExpanded;
 														}
@@ -262,8 +247,7 @@ namespace Spectrum.Views
 
 		private void ResetFilters2()
 		{
-			bool flag = AnalyzerPage.EventsEnabled;
-			if (flag)
+			if (AnalyzerPage.EventsEnabled)
 			{
 				try
 				{
@@ -291,8 +275,7 @@ namespace Spectrum.Views
 					this.NetworkListF.SelectedIndex = -1;
 					this.AccessPointsList.SelectedIndex = -1;
 					SetServicesActive(false);
-					bool flag2 = WinFiApp.GetRuntimeContext().Network != null;
-					if (flag2)
+					if (WinFiApp.GetRuntimeContext().Network != null)
 					{
 						AnalyzerPage.DataGrid.SelectedItem = WinFiApp.GetRuntimeContext().Network;
 					}
@@ -307,14 +290,12 @@ namespace Spectrum.Views
 
 		private void ClearFilterFor(string s)
 		{
-			bool flag = AnalyzerPage.EventsEnabled;
-			if (flag)
+			if (AnalyzerPage.EventsEnabled)
 			{
 				try
 				{
 					AnalyzerPage.EventsEnabled = false;
-					bool flag2 = s == "gds";
-					if (flag2)
+					if (s == "gds")
 					{
 						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks = true;
 						WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks = true;
@@ -324,56 +305,49 @@ namespace Spectrum.Views
 					}
 					else
 					{
-						bool flag3 = s == "gdx";
-						if (flag3)
+						if (s == "gdx")
 						{
 							AnalyzerPage.SsidFilter = string.Empty;
 							this.NetworkListA.SelectedIndex = -1;
 						}
 						else
 						{
-							bool flag4 = s == "gdz";
-							if (flag4)
+							if (s == "gdz")
 							{
 								AnalyzerPage.VendorFilter = string.Empty;
 								this.NetworkListB.SelectedIndex = -1;
 							}
 							else
 							{
-								bool flag5 = s == "geb";
-								if (flag5)
+								if (s == "geb")
 								{
 									AnalyzerPage.Ieee80211Filter = string.Empty;
 									this.Ieee80211List.SelectedIndex = -1;
 								}
 								else
 								{
-									bool flag6 = s == "ged";
-									if (flag6)
+									if (s == "ged")
 									{
 										AnalyzerPage.ChannelFilter = string.Empty;
 										this.ChannelList.SelectedIndex = -1;
 									}
 									else
 									{
-										bool flag7 = s == "gef";
-										if (flag7)
+										if (s == "gef")
 										{
 											AnalyzerPage.ChannelWidthFilter = string.Empty;
 											this.ChannelWidthList.SelectedIndex = -1;
 										}
 										else
 										{
-											bool flag8 = s == "geh";
-											if (flag8)
+											if (s == "geh")
 											{
 												AnalyzerPage.SecurityFilter = string.Empty;
 												this.NetworkListF.SelectedIndex = -1;
 											}
 											else
 											{
-												bool flag9 = s == "gej";
-												if (flag9)
+												if (s == "gej")
 												{
 													AnalyzerPage.AccessPointFilter = string.Empty;
 													this.AccessPointsList.SelectedIndex = -1;
@@ -389,8 +363,7 @@ namespace Spectrum.Views
 					UpdateStatusBar2();
 					this.UpdateDragDropState();
 					SetServicesActive(false);
-					bool flag10 = WinFiApp.GetRuntimeContext().Network != null;
-					if (flag10)
+					if (WinFiApp.GetRuntimeContext().Network != null)
 					{
 						AnalyzerPage.DataGrid.SelectedItem = WinFiApp.GetRuntimeContext().Network;
 					}
@@ -405,52 +378,44 @@ namespace Spectrum.Views
 
 		private void OnThresholdChanged(object sender, SelectionChangedEventArgs e)
 		{
-			bool flag = AnalyzerPage.EventsEnabled;
-			if (flag)
+			if (AnalyzerPage.EventsEnabled)
 			{
 				try
 				{
 					ComboBox comboBox = (ComboBox)sender;
-					bool flag2 = comboBox != null;
-					if (flag2)
+					if (comboBox != null)
 					{
-						bool flag3 = comboBox.Name == "gcl";
-						if (flag3)
+						if (comboBox.Name == "gcl")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Excellent_Start = comboBox.SelectedIndex;
 						}
 						else
 						{
-							bool flag4 = comboBox.Name == "gco";
-							if (flag4)
+							if (comboBox.Name == "gco")
 							{
 								WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Good_Start = comboBox.SelectedIndex;
 							}
 							else
 							{
-								bool flag5 = comboBox.Name == "gcp";
-								if (flag5)
+								if (comboBox.Name == "gcp")
 								{
 									WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Good_End = comboBox.SelectedIndex;
 								}
 								else
 								{
-									bool flag6 = comboBox.Name == "gcs";
-									if (flag6)
+									if (comboBox.Name == "gcs")
 									{
 										WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Weak_Start = comboBox.SelectedIndex;
 									}
 									else
 									{
-										bool flag7 = comboBox.Name == "gct";
-										if (flag7)
+										if (comboBox.Name == "gct")
 										{
 											WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Weak_End = comboBox.SelectedIndex;
 										}
 										else
 										{
-											bool flag8 = comboBox.Name == "gcw";
-											if (flag8)
+											if (comboBox.Name == "gcw")
 											{
 												WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[this.BandCombo.SelectedIndex].Poor_Start = comboBox.SelectedIndex;
 											}
@@ -470,112 +435,90 @@ namespace Spectrum.Views
 
 		private void OnFilterCheckChanged(object sender, RoutedEventArgs e)
 		{
-			bool flag = AnalyzerPage.EventsEnabled;
-			if (flag)
+			if (AnalyzerPage.EventsEnabled)
 			{
 				try
 				{
 					CheckBox checkBox = (CheckBox)sender;
-					bool flag2 = checkBox != null;
-					if (flag2)
+					if (checkBox != null)
 					{
-						bool flag3 = checkBox.Name == "gdt";
-						if (flag3)
+						if (checkBox.Name == "gdt")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.open_networks = (checkBox.IsChecked ?? false);
 						}
-						bool flag4 = checkBox.Name == "gdu";
-						if (flag4)
+						if (checkBox.Name == "gdu")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.secured_networks = (checkBox.IsChecked ?? false);
 						}
-						bool flag5 = checkBox.Name == "gdv";
-						if (flag5)
+						if (checkBox.Name == "gdv")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.hidden_networks = (checkBox.IsChecked ?? false);
 						}
-						bool flag6 = checkBox.Name == "gdw";
-						if (flag6)
+						if (checkBox.Name == "gdw")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.unreachable_networks = (checkBox.IsChecked ?? false);
 						}
-						bool flag7 = checkBox.Name == "gcy";
-						if (flag7)
+						if (checkBox.Name == "gcy")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_RSSI = (checkBox.IsChecked ?? false);
 						}
-						bool flag8 = checkBox.Name == "gcz";
-						if (flag8)
+						if (checkBox.Name == "gcz")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_RSSI = (checkBox.IsChecked ?? false);
 						}
-						bool flag9 = checkBox.Name == "gda";
-						if (flag9)
+						if (checkBox.Name == "gda")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_RSSI = (checkBox.IsChecked ?? false);
 						}
-						bool flag10 = checkBox.Name == "gdb";
-						if (flag10)
+						if (checkBox.Name == "gdb")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_RSSI = (checkBox.IsChecked ?? false);
 						}
-						bool flag11 = checkBox.Name == "gdd";
-						if (flag11)
+						if (checkBox.Name == "gdd")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_SNR = (checkBox.IsChecked ?? false);
 						}
-						bool flag12 = checkBox.Name == "gde";
-						if (flag12)
+						if (checkBox.Name == "gde")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_SNR = (checkBox.IsChecked ?? false);
 						}
-						bool flag13 = checkBox.Name == "gdf";
-						if (flag13)
+						if (checkBox.Name == "gdf")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_SNR = (checkBox.IsChecked ?? false);
 						}
-						bool flag14 = checkBox.Name == "gdg";
-						if (flag14)
+						if (checkBox.Name == "gdg")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_SNR = (checkBox.IsChecked ?? false);
 						}
-						bool flag15 = checkBox.Name == "gdi";
-						if (flag15)
+						if (checkBox.Name == "gdi")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_Signal = (checkBox.IsChecked ?? false);
 						}
-						bool flag16 = checkBox.Name == "gdj";
-						if (flag16)
+						if (checkBox.Name == "gdj")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_Signal = (checkBox.IsChecked ?? false);
 						}
-						bool flag17 = checkBox.Name == "gdk";
-						if (flag17)
+						if (checkBox.Name == "gdk")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_Signal = (checkBox.IsChecked ?? false);
 						}
-						bool flag18 = checkBox.Name == "gdl";
-						if (flag18)
+						if (checkBox.Name == "gdl")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_Signal = (checkBox.IsChecked ?? false);
 						}
-						bool flag19 = checkBox.Name == "gdn";
-						if (flag19)
+						if (checkBox.Name == "gdn")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.excellent_ChannelUtilization = (checkBox.IsChecked ?? false);
 						}
-						bool flag20 = checkBox.Name == "gdo";
-						if (flag20)
+						if (checkBox.Name == "gdo")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.good_ChannelUtilization = (checkBox.IsChecked ?? false);
 						}
-						bool flag21 = checkBox.Name == "gdp";
-						if (flag21)
+						if (checkBox.Name == "gdp")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.weak_ChannelUtilization = (checkBox.IsChecked ?? false);
 						}
-						bool flag22 = checkBox.Name == "gdq";
-						if (flag22)
+						if (checkBox.Name == "gdq")
 						{
 							WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.poor_ChannelUtilization = (checkBox.IsChecked ?? false);
 						}
@@ -583,8 +526,7 @@ namespace Spectrum.Views
 						this.ApplyFilter(false);
 						UpdateStatusBar2();
 						SetServicesActive(false);
-						bool flag23 = WinFiApp.GetRuntimeContext().Network != null;
-						if (flag23)
+						if (WinFiApp.GetRuntimeContext().Network != null)
 						{
 							AnalyzerPage.DataGrid.SelectedItem = WinFiApp.GetRuntimeContext().Network;
 						}
@@ -601,8 +543,7 @@ namespace Spectrum.Views
 		{
 			try
 			{
-				bool flag = i == 3;
-				if (flag)
+				if (i == 3)
 				{
 					this.BandLabel.Text = "Channel Utilization:";
 					this.SecondRowLabel.Text = "% to";

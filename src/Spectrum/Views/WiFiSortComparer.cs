@@ -31,99 +31,85 @@ namespace Spectrum.Views
 			int result;
 			try
 			{
-				bool flag = groupName.Equals(StringTable.Get(1626808738));
-				if (flag)
+				if (groupName.Equals(StringTable.Get(1626808738)))
 				{
 					result = 0;
 				}
 				else
 				{
-					bool flag2 = groupName.Equals(StringTable.Get(1626808438));
-					if (flag2)
+					if (groupName.Equals(StringTable.Get(1626808438)))
 					{
 						result = 1;
 					}
 					else
 					{
-						bool flag3 = groupName.Equals(StringTable.Get(1626808418));
-						if (flag3)
+						if (groupName.Equals(StringTable.Get(1626808418)))
 						{
 							result = 2;
 						}
 						else
 						{
-							bool flag4 = groupName.Equals(StringTable.Get(1626808350));
-							if (flag4)
+							if (groupName.Equals(StringTable.Get(1626808350)))
 							{
 								result = 3;
 							}
 							else
 							{
-								bool flag5 = groupName.Equals(StringTable.Get(1626808330));
-								if (flag5)
+								if (groupName.Equals(StringTable.Get(1626808330)))
 								{
 									result = 4;
 								}
 								else
 								{
-									bool flag6 = groupName.Equals(StringTable.Get(1626808364));
-									if (flag6)
+									if (groupName.Equals(StringTable.Get(1626808364)))
 									{
 										result = 5;
 									}
 									else
 									{
-										bool flag7 = groupName.Equals(StringTable.Get(1626808783));
-										if (flag7)
+										if (groupName.Equals(StringTable.Get(1626808783)))
 										{
 											result = 6;
 										}
 										else
 										{
-											bool flag8 = groupName.Equals(StringTable.Get(1626808814));
-											if (flag8)
+											if (groupName.Equals(StringTable.Get(1626808814)))
 											{
 												result = 7;
 											}
 											else
 											{
-												bool flag9 = groupName.Equals(StringTable.Get(1626808705));
-												if (flag9)
+												if (groupName.Equals(StringTable.Get(1626808705)))
 												{
 													result = 8;
 												}
 												else
 												{
-													bool flag10 = groupName.Equals(StringTable.Get(1626808659));
-													if (flag10)
+													if (groupName.Equals(StringTable.Get(1626808659)))
 													{
 														result = 9;
 													}
 													else
 													{
-														bool flag11 = groupName.Equals(StringTable.Get(1626808641));
-														if (flag11)
+														if (groupName.Equals(StringTable.Get(1626808641)))
 														{
 															result = 10;
 														}
 														else
 														{
-															bool flag12 = groupName.Equals(StringTable.Get(1626808703));
-															if (flag12)
+															if (groupName.Equals(StringTable.Get(1626808703)))
 															{
 																result = 11;
 															}
 															else
 															{
-																bool flag13 = groupName.Equals(StringTable.Get(1626808685));
-																if (flag13)
+																if (groupName.Equals(StringTable.Get(1626808685)))
 																{
 																	result = 12;
 																}
 																else
 																{
-																	bool flag14 = groupName.Equals(StringTable.Get(1626808577));
-																	if (flag14)
+																	if (groupName.Equals(StringTable.Get(1626808577)))
 																	{
 																		result = 13;
 																	}
@@ -167,20 +153,17 @@ namespace Spectrum.Views
 				}
 				else
 				{
-					bool flag = x.GetType() == typeof(Group);
-					if (flag)
+					if (x.GetType() == typeof(Group))
 					{
 						int num = this.GetGroupOrder((x as Group).Key.ToString());
 						int num2 = this.GetGroupOrder((y as Group).Key.ToString());
 						int num3 = num.CompareTo(num2);
-						bool flag2 = num3 > 0;
-						if (flag2)
+						if (num3 > 0)
 						{
 							result = ((this.SortDirection == ListSortDirection.Ascending) ? 1 : -1);
 							return result;
 						}
-						bool flag3 = num3 == -1;
-						if (flag3)
+						if (num3 == -1)
 						{
 							result = ((this.SortDirection == ListSortDirection.Ascending) ? -1 : 1);
 							return result;
@@ -195,8 +178,7 @@ namespace Spectrum.Views
 					}
 				}
 				int num4 = this.innerComparer.Compare(x2, y2);
-				bool flag4 = this.SortDirection == ListSortDirection.Descending;
-				if (flag4)
+				if (this.SortDirection == ListSortDirection.Descending)
 				{
 					num4 = -num4;
 				}
