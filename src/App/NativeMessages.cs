@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 /// </summary>
 public static class NativeMessages
 {
-    public static readonly IntPtr HWND_BROADCAST = (IntPtr)0xFFFF;
+    public static readonly IntPtr HWND_BROADCAST = 0xFFFF;
 
     /// <summary>Registered message id ("show yourself", wParam 1010; lParam 2: open the handed-over file).</summary>
     public static readonly int ShowInstanceMessage = OperatingSystem.IsWindows() ? RegisterWindowMessage("WinFi.ShowInstance") : 0;

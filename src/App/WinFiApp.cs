@@ -71,7 +71,7 @@ namespace Spectrum.Views
                 {
                     File.WriteAllText(Path.Combine(GetDataFolder(), StringTable.aca(1626863035)), fileToOpen);
                 }
-                NativeMessages.PostMessage(NativeMessages.HWND_BROADCAST, NativeMessages.ShowInstanceMessage, (IntPtr)1010, (IntPtr)(fileToOpen != null ? 2 : 1));
+                NativeMessages.PostMessage(NativeMessages.HWND_BROADCAST, NativeMessages.ShowInstanceMessage, 1010, fileToOpen != null ? 2 : 1);
                 return;
             }
 

@@ -79,7 +79,7 @@ public sealed class CaptureFileLoader: ReportLoader{
 
 						segmentLength+=recordLength;
 						time=Spectrum.Views.WinFiApp.UnixEpoch;
-						time=time.AddSeconds((double)seconds);
+						time=time.AddSeconds(seconds);
 						DateTime recordTime=time.AddTicks(fraction*10L);
 						if(isFirstInSegment){
 							segmentTime=recordTime;

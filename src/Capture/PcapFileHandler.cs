@@ -468,7 +468,7 @@ public sealed class SignalQualityConverter3 : IValueConverter
         else if (option == "Eleven")
             optionIndex = 3;
 
-        value = (value < (double)0) ? 100 - Math.Abs(value) : value;
+        value = (value < 0) ? 100 - Math.Abs(value) : value;
         if (option == "Vista")
             value = 100 - value;
 

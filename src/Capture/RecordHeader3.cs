@@ -34,7 +34,7 @@ public sealed class RecordHeader3
 	public TimeSpan GetUptime()
 	{
 		long seconds = this.GetSeconds();
-		TimeSpan timeSpan = TimeSpan.FromMilliseconds((double)seconds);
+		TimeSpan timeSpan = TimeSpan.FromMilliseconds(seconds);
 		TimeSpan result = timeSpan;
 		return result;
 	}
@@ -43,7 +43,7 @@ public sealed class RecordHeader3
 	{
 		long seconds = this.GetSeconds();
 		DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-		DateTime result = dateTime.AddMilliseconds((double)seconds);
+		DateTime result = dateTime.AddMilliseconds(seconds);
 		return result;
 	}
 

@@ -14,11 +14,11 @@ public sealed class SshCaptureProvider : CaptureProviderBase
 {
   private BinaryWriter captureWriter;
   private PcapGlobalHeader globalHeader;
-  private Thread readThread = (Thread) null;
+  private Thread readThread = null;
   private ByteBuffer byteBuffer = new ByteBuffer();
   private bool writeToFile = false;
   private PacketBuffer packetBuffer = new PacketBuffer();
-  private Thread parseThread = (Thread) null;
+  private Thread parseThread = null;
   public Dictionary<string, Packet> packetsByHash = new Dictionary<string, Packet>();
 
   public SshCaptureProvider(SSH_Config config)
@@ -72,18 +72,18 @@ public sealed class SshCaptureProvider : CaptureProviderBase
     }
     try
     {
-      if (this.readThread != (Thread) null && this.readThread.IsAlive)
+      if (this.readThread != null && this.readThread.IsAlive)
         this.Is_Active = false;
-      this.readThread = (Thread) null;
+      this.readThread = null;
     }
     catch
     {
     }
     try
     {
-      if (this.parseThread != (Thread) null && this.parseThread.IsAlive)
+      if (this.parseThread != null && this.parseThread.IsAlive)
         this.Is_Active = false;
-      this.parseThread = (Thread) null;
+      this.parseThread = null;
     }
     catch
     {
@@ -106,7 +106,7 @@ public sealed class SshCaptureProvider : CaptureProviderBase
     {
       this.Is_Active = true;
       this.Is_Playing = true;
-      this.globalHeader = (PcapGlobalHeader) null;
+      this.globalHeader = null;
       this.byteBuffer = new ByteBuffer();
       this.packetBuffer = new PacketBuffer();
       this.packetsByHash = new Dictionary<string, Packet>();
@@ -129,9 +129,9 @@ public sealed class SshCaptureProvider : CaptureProviderBase
     {
       SshCommand sshCommand1 = this.SshClient.CreateCommand(this.SSHConfig.SshCommand_SetMonitorMode);
       sshCommand1.Execute();
-      if (this.SSHConfig.SshCommand_StartCapture.Contains(string.Format(this.SSHConfig.SshCommand_ChangeChannel, (object) this.SSHConfig.Channels[0]) + StringTable.Get(1626847042)))
-        this.SSHConfig.SshCommand_StartCapture = this.SSHConfig.SshCommand_StartCapture.Replace(string.Format(this.SSHConfig.SshCommand_ChangeChannel, (object) this.SSHConfig.Channels[0]) + StringTable.Get(1626847042), string.Empty);
-      SshCommand sshCommand2 = this.SshClient.CreateCommand(string.Format(this.SSHConfig.SshCommand_ChangeChannel, (object) this.SSHConfig.Channels[0]) + StringTable.Get(1626847042) + this.SSHConfig.SshCommand_StartCapture);
+      if (this.SSHConfig.SshCommand_StartCapture.Contains(string.Format(this.SSHConfig.SshCommand_ChangeChannel, this.SSHConfig.Channels[0]) + StringTable.Get(1626847042)))
+        this.SSHConfig.SshCommand_StartCapture = this.SSHConfig.SshCommand_StartCapture.Replace(string.Format(this.SSHConfig.SshCommand_ChangeChannel, this.SSHConfig.Channels[0]) + StringTable.Get(1626847042), string.Empty);
+      SshCommand sshCommand2 = this.SshClient.CreateCommand(string.Format(this.SSHConfig.SshCommand_ChangeChannel, this.SSHConfig.Channels[0]) + StringTable.Get(1626847042) + this.SSHConfig.SshCommand_StartCapture);
       IAsyncResult asyncResult = sshCommand2.BeginExecute();
       using (StreamReader streamReader = new StreamReader(sshCommand2.OutputStream))
       {
@@ -181,7 +181,7 @@ public sealed class SshCaptureProvider : CaptureProviderBase
   {
     try
     {
-      PcapGlobalHeader localDataMain1 = (PcapGlobalHeader) null;
+      PcapGlobalHeader localDataMain1 = null;
       while (localDataMain1 == null && this.Is_Active)
       {
         Thread.Sleep(1);
@@ -191,7 +191,7 @@ public sealed class SshCaptureProvider : CaptureProviderBase
 
       if (this.writeToFile)
       {
-        this.captureWriter = new BinaryWriter((Stream) File.Open(StringTable.Get(1626847071) + DateTime.Now.Ticks.ToString() + StringTable.Get(1626851640), FileMode.Create));
+        this.captureWriter = new BinaryWriter(File.Open(StringTable.Get(1626847071) + DateTime.Now.Ticks.ToString() + StringTable.Get(1626851640), FileMode.Create));
         this.captureWriter.Write(localDataMain1.Data);
       }
       return localDataMain1;
@@ -199,7 +199,7 @@ public sealed class SshCaptureProvider : CaptureProviderBase
     catch
     {
     }
-    return (PcapGlobalHeader) null;
+    return null;
   }
 
   public Packet ReadPacket()
@@ -219,11 +219,11 @@ public sealed class SshCaptureProvider : CaptureProviderBase
         }
         else if (localPacket.radio_tap_header == null)
         {
-          if (this.byteBuffer.Count >= 4 && num == (short) 0)
+          if (this.byteBuffer.Count >= 4 && num == 0)
           {
             byte[] data = this.byteBuffer.Peek(4);
             num = BitConverter.ToInt16(data, 2);
-            if ((int) num <= 0 || localPacket.packet_header.incl_len < (int) num + 36)
+            if (num <= 0 || localPacket.packet_header.incl_len < num + 36)
             {
               while (this.byteBuffer.Count < localPacket.packet_header.incl_len && this.Is_Active)
                 Thread.Sleep(1);
@@ -231,24 +231,24 @@ public sealed class SshCaptureProvider : CaptureProviderBase
               throw new InvalidDataException();
             }
           }
-          else if (this.byteBuffer.Count >= (int) num && (int) num > 0)
-            localPacket.radio_tap_header = new Radio_Tap_Header(this.byteBuffer.Dequeue((int) num));
+          else if (this.byteBuffer.Count >= num && num > 0)
+            localPacket.radio_tap_header = new Radio_Tap_Header(this.byteBuffer.Dequeue(num));
         }
-        else if (localPacket.data == null && this.byteBuffer.Count >= localPacket.packet_header.incl_len - (int) num)
+        else if (localPacket.data == null && this.byteBuffer.Count >= localPacket.packet_header.incl_len - num)
         {
           localPacket.beacon_frame_header = new Beacon_Frame_Header(this.byteBuffer.Dequeue(36));
-          localPacket.data = this.byteBuffer.Dequeue(localPacket.packet_header.incl_len - (int) num - 36);
+          localPacket.data = this.byteBuffer.Dequeue(localPacket.packet_header.incl_len - num - 36);
           flag = true;
         }
       }
       if (this.writeToFile)
         this.captureWriter.Write(localPacket.getRawData());
-      return flag ? localPacket : (Packet) null;
+      return flag ? localPacket : null;
     }
     catch
     {
     }
-    return (Packet) null;
+    return null;
   }
 
   private void HopChannels()
@@ -271,7 +271,7 @@ public sealed class SshCaptureProvider : CaptureProviderBase
     {
       if (this.globalHeader == null)
         return;
-      this.SshClient.CreateCommand(string.Format(this.SSHConfig.SshCommand_ChangeChannel, (object) channel)).Execute();
+      this.SshClient.CreateCommand(string.Format(this.SSHConfig.SshCommand_ChangeChannel, channel)).Execute();
     }
     catch
     {
@@ -283,9 +283,9 @@ public sealed class SshCaptureProvider : CaptureProviderBase
     try
     {
       if (this.packetsByHash == null)
-        return (ObservableCollection<BeaconInfo>) null;
+        return null;
       if (this.packetsByHash.Count == 0)
-        return (ObservableCollection<BeaconInfo>) null;
+        return null;
       lock (this.packetsByHash)
       {
         this.HashCode_List = string.Empty;
@@ -300,7 +300,7 @@ public sealed class SshCaptureProvider : CaptureProviderBase
           }
           ++this.Scan_Count;
           this.Radio_Count = observableCollection.Count;
-          this.Frame_Count += (long) observableCollection.Count;
+          this.Frame_Count += observableCollection.Count;
           if (this.Record && WinFiApp.IsSupportedCommand(StringTable.Get(1626863518)) && observableCollection.Count > 0)
             this.Record_Provider.record_radiotap_data(observableCollection);
           return observableCollection;
@@ -310,7 +310,7 @@ public sealed class SshCaptureProvider : CaptureProviderBase
     catch
     {
     }
-    return (ObservableCollection<BeaconInfo>) null;
+    return null;
   }
 
   private void CollectPackets()

@@ -201,7 +201,7 @@ public sealed partial class BeaconInfo
 		try
 		{
 			SetBssEntry(entry);
-			SetPacket((WinFi.Shared.PCAP.Packet)null);
+			SetPacket(null);
 			SetCapabilityBytes(BitConverter.GetBytes(GetBssEntry().BaseEntry.capabilityInformation));
 
 			if (GetCapabilityBytes() == null)
@@ -232,7 +232,7 @@ public sealed partial class BeaconInfo
 	{
 		try
 		{
-			SetBssEntry((WinFi.WLAN.WinFiBssEntry)null);
+			SetBssEntry(null);
 			SetPacket(packet);
 			SetCapabilityBytes(GetPacket().CapabilityBytes);
 
@@ -258,7 +258,7 @@ public sealed partial class BeaconInfo
 	{
 		try
 		{
-			SetBssEntry((WinFi.WLAN.WinFiBssEntry)null);
+			SetBssEntry(null);
 
 			SetPacket(new WinFi.Shared.PCAP.Packet());
 

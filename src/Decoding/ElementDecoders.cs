@@ -721,7 +721,7 @@ public static class ElementDecoders
                     var length = 3;
                     if (bits.Length >= from + length)
                     {
-                        _ServiceIntervalGranularity = (int)WlanHelpers.BitsToFirstByte(bits, from, length);
+                        _ServiceIntervalGranularity = WlanHelpers.BitsToFirstByte(bits, from, length);
                     };
                 };
 
@@ -1045,7 +1045,7 @@ public static class ElementDecoders
                     var length = 2;
                     if (bits.Length >= from + length)
                     {
-                        _MaxNumberOfMSDUsInAMSDU = (int)WlanHelpers.BitsToFirstByte(bits, from, length);
+                        _MaxNumberOfMSDUsInAMSDU = WlanHelpers.BitsToFirstByte(bits, from, length);
                     };
                 };
 

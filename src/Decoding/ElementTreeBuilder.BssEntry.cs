@@ -29,7 +29,7 @@ public static partial class ElementTreeBuilder
       items.Add (ElementTreeBuilder.CreateItem (0, StringTable.Get (1626832915), model.BSSEntry.BaseEntry.timestamp.ToString ()));
       items.Add (ElementTreeBuilder.CreateItem (0, StringTable.Get (1626762902), model.BSSEntry.BaseEntry.hostTimestamp.ToString ()));
       items.Add (ElementTreeBuilder.CreateItem (0, StringTable.Get (1626763005), model.BSSEntry.BaseEntry.capabilityInformation.ToString ()));
-      items.Add (ElementTreeBuilder.CreateItem (0, StringTable.Get (1626762968), string.Format (StringTable.Get (1626762543), (object) centerFrequency, (object) StringTable.Get (1626762507), (object) WlanHelpers.ChannelFromFrequency (centerFrequency * 1000U))));
+      items.Add (ElementTreeBuilder.CreateItem (0, StringTable.Get (1626762968), string.Format (StringTable.Get (1626762543), centerFrequency, StringTable.Get(1626762507), WlanHelpers.ChannelFromFrequency(centerFrequency * 1000U))));
       items.Add (ElementTreeBuilder.CreateItem (0, StringTable.Get (1626762521), model.BasicRateSet.Replace (StringTable.Get (1626847199), StringTable.Get (1626762507))));
       items.Add (ElementTreeBuilder.CreateItem (0, StringTable.Get (1626762605), model.BSSEntry.BaseEntry.ieOffset.ToString ()));
       items.Add (ElementTreeBuilder.CreateItem (0, StringTable.Get (1626762621), model.BSSEntry.BaseEntry.ieSize.ToString ()));
@@ -67,7 +67,7 @@ public static partial class ElementTreeBuilder
       {
         model.Packet.radio_tap_header.Index = 4 + model.Packet.radio_tap_header.presentFlags.Count * 4;
         ObservableCollection<TreeNodeViewModel> collection2 = ElementTreeBuilder.BuildFieldList (model);
-        summary = string.Format (StringTable.Get (1626762676), (object) model.Packet.radio_tap_header.revision, (object) StringTable.Get (1626762507), (object) model.Packet.radio_tap_header.pad, (object) StringTable.Get (1626762507), (object) model.Packet.radio_tap_header.length, (object) StringTable.Get (1626762507), (object) collection2.Count);
+        summary = string.Format (StringTable.Get (1626762676), model.Packet.radio_tap_header.revision, StringTable.Get(1626762507), model.Packet.radio_tap_header.pad, StringTable.Get(1626762507), model.Packet.radio_tap_header.length, StringTable.Get(1626762507), collection2.Count);
         collection1.Add (new TreeNodeViewModel ()
           {
             ID = ElementTreeBuilder.BaseId2 + 4,
@@ -96,13 +96,13 @@ public static partial class ElementTreeBuilder
           {
             double? nullable = model.Packet.radio_tap_header.get_dataRate ();
             if (nullable.HasValue)
-              collection1.Add (ElementTreeBuilder.CreateItem (ElementTreeBuilder.BaseId2 + 1, StringTable.Get (1626762285), string.Format (StringTable.Get (1626762301), (object) string.Format (StringTable.Get (1626762250), (object) nullable).ToString ())));
+              collection1.Add (ElementTreeBuilder.CreateItem (ElementTreeBuilder.BaseId2 + 1, StringTable.Get (1626762285), string.Format (StringTable.Get (1626762301), string.Format(StringTable.Get(1626762250), nullable).ToString())));
           }
 
           if (presentFlag.HasChannel ())
           {
             uint channelFrequency = model.Packet.radio_tap_header.get_channelFrequency ();
-            collection1.Add (ElementTreeBuilder.CreateItem (ElementTreeBuilder.BaseId2 + 2, StringTable.Get (1626762261), string.Format (StringTable.Get (1626762365), (object) channelFrequency.ToString (), (object) WlanHelpers.ChannelFromFrequency (channelFrequency * 1000U).ToString ())));
+            collection1.Add (ElementTreeBuilder.CreateItem (ElementTreeBuilder.BaseId2 + 2, StringTable.Get (1626762261), string.Format (StringTable.Get (1626762365), channelFrequency.ToString(), WlanHelpers.ChannelFromFrequency(channelFrequency * 1000U).ToString())));
           }
 
           if (presentFlag.HasChannel ())
@@ -120,13 +120,13 @@ public static partial class ElementTreeBuilder
           if (presentFlag.HasDbmAntSignal ())
           {
             int antsignal = model.Packet.radio_tap_header.get_dbm_antsignal ();
-            collection1.Add (ElementTreeBuilder.CreateItem (ElementTreeBuilder.BaseId2 + 3, StringTable.Get (1626762317), string.Format (StringTable.Get (1626850455), (object) antsignal)));
+            collection1.Add (ElementTreeBuilder.CreateItem (ElementTreeBuilder.BaseId2 + 3, StringTable.Get (1626762317), string.Format (StringTable.Get (1626850455), antsignal)));
           }
 
           if (presentFlag.HasDbmAntNoise ())
           {
             int antnoise = model.Packet.radio_tap_header.get_dbm_antnoise ();
-            collection1.Add (ElementTreeBuilder.CreateItem (ElementTreeBuilder.BaseId2 + 4, StringTable.Get (1626762320), string.Format (StringTable.Get (1626850455), (object) antnoise)));
+            collection1.Add (ElementTreeBuilder.CreateItem (ElementTreeBuilder.BaseId2 + 4, StringTable.Get (1626762320), string.Format (StringTable.Get (1626850455), antnoise)));
           }
 
           if (presentFlag.HasLockQuality ())
@@ -187,7 +187,7 @@ public static partial class ElementTreeBuilder
           {
             Radio_Tap_Header.RadioTapSignalFields xChannels = model.Packet.radio_tap_header.get_x_channels ();
             collection1.Add (ElementTreeBuilder.CreateItem (ElementTreeBuilder.BaseId2 + 7, StringTable.Get (1626762490), xChannels.GetChannel ().ToString ()));
-            collection1.Add (ElementTreeBuilder.CreateItem (ElementTreeBuilder.BaseId2 + 8, StringTable.Get (1626762433), string.Format (StringTable.Get (1626755881), (object) xChannels.GetFrequency ())));
+            collection1.Add (ElementTreeBuilder.CreateItem (ElementTreeBuilder.BaseId2 + 8, StringTable.Get (1626762433), string.Format (StringTable.Get (1626755881), xChannels.GetFrequency())));
             collection1.Add (ElementTreeBuilder.BuildRadioTapSignalNode (xChannels));
           }
 
@@ -304,56 +304,56 @@ public static partial class ElementTreeBuilder
     {
       ObservableCollection<TreeNodeViewModel> children = new (){new TreeNodeViewModel(){ID = ElementTreeBuilder.BaseId2 + 41, Name = StringTable.Get(1626755914), Details = string.Empty, Children = new ObservableCollection<TreeNodeViewModel>()
       {
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755926), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[0])), ElementTreeBuilder.IntTable030[0] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[0]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756018), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[1])), ElementTreeBuilder.IntTable030[1] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[1]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755998), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[2])), ElementTreeBuilder.IntTable030[2] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[2]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756090), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[3])), ElementTreeBuilder.IntTable030[3] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[3]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756038), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[4])), ElementTreeBuilder.IntTable030[4] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[4]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755618), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[5])), ElementTreeBuilder.IntTable030[5] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[5]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755598), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[6])), ElementTreeBuilder.IntTable030[6] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[6]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755690), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[7])), ElementTreeBuilder.IntTable030[7] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[7]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755702), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[8])), ElementTreeBuilder.IntTable030[8] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[8]])
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755926),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[0])), ElementTreeBuilder.IntTable030[0] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[0]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756018),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[1])), ElementTreeBuilder.IntTable030[1] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[1]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755998),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[2])), ElementTreeBuilder.IntTable030[2] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[2]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756090),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[3])), ElementTreeBuilder.IntTable030[3] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[3]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756038),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[4])), ElementTreeBuilder.IntTable030[4] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[4]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755618),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[5])), ElementTreeBuilder.IntTable030[5] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[5]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755598),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[6])), ElementTreeBuilder.IntTable030[6] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[6]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755690),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[7])), ElementTreeBuilder.IntTable030[7] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[7]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755702),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[8])), ElementTreeBuilder.IntTable030[8] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[8]])
       }, IENumberVisibility = false, LengthVisibility = false}};
       if (flagGroup.KnownFlags[0])
       {
         int num = flagGroup.Flags[0] ? 1 : 0;
-        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[0], string.Format (StringTable.Get (1626755666), (object) LookupTables.StbcNames[flagGroup.Flags[0]], (object) num)));
+        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[0], string.Format (StringTable.Get (1626755666), LookupTables.StbcNames[flagGroup.Flags[0]], num)));
       }
 
       if (flagGroup.KnownFlags[1])
       {
         int num = flagGroup.Flags[1] ? 1 : 0;
-        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[1], string.Format (StringTable.Get (1626755666), (object) LookupTables.TxopPsNames[flagGroup.Flags[1]], (object) num)));
+        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[1], string.Format (StringTable.Get (1626755666), LookupTables.TxopPsNames[flagGroup.Flags[1]], num)));
       }
 
       if (flagGroup.KnownFlags[2])
       {
         int index = flagGroup.Flags[2] ? 1 : 0;
-        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[2], string.Format (StringTable.Get (1626755666), (object) ElementTreeBuilder.IntTable029[index], (object) index)));
+        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[2], string.Format (StringTable.Get (1626755666), ElementTreeBuilder.IntTable029[index], index)));
       }
 
       if (flagGroup.KnownFlags[3])
       {
         int num = flagGroup.Flags[3] ? 1 : 0;
-        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[3], string.Format (StringTable.Get (1626755666), (object) LookupTables.SgiNsymNames[flagGroup.Flags[3]], (object) num)));
+        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[3], string.Format (StringTable.Get (1626755666), LookupTables.SgiNsymNames[flagGroup.Flags[3]], num)));
       }
 
       if (flagGroup.KnownFlags[4])
       {
         int num = flagGroup.Flags[4] ? 1 : 0;
-        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[4], string.Format (StringTable.Get (1626755666), (object) LookupTables.BoolStateNames[flagGroup.Flags[4]], (object) num)));
+        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[4], string.Format (StringTable.Get (1626755666), LookupTables.BoolStateNames[flagGroup.Flags[4]], num)));
       }
 
       if (flagGroup.KnownFlags[5])
       {
         int num = flagGroup.Flags[5] ? 1 : 0;
-        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[5], string.Format (StringTable.Get (1626755666), (object) LookupTables.BoolStateNames[flagGroup.Flags[5]], (object) num)));
+        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[5], string.Format (StringTable.Get (1626755666), LookupTables.BoolStateNames[flagGroup.Flags[5]], num)));
       }
 
       if (flagGroup.KnownFlags[6])
       {
         int index = flagGroup.Bandwidth[0];
-        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[6], string.Format (StringTable.Get (1626755666), (object) ElementTreeBuilder.IntTable031[index], (object) index)));
+        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.IntTable030[6], string.Format (StringTable.Get (1626755666), ElementTreeBuilder.IntTable031[index], index)));
       }
 
       if (flagGroup.KnownFlags[7])
@@ -408,12 +408,12 @@ public static partial class ElementTreeBuilder
       int nss = WlanHelpers.BitsToBytes (bits, 0, 4) [0];
       int codingIndex = coding [user] ? 1 : 0;
       node.ID = ElementTreeBuilder.BaseId2 + 42;
-      node.Name = string.Format (StringTable.Get (1626755746), (object) user);
+      node.Name = string.Format (StringTable.Get (1626755746), user);
       node.Details = string.Empty;
       ObservableCollection<TreeNodeViewModel> observableCollection = new ();
-      observableCollection.Add(ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755763), (object) WlanHelpers.FormatYesNo(bits[7]), (object) WlanHelpers.FormatYesNo(bits[6]), (object) WlanHelpers.FormatYesNo(bits[5]), (object) WlanHelpers.FormatYesNo(bits[4])), string.Format(StringTable.Get(1626755739), (object) user, (object) mcs, (object) ElementTreeBuilder.BitPairNames[mcs])));
-      observableCollection.Add(ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755832), (object) WlanHelpers.FormatYesNo(bits[3]), (object) WlanHelpers.FormatYesNo(bits[2]), (object) WlanHelpers.FormatYesNo(bits[1]), (object) WlanHelpers.FormatYesNo(bits[0])), string.Format(StringTable.Get(1626755776), (object) user, (object) nss)));
-      observableCollection.Add(ElementTreeBuilder.CreateBitmaskItem(0, string.Format(ElementTreeBuilder.BitIndexNames[user], (object) WlanHelpers.FormatYesNo(coding[user])), string.Format(StringTable.Get(1626755361), (object) user, (object) ElementTreeBuilder.IntTable034[codingIndex], (object) codingIndex)));
+      observableCollection.Add(ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755763), WlanHelpers.FormatYesNo(bits[7]), WlanHelpers.FormatYesNo(bits[6]), WlanHelpers.FormatYesNo(bits[5]), WlanHelpers.FormatYesNo(bits[4])), string.Format(StringTable.Get(1626755739), user, mcs, ElementTreeBuilder.BitPairNames[mcs])));
+      observableCollection.Add(ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755832), WlanHelpers.FormatYesNo(bits[3]), WlanHelpers.FormatYesNo(bits[2]), WlanHelpers.FormatYesNo(bits[1]), WlanHelpers.FormatYesNo(bits[0])), string.Format(StringTable.Get(1626755776), user, nss)));
+      observableCollection.Add(ElementTreeBuilder.CreateBitmaskItem(0, string.Format(ElementTreeBuilder.BitIndexNames[user], WlanHelpers.FormatYesNo(coding[user])), string.Format(StringTable.Get(1626755361), user, ElementTreeBuilder.IntTable034[codingIndex], codingIndex)));
       node.Children = observableCollection;
       node.IENumberVisibility = false;
       node.LengthVisibility = false;
@@ -435,18 +435,18 @@ public static partial class ElementTreeBuilder
     {
       ObservableCollection<TreeNodeViewModel> children = new (){new TreeNodeViewModel(){ID = ElementTreeBuilder.BaseId2 + 21, Name = StringTable.Get(1626755341), Details = string.Empty, Children = new ObservableCollection<TreeNodeViewModel>()
       {
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626786656), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[0])), ElementTreeBuilder.FlagGroupNames[0] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[0]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626786674), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[1])), ElementTreeBuilder.FlagGroupNames[1] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[1]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626786628), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[2])), ElementTreeBuilder.FlagGroupNames[2] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[2]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626786646), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[3])), ElementTreeBuilder.FlagGroupNames[3] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[3]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755433), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[4])), ElementTreeBuilder.FlagGroupNames[4] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[4]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755451), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[5])), ElementTreeBuilder.FlagGroupNames[5] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[5]]),
-        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755405), (object) WlanHelpers.FormatYesNo(flagGroup.KnownFlags[6])), ElementTreeBuilder.FlagGroupNames[6] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[6]])
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626786656),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[0])), ElementTreeBuilder.FlagGroupNames[0] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[0]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626786674),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[1])), ElementTreeBuilder.FlagGroupNames[1] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[1]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626786628),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[2])), ElementTreeBuilder.FlagGroupNames[2] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[2]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626786646),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[3])), ElementTreeBuilder.FlagGroupNames[3] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[3]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755433),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[4])), ElementTreeBuilder.FlagGroupNames[4] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[4]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755451),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[5])), ElementTreeBuilder.FlagGroupNames[5] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[5]]),
+        ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755405),  WlanHelpers.FormatYesNo(flagGroup.KnownFlags[6])), ElementTreeBuilder.FlagGroupNames[6] + StringTable.Get(1626857088) + LookupTables.KnownStateNames[flagGroup.KnownFlags[6]])
       }, IENumberVisibility = false, LengthVisibility = false}};
       if (flagGroup.KnownFlags[0])
       {
         int index = WlanHelpers.BitsToBytes(flagGroup.Flags, 0, 2)[0];
-        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.FlagGroupNames[0], string.Format (StringTable.Get (1626755666), (object) ElementTreeBuilder.IntTable028[index], (object) index)));
+        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.FlagGroupNames[0], string.Format (StringTable.Get (1626755666), ElementTreeBuilder.IntTable028[index], index)));
       }
 
       if (flagGroup.KnownFlags[1])
@@ -458,19 +458,19 @@ public static partial class ElementTreeBuilder
       if (flagGroup.KnownFlags[2])
       {
         int index = flagGroup.Flags[2] ? 1 : 0;
-        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.FlagGroupNames[2], string.Format (StringTable.Get (1626755666), (object) ElementTreeBuilder.IntTable029[index], (object) index)));
+        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.FlagGroupNames[2], string.Format (StringTable.Get (1626755666), ElementTreeBuilder.IntTable029[index], index)));
       }
 
       if (flagGroup.KnownFlags[3])
       {
         int index = flagGroup.Flags[3] ? 1 : 0;
-        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.FlagGroupNames[3], string.Format (StringTable.Get (1626755666), (object) ElementTreeBuilder.ChannelTypeNames[index], (object) index)));
+        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.FlagGroupNames[3], string.Format (StringTable.Get (1626755666), ElementTreeBuilder.ChannelTypeNames[index], index)));
       }
 
       if (flagGroup.KnownFlags[4])
       {
         int index = flagGroup.Flags[4] ? 1 : 0;
-        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.FlagGroupNames[4], string.Format (StringTable.Get (1626755666), (object) ElementTreeBuilder.IntTable034[index], (object) index)));
+        children.Add (ElementTreeBuilder.CreateItem (0, ElementTreeBuilder.FlagGroupNames[4], string.Format (StringTable.Get (1626755666), ElementTreeBuilder.IntTable034[index], index)));
       }
 
       return new TreeNodeViewModel()

@@ -113,7 +113,7 @@ public static partial class ElementTreeBuilder
 					num3 = num.GetValueOrDefault() * 0.5;
 				}
 				num2 = num3;
-				list2.Add(string.Format(format, (object)text, (object)(num2.ToString() + StringTable.aca(1626818742))));
+				list2.Add(string.Format(format, text, num2.ToString() + StringTable.aca(1626818742)));
 			}
 			num = entry.MaxPower40();
 			double? num4;
@@ -134,7 +134,7 @@ public static partial class ElementTreeBuilder
 					num3 = num.GetValueOrDefault() * 0.5;
 				}
 				num4 = num3;
-				list3.Add(string.Format(format2, (object)text2, (object)(num4.ToString() + StringTable.aca(1626818742))));
+				list3.Add(string.Format(format2, text2, num4.ToString() + StringTable.aca(1626818742)));
 			}
 			num = entry.MaxPower80();
 			double? num5;
@@ -155,7 +155,7 @@ public static partial class ElementTreeBuilder
 					num3 = num.GetValueOrDefault() * 0.5;
 				}
 				num5 = num3;
-				list4.Add(string.Format(format3, (object)text3, (object)(num5.ToString() + StringTable.aca(1626818742))));
+				list4.Add(string.Format(format3, text3, num5.ToString() + StringTable.aca(1626818742)));
 			}
 			return JoinStrings(list);
 		}
@@ -182,7 +182,7 @@ public static partial class ElementTreeBuilder
 				bitArray[2] = entry.TransmitPowerInfo().bits[offset + 2];
 				byte[] array = new byte[1];
 				bitArray.CopyTo(array, 0);
-				return string.Format(StringTable.aca(1626751815), (object)Text566, (object)array[0]);
+				return string.Format(StringTable.aca(1626751815), Text566, array[0]);
 			}
 			case 3:
 			{
@@ -192,7 +192,7 @@ public static partial class ElementTreeBuilder
 				bitArray4[2] = entry.TransmitPowerInfo().bits[offset + 2];
 				byte[] array4 = new byte[1];
 				bitArray4.CopyTo(array4, 0);
-				return string.Format(StringTable.aca(1626751876), (object)Text567, (object)(array4[0] == 0 ? StringTable.aca(1626747881) : StringTable.aca(1626846310)), (object)array4[0]);
+				return string.Format(StringTable.aca(1626751876), Text567, array4[0] == 0 ? StringTable.aca(1626747881) : StringTable.aca(1626846310), array4[0]);
 			}
 			case 6:
 			{
@@ -201,7 +201,7 @@ public static partial class ElementTreeBuilder
 				bitArray7[1] = entry.TransmitPowerInfo().bits[offset + 1];
 				byte[] array7 = new byte[1];
 				bitArray7.CopyTo(array7, 0);
-				return string.Format(StringTable.aca(1626751815), (object)Text568, (object)array7[0]);
+				return string.Format(StringTable.aca(1626751815), Text568, array7[0]);
 			}
 			}
 		}
@@ -223,9 +223,9 @@ public static partial class ElementTreeBuilder
 				Details = BitsToText(entry.TransmitPowerInfo().bits),
 				Children = new ObservableCollection<TreeNodeViewModel>
 				{
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626753368), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[2]), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[1]), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[0])), FormatByteField(entry, 0)),
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626747874), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[5]), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[4]), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[3])), FormatByteField(entry, 3)),
-					CreateBitmaskItem(0, string.Format(StringTable.aca(1626747848), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[7]), (object)WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[6])), FormatByteField(entry, 6))
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626753368), WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[2]), WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[1]), WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[0])), FormatByteField(entry, 0)),
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626747874), WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[5]), WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[4]), WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[3])), FormatByteField(entry, 3)),
+					CreateBitmaskItem(0, string.Format(StringTable.aca(1626747848), WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[7]), WlanHelpers.FormatYesNo(entry.TransmitPowerInfo().bits[6])), FormatByteField(entry, 6))
 				},
 				LengthVisibility = false,
 				IENumberVisibility = false
@@ -284,10 +284,10 @@ public static partial class ElementTreeBuilder
 						Details = WlanHelpers.ToHexString(element.ItsData),
 						Children = new ObservableCollection<TreeNodeViewModel>
 						{
-							CreateBitmaskItem(0, string.Format(StringTable.aca(1626751979), (object)WlanHelpers.FormatYesNo(str[1]), (object)WlanHelpers.FormatYesNo(str[0])), string.Format(StringTable.aca(1626751876), (object)Text571, (object)text, (object)WlanHelpers.ToHexString(array))),
-							CreateBitmaskItem(0, string.Format(StringTable.aca(1626751999), (object)WlanHelpers.FormatYesNo(str[3]), (object)WlanHelpers.FormatYesNo(str[2])), string.Format(StringTable.aca(1626751815), (object)Text572, (object)WlanHelpers.ToHexString(array2))),
-							CreateBitmaskItem(0, string.Format(StringTable.aca(1626747868), (object)WlanHelpers.FormatYesNo(str[6]), (object)WlanHelpers.FormatYesNo(str[5]), (object)WlanHelpers.FormatYesNo(str[4])), string.Format(StringTable.aca(1626751876), (object)Text573, (object)str2, (object)WlanHelpers.ToHexString(array3))),
-							CreateBitmaskItem(0, string.Format(StringTable.aca(1626758324), (object)WlanHelpers.FormatYesNo(str[7])), string.Format(StringTable.aca(1626751815), (object)Text574, (object)str3))
+							CreateBitmaskItem(0, string.Format(StringTable.aca(1626751979), WlanHelpers.FormatYesNo(str[1]), WlanHelpers.FormatYesNo(str[0])), string.Format(StringTable.aca(1626751876), Text571, text, WlanHelpers.ToHexString(array))),
+							CreateBitmaskItem(0, string.Format(StringTable.aca(1626751999), WlanHelpers.FormatYesNo(str[3]), WlanHelpers.FormatYesNo(str[2])), string.Format(StringTable.aca(1626751815), Text572, WlanHelpers.ToHexString(array2))),
+							CreateBitmaskItem(0, string.Format(StringTable.aca(1626747868), WlanHelpers.FormatYesNo(str[6]), WlanHelpers.FormatYesNo(str[5]), WlanHelpers.FormatYesNo(str[4])), string.Format(StringTable.aca(1626751876), Text573, str2, WlanHelpers.ToHexString(array3))),
+							CreateBitmaskItem(0, string.Format(StringTable.aca(1626758324), WlanHelpers.FormatYesNo(str[7])), string.Format(StringTable.aca(1626751815), Text574, str3))
 						},
 						LengthVisibility = false,
 						IENumberVisibility = false
@@ -333,7 +333,7 @@ public static partial class ElementTreeBuilder
 			}
 			else
 			{
-				str = string.Format(StringTable.aca(1626747426), (object)num);
+				str = string.Format(StringTable.aca(1626747426), num);
 			}
 			return new TreeNodeViewModel
 			{
@@ -514,7 +514,7 @@ public static partial class ElementTreeBuilder
 				string text = StringTable.aca(1626747422);
 				Dictionary<int, string> text2 = IntTable757;
 				num = reader.Stream1();
-				list2.Add(string.Format(format, (object)text, (object)text2[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
+				list2.Add(string.Format(format, text, text2[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
 			num = reader.Stream2();
 			if (num != (MediaTypes.StreamKind)3)
@@ -524,7 +524,7 @@ public static partial class ElementTreeBuilder
 				string text3 = StringTable.aca(1626747509);
 				Dictionary<int, string> text4 = IntTable757;
 				num = reader.Stream2();
-				list3.Add(string.Format(format2, (object)text3, (object)text4[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
+				list3.Add(string.Format(format2, text3, text4[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
 			num = reader.Stream3();
 			if (num != (MediaTypes.StreamKind)3)
@@ -534,7 +534,7 @@ public static partial class ElementTreeBuilder
 				string text5 = StringTable.aca(1626747470);
 				Dictionary<int, string> text6 = IntTable757;
 				num = reader.Stream3();
-				list4.Add(string.Format(format3, (object)text5, (object)text6[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
+				list4.Add(string.Format(format3, text5, text6[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
 			num = reader.Stream4();
 			if (num != (MediaTypes.StreamKind)3)
@@ -544,7 +544,7 @@ public static partial class ElementTreeBuilder
 				string text7 = StringTable.aca(1626747483);
 				Dictionary<int, string> text8 = IntTable757;
 				num = reader.Stream4();
-				list5.Add(string.Format(format4, (object)text7, (object)text8[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
+				list5.Add(string.Format(format4, text7, text8[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
 			num = reader.Stream5();
 			if (num != (MediaTypes.StreamKind)3)
@@ -554,7 +554,7 @@ public static partial class ElementTreeBuilder
 				string text9 = StringTable.aca(1626747476);
 				Dictionary<int, string> text10 = IntTable757;
 				num = reader.Stream5();
-				list6.Add(string.Format(format5, (object)text9, (object)text10[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
+				list6.Add(string.Format(format5, text9, text10[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
 			num = reader.Stream6();
 			if (num != (MediaTypes.StreamKind)3)
@@ -564,7 +564,7 @@ public static partial class ElementTreeBuilder
 				string text11 = StringTable.aca(1626747553);
 				Dictionary<int, string> text12 = IntTable757;
 				num = reader.Stream6();
-				list7.Add(string.Format(format6, (object)text11, (object)text12[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
+				list7.Add(string.Format(format6, text11, text12[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
 			num = reader.Stream7();
 			if (num != (MediaTypes.StreamKind)3)
@@ -574,7 +574,7 @@ public static partial class ElementTreeBuilder
 				string text13 = StringTable.aca(1626747578);
 				Dictionary<int, string> text14 = IntTable757;
 				num = reader.Stream7();
-				list8.Add(string.Format(format7, (object)text13, (object)text14[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
+				list8.Add(string.Format(format7, text13, text14[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
 			num = reader.Stream8();
 			if (num != (MediaTypes.StreamKind)3)
@@ -584,7 +584,7 @@ public static partial class ElementTreeBuilder
 				string text15 = StringTable.aca(1626747575);
 				Dictionary<int, string> text16 = IntTable757;
 				num = reader.Stream8();
-				list9.Add(string.Format(format8, (object)text15, (object)text16[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
+				list9.Add(string.Format(format8, text15, text16[(int)num.Value].Replace(StringTable.aca(1626747499), string.Empty)));
 			}
 			return JoinStrings(list);
 		}

@@ -396,11 +396,11 @@ public static partial class ElementTreeBuilder
         {
             d.Add(CreateNumberItem(element));
             d.Add(CreateLengthItem(element));
-            string v1 = FormatTriStateFlag((int)element.ItsData[0]);
-            string v2 = FormatFlagState((int)element.ItsData[1]);
-            string v3 = FormatModeFlag((int)element.ItsData[2]);
-            string v4 = FormatLevelFlag((int)element.ItsData[3]);
-            string v5 = GetTypeLabel((int)element.ItsData[4]);
+            string v1 = FormatTriStateFlag(element.ItsData[0]);
+            string v2 = FormatFlagState(element.ItsData[1]);
+            string v3 = FormatModeFlag(element.ItsData[2]);
+            string v4 = FormatLevelFlag(element.ItsData[3]);
+            string v5 = GetTypeLabel(element.ItsData[4]);
 
             if ((v1 != StringTable.Get(1626846310)) && (v1 != StringTable.Get(1626846224)))
             {

@@ -31,7 +31,7 @@ public static partial class ElementTreeBuilder
 				Details = string.Empty,
 				Children = new ObservableCollection<TreeNodeViewModel>
 				{
-					ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755503), WlanHelpers.FormatYesNo(fields.Bits[1]), WlanHelpers.FormatYesNo(fields.Bits[0])), ElementTreeBuilder.FirstGroupNames[0] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.ExtraValueNamesF[(int)bytes0[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 0, 2)))),
+					ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755503), WlanHelpers.FormatYesNo(fields.Bits[1]), WlanHelpers.FormatYesNo(fields.Bits[0])), ElementTreeBuilder.FirstGroupNames[0] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.ExtraValueNamesF[bytes0[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 0, 2)))),
 					ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755998), WlanHelpers.FormatYesNo(fields.Bits[2])), ElementTreeBuilder.FirstGroupNames[2] + StringTable.Get(1626857088) + LookupTables.BoolLabels[fields.Bits[2]]),
 					ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756090), WlanHelpers.FormatYesNo(fields.Bits[3])), ElementTreeBuilder.FirstGroupNames[3] + StringTable.Get(1626857088) + LookupTables.BoolLabels[fields.Bits[3]]),
 					ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756038), WlanHelpers.FormatYesNo(fields.Bits[4])), ElementTreeBuilder.FirstGroupNames[4] + StringTable.Get(1626857088) + LookupTables.BoolLabels[fields.Bits[4]]),
@@ -104,7 +104,7 @@ public static partial class ElementTreeBuilder
 					WlanHelpers.FormatYesNo(fields.Bits[40])
 				}), ElementTreeBuilder.IntTable015[40] + StringTable.Get(1626857088) + WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 40, 4))),
 				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755537), WlanHelpers.FormatYesNo(fields.Bits[44])), ElementTreeBuilder.IntTable015[44] + StringTable.Get(1626857088) + WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 44, 1))),
-				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755133), WlanHelpers.FormatYesNo(fields.Bits[45])), ElementTreeBuilder.IntTable015[45] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.ExtraValueNamesE[(int)bytes45[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 45, 1)))),
+				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755133), WlanHelpers.FormatYesNo(fields.Bits[45])), ElementTreeBuilder.IntTable015[45] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.ExtraValueNamesE[bytes45[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 45, 1)))),
 				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755097), WlanHelpers.FormatYesNo(fields.Bits[46])), ElementTreeBuilder.IntTable015[46] + StringTable.Get(1626857088) + WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 46, 1))),
 				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755173), WlanHelpers.FormatYesNo(fields.Bits[47])), ElementTreeBuilder.IntTable015[47] + StringTable.Get(1626857088) + WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 47, 1)))
 			};
@@ -155,10 +155,10 @@ public static partial class ElementTreeBuilder
 					WlanHelpers.FormatYesNo(fields.Bits[66]),
 					WlanHelpers.FormatYesNo(fields.Bits[65]),
 					WlanHelpers.FormatYesNo(fields.Bits[64])
-				}), ElementTreeBuilder.FifthGroupNames[64] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.ExtraValueNamesA[(int)bytes64[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 64, 4)))),
-				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756933), WlanHelpers.FormatYesNo(fields.Bits[69]), WlanHelpers.FormatYesNo(fields.Bits[68])), ElementTreeBuilder.FifthGroupNames[68] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.ExtraValueNamesB[(int)bytes68[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 68, 2)))),
-				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626757027), WlanHelpers.FormatYesNo(fields.Bits[71]), WlanHelpers.FormatYesNo(fields.Bits[70])), ElementTreeBuilder.FifthGroupNames[70] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.ExtraValueNamesC[(int)bytes70[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 70, 2)))),
-				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756993), WlanHelpers.FormatYesNo(fields.Bits[74]), WlanHelpers.FormatYesNo(fields.Bits[73]), WlanHelpers.FormatYesNo(fields.Bits[72])), ElementTreeBuilder.FifthGroupNames[72] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.ExtraValueNamesD[(int)bytes72[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 72, 3)))),
+				}), ElementTreeBuilder.FifthGroupNames[64] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.ExtraValueNamesA[bytes64[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 64, 4)))),
+				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756933), WlanHelpers.FormatYesNo(fields.Bits[69]), WlanHelpers.FormatYesNo(fields.Bits[68])), ElementTreeBuilder.FifthGroupNames[68] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.ExtraValueNamesB[bytes68[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 68, 2)))),
+				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626757027), WlanHelpers.FormatYesNo(fields.Bits[71]), WlanHelpers.FormatYesNo(fields.Bits[70])), ElementTreeBuilder.FifthGroupNames[70] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.ExtraValueNamesC[bytes70[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 70, 2)))),
+				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756993), WlanHelpers.FormatYesNo(fields.Bits[74]), WlanHelpers.FormatYesNo(fields.Bits[73]), WlanHelpers.FormatYesNo(fields.Bits[72])), ElementTreeBuilder.FifthGroupNames[72] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.ExtraValueNamesD[bytes72[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 72, 3)))),
 				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755573), WlanHelpers.FormatYesNo(fields.Bits[75])), ElementTreeBuilder.FifthGroupNames[75] + StringTable.Get(1626857088) + WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 75, 1))),
 				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626757089), WlanHelpers.FormatYesNo(fields.Bits[77]), WlanHelpers.FormatYesNo(fields.Bits[76])), ElementTreeBuilder.FifthGroupNames[76] + StringTable.Get(1626857088) + WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 76, 2))),
 				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626755097), WlanHelpers.FormatYesNo(fields.Bits[78])), ElementTreeBuilder.FifthGroupNames[78] + StringTable.Get(1626857088) + WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 78, 1))),
@@ -179,7 +179,7 @@ public static partial class ElementTreeBuilder
 					WlanHelpers.FormatYesNo(fields.Bits[82]),
 					WlanHelpers.FormatYesNo(fields.Bits[81]),
 					WlanHelpers.FormatYesNo(fields.Bits[80])
-				}), ElementTreeBuilder.IntTable018[80] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.IntTable020[(int)bytes80[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 80, 4)))),
+				}), ElementTreeBuilder.IntTable018[80] + StringTable.Get(1626857088) + string.Format(StringTable.Get(1626755666), ElementTreeBuilder.IntTable020[bytes80[0]], WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 80, 4)))),
 				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756038), WlanHelpers.FormatYesNo(fields.Bits[84])), ElementTreeBuilder.IntTable018[84] + StringTable.Get(1626857088) + WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 84, 1))),
 				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626757087), WlanHelpers.FormatYesNo(fields.Bits[87]), WlanHelpers.FormatYesNo(fields.Bits[86]), WlanHelpers.FormatYesNo(fields.Bits[85])), ElementTreeBuilder.IntTable018[85] + StringTable.Get(1626857088) + WlanHelpers.ToHexString(WlanHelpers.BitsToBytes(fields.Bits, 85, 3))),
 				ElementTreeBuilder.CreateBitmaskItem(0, string.Format(StringTable.Get(1626756671), new object[]
@@ -217,7 +217,7 @@ public static partial class ElementTreeBuilder
 			bool bit0 = fields.Bits[0];
 			bool bit1 = fields.Bits[1];
 			int num3 = WlanHelpers.BitsToFirstByte(fields.Bits, 16, 4);
-			int num4 = (int)BitConverter.ToUInt16(WlanHelpers.BitsToBytes(fields.Bits, 20, 12), 0);
+			int num4 = BitConverter.ToUInt16(WlanHelpers.BitsToBytes(fields.Bits, 20, 12), 0);
 			string text = string.Empty;
 			if (bit0)
 			{

@@ -28,7 +28,7 @@ public static partial class HeCapabilityTypes
             {
                 if (!_elementIdExtension.HasValue)
                 {
-                    _elementIdExtension = (int)Information_Element.ItsData[0];
+                    _elementIdExtension = Information_Element.ItsData[0];
                 };
 
                 return _elementIdExtension;

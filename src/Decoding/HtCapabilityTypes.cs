@@ -43,7 +43,7 @@ public static partial class HtCapabilityTypes
 		{
 			if (!reservedBits.HasValue)
 			{
-				reservedBits = (int)WlanHelpers.BitsToFirstByte(Bits, 3, 3);
+				reservedBits = WlanHelpers.BitsToFirstByte(Bits, 3, 3);
 			}
 			return reservedBits;
 		}
@@ -249,7 +249,7 @@ public static partial class HtCapabilityTypes
 		{
 			if (!mfbControl.HasValue)
 			{
-				mfbControl = (int)WlanHelpers.BitsToFirstByte(Bits, 3, 5);
+				mfbControl = WlanHelpers.BitsToFirstByte(Bits, 3, 5);
 			}
 			return mfbControl;
 		}
@@ -277,7 +277,7 @@ public static partial class HtCapabilityTypes
 		{
 			if (!reservedField.HasValue)
 			{
-				reservedField = (int)WlanHelpers.BitsToFirstByte(Bits, 12, 4);
+				reservedField = WlanHelpers.BitsToFirstByte(Bits, 12, 4);
 			}
 			return reservedField;
 		}
@@ -456,7 +456,7 @@ public static partial class HtCapabilityTypes
 		{
 			if (!reservedField.HasValue)
 			{
-				reservedField = (int)WlanHelpers.BitsToFirstByte(Bits, 29, 3);
+				reservedField = WlanHelpers.BitsToFirstByte(Bits, 29, 3);
 			}
 			return reservedField;
 		}

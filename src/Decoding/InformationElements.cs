@@ -62,8 +62,8 @@ public static class InformationElements
 				InformationElement informationElement = default(InformationElement);
 				informationElement.ItsNumber = buffer[index];
 				informationElement.ItsLength = buffer[index + 1];
-				informationElement.ItsData = new byte[(int)informationElement.ItsLength];
-				if (buffer.Length - index + 2 > (int)informationElement.ItsLength)
+				informationElement.ItsData = new byte[informationElement.ItsLength];
+				if (buffer.Length - index + 2 > informationElement.ItsLength)
 				{
 					Array.Copy(buffer, index + 2, informationElement.ItsData, 0, informationElement.ItsLength);
 					list.Add(informationElement);

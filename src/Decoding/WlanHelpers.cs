@@ -31,7 +31,7 @@ public static class WlanHelpers
         TimeSpan result;
         try
         {
-            result = TimeSpan.FromMilliseconds((double)(microseconds / 1000uL));
+            result = TimeSpan.FromMilliseconds(microseconds / 1000uL);
         }
         catch (Exception)
         {
@@ -400,7 +400,7 @@ public static class WlanHelpers
         {
             bitArray[i] = source[offset + i];
         }
-        int capacity = Convert.ToInt16(Math.Ceiling((double)count / 8.0));
+        int capacity = Convert.ToInt16(Math.Ceiling(count / 8.0));
         byte[] array = new byte[capacity];
         bitArray.CopyTo(array, 0);
         return array[0];
@@ -413,7 +413,7 @@ public static class WlanHelpers
         {
             bitArray[i] = source[offset + i];
         }
-        int capacity = Convert.ToInt16(Math.Ceiling((double)count / 8.0));
+        int capacity = Convert.ToInt16(Math.Ceiling(count / 8.0));
         byte[] array = new byte[capacity];
         bitArray.CopyTo(array, 0);
         return array;
@@ -560,7 +560,7 @@ public static class WlanHelpers
             {
                 if (values[i] > 0)
                 {
-                    target.Add((double)(values[i] & 32767) * 0.5);
+                    target.Add((values[i] & 32767) * 0.5);
                 }
             }
             if (addMaximum)

@@ -374,7 +374,7 @@ public sealed class CaptureExporter2 : ExportBase {
                 packet_Writer.GetPacketIndex().Entries.Add(index_Entry);
             }
 
-            packet_Writer.GetWriter().BaseStream.Position = (long)packet_Writer.GetFileHeader().HeaderSize;
+            packet_Writer.GetWriter().BaseStream.Position = packet_Writer.GetFileHeader().HeaderSize;
             await packet_Writer.SendPayloadAsync();
             await FinishFileAsync(packet_Writer);
 
@@ -439,7 +439,7 @@ public sealed class CaptureExporter2 : ExportBase {
                 packet_Writer.GetProfile().Value4  = index_List[index_List.Count - 1].Timestamp.Ticks;
             }
 
-            await packet_Writer.SwitchChannelAsync((short)1, index_List.Count());
+            await packet_Writer.SwitchChannelAsync(1, index_List.Count());
 
             int step_Four = 0;
 
@@ -490,7 +490,7 @@ public sealed class CaptureExporter2 : ExportBase {
                 packet_Writer.GetPacketIndex().Entries.Add(index_Entry);
             }
 
-            packet_Writer.GetWriter().BaseStream.Position = (long)packet_Writer.GetFileHeader().HeaderSize;
+            packet_Writer.GetWriter().BaseStream.Position = packet_Writer.GetFileHeader().HeaderSize;
             await packet_Writer.SendPayloadAsync();
             await FinishFileAsync(packet_Writer);
 
@@ -518,7 +518,7 @@ public sealed class CaptureExporter2 : ExportBase {
 
             if (WinFiApp.GetViewState().Current.Meta_Data_UI_Model.IsEdited) {
                 (WinFiApp.GetViewState().Current as ScanFilePlayer).reader.SaveProfile(
-                    (WinFiApp.GetViewState().Current as ScanFilePlayer).reader.ReadProfile(), (Filter)null);
+                    (WinFiApp.GetViewState().Current as ScanFilePlayer).reader.ReadProfile(), null);
             }
 
             var foreign_File = false;
@@ -568,12 +568,12 @@ public sealed class CaptureExporter2 : ExportBase {
             packet_Writer.GetSectionInfo().Length = packet_Writer.GetDataBuffer().Length;
 
             await packet_Writer.SendTrailerAsync();
-            packet_Writer.GetWriter().BaseStream.Position = (long)(packet_Writer.GetFileHeader().HeaderSize + packet_Writer.GetProfile().Revision);
+            packet_Writer.GetWriter().BaseStream.Position = packet_Writer.GetFileHeader().HeaderSize + packet_Writer.GetProfile().Revision;
 
             await packet_Writer.SendBodyAsync();
         }
 
-        packet_Writer.GetWriter().BaseStream.Position = (long)(packet_Writer.GetFileHeader().HeaderSize + packet_Writer.GetProfile().Revision + packet_Writer.GetSectionInfo().Size);
+        packet_Writer.GetWriter().BaseStream.Position = packet_Writer.GetFileHeader().HeaderSize + packet_Writer.GetProfile().Revision + packet_Writer.GetSectionInfo().Size;
 
         await packet_Writer.SendRecordAsync();
         packet_Writer.Close();

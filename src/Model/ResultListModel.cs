@@ -148,12 +148,12 @@ public sealed class SourceHelper
                 bool IsWinFi_File = Capture.File_Provider_Type == CaptureFormat.WinFiPacket;
                 if (IsWinFi_File == true)
                 {
-                    return GetNameForCode((int)(Capture as CaptureFileItem).reader.GetProfileRecord().Flag1);
+                    return GetNameForCode((Capture as CaptureFileItem).reader.GetProfileRecord().Flag1);
                 }
                 bool IsPCAPNG_File = Capture.File_Provider_Type == CaptureFormat.PCAPNG;
                 if (IsPCAPNG_File == true)
                 {
-                    return GetNameForCode((int)(Capture as PcapngFileViewModel).reader.GetProfileRecord().Flag1);
+                    return GetNameForCode((Capture as PcapngFileViewModel).reader.GetProfileRecord().Flag1);
                 }
             }
             else

@@ -308,7 +308,7 @@ namespace Spectrum.Views
 					viewModel.FilterText = SearchBox.Text;
 					foreach (var _node in WifiTree.View.Nodes)
 					{
-						SetNodeExpanded((TreeNode)_node, true);
+						SetNodeExpanded(_node, true);
 					}
 					ClearButton.Visibility = SearchBox.Text != string.Empty ? Visibility.Visible : Visibility.Hidden;
 				}
@@ -661,7 +661,7 @@ namespace Spectrum.Views
 						{
 							foreach (var _node in treeGrid.View.Nodes)
 							{
-								SetNodeExpanded((TreeNode)_node, false);
+								SetNodeExpanded(_node, false);
 							}
 						}
 					}
@@ -852,7 +852,7 @@ namespace Spectrum.Views
 				{
 					foreach (var _node in WifiTree.View.Nodes)
 					{
-						SetNodeExpanded((TreeNode)_node, true);
+						SetNodeExpanded(_node, true);
 					}
 				}
 				catch (Exception ex)

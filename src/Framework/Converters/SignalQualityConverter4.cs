@@ -51,11 +51,11 @@ public sealed class SignalQualityConverter4 : IValueConverter
             {
                 signal = 100.0 - signal;
             }
-            double goodStart = (double)WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_Start;
-            double goodEnd = (double)WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_End;
-            double weakStart = (double)WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_Start;
-            double weakEnd = (double)WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_End;
-            double poorStart = (double)WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Poor_Start;
+            double goodStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_Start;
+            double goodEnd = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Good_End;
+            double weakStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_Start;
+            double weakEnd = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Weak_End;
+            double poorStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[thresholdIndex].Poor_Start;
             if (metric == StringTable.Get(1626850057))
             {
                 if (signal > poorStart)

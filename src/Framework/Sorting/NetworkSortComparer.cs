@@ -71,8 +71,8 @@ public sealed class NetworkSortComparer : IComparer<object>, ISortDirection
             }
             else if (X.GetType() == typeof(Group))
             {
-                int l = GetStateRank(((object)(X as Group).Key).ToString());
-                int r = GetStateRank(((object)(Y as Group).Key).ToString());
+                int l = GetStateRank((X as Group).Key.ToString());
+                int r = GetStateRank((Y as Group).Key.ToString());
 
                 if (l.CompareTo(r) > 0)
                 {

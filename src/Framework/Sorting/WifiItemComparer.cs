@@ -96,7 +96,7 @@ public sealed class WifiItemComparer : IComparer<object>, ISortDirection
                 yValue = (int)y;
             }
 
-            var value = ValueComparer.Compare((object)xValue, (object)yValue);
+            var value = ValueComparer.Compare(xValue, yValue);
             if (SortDirection == ListSortDirection.Descending) value = -value;
 
             return value;

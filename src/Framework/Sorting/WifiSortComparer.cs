@@ -364,7 +364,7 @@ public sealed class ReportExporter : RecorderBase
         try
         {
             MessageDialog dialog = new MessageDialog(DialogKind.ReportDataNotAvailable, StringTable.aca(1626845468), StringTable.aca(1626845543));
-            dialog.Owner = (Window)MainWindow2.GetCurrent();
+            dialog.Owner = MainWindow2.GetCurrent();
             dialog.ShowDialog();
 
             if (MessageDialog.GetResult() == ConfirmResult.Yes)
@@ -427,14 +427,14 @@ public sealed class ReportExporter : RecorderBase
             if (dialogResult.GetValueOrDefault())
             {
                 ExportWindow exportWindow = new ExportWindow(sfd.FileName, sfd.FilterIndex == 2);
-                exportWindow.Owner = (Window)MainWindow2.GetCurrent();
+                exportWindow.Owner = MainWindow2.GetCurrent();
                 exportWindow.ShowDialog();
                 SaveOutcome exportResult = ExportWindow.LastOutcome();
 
                 if (exportResult == SaveOutcome.Success)
                 {
                     MessageDialog mess = new MessageDialog(DialogKind.ReportGenerated, StringTable.aca(1626845353), StringTable.aca(1626845373));
-                    mess.Owner = (Window)MainWindow2.GetCurrent();
+                    mess.Owner = MainWindow2.GetCurrent();
                     mess.ShowDialog();
                 }
                 else

@@ -839,7 +839,7 @@ namespace Spectrum.Views
             this.SetInterfaceState(ResourceStrings.GetString(1626796620));
             new MessageDialog(DialogStyle.Warning, ResourceStrings.GetString(1626796321), ResourceStrings.GetString(1626796296))
             {
-                Owner = ((System.Windows.Window) MainWindow2.GetCurrent())
+                Owner = MainWindow2.GetCurrent()
             }.ShowDialog();
         }
 
@@ -848,7 +848,7 @@ namespace Spectrum.Views
             this.SetInterfaceState(ResourceStrings.GetString(1626796620));
             new MessageDialog(DialogStyle.Warning, ResourceStrings.GetString(1626796387), ResourceStrings.GetString(1626796363))
             {
-                Owner = ((System.Windows.Window) MainWindow2.GetCurrent())
+                Owner = MainWindow2.GetCurrent()
             }.ShowDialog();
         }
 

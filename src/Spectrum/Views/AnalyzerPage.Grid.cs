@@ -328,7 +328,7 @@ namespace Spectrum.Views
 						foreach (WinFi.helper.WinFiDataGridColumn column in WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].DataGrid.Columns)
 						{
 							GridColumn gridColumn = DataGrid.Columns.Where((GridColumn c) => c.HeaderText == column.Header).FirstOrDefault();
-							if ((object)gridColumn != null)
+							if (gridColumn != null)
 							{
 								column.DisplayIndex = DataGrid.Columns.IndexOf(gridColumn);
 							}

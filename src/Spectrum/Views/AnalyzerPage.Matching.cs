@@ -656,7 +656,7 @@ namespace Spectrum.Views
         private static int GetHighWord(IntPtr param)
         {
             int mWparamValue = IntPtr.Size == 8 ? (int)param.ToInt64() : param.ToInt32();
-            int mDelta = (int)((mWparamValue >> 16) & 0xffff);
+            int mDelta = (mWparamValue >> 16) & 0xffff;
 
             return mDelta;
         }
@@ -664,7 +664,7 @@ namespace Spectrum.Views
         private static int GetLowWord(IntPtr param)
         {
             int mLparamValue = param.ToInt32();
-            int mMouseX = (int)(mLparamValue & 0xffff);
+            int mMouseX = mLparamValue & 0xffff;
 
             return mMouseX;
         }

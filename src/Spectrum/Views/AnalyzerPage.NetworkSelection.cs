@@ -62,7 +62,7 @@ namespace Spectrum.Views
             WinFiApp.GetViewState().Initialize();
             WinFiApp.GetViewState().RemoveStaleSshConfigs();
 
-            Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, (Action)(() => OnDispatcherReady()));
+            Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, () => OnDispatcherReady());
         }
         void OnDispatcherReady()
         {

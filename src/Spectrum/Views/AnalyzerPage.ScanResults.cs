@@ -30,7 +30,7 @@ namespace Spectrum.Views
                         LastSeenTimes.Add(FrameCount, WinFiApp.GetLastUpdate());
                     }
 
-                    ((FrameworkElement) DataGrid).BeginInit();
+                    DataGrid.BeginInit();
                     initStarted = true;
 
                     // Unreachable timeout setting mapped to minutes
@@ -535,7 +535,7 @@ namespace Spectrum.Views
 
                     Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(DelegateCache.Instance.Reload));
                     initStarted = false;
-                    ((FrameworkElement) DataGrid).EndInit();
+                    DataGrid.EndInit();
                 }
                 catch (Exception ex)
                 {
@@ -545,7 +545,7 @@ namespace Spectrum.Views
                 {
                     if (initStarted)
                     {
-                        ((FrameworkElement) DataGrid).EndInit();
+                        DataGrid.EndInit();
                     }
                 }
 

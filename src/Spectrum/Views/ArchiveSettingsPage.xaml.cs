@@ -98,7 +98,7 @@ namespace Spectrum.Views
                 if (isReady)
                 {
                     MessageDialog dialog = new MessageDialog(DialogKind.Question, StringTable.aca(1626792918), StringTable.aca(1626792501));
-                    dialog.Owner = (Window)(MainWindow2.GetCurrent());
+                    dialog.Owner = MainWindow2.GetCurrent();
                     dialog.ShowDialog();
 
                     bool confirmed = MessageDialog.GetResult() == ConfirmResult.Yes;

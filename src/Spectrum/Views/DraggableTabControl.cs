@@ -803,9 +803,9 @@ namespace Spectrum.Views {
 					GetActiveDropTarget().GetPartnerControl().SetContentVisibility(Visibility.Collapsed);
 				}
 
-				SetDragOriginControl((DraggableTabControl)null);
+				SetDragOriginControl(null);
 
-				SetActiveDropTarget((DraggableTabControl)null);
+				SetActiveDropTarget(null);
 			} catch (Exception ex) {
 				WinFiApp.LogException(logSource, WinFiApp.GetCallerName(), ex);
 			}
@@ -963,8 +963,8 @@ namespace Spectrum.Views {
 					}
 
 					draggedTab = null;
-					SetDragOriginControl((DraggableTabControl)null);
-					SetActiveDropTarget((DraggableTabControl)null);
+					SetDragOriginControl(null);
+					SetActiveDropTarget(null);
 					isDragging = false;
 					movedTab = null;
 					targetTab = null;

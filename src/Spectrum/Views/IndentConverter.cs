@@ -14,7 +14,7 @@ namespace Spectrum.Views
 		public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
 		{
 			int level = (int)value;
-			object margin = new System.Windows.Thickness((double)(level * 12), 0, 0, 0);
+			object margin = new System.Windows.Thickness(level * 12, 0, 0, 0);
 			return margin;
 		}
 

@@ -53,7 +53,7 @@ namespace Spectrum.Views
                 if (isReady)
                 {
                     MessageDialog dialog = new MessageDialog(DialogKind.Question, StringTable.aca(1626814079), StringTable.aca(1626814033));
-                    dialog.Owner = (Window)(MainWindow2.GetCurrent());
+                    dialog.Owner = MainWindow2.GetCurrent();
 
                     dialog.ShowDialog();
 

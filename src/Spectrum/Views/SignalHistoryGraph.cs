@@ -415,13 +415,13 @@ namespace Spectrum.Views
 										}
 
 										var label = new TextPlacement(){Text = formattedText}; 
-										label.SetAnchor(new Point(labelLeft , (double) (lineHeight) - formattedText.Height - 4)); 
-										label.SetOffset(new Point(labelLeft , (double) (lineHeight) - formattedText.Height - 4)); 
+										label.SetAnchor(new Point(labelLeft , lineHeight - formattedText.Height - 4)); 
+										label.SetOffset(new Point(labelLeft , lineHeight - formattedText.Height - 4)); 
 										valueLabels.Add(label); 
 										maxGraphOption = labelX + formattedText.Width + labelSpacing; 
 									}
 
-									dc.DrawEllipse(WinFiApp.BorderBrush , markerPen , new Point((labelX + formattedText.Width / 2) , (double) (lineHeight)) , 3 , 3); 
+									dc.DrawEllipse(WinFiApp.BorderBrush , markerPen , new Point((labelX + formattedText.Width / 2) , lineHeight) , 3 , 3); 
 								}
 
 								maxMarker++; 
@@ -476,7 +476,7 @@ namespace Spectrum.Views
 					}
 
 					var lineBrush = GetSignalBrush(signalType); 
-					var fillBrush = new SolidColorBrush(Color.FromArgb( (byte)(255) , lineBrush.Color.R , lineBrush.Color.G , lineBrush.Color.B)); 
+					var fillBrush = new SolidColorBrush(Color.FromArgb(255, lineBrush.Color.R , lineBrush.Color.G , lineBrush.Color.B)); 
 					var pen2 = new Pen(fillBrush , 2); 
 					var graphX = 0; 
 					var missingAreaX = 0D; 
@@ -687,11 +687,11 @@ namespace Spectrum.Views
 				y = 100 - y; 
 			}
 
-			var gs = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Good_Start; 
-			var ge = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Good_End; 
-			var ws = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Weak_Start; 
-			var we = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Weak_End; 
-			var ps = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[(int) (graphType)].Poor_Start; 
+			var gs = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Good_Start; 
+			var ge = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Good_End; 
+			var ws = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Weak_Start; 
+			var we = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Weak_End; 
+			var ps = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Poor_Start; 
 			returnValue = new SolidColorBrush(); 
 			if (x == StringTable.Get(1626850057))
 			{
@@ -760,9 +760,9 @@ namespace Spectrum.Views
 		private LinearGradientBrush CreateThresholdGradient(int graphType)
 		{
 			LinearGradientBrush returnValue; 
-			double excellentStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Good_Start / 100d; 
-			double goodStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Weak_Start / 100d; 
-			double weakStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[(int) WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Poor_Start / 100d; 
+			double excellentStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Good_Start / 100d; 
+			double goodStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Weak_Start / 100d; 
+			double weakStart = WinFiApp.GetSettingsHost().GetViewProfiles().Profiles[WinFiApp.GetDisplayMode()].Filter.Thresholds[graphType].Poor_Start / 100d; 
 			double poorStart; 
 			if (graphType == RssiGraph)
 			{

@@ -33,15 +33,15 @@ namespace Spectrum.Views
         NetworksPerGraph = new Dictionary<string, int>();
         MinBound = 0.0;
         MaxBound = 0.0;
-        LastGraph = (Graph_Setup) null;
+        LastGraph = null;
         if (!ClearOnRefresh)
         {
           ObservableCollection<ModelVisual3D> staleVisuals = new ObservableCollection<ModelVisual3D>();
           foreach (ModelVisual3D modelVisual3D in models.List)
           {
-            if (AttachedProperties.GetName((DependencyObject) modelVisual3D).Contains(ResourceStrings.aca(1626863596)))
+            if (AttachedProperties.GetName(modelVisual3D).Contains(ResourceStrings.aca(1626863596)))
             {
-              string hashCode = AttachedProperties.GetName((DependencyObject) modelVisual3D).Replace(ResourceStrings.aca(1626863596), string.Empty);
+              string hashCode = AttachedProperties.GetName(modelVisual3D).Replace(ResourceStrings.aca(1626863596), string.Empty);
               if (!WinFiApp.GetViewState().HashCode_List.Contains(hashCode))
               {
                 staleVisuals.Add(modelVisual3D);
@@ -60,18 +60,18 @@ namespace Spectrum.Views
             networks.Add((WiFi_Model) record.Data);
         }
         if (MetricIndex == 0)
-          networks = new List<WiFi_Model>((IEnumerable<WiFi_Model>) networks.OrderByDescending<WiFi_Model, int>((Func<WiFi_Model, int>) (network => network.RSSI)));
+          networks = new List<WiFi_Model>(networks.OrderByDescending<WiFi_Model, int>(network => network.RSSI));
         else if (MetricIndex == 1)
-          networks = new List<WiFi_Model>((IEnumerable<WiFi_Model>) networks.OrderByDescending<WiFi_Model, int>((Func<WiFi_Model, int>) (network => network.SNR)));
+          networks = new List<WiFi_Model>(networks.OrderByDescending<WiFi_Model, int>(network => network.SNR));
         else if (MetricIndex == 2)
-          networks = new List<WiFi_Model>((IEnumerable<WiFi_Model>) networks.OrderByDescending<WiFi_Model, int>((Func<WiFi_Model, int>) (network => network.LinkQuality)));
+          networks = new List<WiFi_Model>(networks.OrderByDescending<WiFi_Model, int>(network => network.LinkQuality));
         else if (MetricIndex == 3)
-          networks = new List<WiFi_Model>((IEnumerable<WiFi_Model>) networks.OrderByDescending<WiFi_Model, int>((Func<WiFi_Model, int>) (network => network.ChannelUtilization)));
+          networks = new List<WiFi_Model>(networks.OrderByDescending<WiFi_Model, int>(network => network.ChannelUtilization));
         int yIndex = 0;
         channelNumbers = new List<int>();
         foreach (WiFi_Model wiFiModel in networks)
         {
-          Graph_Setup graphSetup = (Graph_Setup) null;
+          Graph_Setup graphSetup = null;
           if (wiFiModel.Frequency >= 5955U)
           {
             if (wiFiModel.CenterChannel <= 93)
@@ -96,7 +96,7 @@ namespace Spectrum.Views
           if (graphSetup != null && graphSetup.Channels.ContainsKey(wiFiModel.CenterChannel))
           {
             bool isNew = false;
-            Spectrum3DItem spectrum3Ditem = (Spectrum3DItem) null;
+            Spectrum3DItem spectrum3Ditem = null;
             if (!HashCodeKeys.Contains(wiFiModel.HashCode.ToString()))
             {
               isNew = true;
@@ -118,7 +118,7 @@ namespace Spectrum.Views
               bool isVisible;
               if (MetricIndex == 3)
               {
-                isVisible = MetricIndex == 3 && (byte) wiFiModel.BSSLoad == (byte) 0 && wiFiModel.IeSettings.ieee80211_bssload.ChannelUtilization.GetValueOrDefault() != 0U && wiFiModel.IeSettings.ieee80211_bssload.ChannelUtilization.HasValue;
+                isVisible = MetricIndex == 3 && wiFiModel.BSSLoad == 0 && wiFiModel.IeSettings.ieee80211_bssload.ChannelUtilization.GetValueOrDefault() != 0U && wiFiModel.IeSettings.ieee80211_bssload.ChannelUtilization.HasValue;
               }
               else
                 isVisible = true;
@@ -176,19 +176,19 @@ namespace Spectrum.Views
                   }
                   if (MetricIndex == 3)
                   {
-                    metricValue = 100 - (int) wiFiModel.ChannelUtilization;
+                    metricValue = 100 - wiFiModel.ChannelUtilization;
                     channelNumbers.Add(wiFiModel.ChannelUtilization);
                   }
                   int spanStart = 0;
                   int spanEnd = 0;
                   ComputeChannelSpan(graphSetup, wiFiModel, ref spanStart, ref spanEnd);
                   double height = 100.0 - Math.Abs((double) metricValue);
-                  double bottomLeft = graphSetup.left + (double) (spanStart - graphSetup.Frequency_Start) * graphSetup.Frequency_Step - 10.0 * graphSetup.Frequency_Step;
-                  double bottomRight = graphSetup.left + (double) (spanEnd - graphSetup.Frequency_Start) * graphSetup.Frequency_Step + 10.0 * graphSetup.Frequency_Step;
+                  double bottomLeft = graphSetup.left + (spanStart - graphSetup.Frequency_Start) * graphSetup.Frequency_Step - 10.0 * graphSetup.Frequency_Step;
+                  double bottomRight = graphSetup.left + (spanEnd - graphSetup.Frequency_Start) * graphSetup.Frequency_Step + 10.0 * graphSetup.Frequency_Step;
                   double topLeft = graphSetup.Name == ResourceStrings.aca(1626849430) ? bottomLeft + (bottomRight - bottomLeft) / 6.0 : bottomLeft + (bottomRight - bottomLeft) / 10.0;
                   double topRight = graphSetup.Name == ResourceStrings.aca(1626849430) ? bottomRight - (bottomRight - bottomLeft) / 6.0 : bottomRight - (bottomRight - bottomLeft) / 10.0;
-                  double frequency = (double) wiFiModel.Frequency;
-                  double centerX = graphSetup.left + (frequency - (double) graphSetup.Frequency_Start) * graphSetup.Frequency_Step;
+                  double frequency = wiFiModel.Frequency;
+                  double centerX = graphSetup.left + (frequency - graphSetup.Frequency_Start) * graphSetup.Frequency_Step;
                   if (wiFiModel.Type80211String == ResourceStrings.aca(1626851247))
                   {
                     topLeft = bottomLeft + 5.0 * graphSetup.Frequency_Step;
@@ -262,7 +262,7 @@ namespace Spectrum.Views
     {
       if (bandBrush1 == null)
       {
-        bandBrush1 = (((IEnumerable<LegendItem>) WinFiApp.ThemeColors).ElementAt<LegendItem>(WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Selection)).Color.Clone();
+        bandBrush1 = (WinFiApp.ThemeColors.ElementAt<LegendItem>(WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Selection)).Color.Clone();
         bandBrush1 = new SolidColorBrush(Color.FromArgb(BrushAlpha, bandBrush1.Color.R, bandBrush1.Color.G, bandBrush1.Color.B));
       }
       return bandBrush1;
@@ -272,7 +272,7 @@ namespace Spectrum.Views
     {
       if (bandBrush2 == null)
       {
-        bandBrush2 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.White : (SolidColorBrush) Brushes.Black;
+        bandBrush2 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? Brushes.White : Brushes.Black;
         bandBrush2 = new SolidColorBrush(Color.FromArgb(byte.MaxValue, bandBrush2.Color.R, bandBrush2.Color.G, bandBrush2.Color.B));
       }
       return bandBrush2;
@@ -282,7 +282,7 @@ namespace Spectrum.Views
     {
       if (bandBrush3 == null)
       {
-        bandBrush3 = (((IEnumerable<LegendItem>) WinFiApp.ThemeColors).ElementAt<LegendItem>(WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Font_Connected)).Color.Clone();
+        bandBrush3 = (WinFiApp.ThemeColors.ElementAt<LegendItem>(WinFiApp.GetSettingsHost().GetSettings().Visuals.Colors[WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme].Font_Connected)).Color.Clone();
         bandBrush3 = new SolidColorBrush(Color.FromArgb(BrushAlpha, bandBrush3.Color.R, bandBrush3.Color.G, bandBrush3.Color.B));
       }
       return bandBrush3;
@@ -292,7 +292,7 @@ namespace Spectrum.Views
     {
       if (bandBrush4 == null)
       {
-        bandBrush4 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.White : (SolidColorBrush) Brushes.Black;
+        bandBrush4 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? Brushes.White : Brushes.Black;
         bandBrush4 = new SolidColorBrush(Color.FromArgb(byte.MaxValue, bandBrush4.Color.R, bandBrush4.Color.G, bandBrush4.Color.B));
       }
       return bandBrush4;
@@ -301,14 +301,14 @@ namespace Spectrum.Views
     public SolidColorBrush DefaultFillColor()
     {
       if (bandBrush5 == null)
-        bandBrush5 = (SolidColorBrush) (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(BrushAlpha, (byte) 35, (byte) 35, (byte) 35)) : new SolidColorBrush(Color.FromArgb(BrushAlpha, (byte) 225, (byte) 225, (byte) 225)));
+        bandBrush5 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(BrushAlpha, 35, 35, 35)) : new SolidColorBrush(Color.FromArgb(BrushAlpha, 225, 225, 225));
       return bandBrush5;
     }
 
     public SolidColorBrush DefaultFrameColor()
     {
       if (bandBrush6 == null)
-        bandBrush6 = (SolidColorBrush) (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 100, (byte) 100, (byte) 100)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 50, (byte) 50, (byte) 50)));
+        bandBrush6 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, 100, 100, 100)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, 50, 50, 50));
       return bandBrush6;
     }
 
@@ -316,8 +316,8 @@ namespace Spectrum.Views
     {
       if (channelBrush7 == null)
       {
-        channelBrush7 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.Yellow : (SolidColorBrush) Brushes.Orange;
-        channelBrush7 = new SolidColorBrush(Color.FromArgb((byte) 75, channelBrush7.Color.R, channelBrush7.Color.G, channelBrush7.Color.B));
+        channelBrush7 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? Brushes.Yellow : Brushes.Orange;
+        channelBrush7 = new SolidColorBrush(Color.FromArgb(75, channelBrush7.Color.R, channelBrush7.Color.G, channelBrush7.Color.B));
       }
       return channelBrush7;
     }
@@ -326,7 +326,7 @@ namespace Spectrum.Views
     {
       if (channelBrush8 == null)
       {
-        channelBrush8 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.Yellow : (SolidColorBrush) Brushes.Orange;
+        channelBrush8 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? Brushes.Yellow : Brushes.Orange;
         channelBrush8 = new SolidColorBrush(Color.FromArgb(byte.MaxValue, channelBrush8.Color.R, channelBrush8.Color.G, channelBrush8.Color.B));
       }
       return channelBrush8;
@@ -336,8 +336,8 @@ namespace Spectrum.Views
     {
       if (channelBrush9 == null)
       {
-        channelBrush9 = (SolidColorBrush) Brushes.Red;
-        channelBrush9 = new SolidColorBrush(Color.FromArgb((byte) 75, channelBrush9.Color.R, channelBrush9.Color.G, channelBrush9.Color.B));
+        channelBrush9 = Brushes.Red;
+        channelBrush9 = new SolidColorBrush(Color.FromArgb(75, channelBrush9.Color.R, channelBrush9.Color.G, channelBrush9.Color.B));
       }
       return channelBrush9;
     }
@@ -346,7 +346,7 @@ namespace Spectrum.Views
     {
       if (channelBrush10 == null)
       {
-        channelBrush10 = (SolidColorBrush) Brushes.Red;
+        channelBrush10 = Brushes.Red;
         channelBrush10 = new SolidColorBrush(Color.FromArgb(byte.MaxValue, channelBrush10.Color.R, channelBrush10.Color.G, channelBrush10.Color.B));
       }
       return channelBrush10;
@@ -355,28 +355,28 @@ namespace Spectrum.Views
     public SolidColorBrush NeutralFillColor()
     {
       if (bandBrush7 == null)
-        bandBrush7 = (SolidColorBrush) (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 35, (byte) 35, (byte) 35)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 150, (byte) 150, (byte) 150)));
+        bandBrush7 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, 35, 35, 35)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, 150, 150, 150));
       return bandBrush7;
     }
 
     public SolidColorBrush SecondaryNeutralColor()
     {
       if (bandBrush8 == null)
-        bandBrush8 = (SolidColorBrush) (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 35, (byte) 35, (byte) 35)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 150, (byte) 150, (byte) 150)));
+        bandBrush8 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, 35, 35, 35)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, 150, 150, 150));
       return bandBrush8;
     }
 
     public SolidColorBrush ChannelIndicatorColor()
     {
       if (bandBrush9 == null)
-        bandBrush9 = (SolidColorBrush) (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 100, (byte) 100, (byte) 100)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, (byte) 75, (byte) 75, (byte) 75)));
+        bandBrush9 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? new SolidColorBrush(Color.FromArgb(byte.MaxValue, 100, 100, 100)) : new SolidColorBrush(Color.FromArgb(byte.MaxValue, 75, 75, 75));
       return bandBrush9;
     }
 
     public SolidColorBrush ForegroundColor()
     {
       if (bandBrush10 == null)
-        bandBrush10 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? (SolidColorBrush) Brushes.White : (SolidColorBrush) Brushes.Black;
+        bandBrush10 = WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0 ? Brushes.White : Brushes.Black;
       return bandBrush10;
     }
 
@@ -395,7 +395,7 @@ namespace Spectrum.Views
           WiFi_Model data = (WiFi_Model) record.Data;
           if (!data.IsUnreachable)
           {
-            Graph_Setup graphSetup = (Graph_Setup) null;
+            Graph_Setup graphSetup = null;
             if (data.Frequency >= 5955U)
             {
               if (data.CenterChannel >= 1 && data.CenterChannel <= 93)
@@ -422,7 +422,7 @@ namespace Spectrum.Views
               bool isVisible;
               if (MetricIndex == 3)
               {
-                isVisible = MetricIndex == 3 && (byte) data.BSSLoad == (byte) 0 && data.IeSettings.ieee80211_bssload.ChannelUtilization.GetValueOrDefault() != 0U && data.IeSettings.ieee80211_bssload.ChannelUtilization.HasValue;
+                isVisible = MetricIndex == 3 && data.BSSLoad == 0 && data.IeSettings.ieee80211_bssload.ChannelUtilization.GetValueOrDefault() != 0U && data.IeSettings.ieee80211_bssload.ChannelUtilization.HasValue;
               }
               else
                 isVisible = true;

@@ -34,11 +34,11 @@ namespace Spectrum.Views {
                     if (cachedFrameType != MetricIndex) {
                         ClearOnRefresh = true;
                     }
-                    if (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == (byte)0) {
-                        BrushAlpha = (byte)175;
+                    if (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0) {
+                        BrushAlpha = 175;
                     }
                     else {
-                        BrushAlpha = (byte)(175);
+                        BrushAlpha = 175;
                     }
                     has24GhzNetworks = false;
                     has5GhzNetworks = false;

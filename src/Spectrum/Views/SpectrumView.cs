@@ -119,8 +119,8 @@ namespace Spectrum.Views
 					imageBrush.ImageSource = renderTargetBitmap;
 					this.dragPreview = new Image();
 					this.dragPreview.Source = imageBrush.ImageSource;
-					this.dragPreview.Height = (double)(renderTargetBitmap.PixelHeight / 5);
-					this.dragPreview.Width = (double)(renderTargetBitmap.PixelWidth / 5);
+					this.dragPreview.Height = renderTargetBitmap.PixelHeight / 5;
+					this.dragPreview.Width = renderTargetBitmap.PixelWidth / 5;
 					string text = WinFiApp.ResetLogFolder(false);
 					string text2 = DateTime.Now.ToLongDateString() + " " + DateTime.Now.ToLongTimeString();
 					text2 = Path.GetInvalidFileNameChars().Aggregate(text2, (string current, char invalid) => current.Replace(invalid.ToString(CultureInfo.InvariantCulture), string.Empty));

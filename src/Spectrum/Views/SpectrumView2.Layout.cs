@@ -30,7 +30,7 @@ namespace Spectrum.Views
                         PlotCanvas = new CanvasSize { Width = -1, Height = -1 };
                     }
 
-                    LegendColor = CreateMarker((int)WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType);
+                    LegendColor = CreateMarker(WinFiApp.GetSettingsHost().GetSettings().Graphs.Spectrum.SignalType);
 
                     if (WinFiApp.GetSettingsHost().GetSettings().Visuals.Theme == 0)
                     {

@@ -82,31 +82,31 @@ namespace WinFi.Controls.Spectrum.Spectrum3D
             "YLineThickness", typeof(double), typeof(Floor), new UIPropertyMetadata(1.0));
 
         public static readonly DependencyProperty Graph_ISMProperty = DependencyProperty.Register(
-            "Graph_ISM", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata((PropertyChangedCallback)null));
+            "Graph_ISM", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata(null));
 
         public static readonly DependencyProperty Graph_UNII_1Property = DependencyProperty.Register(
-            "Graph_UNII_1", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata((PropertyChangedCallback)null));
+            "Graph_UNII_1", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata(null));
 
         public static readonly DependencyProperty Graph_UNII_2Property = DependencyProperty.Register(
-            "Graph_UNII_2", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata((PropertyChangedCallback)null));
+            "Graph_UNII_2", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata(null));
 
         public static readonly DependencyProperty Graph_UNII_2ExtProperty = DependencyProperty.Register(
-            "Graph_UNII_2Ext", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata((PropertyChangedCallback)null));
+            "Graph_UNII_2Ext", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata(null));
 
         public static readonly DependencyProperty Graph_UNII_3Property = DependencyProperty.Register(
-            "Graph_UNII_3", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata((PropertyChangedCallback)null));
+            "Graph_UNII_3", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata(null));
 
         public static readonly DependencyProperty Graph_UNII_5Property = DependencyProperty.Register(
-            "Graph_UNII_5", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata((PropertyChangedCallback)null));
+            "Graph_UNII_5", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata(null));
 
         public static readonly DependencyProperty Graph_UNII_6Property = DependencyProperty.Register(
-            "Graph_UNII_6", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata((PropertyChangedCallback)null));
+            "Graph_UNII_6", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata(null));
 
         public static readonly DependencyProperty Graph_UNII_7Property = DependencyProperty.Register(
-            "Graph_UNII_7", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata((PropertyChangedCallback)null));
+            "Graph_UNII_7", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata(null));
 
         public static readonly DependencyProperty Graph_UNII_8Property = DependencyProperty.Register(
-            "Graph_UNII_8", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata((PropertyChangedCallback)null));
+            "Graph_UNII_8", typeof(Graph_Setup), typeof(Floor), new UIPropertyMetadata(null));
 
         public static readonly DependencyProperty ChannelNumberColorProperty = DependencyProperty.Register(
             "ChannelNumberColor", typeof(SolidColorBrush), typeof(Floor), new UIPropertyMetadata(new SolidColorBrush(Colors.White), HandlePropertyChanged));
