@@ -237,7 +237,7 @@ public static partial class ElementTreeBuilder
       {
          if (wifi_MODEL.BSSEntry != null && wifi_MODEL.Packet.beacon_frame_header == null)
          {
-            wifi_MODEL.Packet.beacon_frame_header.fake_BeaconFrameHeader(wifi_MODEL.BSSEntry, 0);
+            wifi_MODEL.Packet.beacon_frame_header = new WinFi.Shared.PCAP.Elements.Beacon_Frame_Header(wifi_MODEL.BSSEntry, 0);
          }
 
          if (wifi_MODEL.Packet.beacon_frame_header != null)
