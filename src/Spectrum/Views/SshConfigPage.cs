@@ -232,7 +232,7 @@ namespace Spectrum.Views
 			config.Name = nameTextBox.Text;
 			config.Description = descriptionTextBox.Text;
 			config.IP = ipTextBox.Text;
-			config.Port = System.Convert.ToInt16(portTextBox.Text.ToString());
+			config.Port = System.Convert.ToInt32(portTextBox.Text.ToString());
 			config.User = userTextBox.Text;
 			config.Password = passwordBox.Password;
 			config.Channels = channelsTextBox.Text.Split(',').Select(int.Parse).ToList();
@@ -319,7 +319,7 @@ namespace Spectrum.Views
 				else
 				{
 					sshConfig.IP = ipTextBox.Text;
-					sshConfig.Port = System.Convert.ToInt16(portTextBox.Text.ToString());
+					sshConfig.Port = System.Convert.ToInt32(portTextBox.Text.ToString());
 					sshConfig.User = userTextBox.Text;
 					sshConfig.Password = passwordBox.Password;
 

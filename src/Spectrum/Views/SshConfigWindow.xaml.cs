@@ -428,7 +428,7 @@ namespace Spectrum.Views
             try
             {
                 this1.GetSshConfig().IP = this1.GetSshConfig().IP;
-                this1.GetSshConfig().Port = Convert.ToInt16(this1.GetSshConfig().Port.ToString());
+                this1.GetSshConfig().Port = Convert.ToInt32(this1.GetSshConfig().Port.ToString());
 
                 this.DisableNavigation();
                 this.SetButtonState(this.previousButton, true);
@@ -473,7 +473,7 @@ namespace Spectrum.Views
                 }
 
                 this1.GetSshConfig().IP = this1.GetSshConfig().IP;
-                this1.GetSshConfig().Port = Convert.ToInt16(this1.GetSshConfig().Port.ToString());
+                this1.GetSshConfig().Port = Convert.ToInt32(this1.GetSshConfig().Port.ToString());
 
                 this.DisableNavigation();
                 this.SetButtonState(this.previousButton, true);
@@ -555,7 +555,7 @@ namespace Spectrum.Views
                 bool is2 = is1;
                 if (is2)
                 {
-                    this1.GetSshConfig().Port = Convert.ToInt16(this.portTextBox.Text.ToString());
+                    this1.GetSshConfig().Port = Convert.ToInt32(this.portTextBox.Text.ToString());
                 }
                 e.Handled = is1;
             }

@@ -103,7 +103,7 @@ public sealed partial class SshConfigWindow2 : ConfigWindowBase
 			GetCurrentSession().GetSshConfig().Name = nameBox.Text;
 			GetCurrentSession().GetSshConfig().Description = descriptionBox.Text;
 			GetCurrentSession().GetSshConfig().IP = ipBox.Text;
-			GetCurrentSession().GetSshConfig().Port = Convert.ToInt16(portBox.Text.ToString());
+			GetCurrentSession().GetSshConfig().Port = Convert.ToInt32(portBox.Text.ToString());
 			GetCurrentSession().GetSshConfig().User = userBox.Text;
 			GetCurrentSession().GetSshConfig().Password = passwordBox.Text;
 			Close();
@@ -165,7 +165,7 @@ public sealed partial class SshConfigWindow2 : ConfigWindowBase
 			if (isReady)
 			{
 				GetCurrentSession().GetSshConfig().IP = ipBox.Text;
-				GetCurrentSession().GetSshConfig().Port = Convert.ToInt16(portBox.Text.ToString());
+				GetCurrentSession().GetSshConfig().Port = Convert.ToInt32(portBox.Text.ToString());
 				GetCurrentSession().GetSshConfig().User = userBox.Text;
 				GetCurrentSession().GetSshConfig().Password = passwordBox.Text;
 				return IconCatalog.TryConnect(GetCurrentSession().GetSshConfig());
