@@ -102,11 +102,11 @@ namespace Spectrum.Views
                 else if (param == "BSS Load")
                 {
                     if (value > PoorStart)
-                        result = "Low Load";
+                        result = "High Load";
                     else if (value > WeakStart && value <= WeakEnd)
                         result = "Medium Load";
                     else if (value > GoodMin && value <= GoodMax)
-                        result = "High Load";
+                        result = "Low Load";
                     else
                         result = "Too Low Load";
                 }
