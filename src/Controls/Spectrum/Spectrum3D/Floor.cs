@@ -33,17 +33,8 @@ namespace WinFi.Controls.Spectrum.Spectrum3D
             AttachedProperties.SetName(this, "Floor");
 
             Frame_Z = 0.0001;
-            Frame_Left = -Width / 2;
-            Frame_Top = Length / 2;
-            Frame_Right = Width / 2;
-            Frame_Bottom = -Length / 2;
 
             PpM = 10 / Scale_MAX;
-
-            lengthDirectionNormalized = LengthDirection;
-            lengthDirectionNormalized.Normalize();
-            widthDirectionNormalized = Vector3D.CrossProduct(Normal, lengthDirectionNormalized);
-            widthDirectionNormalized.Normalize();
 
             CreateGrid();
         }
@@ -163,6 +154,16 @@ namespace WinFi.Controls.Spectrum.Spectrum3D
 
         protected void CreateGrid()
         {
+            Frame_Left = -Width / 2;
+            Frame_Top = Length / 2;
+            Frame_Right = Width / 2;
+            Frame_Bottom = -Length / 2;
+
+            lengthDirectionNormalized = LengthDirection;
+            lengthDirectionNormalized.Normalize();
+            widthDirectionNormalized = Vector3D.CrossProduct(Normal, lengthDirectionNormalized);
+            widthDirectionNormalized.Normalize();
+
             if (showMainAPS2_4)
             {
                 DrawRectangle(Graph_ISM, false);
